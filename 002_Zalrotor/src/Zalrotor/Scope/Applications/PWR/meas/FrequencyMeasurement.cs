@@ -1,0 +1,12 @@
+namespace Zalrotor.Scope.Applications.PWR.meas
+{
+	/// <summary>
+	/// Holds no state or behaviour; only the constructor is defined.
+	/// </summary>
+	public class FrequencyMeasurement
+	{
+		public FrequencyMeasurement()
+		{
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Zalrotor.Scope.Applications.PWR.interfaces;
+using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using Zalrotor.Scope.Applications.PWR.interfaces.cam;
+using Zalrotor.Scope.Applications.PWR.util;
+
+namespace Zalrotor.Scope.Applications.PWR.meas
+{
+	/// <summary>
+	/// Placeholder measurement type; it has no state and no behavior.
+	/// </summary>
+	public class TotalPowerQualityMeasurement
+	{
+		public TotalPowerQualityMeasurement()
+		{
+          
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using Zalrotor.Scope.Applications.PWR.interfaces.config;
+using PWR2App;
+namespace Zalrotor.Scope.Applications.data.config
+{
+    /// <summary>
+    /// Summary description for DeviceLossData.
+    /// </summary>
+    public class DeviceLossData
+    {
+        /// <summary>
+        /// Holds no data yet; only the empty default constructor exists.
+        /// </summary>
+        public DeviceLossData()
+        {
+        }
+    }
+}
