@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace PWR.Tests
+{
+    public class BuildTests
+    {
+        [Fact]
+        public void Builds() { Assert.True(true); }
+    }
+}
