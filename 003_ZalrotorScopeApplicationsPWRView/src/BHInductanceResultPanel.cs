@@ -163,7 +163,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
         private void m_viewPlot_Click(object sender, EventArgs e)
         {
-            Zalrotor.Scope.Applications.PWR.meas.PWR2App.Application.XYPlotController.XYPlotModel.XYPlot.notifyUI();
+            Zalrotor.Scope.Applications.PWR.PWR2App.Application.XYPlotController.XYPlotModel.XYPlot.notifyUI();
         }
 
 
@@ -187,7 +187,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                     // per row.
                     m_resultTable.Rows[r].Height = rowWdth;
                     m_resultTable[r, c] = new Cell();
-                    m_resultTable[r, c].VisualModel = new Common(false);
+                    m_resultTable[r, c].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                     m_resultTable[r, c].DataModel = new EditorTextBox(typeof(string));
                     m_resultTable[r, c].DataModel.EditableMode = EditableMode.None;
                     // Every cell starts at "0.0" until InitResultsData writes a result into row 1.

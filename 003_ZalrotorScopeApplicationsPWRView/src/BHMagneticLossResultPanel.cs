@@ -1,4 +1,3 @@
-using Zalrotor.Scope.Applications.PWR.interfaces.result;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {
@@ -12,14 +11,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 	using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 	using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells;
 
-	using Zalrotor.Scope.Applications.PWR.model;
 	using Zalrotor.Scope.Applications.Common.Util;
-	using Zalrotor.Scope.Applications.PWR.model.constants;
-	using Zalrotor.Scope.Applications.PWR.model.interfaces;
 	using Zalrotor.Scope.Applications.PWR.util;
   using System.Drawing;
   using Zalrotor.Scope.Applications.PWR.meas;
-  using Zalrotor.Scope.Applications.PWR.view.Popup;
 
   /// <summary>
   /// Summary description for BHMagneticLossResultPanel.
@@ -189,7 +184,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 // The grid indexer takes row first, then column. Every cell is made non-editable
                 // and starts at "0.0".
                 m_resultTable[j, i] = new Cell();
-                m_resultTable[j, i].VisualModel = new Common(false);
+                m_resultTable[j, i].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                 m_resultTable[j, i].DataModel = new EditorTextBox(typeof(string));
                 m_resultTable[j, i].DataModel.EditableMode = Zalrotor.Scope.Applications.UI.CommonControls.Grid.EditableMode.None;
                 m_resultTable[j, i].Value = "0.0";

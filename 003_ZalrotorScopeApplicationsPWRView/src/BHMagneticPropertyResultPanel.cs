@@ -56,7 +56,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
         /// </summary>
         public void InitResultsData()
         {
-            MagneticPropertyAlgorithm magneticAlgorithm = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm((int)Constants.MAGNETIC_PROP) as MagneticPropertyAlgorithm;
+            MagneticPropertyAlgorithm magneticAlgorithm = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants.MAGNETIC_PROP) as MagneticPropertyAlgorithm;
             string value = "";
             if (magneticAlgorithm != null)
             {
@@ -206,7 +206,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                     // value is the same each time.
                     m_resultTable.Rows[j].Height = rowHeight;
                     m_resultTable[j, i] = new Cell();
-                    m_resultTable[j, i].VisualModel = new Common( false );
+                    m_resultTable[j, i].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common( false );
                     m_resultTable[j, i].DataModel = new EditorTextBox( typeof( string ) );
                     m_resultTable[j, i].DataModel.EditableMode = EditableMode.None;
                     m_resultTable[j, i].Value = "0.0";

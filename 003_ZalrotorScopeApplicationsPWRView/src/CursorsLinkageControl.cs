@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.UI.CommonControls;
-using Zalrotor.Scope.BaseView;
 #endregion
 
 namespace Zalrotor.Scope.Applications.PWR.View

@@ -6,24 +6,18 @@ using System.Windows.Forms;
 
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.meas;
-using Zalrotor.Scope.Applications.PWR.sequencer;
-using Zalrotor.Scope.Applications.PWR.error;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.View;
 
-using Zalrotor.Scope.Applications.View.UI.CommonControls;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.DataModels;
-using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Dimension;
-using Zalrotor.Scope.Applications.UI.CommonControls.Grid.GridData;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 
-using Zalrotor.Tekscope.Layout;
 using Zalrotor.Scope.UI.CommonControls;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 
@@ -61,7 +55,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// The handler is attached to a long-lived application object and is not detached in
 			// Dispose, so the controller keeps a reference to this panel for as long as the
 			// subscription stays.
-			PWR2App.Application.DataController.VTRConfigInterface.PropertyChange += new Zalrotor.Scope.Applications.PWR.util.PWRPropertyChangedEventHandler(DvDtResultPanel_PropertyChange);
+			PWR2App.Application.DataController.VTRConfigInterface.PropertyChange += new Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler(DvDtResultPanel_PropertyChange);
 			// The order matters: the display models must be set up before InitResultsData
 			// refreshes them, and InitResultGrid must create cell [1, 0] before InitResultsData
 			// writes the slope into it.
@@ -488,7 +482,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				{
 					m_resultTable.Rows[i].Height = rowHeight;
 					m_resultTable[i, j] = new Cell();
-					m_resultTable[i, j].VisualModel = new Common(false);
+					m_resultTable[i, j].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
 					m_resultTable[i, j].DataModel = new EditorTextBox(typeof(System.String));
 					m_resultTable[i, j].DataModel.EditableMode = EditableMode.RightClickEditable;
 					m_resultTable[i, j].Value = "0.0";

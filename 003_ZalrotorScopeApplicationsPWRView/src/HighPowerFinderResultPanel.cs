@@ -600,8 +600,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
                         {
                             m_peakValueGrid.Rows[row].Height = 20;
                         }
-                        m_peakValueGrid[row,col] = new Real.Cell();
-                        m_peakValueGrid[row,col].VisualModel = new Common(false);
+                        m_peakValueGrid[row,col] = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real.Cell();
+                        m_peakValueGrid[row,col].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                         m_peakValueGrid[row,col].DataModel = new EditorTextBoxNumeric(typeof(double));
                         m_peakValueGrid[row, col].DataModel.EditableMode = EditableMode.None;
                         m_peakValueGrid[row, col].Value = "0.0";
@@ -631,7 +631,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 // go in [r,2]. Example: a width of 152 gives value columns of 75 px.
                 int Width = m_summaryGrid.Width/2;
                 int Height = m_summaryGrid.Height/4;
-                Common cellVisualModel = new Common();
+                Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common cellVisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common();
 
                 for(int col=0; col < m_summaryGrid.ColumnsCount; col++)
                 {
@@ -645,8 +645,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
                             m_summaryGrid.Rows[row].Height = 1;
                         else
                             m_summaryGrid.Rows[row].Height = Height;
-                        m_summaryGrid[row,col] = new Real.Cell();
-                        m_summaryGrid[row,col].VisualModel = new Common(false);
+                        m_summaryGrid[row,col] = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real.Cell();
+                        m_summaryGrid[row,col].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                         m_summaryGrid[row,col].DataModel = new EditorTextBox(typeof(string));
                         m_summaryGrid[row, col].DataModel.EditableMode = EditableMode.None;
                         m_summaryGrid[row, col].Value = "0.0";
@@ -687,8 +687,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
                             m_cursorGrid.Rows[row].Height = 1;
                         else
                             m_cursorGrid.Rows[row].Height = Height;
-                        m_cursorGrid[row,col] = new Real.Cell();
-                        m_cursorGrid[row,col].VisualModel = new Common(false);
+                        m_cursorGrid[row,col] = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real.Cell();
+                        m_cursorGrid[row,col].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                         m_cursorGrid[row,col].DataModel = new EditorTextBox(typeof(string));
                         m_cursorGrid[row,col].DataModel.EditableMode = EditableMode.None;
                         m_cursorGrid[row, col].Value = "0.0";

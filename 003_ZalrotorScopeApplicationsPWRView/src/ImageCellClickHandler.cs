@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Visual;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.BehaviorModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
-using Zalrotor.Scope.Applications.PWR.model.measurement;
-using Zalrotor.Scope.Applications.PWR.model.measurement.sourceconfiguration;
 
 
 namespace Zalrotor.Scope.Applications.PWR.View

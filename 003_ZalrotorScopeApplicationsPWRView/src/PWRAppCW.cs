@@ -3,47 +3,26 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using Zalrotor.Scope.Applications.PWR.controller;
 using Zalrotor.Scope.Applications.PWR.meas;
-using Zalrotor.Scope.Applications.PWR.model.sched;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Zalrotor.Scope.Applications.UI.CommonControls.Config.Enum;
-using Zalrotor.Scope.Applications.UI.CommonControls.Control;
-using Zalrotor.Scope.Applications.UI.CommonControls.ControlCommon;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.BehaviorModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.DataModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
-using Zalrotor.Scope.Applications.UI.CommonControls.NavigationPanel;
 using Zalrotor.Scope.Applications.Util;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.PWR.interfaces.config.input;
 using Zalrotor.Scope.Applications.PWR.View.Configuration;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.UI.Error;
 using Zalrotor.Scope.UI.Constants;
 using Zalrotor.Scope.Applications.PWR.util;
-using Zalrotor.Scope.Applications.PWR.model.input;
-using Zalrotor.Scope.Applications.PWR.model;
-using Zalrotor.Scope.Applications.PWR.inputs;
-using Zalrotor.Scope.Applications.PWR.magneticproperty;
-using Zalrotor.Scope.Applications.PWR.ripple;
-using Zalrotor.Scope.Applications.PWR.spectralcomponents;
-using Zalrotor.Scope.Applications.PWR.functions;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.totalpowerquality;
-using Zalrotor.Scope.Applications.PWR.inductance;
-using Zalrotor.Scope.Applications.PWR.turnontime;
-using Zalrotor.Scope.Applications.PWR.SOA;
-using Zalrotor.Scope.Applications.PWR.switchingloss;
-using Zalrotor.Scope.Applications.PWR.magneticloss;
-using Zalrotor.Scope.Applications.PWR.processing;
-using Zalrotor.Scope.Applications.PWR.conducted;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {
@@ -656,7 +635,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				m_measSourcesTable.Selection.FocusColumnEntered += new ColumnEventHandler(Selection_FocusColumnEntered);
 				m_measSourcesTable.Selection.FocusRowEntered += new RowEventHandler(Selection_FocusRowEntered);
 
-				Common valueVM = new Common();
+				Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common valueVM = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common();
 					
 				for (int j = 0; j < m_measSourcesTable.ColumnsCount; j++) 
 				{	
@@ -710,7 +689,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 						}
 						else
 						{
-							m_measSourcesTable[i,j].VisualModel = new Common(false);
+							m_measSourcesTable[i,j].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
 							m_measSourcesTable[i,j].VisualModel.Font = new System.Drawing.Font("Arial", 9.0F, ((System.Drawing.FontStyle)(System.Drawing.FontStyle.Bold)), System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 							m_measSourcesTable[i,j].DataModel = new EditorTextBox(typeof(string));
 							// The value cells are display-only; they change only through the
@@ -733,7 +712,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 							}
 							else if (j == 2)
 							{	
-								((Common)m_measSourcesTable[i,j].VisualModel).Image = ExtractImage("Zalrotor.Scope.Applications.PWR.View.More_arrow_icon.bmp");
+								((Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common)m_measSourcesTable[i,j].VisualModel).Image = ExtractImage("Zalrotor.Scope.Applications.PWR.View.More_arrow_icon.bmp");
 								ImageCellClickHandler imgClkHndlr = new ImageCellClickHandler(this);
 								m_measSourcesTable[i,j].Behaviors.Add(imgClkHndlr);
 							}								

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Text;
 
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.UI.CommonControls.Dialogs;
 
-using Zalrotor.Scope.Tds;
 
 using beltara.apps.dso;
 

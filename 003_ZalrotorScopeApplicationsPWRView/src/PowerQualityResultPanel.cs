@@ -12,7 +12,6 @@ namespace Zalrotor.Scope.Applications.PWR.View
 	using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
 
 	using Zalrotor.Scope.Applications.PWR.meas;
-	using Zalrotor.Scope.Applications.PWR.dataprovider;
 	using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 
 

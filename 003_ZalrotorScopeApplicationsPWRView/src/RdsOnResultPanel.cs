@@ -205,7 +205,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                     this.m_resultTable.Rows[rowId].Height = gridHeight;
                     // Cells are indexed as [row, column].
                     this.m_resultTable[rowId, colId] = new Cell();
-                    this.m_resultTable[rowId, colId].VisualModel = new Common(false);
+                    this.m_resultTable[rowId, colId].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                     this.m_resultTable[rowId, colId].DataModel = new EditorTextBox(typeof(string));
                     // Cells are read-only; the grid itself is also disabled in
                     // InitializeComponent.

@@ -48,7 +48,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
         /// </summary>
         public void InitLineResultsData()
         {
-            m_algorithm  = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm((int)Constants.LINE_RIPPLE) as RippleLineAlgorithm;
+            m_algorithm  = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants.LINE_RIPPLE) as RippleLineAlgorithm;
             if (m_algorithm != null)
             {
                 m_p2pRipple.Text = m_algorithm.RippleLinePKTPKResultvalue.getEnggValue() + "V";
@@ -61,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
         /// </summary>
         public void InitSwitichingResultsData()
         {
-            m_switchingAlgorithm = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm((int)Constants.SWITCHING_RIPPLE) as RippleAlgorithm;
+            m_switchingAlgorithm = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants.SWITCHING_RIPPLE) as RippleAlgorithm;
             if (m_switchingAlgorithm != null)
             {
                 // The switching algorithm exposes the value through a method, while the line

@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.Common.Util;
-using Zalrotor.Scope.Applications.PWR.View.Common;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Mask;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Zalrotor.Scope.Applications.UI.CommonControls.ToolTips;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.DataModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
@@ -494,7 +492,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				m_objPlotsTable.RowsCount = iRowSize;
 				m_objPlotsTable.ColumnsCount = iColSize;
 
-				Common visualModels = new Common( false);
+				Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common visualModels = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common( false);
 
 				for (int i=0; i<m_objPlotsTable.ColumnsCount; i++)
 				{
@@ -504,7 +502,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 						// 0 is shrunk afterwards.
 						m_objPlotsTable.Rows[j].Height = (int)(m_objPlotsTable.Height / 10.0);
 						m_objPlotsTable[j,i] = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real.Cell();
-						m_objPlotsTable[j,i].VisualModel = new Common(false);
+						m_objPlotsTable[j,i].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
 						m_objPlotsTable[j,i].VisualModel.Font = new Font("Arial",9,System.Drawing.FontStyle.Bold,GraphicsUnit.Point, System.Convert.ToByte(0));
 						m_objPlotsTable[j,i].DataModel = new EditorTextBox(typeof(string));
 						m_objPlotsTable[j,i].DataModel.EditableMode = EditableMode.None;
@@ -743,20 +741,20 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		{
 			string xText = " ";
 			string yText = " ";
-			formatter.setValueToConvert(XYOverlayModel.LimitsData.YMin);
-			m_YMinLabel.Text = formatter.stringForValue();
-			formatter.setValueToConvert(XYOverlayModel.LimitsData.XMin);
-			m_XMinLabel.Text = formatter.stringForValue();
-			formatter.setValueToConvert(XYOverlayModel.LimitsData.XMax);
-			m_XMaxLabel.Text = formatter.stringForValue();
-			formatter.setValueToConvert(XYOverlayModel.LimitsData.YMax);
-			m_YMaxLabel.Text = formatter.stringForValue();
+			h.setValueToConvert(XYOverlayModel.LimitsData.YMin);
+			m_YMinLabel.Text = h.stringForValue();
+			h.setValueToConvert(XYOverlayModel.LimitsData.XMin);
+			m_XMinLabel.Text = h.stringForValue();
+			h.setValueToConvert(XYOverlayModel.LimitsData.XMax);
+			m_XMaxLabel.Text = h.stringForValue();
+			h.setValueToConvert(XYOverlayModel.LimitsData.YMax);
+			m_YMaxLabel.Text = h.stringForValue();
 			// The span is divided by 10 to match the ten divisions drawn by DrawGrid. For example,
 			// XMin 0 and XMax 100 give 10 V / div.
-			formatter.setValueToConvert((XYOverlayModel.LimitsData.XMax - XYOverlayModel.LimitsData.XMin) / 10.0);
-			string xDiv = formatter.stringForValue();
-			formatter.setValueToConvert((XYOverlayModel.LimitsData.YMax - XYOverlayModel.LimitsData.YMin) / 10.0);
-			string yDiv = formatter.stringForValue();
+			h.setValueToConvert((XYOverlayModel.LimitsData.XMax - XYOverlayModel.LimitsData.XMin) / 10.0);
+			string xDiv = h.stringForValue();
+			h.setValueToConvert((XYOverlayModel.LimitsData.YMax - XYOverlayModel.LimitsData.YMin) / 10.0);
+			string yDiv = h.stringForValue();
 			xText = "Voltage(volts) [ " +xDiv+ " V / div ]";
 			yText = "Current(amps)  [ " +yDiv+ " A / div ]";
 			m_XAxisLabel.Text = xText;

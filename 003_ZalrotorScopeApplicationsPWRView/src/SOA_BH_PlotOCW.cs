@@ -9,10 +9,8 @@ using System.Timers;
 using System.Runtime.CompilerServices;
 
 
-using Zalrotor.Scope.Application.UI;
 using Zalrotor.Scope.UI.CommonControls;
 
-using Zalrotor.Scope.Applications.PWR.PluginManager;
 using Zalrotor.Scope.Applications.PWR;
 
 using Zalrotor.Scope.Applications.UI.CommonControls;
@@ -23,9 +21,7 @@ using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Util;
 
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.printmgmt;
 using Zalrotor.Scope.Applications.PWR.meas;
-using Zalrotor.Scope.Applications.PWR.constant;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {

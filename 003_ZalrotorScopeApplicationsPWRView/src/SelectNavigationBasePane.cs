@@ -4,7 +4,6 @@ using Zalrotor.Scope.UI.CommonControls;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using PWR2App.Application;
 
 
 namespace Zalrotor.Scope.Applications.PWR.View

@@ -3,14 +3,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.CommonControls;
-using Zalrotor.Scope.Managers;
-using ControlWindow;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 using  Zalrotor.Scope.Applications.UI.CommonControls.Grid.DataModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
-using Zalrotor.Scope.Applications.UI.CommonControls.Grid.LowLevel;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.SpectralPlot;
 using Zalrotor.Scope.Applications.PWR.meas;
@@ -23,7 +20,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 	/// <summary>
 	/// Defines the spectral analysis plot control panel.
 	/// </summary>
-	public class SpectralAnalysisHSPlotPanel: XYPlot.XYPlotHalfScreenControl
+	public class SpectralAnalysisHSPlotPanel: XYPlotHalfScreenControl
 	{
 		/// <summary>
 		/// Sentinel for a plot sample with no data. Samples equal to it are skipped, and line ends
@@ -95,15 +92,15 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// Eleven lines in each direction, including both edges, give ten divisions per axis.
 			for(int iCount=0; iCount <= 10; iCount++)
 			{
-				PointF[] pArray = {new PointF((float)(iCount * (XYplots.XYPlotConstants.HALF_SCREEN_WIDTH/10)), 0.0f),
-									  new PointF((float)(iCount * (XYplots.XYPlotConstants.HALF_SCREEN_WIDTH/10)),(float)XYplots.XYPlotConstants.HALF_SCREEN_HEIGHT)};
+				PointF[] pArray = {new PointF((float)(iCount * (XYplots.XYPlotConstants_Fields.HALF_SCREEN_WIDTH/10)), 0.0f),
+									  new PointF((float)(iCount * (XYplots.XYPlotConstants_Fields.HALF_SCREEN_WIDTH/10)),(float)XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT)};
 				gObj.DrawLines(objPen, pArray);
 			}
 
 			for(int iRow=0; iRow <= 10; iRow++)
 			{
-				PointF[] pArray = {new PointF(0.0f, (float)(iRow * (XYplots.XYPlotConstants.HALF_SCREEN_HEIGHT/10))),
-									  new PointF((float)XYplots.XYPlotConstants.HALF_SCREEN_WIDTH,(float)(iRow * (XYplots.XYPlotConstants.HALF_SCREEN_HEIGHT/10)))};
+				PointF[] pArray = {new PointF(0.0f, (float)(iRow * (XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT/10))),
+									  new PointF((float)XYplots.XYPlotConstants_Fields.HALF_SCREEN_WIDTH,(float)(iRow * (XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT/10)))};
 				gObj.DrawLines(objPen, pArray);
 			}
 		}
@@ -128,7 +125,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// The trace starts at the first peak point, so the first segment joins that point to
 			// the first valid sample.
 			int xx = objModel.FirstPeakFrequency;
-			int yy = (PSPlotConstants.HALF_SCREEN_HEIGHT - objModel.FirstPeakAmplitude - 1);
+			int yy = (XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT - objModel.FirstPeakAmplitude - 1);
 			// Upper bound for yy that any valid screen row falls under, so the "yy < lastYpos"
 			// test does not block drawing in practice.
 			int lastYpos = 2147483646;
@@ -137,13 +134,13 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			DrawGrid(gObj);
 			// Reads one sample per half-screen column. Both plot arrays must hold at least
 			// HALF_SCREEN_WIDTH entries.
-			for (int iPlotCount = 0; iPlotCount < PSPlotConstants.HALF_SCREEN_WIDTH; iPlotCount++)
+			for (int iPlotCount = 0; iPlotCount < XYplots.XYPlotConstants_Fields.HALF_SCREEN_WIDTH; iPlotCount++)
 			{
 				if (yArray[iPlotCount] != INVALID_PLOT_DATA)
 				{
 					// Flips the value, because screen rows grow downward. The "- 1" keeps a zero
 					// value on the last row: with a height of 200, a value of 0 maps to row 199.
-					yPos = (PSPlotConstants.HALF_SCREEN_HEIGHT - yArray[iPlotCount] - 1);
+					yPos = (XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT - yArray[iPlotCount] - 1);
 					if (xx > INVALID_PLOT_DATA && yy > INVALID_PLOT_DATA && yy < lastYpos)
 					{
 						gObj.DrawLine(pen,xx,yy, xArray[iPlotCount], yPos);
@@ -159,7 +156,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// segment to the last peak would be meaningless, so it is skipped.
 			if (diff > 0.001) // avoid displaying line for single freq sweep.
 			{
-				yPos = (PSPlotConstants.HALF_SCREEN_HEIGHT - objModel.LastPeakAmplitude - 1);
+				yPos = (XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT - objModel.LastPeakAmplitude - 1);
 				if(xx > INVALID_PLOT_DATA && yy > INVALID_PLOT_DATA && objModel.LastPeakFrequency > INVALID_PLOT_DATA && yPos > INVALID_PLOT_DATA && yy < lastYpos)
 				{	
 					gObj.DrawLine(pen,xx,yy, objModel.LastPeakFrequency, yPos);
@@ -237,12 +234,12 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				// Runs on every property change, before the plot or marker branch, so the readouts
 				// are current when either is redrawn.
 				UpdateResults();
-				if (propertyName.Equals(PSPropertyNames.UPDATE_PLOT))
+				if (propertyName.Equals(PSPropertyNames_Fields.UPDATE_PLOT))
 				{
 					Plot(m_objBmpGraphics);
 					m_objXYPlotGrid.Refresh();
 				}
-				else if (propertyName.Equals(PSPropertyNames.CHANGE_MARKER))
+				else if (propertyName.Equals(PSPropertyNames_Fields.CHANGE_MARKER))
 				{
 					DrawMarker();
 
@@ -268,7 +265,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				// Marker indices are three times the half-screen pixel scale. For example, index
 				// 300 maps to pixel 100. Y is flipped the same way as the trace.
 				int xPos = markerPlotIndices[0]/3;
-				int yPos = (PSPlotConstants.HALF_SCREEN_HEIGHT-1) - markerPlotIndices[1]/3;					
+				int yPos = (XYplots.XYPlotConstants_Fields.HALF_SCREEN_HEIGHT-1) - markerPlotIndices[1]/3;					
 
 				// Arms extend 4 px each side of the marker point, giving a 9 by 9 px cross.
 				int xTemp1 = xPos - 4;

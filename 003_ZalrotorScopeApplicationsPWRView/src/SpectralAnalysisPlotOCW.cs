@@ -4,15 +4,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BeltaraConstants = Zalrotor.Scope.Applications.UI.CommonControls.Constants.BeltaraConstants;
-using PWRMeasurementController = Zalrotor.Scope.Applications.PWR.controller.PWRMeasurementController;
-using PWRResultsController = Zalrotor.Scope.Applications.PWR.controller.PWRResultsController;
-using Zalrotor.Scope.Applications.PWR.model;
 using Zalrotor.Scope.Applications.PWR.SpectralPlot;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.UI.Constants;
 using Zalrotor.Scope.UI.Error;
-using Zalrotor.Scope.UI.CommonControls.Widgets;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.meas;
@@ -399,25 +394,25 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			string xAxisLabel = " ";
 			string ytAxisLabel = " ";
             
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MinFrequency);
-			m_XMinLabel.Text = m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MinFrequency);
+			m_XMinLabel.Text = m_objFormatter.stringForValue();
 			
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MaxFrequency);
-			m_XMaxLabel.Text = m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MaxFrequency);
+			m_XMaxLabel.Text = m_objFormatter.stringForValue();
 
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MinAmplitude);
-			m_YMinLabel.Text = m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MinAmplitude);
+			m_YMinLabel.Text = m_objFormatter.stringForValue();
 
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MaxAmplitude);
-			m_YMaxLabel.Text = m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MaxAmplitude);
+			m_YMaxLabel.Text = m_objFormatter.stringForValue();
 
 			// The plot has ten divisions, so the value per division is the span divided by 10. For
 			// example, an amplitude range of -100..0 gives 10 per division.
-			m_Format.setValueToConvert((PSPlotModel.PSModel.MaxAmplitude - PSPlotModel.PSModel.MinAmplitude) / 10 );
-			string verticalscale = m_Format.stringForValue();
+			m_objFormatter.setValueToConvert((PSPlotModel.PSModel.MaxAmplitude - PSPlotModel.PSModel.MinAmplitude) / 10 );
+			string verticalscale = m_objFormatter.stringForValue();
 
 
-			// The frequency per division uses the four-digit scientific formatter, not m_Format.
+			// The frequency per division uses the four-digit scientific formatter, not m_objFormatter.
 			m_objFormatter.setValueToConvert((PSPlotModel.PSModel.MaxFrequency - PSPlotModel.PSModel.MinFrequency) / 10 );
 			string horizontalscale = m_objFormatter.stringForValue();
 
@@ -563,8 +558,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			double X = ((XCoordinate)* (PSPlotModel.PSModel.MaxFrequency - PSPlotModel.PSModel.MinFrequency)) / (XYPlotConstants_Fields.WIDTH) + PSPlotModel.PSModel.MinFrequency;
 			double Y = ((XYPlotConstants_Fields.HEIGHT - YCoordinate) * (PSPlotModel.PSModel.MaxAmplitude - PSPlotModel.PSModel.MinAmplitude))/(XYPlotConstants_Fields.HEIGHT) + PSPlotModel.PSModel.MinAmplitude;
 
-			string sX = "X: " + m_Format.stringForValue(X) + PSPlotModel.PSModel.Xunits;
-			string sY = "Y: " +  m_Format.stringForValue(Y) + PSPlotModel.PSModel.Yunits;
+			string sX = "X: " + m_objFormatter.stringForValue(X) + PSPlotModel.PSModel.Xunits;
+			string sY = "Y: " +  m_objFormatter.stringForValue(Y) + PSPlotModel.PSModel.Yunits;
 			m_PlotPanel.CreateGraphics().DrawString(sX +", " + sY, font, System.Drawing.Brushes.Black, 450, 10);
 			
 
@@ -692,20 +687,20 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			string xAxisLabel 	  	= " ";
 			string ytAxisLabel    	= " ";
             
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MinFrequency);
-			m_XMinLabel.Text 	  	= m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MinFrequency);
+			m_XMinLabel.Text 	  	= m_objFormatter.stringForValue();
 			
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MaxFrequency);
-			m_XMaxLabel.Text		= m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MaxFrequency);
+			m_XMaxLabel.Text		= m_objFormatter.stringForValue();
 
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MinAmplitude);
-			m_YMinLabel.Text		= m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MinAmplitude);
+			m_YMinLabel.Text		= m_objFormatter.stringForValue();
 
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MaxAmplitude);
-			m_YMaxLabel.Text		= m_Format.stringForValue();
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MaxAmplitude);
+			m_YMaxLabel.Text		= m_objFormatter.stringForValue();
 
-			m_Format.setValueToConvert((PSPlotModel.PSModel.MaxAmplitude - PSPlotModel.PSModel.MinAmplitude) / 10 );
-			string verticalscale	= m_Format.stringForValue();
+			m_objFormatter.setValueToConvert((PSPlotModel.PSModel.MaxAmplitude - PSPlotModel.PSModel.MinAmplitude) / 10 );
+			string verticalscale	= m_objFormatter.stringForValue();
 
 			m_objFormatter.setValueToConvert((PSPlotModel.PSModel.MaxFrequency - PSPlotModel.PSModel.MinFrequency) / 10 );
 			string horizontalscale 	= m_objFormatter.stringForValue();
@@ -868,18 +863,18 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			{
 			    return;
 			}
-			m_Format.setValueToConvert(objSpectralAnalysisAlgo.SpectralAnalysisResultRBW);
-			m_objResutsBeltaraGrid[1,1].Value = m_Format.stringForValue() + " " + PSPlotModel.PSModel.Xunits;
-			m_Format.setValueToConvert(objSpectralAnalysisAlgo.SpectralAnalysisPk2Pk);
-			m_objResutsBeltaraGrid[2,1].Value = m_Format.stringForValue() + " " + objSpectralAnalysisAlgo.SpectralAnalysisResultUnits;
+			m_objFormatter.setValueToConvert(objSpectralAnalysisAlgo.SpectralAnalysisResultRBW);
+			m_objResutsBeltaraGrid[1,1].Value = m_objFormatter.stringForValue() + " " + PSPlotModel.PSModel.Xunits;
+			m_objFormatter.setValueToConvert(objSpectralAnalysisAlgo.SpectralAnalysisPk2Pk);
+			m_objResutsBeltaraGrid[2,1].Value = m_objFormatter.stringForValue() + " " + objSpectralAnalysisAlgo.SpectralAnalysisResultUnits;
 			if(null == m_objMarkerValueGrid ) 
 			{
 				return;
 			}     
-			m_Format.setValueToConvert(PSPlotModel.PSModel.MarkerFrequency);
-			m_objMarkerValueGrid[1,0].Value = m_Format.stringForValue() + " " + PSPlotModel.PSModel.Xunits;
-			m_Format.setValueToConvert( PSPlotModel.PSModel.MarkerAmplitude );
-			m_objMarkerValueGrid[1,1].Value = m_Format.stringForValue() + " " + PSPlotModel.PSModel.Yunits;
+			m_objFormatter.setValueToConvert(PSPlotModel.PSModel.MarkerFrequency);
+			m_objMarkerValueGrid[1,0].Value = m_objFormatter.stringForValue() + " " + PSPlotModel.PSModel.Xunits;
+			m_objFormatter.setValueToConvert( PSPlotModel.PSModel.MarkerAmplitude );
+			m_objMarkerValueGrid[1,1].Value = m_objFormatter.stringForValue() + " " + PSPlotModel.PSModel.Yunits;
 			if(null == m_objPeakValuesGrid ) 
 			{
 				return;			
@@ -899,10 +894,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			int TopPeaksLength = PSPlotModel.PSModel.PeaksArray.Length +1;
 			for(int count = 1 ; count < TopPeaksLength; count++)
 			{
-				m_Format.setValueToConvert(PSPlotModel.PSModel.PeaksArray[count - 1][1]);
-				m_objPeakValuesGrid[count,0].Value = m_Format.stringForValue();
-				m_Format.setValueToConvert(PSPlotModel.PSModel.PeaksArray[count - 1][0]);
-				m_objPeakValuesGrid[count,1].Value = m_Format.stringForValue();				
+				m_objFormatter.setValueToConvert(PSPlotModel.PSModel.PeaksArray[count - 1][1]);
+				m_objPeakValuesGrid[count,0].Value = m_objFormatter.stringForValue();
+				m_objFormatter.setValueToConvert(PSPlotModel.PSModel.PeaksArray[count - 1][0]);
+				m_objPeakValuesGrid[count,1].Value = m_objFormatter.stringForValue();				
 			}
 			m_objPeakValuesGrid[0,0].Value = "Frequency (" + PSPlotModel.PSModel.Xunits + ")";
 			m_objPeakValuesGrid[0,1].Value = "Amplitude (" + PSPlotModel.PSModel.Yunits + ")";

@@ -1,4 +1,3 @@
-using Zalrotor.Scope.Applications.PWR.interfaces.result;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {

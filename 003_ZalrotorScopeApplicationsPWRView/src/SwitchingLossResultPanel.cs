@@ -280,7 +280,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 m_resultsGrid.RowsCount = nRows;
                 m_resultsGrid.ColumnsCount = nColumns;
 
-                Common visualStyle = new Common();
+                Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common visualStyle = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common();
                 InitStaticRowsAndColumns();                
               
             }
@@ -307,7 +307,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                     // not affect the others.
                     m_resultsGrid[i, j] = new Cell();
                                       
-                    m_resultsGrid[i, j].VisualModel = new Common(false);
+                    m_resultsGrid[i, j].VisualModel = new Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common(false);
                     m_resultsGrid[i, j].DataModel = new EditorTextBox(typeof(string));
                     m_resultsGrid[i, j].DataModel.EditableMode = EditableMode.None;
                     // Initialize the values of the cells with zero

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using TPQModel;
 using Zalrotor.Scope.Applications;
 using Zalrotor.Scope.Applications.PWR.interfaces.results ;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using PWR.Result;
 using Zalrotor.Scope.UI.CommonControls;
 
 namespace Zalrotor.Scope.Applications.PWR.View {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.Common.Util;
-using Zalrotor.Scope.Applications.PWR.Model.Image;
 using Zalrotor.Scope.Applications.PWR.XYplots ;
 using Zalrotor.Scope.UI.Error ;
 
@@ -2525,7 +2524,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// value the next time it is shown.
 			PWR2App.Application.Sequencer.ExceptionThrown = true;
 			PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType = 
-				Zalrotor.Scope.Applications.PWR.View.ContextSensitiveHelpController.RESULT;
+				Zalrotor.Scope.Applications.PWR.ContextSensitiveHelpController.RESULT;
 			this.Visible = false;
 		}
 		#endregion

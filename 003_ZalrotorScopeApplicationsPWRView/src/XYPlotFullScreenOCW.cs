@@ -18,7 +18,6 @@ using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Util;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.Common.Util;
-using Zalrotor.Scope.Applications.PWR.ResultData;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {

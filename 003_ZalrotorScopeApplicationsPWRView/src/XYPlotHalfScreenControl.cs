@@ -11,7 +11,6 @@ using Zalrotor.Scope.Applications.Common.Util;
 using Zalrotor.Scope.Applications.PWR.SpectralPlot;
 using Zalrotor.Scope.Applications.PWR.XYplots.Util;
 
-using Zalrotor.Scope.Applications.PWR.Constants;
 using Zalrotor.Scope.UI.Constants;
 using IImageManager = Zalrotor.Scope.UI.Interface.IImageManager;
 using Zalrotor.Scope.UI.CommonControls;

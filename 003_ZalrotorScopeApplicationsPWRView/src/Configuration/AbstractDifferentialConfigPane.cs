@@ -348,7 +348,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             // This requires the application registered under AppName to be a PWRBeltaraApplication
             // whose control window is a PWRAppCW. Otherwise the as casts yield null and the next
             // calls throw NullReferenceException.
-            PWRBeltaraApplication pwrBeltaraApp = Zalrotor.Scope.Applications.AILClassLibrary.AILClass.Instance.GetApplication(PWR2App.Application.AppName) as Zalrotor.Scope.Applications.PWR.PWRBeltaraApplication;
+            PWRBeltaraApplication pwrBeltaraApp = Zalrotor.Scope.Applications.AILClassLibrary.AILClass.Instance.GetApplication(PWR2App.Application.AppName) as Zalrotor.Scope.Applications.PWR.View.PWRBeltaraApplication;
             PWRAppCW         pwrAppCW  = pwrBeltaraApp.GetControlWindow() as PWRAppCW;
             pwrAppCW.SetDeskewConfigPaneVisible(true);
         }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.CommonControls;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Zalrotor.Scope.Utilities;
 
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 {

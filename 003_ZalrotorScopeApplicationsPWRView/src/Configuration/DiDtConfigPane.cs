@@ -2,18 +2,15 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 {
     using System;
     using Zalrotor.Scope.Applications.UI.CommonControls;
-    using ControlWindowBase;
     using beltara.dso.meas;
     using Zalrotor.Scope.Applications.PWR.meas;
     using Zalrotor.Scope.Applications.PWR.interfaces.constants;
     using Zalrotor.Scope.Applications.PWR.interfaces.config;
-    using PWR2App;
-    using PWR2App.interfaces.common;
     
     /// <summary>
     /// DiDtConfigPane Class
     /// </summary>
-    public class DiDtConfigPane : PWR2App.View.Base.AbstractDifferentialConfigPane
+    public class DiDtConfigPane : AbstractDifferentialConfigPane
     {
         /// <summary>
         /// Owns components created by the designer, which are released in Dispose.
@@ -50,7 +47,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         /// </summary>
         protected override void InitConnections()
         {
-            ((Zalrotor.Scope.Applications.PWR.meas.CTRAlgorithm)(GetModel())).PropertyChange += new PWR2App.interfaces.common.PWRPropertyChangedEventHandler(this.DiDtConfigPane_PropertyChange);
+            ((Zalrotor.Scope.Applications.PWR.meas.CTRAlgorithm)(GetModel())).PropertyChange += new Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler(this.DiDtConfigPane_PropertyChange);
         }
         
         /// <summary>

@@ -5,7 +5,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using beltara.dso.meas;
-using beltara.dso.model;
 using Zalrotor.Scope.UI.CommonControls;
 
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration

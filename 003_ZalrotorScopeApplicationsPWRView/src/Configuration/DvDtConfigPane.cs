@@ -2,22 +2,17 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 {
     using System;
     using Zalrotor.Scope.Applications.UI.CommonControls;
-    using ControlWindowBase;
     using beltara.dso.meas;
     using Zalrotor.Scope.Applications.PWR.meas;
-    using PWR2App;
-    using PWR2App.interfaces.common;
-    using Zalrotor.Beltara.Utility.Common;
     using Zalrotor.Scope.Applications.PWR.interfaces.constants;
     using Zalrotor.Scope.Applications.PWR.interfaces.config;
-    using beltara.dso.model;
     
     /// <summary>
     /// Configuration pane for the voltage slew-rate (dv/dt) measurement, backed by the VTRAlgorithm
     /// model. It forwards control edits into the model and mirrors model property changes back onto
     /// the controls.
     /// </summary>
-    public class DvDtConfigPane : PWR2App.View.Base.AbstractDifferentialConfigPane
+    public class DvDtConfigPane : AbstractDifferentialConfigPane
     {
         private System.ComponentModel.IContainer components;
         
@@ -46,7 +41,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         /// </summary>
         protected override void InitConnections()
         {
-            ((Zalrotor.Scope.Applications.PWR.meas.VTRAlgorithm)(GetModel())).PropertyChange += new PWR2App.interfaces.common.PWRPropertyChangedEventHandler(DvDtConfigPane_PropertyChange);
+            ((Zalrotor.Scope.Applications.PWR.meas.VTRAlgorithm)(GetModel())).PropertyChange += new Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler(DvDtConfigPane_PropertyChange);
         }
         
         /// <summary>

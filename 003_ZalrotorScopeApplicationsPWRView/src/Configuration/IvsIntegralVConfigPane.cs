@@ -3,16 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Zalrotor.Scope.Applications.PWR.model.applications;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Beltara.AIL;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.UI.CommonControls;
 
 using beltara.dso.meas;
-using beltara.dso.ui.cwcommon;
 
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 {

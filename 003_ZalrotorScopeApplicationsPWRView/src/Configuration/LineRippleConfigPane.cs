@@ -5,7 +5,6 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
     using System.Drawing;
     using System.Windows.Forms;
     using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-    using Zalrotor.Scope.Applications.PWR.model.definitions.constants;
     using Zalrotor.Scope.UI.Constants;
 
     /// <summary>

@@ -62,7 +62,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 		{
 		    get
                 {
-                            return Zalrotor.Scope.Applications.PWR.meas.PWR2App.Application.DataController.CoreSaturationConfigInterface;
+                            return Zalrotor.Scope.Applications.PWR.PWR2App.Application.DataController.CoreSaturationConfigInterface;
                 }
 
 		}

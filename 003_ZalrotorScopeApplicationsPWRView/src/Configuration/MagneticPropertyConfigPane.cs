@@ -8,15 +8,10 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 
-using beltara.common;
-using beltara.common.manager;
-using beltara.common.registry;
-using beltara.common.types;
 using beltara.dso.meas;
 
 using Zalrotor.Scope.Applications;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.ControlConstants;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.UI;
@@ -25,6 +20,7 @@ using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.UI.CommonControls;
 using Color = System.Drawing.Color;
+using DefaultValues = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
 
 #endregion
 
@@ -115,7 +111,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             m_objSource3DropDown.Enabled = multipleEnabled;
             m_objSource3BeltaraDisplay.Enabled = multipleEnabled;
 
-            m_objEdgeSourceDropDown.Items = Constants.CHANNELS_LIVE_MATH;
+            m_objEdgeSourceDropDown.Items = Constants_Fields.CHANNELS_LIVE_MATH;
             string drpDefaultItem = DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_EDGE_SOURCE;
             int drpIndex = FindItemInDropDown(m_objEdgeSourceDropDown, drpDefaultItem);
             // A default missing from the list falls back to the first item rather than leaving
@@ -951,11 +947,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     string refLevelUnit = this.Model.CoreSaturationmagneticPropertyRefUnits;
                     // The value goes to the property for the unit currently in the model. If the
                     // unit is neither percentage nor absolute, the edit is dropped.
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE.Equals(refLevelUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE.Equals(refLevelUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertyRefLevel = p_Value;
                     }
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE.Equals(refLevelUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE.Equals(refLevelUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertyAbsoluteRefLevel = p_Value;
                     }
@@ -963,11 +959,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 else if (knobCntrlModel == this.m_hysBeltaraDisplay.Model)
                 {
                     string refLevelUnit = this.Model.CoreSaturationmagneticPropertyRefUnits;
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE.Equals(refLevelUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE.Equals(refLevelUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertyHysterisis = p_Value;
                     }
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE.Equals(refLevelUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE.Equals(refLevelUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertyAbsoluteHysterisis = p_Value;
                     }
@@ -980,11 +976,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 else if (knobCntrlModel == this.m_objCrossSectionAreaBeltaraDisplay.Model)//Xs-Area
                 {
                     string xsectionAreaUnit = this.Model.CoreSaturationmagneticPropertyMagneticPropertyUnits;
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS.Equals(xsectionAreaUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS.Equals(xsectionAreaUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertySIXsectionArea = p_Value;
                     }
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_CGS_UNITS.Equals(xsectionAreaUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_CGS_UNITS.Equals(xsectionAreaUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertyCGSXsectionArea = p_Value;
                     }
@@ -992,11 +988,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 else if (knobCntrlModel == this.m_objMagneticLengthBeltaraDisplay.Model)//Length
                 {
                     string lengthUnit = this.Model.CoreSaturationmagneticPropertyMagneticPropertyUnits;
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS.Equals(lengthUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS.Equals(lengthUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertySIMagneticLength = p_Value;
                     }
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_CGS_UNITS.Equals(lengthUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_CGS_UNITS.Equals(lengthUnit))
                     {
                         this.Model.CoreSaturationmagneticPropertyCGSMagneticLength = p_Value;
                     }
@@ -1208,12 +1204,12 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     // Switching units swaps the limits, steps and unit of both knobs and loads the
                     // value stored for the new unit. Percentage and absolute levels are kept as
                     // separate model properties, so neither overwrites the other.
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE.Equals(edgeSourceUnitsAfterMeasConfigInstanceChnage))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE.Equals(edgeSourceUnitsAfterMeasConfigInstanceChnage))
                     {
                         PWR2App.Application.ChangeBeltaraDisplayUnits(this.m_refLevelBeltaraDisplay, 10.0, 90.0, 10.0, 10.0, this.Model.CoreSaturationmagneticPropertyRefLevel, "%");
                         PWR2App.Application.ChangeBeltaraDisplayUnits(this.m_hysBeltaraDisplay, 5.0, 40.0, 10.0, 10.0, this.Model.CoreSaturationmagneticPropertyHysterisis, "%");
                     }
-                    else if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE.Equals(edgeSourceUnitsAfterMeasConfigInstanceChnage))
+                    else if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE.Equals(edgeSourceUnitsAfterMeasConfigInstanceChnage))
                     {
                         // Absolute mode is in volts: the reference level may be negative (-5990 to
                         // 5990 V) but hysteresis is 0 to 3000 V, both in 0.01 V steps.
@@ -1260,14 +1256,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_objPhyCharUnitsDropDown.SelectedIndex = lenUnitIndex > -1 ? lenUnitIndex : 0;
                     // SI and CGS values are stored separately; only the caption changes between
                     // m/sqm and cm/sqcm, and the numeric limits are the same for both systems.
-                    if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS.Equals(mpcLenUnit))
+                    if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS.Equals(mpcLenUnit))
                     {
                         PWR2App.Application.ChangeBeltaraDisplayUnits(this.m_objCrossSectionAreaBeltaraDisplay, 0.000000001, 1000000.000000000000, 0.000000010, 0.000000010, this.Model.CoreSaturationmagneticPropertySIXsectionArea, "");
                         PWR2App.Application.ChangeBeltaraDisplayUnits(this.m_objMagneticLengthBeltaraDisplay, 0.000000001, 1000000.000000000000, 0.000000010, 0.000000010, this.Model.CoreSaturationmagneticPropertySIMagneticLength, "");
                         this.m_objCrossSectionAreaBeltaraDisplay.Caption = "Cross section Area (sqm)";
                         this.m_objMagneticLengthBeltaraDisplay.Caption = "Magnetic Length (m)";
                     }
-                    else if (CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_CGS_UNITS.Equals(mpcLenUnit))
+                    else if (CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_CGS_UNITS.Equals(mpcLenUnit))
                     {
                         PWR2App.Application.ChangeBeltaraDisplayUnits(this.m_objCrossSectionAreaBeltaraDisplay, 0.000000001, 1000000.000000000000, 0.000000010, 0.000000010, this.Model.CoreSaturationmagneticPropertyCGSXsectionArea, "");
                         PWR2App.Application.ChangeBeltaraDisplayUnits(this.m_objMagneticLengthBeltaraDisplay, 0.000000001, 1000000.000000000000, 0.000000010, 0.000000010, this.Model.CoreSaturationmagneticPropertyCGSMagneticLength, "");
@@ -1369,14 +1365,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             {
                 string propertyName = e.PropertyName;
 
-                if (propertyName.Equals(CommonInputsConfigInterface.COMMON_CONFIG_SOURCE_TYPE))
+                if (propertyName.Equals(CommonInputsConfigInterface_Fields.COMMON_CONFIG_SOURCE_TYPE))
                 {
                     string sourceType = (string)e.NewValue;
-                    bool isLiveChannel = sourceType.Equals(Constants.SOURCE_TYPE_LIVE);
+                    bool isLiveChannel = sourceType.Equals(Constants_Fields.SOURCE_TYPE_LIVE);
 
                     if (isLiveChannel)
                     {
-                        this.m_objEdgeSourceDropDown.Items = Constants.CHANNELS_LIVE_MATH;
+                        this.m_objEdgeSourceDropDown.Items = Constants_Fields.CHANNELS_LIVE_MATH;
                         // The drop-down selection goes back to the default, not the previous pick,
                         // since that pick may not exist in the new list. If the default is
                         // missing, index 0 is used.
@@ -1384,7 +1380,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     }
                     else
                     {
-                        this.m_objEdgeSourceDropDown.Items = Constants.CHANNELS_REF;
+                        this.m_objEdgeSourceDropDown.Items = Constants_Fields.CHANNELS_REF;
                         sourceType = Constants.REF1;
                     }
                     int drpIndex = this.FindItemInDropDown(this.m_objEdgeSourceDropDown, sourceType);
@@ -1392,12 +1388,12 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 
                     if (isLiveChannel)
                     {
-                        this.m_objSource2DropDown.Items = Constants.CHANNELS_LIVE;
+                        this.m_objSource2DropDown.Items = Constants_Fields.CHANNELS_LIVE;
                         sourceType = DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_SIM_SRC2;
                     }
                     else
                     {
-                        this.m_objSource2DropDown.Items = Constants.CHANNELS_REF;
+                        this.m_objSource2DropDown.Items = Constants_Fields.CHANNELS_REF;
                         // With references, Winding2 defaults to REF3; for live channels it uses
                         // the default from the magnetic loss setting.
                         sourceType = Constants.REF3;
@@ -1413,11 +1409,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     {
                         if (isLiveChannel)
                         {
-                            dsOptsChangedBasedOnSourceType[indx] = Constants.CHANNELS_LIVE[indx];
+                            dsOptsChangedBasedOnSourceType[indx] = Constants_Fields.CHANNELS_LIVE[indx];
                         }
                         else
                         {
-                            dsOptsChangedBasedOnSourceType[indx] = Constants.CHANNELS_REF[indx];
+                            dsOptsChangedBasedOnSourceType[indx] = Constants_Fields.CHANNELS_REF[indx];
                         }
                     }
 

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.CommonControls;
-using Zalrotor.Scope.UI.CommonControls.AIL;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using beltara.dso.opteff.DSA;
-using Zalrotor.Scope.Applications.PWR.Model.MPKConfig;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 

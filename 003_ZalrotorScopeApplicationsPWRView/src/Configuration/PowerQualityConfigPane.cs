@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Zalrotor.Scope.Applications.PWR.model.applications;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.UI.CommonControls;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Beltara.AIL;
 
 using beltara.dso.meas;
 

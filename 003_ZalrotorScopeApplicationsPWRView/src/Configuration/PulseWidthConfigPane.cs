@@ -3,12 +3,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Zalrotor.Scope.Applications.PWR.model.applications;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 
 using beltara.dso.meas;
-using beltara.dso.ui.cwcommon;
 using Zalrotor.Scope.UI.CommonControls;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 

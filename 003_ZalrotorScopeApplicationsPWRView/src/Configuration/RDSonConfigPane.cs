@@ -4,12 +4,9 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 	using System.ComponentModel;
 	using System.Drawing;
 
-	using Zalrotor.Scope.Model;
 	using Zalrotor.Scope.UI.CommonControls;
 
-	using Zalrotor.Util;
 	using Zalrotor.Scope.Applications.PWR;
-	using Zalrotor.Scope.Applications.PWR.model;
 	using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 	using Zalrotor.Scope.Applications.UI.CommonControls;
 

@@ -7,8 +7,6 @@ using Zalrotor.Scope.UI.CommonControls;
 
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.model.data;
-using Zalrotor.Scope.Applications.PWR.View.Common;
 
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 {

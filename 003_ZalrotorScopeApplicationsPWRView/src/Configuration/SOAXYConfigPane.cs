@@ -5,9 +5,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
     using System.Drawing;
     using System.Windows.Forms;
     using Zalrotor.Scope.Applications.AILClassLibrary;
-    using Zalrotor.Scope.Applications.PWR.model.definitions.constants;
     using Zalrotor.Scope.Applications.PWR.View.Configuration;
-    using Zalrotor.Scope.Applications.PWR.View.interfaces;
     using Zalrotor.Scope.Applications.UI.CommonControls;
     using Zalrotor.Scope.UI.CommonControls;
 

@@ -4,7 +4,6 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
     using System.Drawing;
     using System.Windows.Forms;
     using Zalrotor.Scope.Applications.PWR;
-    using Zalrotor.Scope.Applications.PWR.constants;
     using Zalrotor.Scope.Applications.PWR.interfaces.config;
     using Zalrotor.Scope.Applications.PWR.interfaces.constants;
     using Zalrotor.Scope.Applications.PWR.meas;

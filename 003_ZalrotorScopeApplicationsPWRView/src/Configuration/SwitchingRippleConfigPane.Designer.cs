@@ -1,9 +1,6 @@
 using System.ComponentModel;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.UI.CommonControls;
-using Zalrotor.Scope.Applications.UI.CommonControls.KnobController;
-using Zalrotor.Scope.Applications.UI.CommonControls.Controls;
-using Zalrotor.Scope.UI.CommonControls.BeltaraControls.ValueController;
 
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 {

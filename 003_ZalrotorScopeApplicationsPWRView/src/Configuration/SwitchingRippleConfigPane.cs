@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.UI.CommonControls.Controls;
-using Zalrotor.Scope.Applications.UI.CommonControls.KnobController;
-using Zalrotor.Scope.UI.CommonControls.BeltaraControls.ValueController;
 using beltara.dso.meas;
 
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration

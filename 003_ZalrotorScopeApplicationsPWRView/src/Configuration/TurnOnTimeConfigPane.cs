@@ -8,11 +8,9 @@ using Zalrotor.Scope.UI.CommonControls;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.View;
-using Zalrotor.ControlWindowBase;
 using beltara.dso.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using beltara.control.core;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 #endregion
 namespace Zalrotor.Scope.Applications.PWR.View.Configuration
