@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Collections;
-using Utilities;
 
-using Zalrotor.Tekscope.Constants;
 
 namespace PWRMPK.PaintingNameSpace
 {	

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Collections;
-using Beltara.AIGMaker.Runtime;
 
 
 namespace PWRMPK.PaintingNameSpace

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Drawing.Drawing2D;
-using MPKManager;
 
 namespace PWRMPK.PaintingNameSpace
 {

@@ -1,6 +1,3 @@
-using MPKBeltaraConstants;
-using MPKManager;
-using MPKManager.AIControlAppLib;
 using System.Drawing.Drawing2D;
 
 

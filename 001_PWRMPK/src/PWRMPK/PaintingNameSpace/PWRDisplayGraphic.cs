@@ -4,11 +4,9 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using IAIGraphicObject;
-using Common;
 namespace PWRMPK.PaintingNameSpace
 {
-	public partial class PWRDisplayGraphic : Common.Common , IAIGraphicObject
+	public partial class PWRDisplayGraphic : Common , IAIGraphicObject
 	{
 		public btnIncDwnInfo btnIncDwn;
 		public btnDecDwnInfo btnDecDwn;
@@ -174,7 +172,7 @@ namespace PWRMPK.PaintingNameSpace
 		/// This is the caption box: a rectangle spanning 369.333 to 424 in x and 286.333 to 296.333
 		/// in y, so 54.667 wide by 10 tall, in the graphic's own units.
 		/// </summary>
-		public class displayCaptionInfo : Common.Common , IAIGraphicObject
+		public class displayCaptionInfo : Common , IAIGraphicObject
 		{
 			#region Public Functions
 			public displayCaptionInfo(IAIGraphicObject parentObj)
@@ -303,7 +301,7 @@ namespace PWRMPK.PaintingNameSpace
 		/// Each square is about 2.196 units on a side. Column pitch is 3.3726 (362.531 - 359.159)
 		/// and row pitch is about 3.407 (304.074 - 300.667).
 		/// </summary>
-		public class displayKeypadInfo : Common.Common , IAIGraphicObject
+		public class displayKeypadInfo : Common , IAIGraphicObject
 		{
 			#region Public Functions
 			public displayKeypadInfo(IAIGraphicObject parentObj)
@@ -599,7 +597,7 @@ namespace PWRMPK.PaintingNameSpace
 		}
 
 		public displayKeypadInfo displayKeypad;
-		public partial class btnIncUpInfo : Common.Common , IAIGraphicObject
+		public partial class btnIncUpInfo : Common , IAIGraphicObject
 		{
 			#region Public Functions
 			/// <summary>

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BeltaraKeypad;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using Zalrotor.Scope.ISDBClient;
 using Zalrotor.Scope.UI.CommonControls;
 
@@ -21,7 +21,7 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
 		/// </summary>
 		private System.ComponentModel.Container components ;
 		private PWRKnobControllerModel m_PWRKnobControllerModel;
-		private Zalrotor.Scope.Applications.Common.Util.NumberToScientificFormatter formatter = new Zalrotor.Scope.Applications.Common.Util.NumberToScientificFormatter();
+		private beltara.util.NumberToScientificFormatter formatter = new beltara.util.NumberToScientificFormatter();
 		#endregion
 		 
 		#region "Constructors, destructors and Initializers"
