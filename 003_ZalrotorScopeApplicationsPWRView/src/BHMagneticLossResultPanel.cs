@@ -11,7 +11,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 	using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 	using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells;
 
-	using Zalrotor.Scope.Applications.Common.Util;
+	using beltara.util;
 	using Zalrotor.Scope.Applications.PWR.util;
   using System.Drawing;
   using Zalrotor.Scope.Applications.PWR.meas;

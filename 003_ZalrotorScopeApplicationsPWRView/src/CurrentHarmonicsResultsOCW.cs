@@ -9,7 +9,7 @@ using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.meas;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
@@ -24,7 +24,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
         #region members
 
-        Common.Util.NumberToScientificFormatter formatter = new NumberToScientificFormatter(4);
+        beltara.util.NumberToScientificFormatter formatter = new NumberToScientificFormatter(4);
         private Zalrotor.Scope.UI.CommonControls.BeltaraLine beltaraLine2;
         private Applications.UI.CommonControls.Grid.BeltaraGrid m_resultGridSmall;
         private Zalrotor.Scope.UI.CommonControls.BeltaraLabel m_labelResult;
@@ -59,7 +59,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
         private Applications.UI.CommonControls.Grid.BeltaraGrid m_mainResultsGrid;        
         private Zalrotor.Scope.UI.CommonControls.BeltaraLine beltaraLine1;
         private Zalrotor.Scope.UI.CommonControls.BeltaraLabel m_labelAmendment;
-        private Common.Util.NumberToScientificFormatter m_formatter = new NumberToScientificFormatter();
+        private beltara.util.NumberToScientificFormatter m_formatter = new NumberToScientificFormatter();
         private System.Windows.Forms.Label m_labelAvgH;
         private System.Windows.Forms.Label m_labelPeakH;
         private System.ComponentModel.Container components;

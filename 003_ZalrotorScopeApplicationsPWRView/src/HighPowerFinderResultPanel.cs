@@ -6,7 +6,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
     using System.Diagnostics;
     using System.Drawing;
     using System.Windows.Forms;    
-    using Zalrotor.Scope.Applications.Common.Util;
+    using beltara.util;
     using Zalrotor.Scope.Applications.PWR.interfaces.constants;
     using Zalrotor.Scope.Applications.PWR.interfaces.results;
     using Zalrotor.Scope.Applications.PWR.meas;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.UI.CommonControls;

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Mask;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using Zalrotor.Scope.Applications.Common.Util;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Mask;
 using Zalrotor.Scope.Applications.UI.CommonControls;
@@ -1139,7 +1138,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		{
 			Hashtable hash = PWR2App.Application.XYPlotController.XYPlotModel.XYOverlayController.XYOverlayModel.FilePaths;
 			XYPlotModel xyPlotModel = PWR2App.Application.XYPlotController.XYPlotModel;
-			StartPointers start = xyPlotModel.XYPlot.StartPointers;
+			int[][] start = xyPlotModel.XYPlot.StartPointers;
 			double maxXLimit = XYOverlayModel.LimitsData.XMax;
 			double minXLimit = XYOverlayModel.LimitsData.XMin;
 			double maxYLimit = XYOverlayModel.LimitsData.YMax;

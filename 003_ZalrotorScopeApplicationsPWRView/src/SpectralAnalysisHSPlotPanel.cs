@@ -12,7 +12,7 @@ using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.SpectralPlot;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using CommonVisualModel = Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels.Common;
 
 namespace Zalrotor.Scope.Applications.PWR.View

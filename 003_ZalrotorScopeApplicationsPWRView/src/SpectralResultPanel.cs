@@ -6,7 +6,6 @@ namespace Zalrotor.Scope.Applications.PWR.View
 	using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 	using Zalrotor.Scope.Applications.UI.CommonControls;
 
-	using Zalrotor.Scope.Applications.Common.Util;
   using System.Drawing;
 
   /// <summary>

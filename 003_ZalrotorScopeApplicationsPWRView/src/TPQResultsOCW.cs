@@ -4,7 +4,7 @@ using System.Collections.Generic ;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using Zalrotor.Scope.Applications.PWR.XYplots ;
 using Zalrotor.Scope.UI.Error ;
 

@@ -17,7 +17,7 @@ using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Util;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {

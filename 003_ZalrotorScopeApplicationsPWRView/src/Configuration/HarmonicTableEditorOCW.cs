@@ -11,7 +11,7 @@ using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.VisualModels;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.DataModels;
 using Zalrotor.Scope.Applications.UI.CommonControls;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 #endregion

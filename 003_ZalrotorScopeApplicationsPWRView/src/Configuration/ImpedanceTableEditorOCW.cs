@@ -14,7 +14,7 @@ using Zalrotor.Scope.Applications.UI.CommonControls.Grid.Cells.Real;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid.DataModels;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.Common.Util;
+using beltara.util;
 
 #endregion
 
