@@ -631,7 +631,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
             //reftype changed
             string propertyName = e.PropertyName;
 
-            if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_LEVEL_TYPE)) 
+            if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_LEVEL_TYPE)) 
             {
                 // The cast assumes the new value of this property is a string; any other type
                 // throws InvalidCastException on the UI thread.

@@ -614,7 +614,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
 			// Only a change of the reference level type is handled here; all other property names
 			// are ignored.
-			if (strPropName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_LEVEL_TYPE))
+			if (strPropName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_LEVEL_TYPE))
             {
                 string strSelectedItem = (string)e.NewValue;
 

@@ -835,7 +835,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 							SequencingReady();
 						}
 				}
-                else if (strName.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_GATE_VOLTAGE))
+                else if (strName.Equals(PropertyNameConstants.SWITCHING_LOSS_GATE_VOLTAGE))
                 {
                     UpdateSourcesValue();
                     ValidateSequencingModes();
@@ -845,7 +845,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 					UpdateSourcesValue();
 					ValidateSequencingModes();
 				}
-				else if (strName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_POPUP))
+				else if (strName.Equals(PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_POPUP))
 				{
 					// This popup property needs no table or button update, so it returns at once.
 					return;
@@ -865,21 +865,21 @@ namespace Zalrotor.Scope.Applications.PWR.View
                     UpdateSourcesValue();
                     ValidateSequencingModes();
                 }
-                else if (strName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_PROMPT_ENABLED) ||
-                         strName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_ENABLED))
+                else if (strName.Equals(PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_PROMPT_ENABLED) ||
+                         strName.Equals(PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_ENABLED))
                 {
                     ValidateSequencingModes();
                 }
-				else if (strName.Equals(PropertyNameConstants_Fields.DESKEW_TYPE))
+				else if (strName.Equals(PropertyNameConstants.DESKEW_TYPE))
 				{
 					string measName = PWR2App.Application.PWRMeasurementController.MeasurementName;
 					m_measSourcesTable[1,0].Value = PWR2App.Application.PWRMeasurementController.GetDescriptiveMeasurementName(measName);
 					UpdateSourcesValue();
 				}
-				else if (strName.Equals(PropertyNameConstants_Fields.STATIC_DESKEW_FROM_SOURCE) ||
-						 strName.Equals(PropertyNameConstants_Fields.STATIC_DESKEW_TO_SOURCE) ||
-						 strName.Equals(PropertyNameConstants_Fields.DESKEW_FROM_SOURCE) ||
-						 strName.Equals(PropertyNameConstants_Fields.DESKEW_TO_SOURCE))
+				else if (strName.Equals(PropertyNameConstants.STATIC_DESKEW_FROM_SOURCE) ||
+						 strName.Equals(PropertyNameConstants.STATIC_DESKEW_TO_SOURCE) ||
+						 strName.Equals(PropertyNameConstants.DESKEW_FROM_SOURCE) ||
+						 strName.Equals(PropertyNameConstants.DESKEW_TO_SOURCE))
 				{
 					UpdateSourcesValue();
 				}
@@ -1099,7 +1099,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.POWER_ENERGY_PEAK_FINDER_RESULTS))
+				if (strName.Equals(PropertyNameConstants.POWER_ENERGY_PEAK_FINDER_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1122,7 +1122,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_RESULTS))
+				if (strName.Equals(PropertyNameConstants.SWITCHING_LOSS_RESULTS))
 				{
 					DisplayResultsPanel(obj,e);
 				}
@@ -1142,7 +1142,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS))
+				if (strName.Equals(PropertyNameConstants.CURRENT_HARMONICS_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1162,7 +1162,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.POWER_QUALITY_RESULTS))
+				if (strName.Equals(PropertyNameConstants.POWER_QUALITY_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1267,7 +1267,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.MAGNETIC_PROPERTY_RESULTS))
+				if (strName.Equals(PropertyNameConstants.MAGNETIC_PROPERTY_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1287,7 +1287,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_AVG_PLOT_RESULTS))
+				if (strName.Equals(PropertyNameConstants.CORE_SATURATION_AVG_PLOT_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1307,7 +1307,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_DIRECT_PLOT_RESULTS))
+				if (strName.Equals(PropertyNameConstants.CORE_SATURATION_DIRECT_PLOT_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1327,7 +1327,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.SOA_RESULTS))
+				if (strName.Equals(PropertyNameConstants.SOA_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1347,7 +1347,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.SOA_GATED_RESULTS))
+				if (strName.Equals(PropertyNameConstants.SOA_GATED_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1367,7 +1367,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.SOA_FREE_RUN_RESULTS))
+				if (strName.Equals(PropertyNameConstants.SOA_FREE_RUN_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1387,7 +1387,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.RIPPLE_RESULTS))
+				if (strName.Equals(PropertyNameConstants.RIPPLE_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1407,7 +1407,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.RIPPLE_LINE_RESULTS))
+				if (strName.Equals(PropertyNameConstants.RIPPLE_LINE_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1427,7 +1427,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.AC_TURN_ON_TIME_RESULTS))
+				if (strName.Equals(PropertyNameConstants.AC_TURN_ON_TIME_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1446,7 +1446,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_RESULTS))
+				if (strName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1465,7 +1465,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.TOTAL_POWER_QUALITY_RESULTS))
+				if (strName.Equals(PropertyNameConstants.TOTAL_POWER_QUALITY_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1484,7 +1484,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_RESULTS))
+				if (strName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1503,7 +1503,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_RESULTS))
+				if (strName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1522,7 +1522,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_RESULTS))
+				if (strName.Equals(PropertyNameConstants.DYNAMIC_RESISTANCE_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1648,7 +1648,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_LOSS_RESULTS))
+				if (strName.Equals(PropertyNameConstants.CORE_SATURATION_MAG_LOSS_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1668,7 +1668,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_MODULATION_RESULTS))
+				if (strName.Equals(PropertyNameConstants.CLOCK_PERIOD_MODULATION_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1688,7 +1688,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_MODULATION_RESULTS))
+				if (strName.Equals(PropertyNameConstants.DUTY_CYCLE_MODULATION_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1708,7 +1708,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_MODULATION_RESULTS))
+				if (strName.Equals(PropertyNameConstants.PULSE_WIDTH_MODULATION_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}
@@ -1728,7 +1728,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			if (!InvokeRequired)
 			{
 				string strName = e.PropertyName;
-				if (strName.Equals(PropertyNameConstants_Fields.FREQUENCY_MODULATION_RESULTS))
+				if (strName.Equals(PropertyNameConstants.FREQUENCY_MODULATION_RESULTS))
 				{
 					DisplayResultsPanel(sender, e);
 				}

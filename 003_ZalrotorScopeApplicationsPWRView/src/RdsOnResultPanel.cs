@@ -321,7 +321,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
         {
             string strPropertyName = e.PropertyName;
 
-            if (PropertyNameConstants_Fields.SEQ_STATE_PROPERTY.Equals(strPropertyName))
+            if (PropertyNameConstants.SEQ_STATE_PROPERTY.Equals(strPropertyName))
             {
                 // Only the ready and sequencing states change the button; any other sequencer
                 // state leaves it as it is.

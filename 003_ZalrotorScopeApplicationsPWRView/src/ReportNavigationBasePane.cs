@@ -259,7 +259,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                                             beltaraReportGenerator1.ReportLayoutHandler.LayoutFilePath = RGFilesInterface_Fields.INPUT_OUTPUT_ANALYSIS_LAYOUT;
                                         }
                                         else
-                                            if (m_appName.Equals(Constants.CURRENT_HARMONICS) && !p_strPropName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_STANDARD_TYPE))
+                                            if (m_appName.Equals(Constants.CURRENT_HARMONICS) && !p_strPropName.Equals(PropertyNameConstants.CURRENT_HARMONICS_STANDARD_TYPE))
                                             {
                                                 beltaraReportGenerator1.TemplateFilePath = RGFilesInterface_Fields.CURRENT_HARMONICS_TEMPLATE;
                                                 beltaraReportGenerator1.ReportLayoutHandler.LayoutFilePath = RGFilesInterface_Fields.INPUT_OUTPUT_ANALYSIS_LAYOUT;
@@ -278,7 +278,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                                                 }
                                             }
                                             else
-                                                if (m_appName.Equals(Constants.TOTAL_POWER_QUALITY) && !p_strPropName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_STANDARD_TYPE))
+                                                if (m_appName.Equals(Constants.TOTAL_POWER_QUALITY) && !p_strPropName.Equals(PropertyNameConstants.CURRENT_HARMONICS_STANDARD_TYPE))
                                                 {                                                    
                                                     beltaraReportGenerator1.TemplateFilePath = RGFilesInterface_Fields.TOTAL_POWER_QUALITY_TEMPLATE;
                                                     beltaraReportGenerator1.ReportLayoutHandler.LayoutFilePath = RGFilesInterface_Fields.INPUT_OUTPUT_ANALYSIS_LAYOUT;
@@ -296,7 +296,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                                                         beltaraReportGenerator1.GenerateReportHandler.ReportFilePath = RGFilesInterface_Fields.TOTAL_POWER_QUALITY_LAYOUT;
                                                     }
                                                 }
-                                                else if (p_strPropName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_STANDARD_TYPE))
+                                                else if (p_strPropName.Equals(PropertyNameConstants.CURRENT_HARMONICS_STANDARD_TYPE))
                                                 {
                                                     if (m_appName.Equals(Constants.TOTAL_POWER_QUALITY))
                                                     {

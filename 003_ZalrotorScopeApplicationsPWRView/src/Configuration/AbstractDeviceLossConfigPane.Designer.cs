@@ -1120,32 +1120,32 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             }
 
             String property = e.PropertyName;            
-            if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_SIGNAL_CONDITION_ENABLED))
+            if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_SIGNAL_CONDITION_ENABLED))
             {
                 bool sigCond = GetModel().SwitchingLossSignalConditionEnabled;
                 m_signalConditionButton.Checked = sigCond;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_CURSOR_GATING_ENABLED))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_CURSOR_GATING_ENABLED))
             {
                 bool cursorGating = GetModel().SwitchingLossCursorGatingEnabled;
                 LocateControls(m_cursorGatingButtonPad, cursorGating ? CURSOR_GATING_ON : CURSOR_GATING_OFF, true);
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_PFC_ENABLED))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_PFC_ENABLED))
             {
                 bool pfc = GetModel().SwitchingLossPFCEnabled;
                 LocateControls(m_PWMTypeButtonPad, pfc ? PWM_VARIABLE : PWM_FIXED, true);
             }            
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_EDGE_SOURCE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_EDGE_SOURCE))
             {
                 return;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_GATE_VOLTAGE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_GATE_VOLTAGE))
             {
                 bool isVg = GetModel().SwitchingLossGateVoltage;
                 LocateControls(m_voltageTypeButtonPad, isVg ? VG : VSW, true);
                 ValidateOnVoltageTypeChange();
             }            
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_EDGE_LEVEL_TYPE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_EDGE_LEVEL_TYPE))
             {
                 String edgeLevelType = GetModel().SwitchingLossEdgeLevelType;
                 int index = FindItemInDropDown(m_edgeSourceUnitsDropDown, edgeLevelType);
@@ -1162,48 +1162,48 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 
                 }
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_RDSON_VALUE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_RDSON_VALUE))
             {
                 m_RDSOnBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_RDSOnBeltaraDisplay.Model.Value = GetModel().SwitchingLossRdsON;
                 m_RDSOnBeltaraDisplay.Model.KeypadMode = false ;  
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_REF_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_REF_LEVEL))
             {
                 m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_refLevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossPercentageRefLevel;
                 m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_HYST_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_HYST_LEVEL))
             {
 
                 m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_hysBeltaraDisplay.Model.Value = GetModel().SwitchingLossPercentageHystLevel;
                 m_hysBeltaraDisplay.Model.KeypadMode = false; 
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL))
             {
                 m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_refLevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossAbsoluteRefLevel;
                 m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_HYST_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_HYST_LEVEL))
             {
                 m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode ;
                 m_hysBeltaraDisplay.Model.Value = GetModel().SwitchingLossAbsoluteHystLevel;
                 m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_FILTER_ENABLED))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_FILTER_ENABLED))
             {
                 m_filterCurrentButton.Checked = GetModel().SwitchingLossFilterEnabled;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_NPCHANNEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_NPCHANNEL))
             {
                 String devicePolarity = GetModel().SwitchingLossNPchannel;
                 int index = FindItemInDropDown(m_deviceDropDown, devicePolarity);
                 m_deviceDropDown.SelectedIndex = (index > -1 ? index : 0);
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_RDSON_VALUE_ENABLED))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_RDSON_VALUE_ENABLED))
             {
                 bool rdsOnEnable = GetModel().SwitchingLossrdsOnValueEnabled;
                 LocateControls(m_deviceButtonPad, rdsOnEnable ? DEVICE_USER : DEVICE_AUTO, true);
@@ -1212,7 +1212,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 m_vceSATBeltaraDisplay.Enabled = rdsOnEnable; 
                 GetModel().SwitchingLossDeviceType = PowerEnergyConfigInterface_Fields.SWITCHING_LOSS_MOSFET;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_VNI_LEVEL_TYPE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_VNI_LEVEL_TYPE))
             {
                 String tonToffUnit = GetModel().SwitchingLossVnILevelType;
                 int index = FindItemInDropDown(m_tonToffUnitsDropDown, tonToffUnit);
@@ -1228,31 +1228,31 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     PWR2App.Application.ChangeBeltaraDisplayUnits(m_IlevelBeltaraDisplay, -100, 100, 0.01, 0.01, GetModel().SwitchingLossAbsoluteILevel, "A");
                 }
             }            
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_I_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_I_LEVEL))
             {
                 m_IlevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_IlevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossPercentageILevel;
                 m_IlevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_V_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_V_LEVEL))
             {
                 m_VlevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_VlevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossPercentageVLevel;
                 m_VlevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_I_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_I_LEVEL))
             {
                 m_IlevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_IlevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossAbsoluteILevel;
                 m_IlevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_V_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_V_LEVEL))
             {
                 m_VlevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_VlevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossAbsoluteVLevel;
                 m_VlevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_DEVICE_TYPE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_DEVICE_TYPE))
             {
                 String switchDeviceType = GetModel().SwitchingLossDeviceType;
                 int index = FindItemInDropDown(m_TypeDropDown, switchDeviceType);
@@ -1261,25 +1261,25 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 m_RDSOnBeltaraDisplay.Visible = isMosfet;
                 m_vceSATBeltaraDisplay.Visible = !isMosfet;
             } 
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_VCE_VALUE))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_VCE_VALUE))
             {
                 m_vceSATBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode ;
                 m_vceSATBeltaraDisplay.Model.Value = GetModel().SwitchingLossVCEValue;
                 m_vceSATBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_SWITCH_ON_ENABLED))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_SWITCH_ON_ENABLED))
             {
                 bool switchOn = GetModel().SwitchingLossswitchOnEnabled;
                 m_switchONButton.Checked = switchOn;
                 m_vgLevelBeltaraDisplay.Enabled = switchOn;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.SWITCHING_LOSS_VG_LEVEL))
+            else if (property.Equals(PropertyNameConstants.SWITCHING_LOSS_VG_LEVEL))
             {
                 m_vgLevelBeltaraDisplay.Model.KeypadMode =  PWR2App.Application.InStressMode;
                 m_vgLevelBeltaraDisplay.Model.Value = GetModel().SwitchingLossvgLevel;
                 m_vgLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (property.Equals(PropertyNameConstants_Fields.POWER_ENERGY_MATH_WAVEFORM_DESTINATION))
+            else if (property.Equals(PropertyNameConstants.POWER_ENERGY_MATH_WAVEFORM_DESTINATION))
             {
                 String mathDest = (String)e.NewValue;
                 int index = FindItemInDropDown(m_mathDestDropDown, mathDest);

@@ -1192,26 +1192,26 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         // A standard change rechecks the type pad, rebuilds the frequency pad, then revalidates
         // the edit button. ValidateEditButton reads the standard from the model, so the model must
         // already hold the new value.
-        if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_STANDARD_TYPE))
+        if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_STANDARD_TYPE))
         {
           string strID = (string)e.NewValue;
           LocateControls(m_objTypeButtonPad, strID, true);
           UpdateOnStandardTypeChange();
           ValidateEditButton();
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_SIGNAL_TYPE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_SIGNAL_TYPE))
         {
           LocateControls(m_objLineFrequencyButtonPad, (String)e.NewValue, true);
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_SIGNAL_TYPE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_SIGNAL_TYPE))
         {
           LocateControls(m_objLineFrequencyButtonPad, (string)e.NewValue, true);
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_MIL_SIGNAL_TYPE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_MIL_SIGNAL_TYPE))
         {
           LocateControls(m_objLineFrequencyButtonPad, (string)e.NewValue, true);
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE))
         {
           string strClassType = (string)e.NewValue;
 
@@ -1219,7 +1219,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           int index = FindItemInDropDown(m_objClassDropDown, strClassType);
           m_objClassDropDown.SelectedIndex = (index > -1) ? index : 0;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_CLASS_TYPE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_CLASS_TYPE))
         {
           string strClassType = (string)e.NewValue;
 
@@ -1227,7 +1227,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           int index = FindItemInDropDown(m_objClassDropDown, strClassType);
           m_objClassDropDown.SelectedIndex = (index > -1) ? index : 0;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_HARMONIC_TABLE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_HARMONIC_TABLE))
         {
           string strHarmonicType = (string)e.NewValue;
 
@@ -1244,7 +1244,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 
           ValidateEditButton();
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_HARMONIC_TABLE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_HARMONIC_TABLE))
         {
           string strHarmonicType = (string)e.NewValue;
 
@@ -1259,11 +1259,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 
           ValidateEditButton();
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_FILTER_ENABLED))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_FILTER_ENABLED))
         {
           m_objFilterButton.Checked = Convert.ToBoolean(e.NewValue);
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_INPUT_POWER))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_INPUT_POWER))
         {
           // KeypadMode is taken from the stress-mode flag only while the new value is pushed into
           // the display model, then it is cleared again. This matches the power factor and current
@@ -1299,7 +1299,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             m_objFundamentalCurrentBeltaraDisplay.Enabled = false;
           }
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_POWER_FACTOR))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_POWER_FACTOR))
         {
           //Prevents error popups for out of range values while
           //in stress mode.
@@ -1308,7 +1308,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           m_objPowerFactorBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
           m_objPowerFactorBeltaraDisplay.Model.KeypadMode = false;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_FUNDAMENTAL_CURRENT))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_FUNDAMENTAL_CURRENT))
         {
           //Prevents error popups for out of range values while
           //in stress mode.
@@ -1317,14 +1317,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           m_objFundamentalCurrentBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
           m_objFundamentalCurrentBeltaraDisplay.Model.KeypadMode = false;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_IPROBE_TABLE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_IPROBE_TABLE))
         {
           //init iProbe Transfer - Impedance Dropdown
           string strImpedanceTable = (string)e.NewValue;
           int index = FindItemInDropDown(m_objImpedanceDropDown, strImpedanceTable);
           m_objImpedanceDropDown.SelectedIndex = (index > -1) ? index : 0;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_IPROBE_TABLE_ENABLED))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_IPROBE_TABLE_ENABLED))
         {
           //init iProbe Transfer - Status Enabled
           bool isEnabled = Convert.ToBoolean(e.NewValue);
@@ -1332,7 +1332,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           m_objImpedanceDropDown.Enabled = isEnabled;
           m_objImpedanceEditButton.Enabled = isEnabled;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_SET_TO_IEC_STD_EVENT_COMPLETE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_SET_TO_IEC_STD_EVENT_COMPLETE))
         {
           //This should be used or the control wont get set
           // or at least, the Harmonics Limits Button will not be enabled.
@@ -1394,7 +1394,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           // final Enabled state of the edit button.
           ValidateEditButton();
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_SET_TO_IEC_STD_EVENT_COMPLETE))
+        else if (propertyName.Equals(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_SET_TO_IEC_STD_EVENT_COMPLETE))
         {
           //This should be used or the control wont get set
           // or at least, the Harmonics Limits Button will not be enabled.
@@ -1451,13 +1451,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
           }
           ValidateEditButton();
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.TOTAL_POWER_QUALITY_ENERGY_MATH_DESTINATION))
+        else if (propertyName.Equals(PropertyNameConstants.TOTAL_POWER_QUALITY_ENERGY_MATH_DESTINATION))
         {
           string strNewValue = (string)e.NewValue;
           int index = FindItemInDropDown(m_objEnergyWfmDestDropDown, strNewValue);
           m_objEnergyWfmDestDropDown.SelectedIndex = (index > -1) ? index : 0;
         }
-        else if (propertyName.Equals(PropertyNameConstants_Fields.TOTAL_POWER_QUALITY_POWER_MATH_DESTINATION))
+        else if (propertyName.Equals(PropertyNameConstants.TOTAL_POWER_QUALITY_POWER_MATH_DESTINATION))
         {
           string strNewValue = (string)e.NewValue;
           int index = FindItemInDropDown(m_objPowerWfmDestDropDown, strNewValue);

@@ -375,7 +375,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 			{
 				String propertyName = e.PropertyName;
 
-				if (propertyName.Equals(PropertyNameConstants_Fields.STATIC_DESKEW_FROM_SOURCE))
+				if (propertyName.Equals(PropertyNameConstants.STATIC_DESKEW_FROM_SOURCE))
 				{
 
 					string strSource = (string)e.NewValue;
@@ -385,7 +385,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_staticFromSourceDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 					
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.STATIC_DESKEW_FROM_PROBE))
+				else if (propertyName.Equals(PropertyNameConstants.STATIC_DESKEW_FROM_PROBE))
 				{
 
 					string strSource = (string)e.NewValue;
@@ -393,7 +393,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_staticFromProbeDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 					
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.STATIC_DESKEW_TO_SOURCE))
+				else if (propertyName.Equals(PropertyNameConstants.STATIC_DESKEW_TO_SOURCE))
 				{
 
 					string strSource = (string)e.NewValue;
@@ -401,7 +401,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_staticToSourceDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 					
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.STATIC_DESKEW_TO_PROBE))
+				else if (propertyName.Equals(PropertyNameConstants.STATIC_DESKEW_TO_PROBE))
 				{
 
 					string strSource = (string)e.NewValue;
@@ -409,7 +409,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_staticToProbeDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 					
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_FROM_SOURCE))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_FROM_SOURCE))
 				{
 
 					string strSource = (string)e.NewValue;
@@ -417,7 +417,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_realTimeFromDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 					
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_FROM_REF_LEVEL))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_FROM_REF_LEVEL))
 				{
 					
 					// KeypadMode is switched on only for the duration of the value assignment,
@@ -427,14 +427,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
 					m_refLevelBeltaraDisplay.Model.KeypadMode = false;
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_FROM_HYSTERISIS_LEVEL))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_FROM_HYSTERISIS_LEVEL))
 				{
 
 					m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 					m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
 					m_hysBeltaraDisplay.Model.KeypadMode = false;
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_TO_SOURCE))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_TO_SOURCE))
 				{
 
 					string strSource = (string)e.NewValue;
@@ -442,21 +442,21 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_realTimeToDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 					
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_TO_REF_LEVEL))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_TO_REF_LEVEL))
 				{
 
 					m_objToRefLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 					m_objToRefLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
 					m_objToRefLevelBeltaraDisplay.Model.KeypadMode = false;
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_TO_HYSTERISIS_LEVEL))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_TO_HYSTERISIS_LEVEL))
 				{
 					
 					m_objToHysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 					m_objToHysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
 					m_objToHysBeltaraDisplay.Model.KeypadMode = false;
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_NUMBER_OF_EDGES))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_NUMBER_OF_EDGES))
 				{
 
 					m_objEdgesBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
@@ -466,14 +466,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_objEdgesBeltaraDisplay.Model.Value = Convert.ToInt16(e.NewValue);
 					m_objEdgesBeltaraDisplay.Model.KeypadMode = false;
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_SLOPE))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_SLOPE))
 				{
 					// The slope value must box an sbyte; any other boxed type makes this unboxing
 					// cast throw. Every value other than the rise constant selects "Fall".
 					LocateControls(m_edgeTypeButtonPad, ((sbyte)e.NewValue ==
 						DeskewConfigInterface_Fields.DESKEW_RISE_SLOPE) ? RISE : FALL, true );
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_SOURCE_TYPE))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_SOURCE_TYPE))
 				{
 					string source = (string)e.NewValue;
 					// If the new value matches no radio button text, no button is checked and the
@@ -492,7 +492,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 					m_edgeTypeButtonPad.Enabled = isExternalSource;
 					m_objEdgesBeltaraDisplay.Enabled = isExternalSource;
 				}
-				else if (propertyName.Equals(PropertyNameConstants_Fields.DESKEW_TYPE))
+				else if (propertyName.Equals(PropertyNameConstants.DESKEW_TYPE))
 				{
 					string p_strType = (string)e.NewValue;
 					// Any type other than the static constant, including unknown values, selects

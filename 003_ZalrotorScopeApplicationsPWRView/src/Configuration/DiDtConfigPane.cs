@@ -71,7 +71,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         private void DiDtConfigPane_PropertyChange(object sender, PWRPropertyChangedEventArgs e)
         {
             string propertyName = e.PropertyName;
-            if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_MATH_DESTINATION))
+            if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_MATH_DESTINATION))
             {
                 string destination = ((string)(e.NewValue));
                 int index = FindItemInDropDown(this.m_mathDestinationDropDown, destination);
@@ -79,7 +79,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 // a selection.
                 this.m_mathDestinationDropDown.SelectedIndex = ((index > -1) ? index : 0);
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS))
+            else if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS))
             {
                 // Keypad mode follows the stress-mode flag only during the value assignment, then
                 // it is reset to false.
@@ -87,25 +87,25 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 this.m_hysBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL))
+            else if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL))
             {
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 this.m_refLevelBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE))
+            else if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE))
             {
                 this.m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 this.m_hysBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE))
+            else if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE))
             {
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 this.m_refLevelBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_TYPE))
+            else if (propertyName.Equals(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_TYPE))
             {
                 // After the units drop-down is synced, a string that matches neither units value
                 // leaves the knob ranges unchanged.

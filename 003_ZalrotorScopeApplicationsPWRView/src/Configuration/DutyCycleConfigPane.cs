@@ -168,7 +168,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             {
                 string propName = e.PropertyName;
 
-                if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_REF_DESTINATION))
+                if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_REF_DESTINATION))
                 {
                     string pString = (string)e.NewValue;
                     int index = FindItemInDropDown(m_refDestDropDown, pString);
@@ -177,7 +177,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refDestDropDown.SelectedIndex = index > -1 ? index : 0;
 
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_REF_LEVEL_TYPE))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_REF_LEVEL_TYPE))
                 {
                     string pString = (string)e.NewValue;
                     int index = FindItemInDropDown(m_edgeSourceUnitsDropDown, pString);
@@ -201,16 +201,16 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                         PWR2App.Application.ChangeBeltaraDisplayUnits(m_hysBeltaraDisplay, 0d, 3000d, 0.001, 0.001, PWR2App.Application.DataController.DutyCycleConfigInterface.DutyCycleAbsoluteHysteresisReflevel, "V");
                     }
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_EDGE))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_EDGE))
                 {
                     // Selects the button whose text matches the new edge value.
                     LocateControls(m_edgeTypeButtonPad, (string)e.NewValue, true);
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_POLARITY))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_POLARITY))
                 {
                     LocateControls(m_polarityButtonPad, (string)e.NewValue, true);
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_MID_REF_LEVEL))
                 {
                     // KeypadMode follows stress mode only while the value is pushed into the
                     // display, then it is always turned back off. The percent and absolute levels
@@ -222,7 +222,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.Value = displayValue;
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_HYSTERESIS_LEVEL))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 
@@ -230,7 +230,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_hysBeltaraDisplay.Model.Value = displayValue;
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_ABSOLUTE_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_MID_REF_LEVEL))
                 {
                     m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 
@@ -238,7 +238,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.Value = displayValue;
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_ABSOLUTE_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_HYSTERESIS_LEVEL))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 
@@ -246,7 +246,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_hysBeltaraDisplay.Model.Value = displayValue;
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.DUTY_CYCLE_GATED))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_GATED))
                 {
                     // Convert.ToBoolean treats null as false and throws FormatException on
                     // non-boolean strings.

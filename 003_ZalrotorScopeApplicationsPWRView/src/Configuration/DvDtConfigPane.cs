@@ -107,7 +107,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         private void DvDtConfigPane_PropertyChange(object sender, PWRPropertyChangedEventArgs e)
         {
             string propertyName = e.PropertyName;
-            if (propertyName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_MATH_DESTINATION))
+            if (propertyName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_MATH_DESTINATION))
             {
                 string destination = ((string)(e.NewValue));
                 int index = FindItemInDropDown(this.m_mathDestinationDropDown, destination);
@@ -115,7 +115,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 // drop-down always shows a selection.
                 this.m_mathDestinationDropDown.SelectedIndex = ((index > -1) ? index : 0);
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS))
+            else if (propertyName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS))
             {
                 // Keypad mode is set from the stress-mode flag only for the length of the value
                 // write and is always cleared afterwards.
@@ -123,25 +123,25 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 this.m_hysBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL))
+            else if (propertyName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL))
             {
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 this.m_refLevelBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE))
+            else if (propertyName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE))
             {
                 this.m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 this.m_hysBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE))
+            else if (propertyName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE))
             {
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 this.m_refLevelBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
                 this.m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_TYPE))
+            else if (propertyName.Equals(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_TYPE))
             {
                 string destination = ((string)(e.NewValue));
                 int index = FindItemInDropDown(this.m_edgeSourceUnitsDropDown, destination);

@@ -152,14 +152,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             String propertyName = e.PropertyName;
             // A value not found in the drop-down falls back to the first entry instead of leaving
             // the selection unchanged.
-            if (propertyName.Equals(PropertyNameConstants_Fields.FREQUENCY_REF_DESTINATION))
+            if (propertyName.Equals(PropertyNameConstants.FREQUENCY_REF_DESTINATION))
             {
                 // Update the Reference dest drop-down
                 String newValueAsString = (String)e.NewValue;
                 int indexInComboBox = FindItemInDropDown(m_refDestDropDown, newValueAsString);
                 m_refDestDropDown.SelectedIndex = (indexInComboBox > -1) ? indexInComboBox : 0;
             }
-            else if (PropertyNameConstants_Fields.FREQUENCY_REF_LEVEL_TYPE.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_REF_LEVEL_TYPE.Equals(propertyName))
             {
                 // Update the Level type drop-down
                 String newValueAsString = (String)e.NewValue;
@@ -210,11 +210,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                                                          "V");
                 }
             }
-            else if (propertyName.Equals(PropertyNameConstants_Fields.FREQUENCY_EDGE))
+            else if (propertyName.Equals(PropertyNameConstants.FREQUENCY_EDGE))
             {
                 LocateControls(m_edgeTypeButtonPad, (String)e.NewValue, true);
             }
-            else if (PropertyNameConstants_Fields.FREQUENCY_MID_REF_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_MID_REF_LEVEL.Equals(propertyName))
             {
                 // Keypad mode follows the stress-mode flag only while the value is pushed in, then
                 // is always turned off again.
@@ -222,13 +222,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants_Fields.FREQUENCY_HYSTERESIS_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_HYSTERESIS_LEVEL.Equals(propertyName))
             {
                 m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants_Fields.FREQUENCY_ABSOLUTE_MID_REF_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_ABSOLUTE_MID_REF_LEVEL.Equals(propertyName))
             {
                 // Relative and absolute levels share the same knob; whichever property changed
                 // last is what the knob shows.
@@ -236,13 +236,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants_Fields.FREQUENCY_ABSOLUTE_HYSTERESIS_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_ABSOLUTE_HYSTERESIS_LEVEL.Equals(propertyName))
             {
                 m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants_Fields.FREQUENCY_GATED.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_GATED.Equals(propertyName))
             {
                 m_enableGatingButton.Checked = Convert.ToBoolean(e.NewValue);
             }

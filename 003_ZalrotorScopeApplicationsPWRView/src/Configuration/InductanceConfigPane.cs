@@ -439,7 +439,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 string propertyName = e.PropertyName;
 
                 //To update display pane config controls for a change in math destinations
-                if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_MATH_DESTINATION ) )
+                if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_MATH_DESTINATION ) )
                 {
                     string math_des = ( string )e.NewValue;
                     int index = FindItemInDropDown( m_mathDestDropDown , math_des );
@@ -447,7 +447,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_mathDestDropDown.SelectedIndex = ( index > -1 ) ? index : 0;
                 }
 
-                else if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_INDUCTANCE_EDGE_SOURCE ) )
+                else if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_INDUCTANCE_EDGE_SOURCE ) )
                 {
                     string src = ( string )e.NewValue;
                     int index = FindItemInDropDown( m_objSourceDropDown , src );
@@ -456,7 +456,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_objSourceDropDown.SelectedIndex = ( index > -1 ) ? index : 0;
                 }
 
-                else if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_INDUCTANCE_UNITS ) )
+                else if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_INDUCTANCE_UNITS ) )
                 {
                     string unitstr = ( string )e.NewValue;
                     int index = FindItemInDropDown( m_edgeSourceUnitsDropDown , unitstr );
@@ -479,7 +479,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                         PWR2App.Application.ChangeBeltaraDisplayUnits( m_hysBeltaraDisplay , 0 , 3000 , 0.01 , 0.01 , Model.CoreSaturationInductanceAbsoluteHysterisis , "V" );
                     }
                 }
-                else if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_INDUCTANCE_REF_LEVEL ) )
+                else if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_INDUCTANCE_REF_LEVEL ) )
                 {
                     // KeypadMode is set from the stress-mode flag only while Value is assigned,
                     // and is cleared straight afterwards. Assigning Value raises
@@ -490,13 +490,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
 
-                else if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_INDUCTANCE_HYSTERISIS ) )
+                else if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_INDUCTANCE_HYSTERISIS ) )
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_hysBeltaraDisplay.Model.Value = Convert.ToDouble( e.NewValue );
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }                
-                else if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_INDUCTANCE_ABSOLUTE_REF_LEVEL ) )
+                else if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_INDUCTANCE_ABSOLUTE_REF_LEVEL ) )
                 {
                     // The absolute ref level shares the same knob display as the percentage ref
                     // level, so whichever of the two properties changes last decides what is
@@ -506,7 +506,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
 
-                else if ( propertyName.Equals( PropertyNameConstants_Fields.CORE_SATURATION_INDUCTANCE_ABSOLUTE_HYSTERISIS ) )
+                else if ( propertyName.Equals( PropertyNameConstants.CORE_SATURATION_INDUCTANCE_ABSOLUTE_HYSTERISIS ) )
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_hysBeltaraDisplay.Model.Value = Convert.ToDouble( e.NewValue );

@@ -221,7 +221,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         private void MeasConfig_PropertyChanged(object sender, PWRPropertyChangedEventArgs e) {
             if (!InvokeRequired) {
                 string propName = e.PropertyName;
-                if (propName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MATH_DESTINATION)) {
+                if (propName.Equals(PropertyNameConstants.CORE_SATURATION_MATH_DESTINATION)) {
                     string newDest = (string)e.NewValue;
                     int foundInDropDown = FindItemInDropDown(m_mathDestDropDown, newDest);
                     m_mathDestDropDown.SelectedIndex = foundInDropDown > -1 ? foundInDropDown : 0;

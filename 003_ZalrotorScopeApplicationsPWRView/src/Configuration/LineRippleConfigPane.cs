@@ -162,24 +162,24 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 string strPropertyName = e.PropertyName;
                 // Property names that match none of the four constants are ignored. NewValue must
                 // be a string, or the cast throws.
-                if (strPropertyName.Equals(PropertyNameConstants_Fields.RIPPLE_LINE_COUPLING_TYPE))
+                if (strPropertyName.Equals(PropertyNameConstants.RIPPLE_LINE_COUPLING_TYPE))
                 {
                     string strCoupling = (string)e.NewValue;
                     // The model value is matched against the pad's button texts, which keeps
                     // display and model consistent in both directions.
                     this.LocateControls(m_objCouplingButtonPad, strCoupling, true);
                 }
-                else if (strPropertyName.Equals(PropertyNameConstants_Fields.RIPPLE_LINE_BANDWIDTH))
+                else if (strPropertyName.Equals(PropertyNameConstants.RIPPLE_LINE_BANDWIDTH))
                 {
                     string strBW = (string)e.NewValue;
                     this.LocateControls(m_objBandWidthLimitButtonPad, strBW, true);
                 }
-                else if (strPropertyName.Equals(PropertyNameConstants_Fields.RIPPLE_LINE_ACQUISATION_MODE))
+                else if (strPropertyName.Equals(PropertyNameConstants.RIPPLE_LINE_ACQUISATION_MODE))
                 {
                     string strAcqMode = (string)e.NewValue;
                     this.LocateControls(m_objAcqModeButtonPad, strAcqMode, true);
                 }
-                else if (strPropertyName.Equals(PropertyNameConstants_Fields.RIPPLE_LINE_FREQUENCY_TYPE))
+                else if (strPropertyName.Equals(PropertyNameConstants.RIPPLE_LINE_FREQUENCY_TYPE))
                 {
                     string strRippleFreq = (string)e.NewValue;
                     this.LocateControls(m_objRippleFreqButtonPad, strRippleFreq, true);

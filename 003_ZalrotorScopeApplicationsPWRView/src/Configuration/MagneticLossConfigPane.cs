@@ -259,7 +259,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 String propertyName = ((System.ComponentModel.PropertyChangedEventArgs)e).PropertyName;
                 // Only the gating property is handled; other core-saturation properties are
                 // ignored here.
-                if (propertyName.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_LOSS_GATING_ENABLED))
+                if (propertyName.Equals(PropertyNameConstants.CORE_SATURATION_MAG_LOSS_GATING_ENABLED))
                 {
                     bool enabled = Convert.ToBoolean(e.NewValue);
                     LocateControls(m_cursorGatingButtonPad, ((enabled) ? CURSOR_GATING_ON : CURSOR_GATING_OFF), true);

@@ -129,7 +129,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             if (!this.InvokeRequired)
             {
                 String propertyName = e.PropertyName;
-                if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_REF_DESTINATION))
+                if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_REF_DESTINATION))
                 {
                     String newString = (string)e.NewValue;
                     int index = FindItemInDropDown(m_refDestDropDown, newString);
@@ -137,7 +137,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     // never stays unselected.
                     m_refDestDropDown.SelectedIndex = index > -1 ? index : 0;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_REF_LEVEL_TYPE))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_REF_LEVEL_TYPE))
                 {
                     String newString = (string)e.NewValue;
                     int index = FindItemInDropDown(m_edgeSourceUnitsDropDown, newString);
@@ -163,13 +163,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                         PWR2App.Application.ChangeBeltaraDisplayUnits(m_hysBeltaraDisplay, 0, 3000, 0.001, 0.001, PWR2App.Application.DataController.ClockPeriodConfigInterface.ClockPeriodAbsoluteHysteresisReflevel, "V");
                     }
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_EDGE))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_EDGE))
                 {
                     // Selects the edge button whose text matches the new value, mirroring how the
                     // click handler stores it.
                     LocateControls(m_edgeTypeButtonPad, (String)e.NewValue, true);
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_MID_REF_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_MID_REF_LEVEL))
                 {
                     // Keypad mode is on only while the value is pushed in, and only in stress
                     // mode; it is always cleared afterwards.
@@ -177,13 +177,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_HYSTERESIS_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_HYSTERESIS_LEVEL))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_ABSOLUTE_MID_REF_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_MID_REF_LEVEL))
                 {
                     // Volts and percent share the same two knobs, so the knob shows whichever
                     // level type last sent an event.
@@ -191,13 +191,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_ABSOLUTE_HYSTERESIS_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_HYSTERESIS_LEVEL))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.CLOCK_PERIOD_GATED))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_GATED))
                 {
                     // Setting Checked here updates the toggle from the model, not from a user
                     // click.

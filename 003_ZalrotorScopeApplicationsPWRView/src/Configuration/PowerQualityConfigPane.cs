@@ -281,13 +281,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             if (!InvokeRequired)
             {
                 string propName = e.PropertyName;
-                if (propName.Equals(PropertyNameConstants_Fields.POWER_QUALITY_ENERGY_WAVEFORM_DESTINATION))
+                if (propName.Equals(PropertyNameConstants.POWER_QUALITY_ENERGY_WAVEFORM_DESTINATION))
                 {
                     string newDest = (string)e.NewValue;
                     int foundInDropDown = FindItemInDropDown(m_objEnergyWfmDestDropDown, newDest);
                     m_objEnergyWfmDestDropDown.SelectedIndex = foundInDropDown > -1 ? foundInDropDown : 0;
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.POWER_QUALITY_POWER_WAVEFORM_DESTINATION))
+                else if (propName.Equals(PropertyNameConstants.POWER_QUALITY_POWER_WAVEFORM_DESTINATION))
                 {
                     string newDest = (string)e.NewValue;
                     int foundInDropDown = FindItemInDropDown(m_objPowerWfmDestDropDown, newDest);

@@ -167,7 +167,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             {
                 string propName = e.PropertyName;
 
-                if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_REF_DESTINATION))
+                if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_REF_DESTINATION))
                 {
                     string newDest = (string)e.NewValue;
                     int foundInDropDown = FindItemInDropDown(m_refDestDropDown, newDest);
@@ -175,7 +175,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     // leaving an invalid selection.
                     m_refDestDropDown.SelectedIndex = foundInDropDown > -1 ? foundInDropDown : 0;
                 }
-                else if(propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_REF_LEVEL_TYPE))
+                else if(propName.Equals(PropertyNameConstants.PULSE_WIDTH_REF_LEVEL_TYPE))
                 {
                     string newUnits = (string)e.NewValue;
                     int foundInDropDown = FindItemInDropDown(m_edgeSourceUnitsDropDown, newUnits);
@@ -201,11 +201,11 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                             PWR2App.Application.DataController.PulseWidthConfigInterface.PulseWidthAbsoluteHysteresisReflevel, "V");
                     }
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_POLARITY))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_POLARITY))
                 {
                     LocateControls(m_polarityButtonPad, (string)e.NewValue, true);
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_MID_REF_LEVEL))
                 {
                     // Keypad mode follows stress mode only while the value is written, then is
                     // always cleared. This order must stay: set the mode, write the value, clear
@@ -214,13 +214,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_refLevelBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_HYSTERESIS_LEVEL))
                 {
                     this.m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode; 
                     this.m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_hysBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_ABSOLUTE_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_MID_REF_LEVEL))
                 {
                     // The absolute values share the same two displays as the percentages.
                     // Whichever update arrives last is what is shown.
@@ -228,13 +228,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_refLevelBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_ABSOLUTE_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_HYSTERESIS_LEVEL))
                 {
                     this.m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode; 
                     this.m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_hysBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants_Fields.PULSE_WIDTH_GATED))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_GATED))
                 {
                     this.m_enableGatingButton.Checked = Convert.ToBoolean(e.NewValue);
                 }

@@ -218,7 +218,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 			string propertyName = e.PropertyName;
 			// Other property names are ignored, so only the two math-destination settings update
 			// this pane.
-			if (propertyName.Equals(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_AVERAGE_MATH_DESTINATION))
+			if (propertyName.Equals(PropertyNameConstants.DYNAMIC_RESISTANCE_AVERAGE_MATH_DESTINATION))
 			{
 				string mathDestination = (string)e.NewValue;
 				int itemFound = FindItemInDropDown(m_avgDropDown, mathDestination);
@@ -227,7 +227,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 				m_avgDropDown.SelectedIndex = (itemFound>-1) ? itemFound : 0;
 
 			}
-			else if (propertyName.Equals(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_REAL_TIME_MATH_DESTINATION))
+			else if (propertyName.Equals(PropertyNameConstants.DYNAMIC_RESISTANCE_REAL_TIME_MATH_DESTINATION))
 			{
 				string mathDestination = (string)e.NewValue;
 				int itemFound = FindItemInDropDown(m_realTimeDropDown, mathDestination);

@@ -393,7 +393,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             {			
                 string propertyName = e.PropertyName;
 	
-                if(propertyName.Equals(PropertyNameConstants_Fields.SOA_PLOT_TYPE))
+                if(propertyName.Equals(PropertyNameConstants.SOA_PLOT_TYPE))
                 {
                     // NewValue is expected to be a string for this property; the cast throws if
                     // another type is sent, and a null value throws on Equals.
@@ -410,7 +410,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     }
                     LocateControls(m_objCursorGatingButtonPad, onOffMode, true);
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.SOA_MASK_ENABLE))
+                else if (propertyName.Equals(PropertyNameConstants.SOA_MASK_ENABLE))
                 {
                     // Convert.ToBoolean accepts a bool or a "True"/"False" string; a null value
                     // gives false.

@@ -433,7 +433,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             if (!base.InvokeRequired)
             {
                 string propertyName = e.PropertyName;
-                if (propertyName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_START_FREQUENCY))
+                if (propertyName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_START_FREQUENCY))
                 {
                     // Sets KeypadMode to the application's stress-mode flag just for this write of
                     // Value, then always clears it. The knob model is left in its normal mode for
@@ -442,13 +442,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_objStartBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_objStartBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_STOP_FREQUENCY))
+                else if (propertyName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_STOP_FREQUENCY))
                 {
                     this.m_objStopBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     this.m_objStopBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_objStopBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_WINDOW_TYPE))
+                else if (propertyName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_WINDOW_TYPE))
                 {
                     string item = (string) e.NewValue;
                     int index = this.FindItemInDropDown(this.m_objWindowTypeDropDown, item);
@@ -458,7 +458,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 {
                     this.InitRBWDropDown();
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_RBW))
+                else if (propertyName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_RBW))
                 {
                     // The RBW arrives as a double and is compared as text, so its ToString form
                     // must match the strings InitRBWDropDown built with "" + value. If the match
@@ -477,7 +477,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                         this.m_objRBWDropDown.SelectedIndex = (num2 > -1) ? ((long) num2) : ((long) 0);
                     }
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_AUTOSETUP_REQ))
+                else if (propertyName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_AUTOSETUP_REQ))
                 {
                     bool flag = Convert.ToBoolean(e.NewValue);
                     this.m_objAutoSetupButton.Checked = Convert.ToBoolean(e.NewValue);
@@ -490,7 +490,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                         this.m_objRBWDropDown.Enabled = flag;
                     }
                 }
-                else if (propertyName.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_RIPPLE_AUTOSETUP_REQ))
+                else if (propertyName.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_RIPPLE_AUTOSETUP_REQ))
                 {
                     this.m_objDCBlockButton.Checked = Convert.ToBoolean(e.NewValue);
                 }

@@ -37,7 +37,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             {
                 string objPropName = e.PropertyName;
 
-                if (objPropName.Equals(PropertyNameConstants_Fields.RIPPLE_COUPLING_TYPE))
+                if (objPropName.Equals(PropertyNameConstants.RIPPLE_COUPLING_TYPE))
                 {
                     // The new value is expected to be a string that matches a button's text. Any
                     // other type throws here.
@@ -46,20 +46,20 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     LocateControls(m_objCouplingButtonPad, objValue, true);
 
                 }
-                else if (objPropName.Equals(PropertyNameConstants_Fields.RIPPLE_BANDWIDTH))
+                else if (objPropName.Equals(PropertyNameConstants.RIPPLE_BANDWIDTH))
                 {
                     string objValue = (string)e.NewValue;
 
                     LocateControls(m_objBandWidthLimitButtonPad, objValue, true);
 
                 }
-                else if (objPropName.Equals(PropertyNameConstants_Fields.RIPPLE_ACQUISATION_MODE))
+                else if (objPropName.Equals(PropertyNameConstants.RIPPLE_ACQUISATION_MODE))
                 {
                     string objValue = (string)e.NewValue;
 
                     LocateControls(m_objAcqModeButtonPad, objValue, true);
                 }
-                else if (objPropName.Equals(PropertyNameConstants_Fields.RIPPLE_CUSTOM_FREQUENCY_VALUE))
+                else if (objPropName.Equals(PropertyNameConstants.RIPPLE_CUSTOM_FREQUENCY_VALUE))
                 {
                     // The keypad mode follows stress mode only while the value is set and is then
                     // cleared, so only this programmatic update is affected.

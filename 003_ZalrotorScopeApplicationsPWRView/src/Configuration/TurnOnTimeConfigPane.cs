@@ -810,7 +810,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 // Property names are matched in order against the known constants. A name that
                 // matches none of them is ignored, so new config properties need their own branch
                 // here to reach the UI.
-                if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_CONVERTER_TYPE))
+                if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_CONVERTER_TYPE))
                 {
                     // NewValue must be a non-null string here, because it is cast and then
                     // compared with Equals.
@@ -843,21 +843,21 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                         m_objFrequencyBeltaraDisplay.Enabled = false;
                     }
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_AC_DC_CUSTOM_FREQUENCY_VALUE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_AC_DC_CUSTOM_FREQUENCY_VALUE))
                 {
                     //Update turn on time frequency kepad
                     m_objFrequencyBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_objFrequencyBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_objFrequencyBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_MAXIMUM_LINE_VOLTAGE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_MAXIMUM_LINE_VOLTAGE))
                 {
                     //Update turn on time Linemax voltage kepad
                     m_objMaxVoltageBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_objMaxVoltageBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_objMaxVoltageBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_TRIGGER_VOLTAGE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_TRIGGER_VOLTAGE))
                 {
                     //Update turn on time Trigger Level kepad
                     m_objTriggerLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
@@ -869,14 +869,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_objMaxVoltageBeltaraDisplay.Model.Value = PWR2App.Application.DataController.ACturnOnConfigInterface.ACTurnOnTimeMaximumLineVoltage;
                     m_objMaxVoltageBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_MAXIMUM_TURN_ON_TIME))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_MAXIMUM_TURN_ON_TIME))
                 {
                     //Update turn on time turn on kepad
                     m_objMaxTurnOnTimeBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_objMaxTurnOnTimeBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_objMaxTurnOnTimeBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT1_STATE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT1_STATE))
                 {
                     // The state string is used directly as the radio-button text to check. It must
                     // match the "On"/"Off" labels set in the designer, and it must be non-null for
@@ -889,7 +889,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_objSource1DropDown.Enabled = l_status;
                     this.m_objSource1BeltaraDisplay.Enabled = l_status;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT1_CHANNEL))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT1_CHANNEL))
                 {
                     // A channel that is not in the Ch1..Ch4 list, including null, falls back to
                     // index 0 instead of leaving the old selection.
@@ -897,14 +897,14 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     int itemIndex = FindItemInDropDown(m_objSource1DropDown, l_value);
                     m_objSource1DropDown.SelectedIndex = (itemIndex > -1) ? itemIndex : 0;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT1_VOLTAGE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT1_VOLTAGE))
                 {
                     //Update turn on time source1 voltage kepad
                     m_objSource1BeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_objSource1BeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_objSource1BeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT2_STATE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT2_STATE))
                 {
                     string l_source1RadioButton = (string)e.NewValue;
                     LocateControls(m_objSource2ButtonPad, l_source1RadioButton, true);
@@ -913,20 +913,20 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_objSource2DropDown.Enabled = l_status;
                     this.m_objSource2BeltaraDisplay.Enabled = l_status;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT2_CHANNEL))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT2_CHANNEL))
                 {
                     string l_value = (string)e.NewValue;
                     int itemIndex = FindItemInDropDown(m_objSource2DropDown, l_value);
                     m_objSource2DropDown.SelectedIndex = (itemIndex > -1) ? itemIndex : 0;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT2_VOLTAGE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT2_VOLTAGE))
                 {
                     //Update turn on time source2 voltage kepad
                     m_objSource2BeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_objSource2BeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_objSource2BeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT3_STATE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT3_STATE))
                 {
                     string l_source1RadioButton = (string)e.NewValue;
                     LocateControls(m_objSource3ButtonPad, l_source1RadioButton, true);
@@ -935,13 +935,13 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_objSource3DropDown.Enabled = l_status;
                     this.m_objSource3BeltaraDisplay.Enabled = l_status;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT3_CHANNEL))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT3_CHANNEL))
                 {
                     string l_value = (string)e.NewValue;
                     int itemIndex = FindItemInDropDown(m_objSource3DropDown, l_value);
                     m_objSource3DropDown.SelectedIndex = (itemIndex > -1) ? itemIndex : 0;
                 }
-                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.AC_TURN_ON_TIME_OUTPUT3_VOLTAGE))
+                else if (l_propName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.AC_TURN_ON_TIME_OUTPUT3_VOLTAGE))
                 {
                     //Update turn on time source3 voltage kepad
                     m_objSource3BeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
