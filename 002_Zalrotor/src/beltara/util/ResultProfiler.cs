@@ -28,7 +28,7 @@ namespace beltara.util
 					if (getVerticalSystemProxy().isSourceAvailable(value))
 					{
 						string oldWaveformSource = destinationName;
-						Zalrotor.Scope.Applications.Common.Visa.Proxies.WaveformAccessProxy proxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.WaveformAccessProxy.GetWaveformAccessProxy();
+						beltara.tds.proxies.WaveformAccessProxy proxy = beltara.tds.proxies.WaveformAccessProxy.GetWaveformAccessProxy();
 						destinationName = value;
 						// Sources are switched only while the profiler is on. The old name is
 						// captured first so that the right reference is turned off.
@@ -335,7 +335,7 @@ namespace beltara.util
 		private string state;
 		private double minValue;
 		private double maxValue;
-		private Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy verticalSystemProxy;
+		private beltara.tds.proxies.VerticalSystemProxy verticalSystemProxy;
 		private static int[] validRefLengths = new int[]{500, 1000, 2500, 5000, 15000};
 
 		/// <summary>Construct a result profiler
@@ -484,12 +484,12 @@ namespace beltara.util
 		/// <summary>
 		/// Answer the VerticalSystemProxy in use, obtaining it on first use.
 		/// </summary>
-		public Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy getVerticalSystemProxy()
+		public beltara.tds.proxies.VerticalSystemProxy getVerticalSystemProxy()
 		{
 			// Obtained on first use and kept for the life of the profiler.
 			if (null == verticalSystemProxy)
 			{
-				verticalSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+				verticalSystemProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
 			}
 			return verticalSystemProxy;
 		}
@@ -1083,7 +1083,7 @@ namespace beltara.util
 		/// Sets the VerticalSystemProxy to use.
 		/// </summary>
 		/// <param name="newVerticalSystemProxy">the new VerticalSystemProxy.</param>
-		private void  setVerticalSystemProxy(Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy newVerticalSystemProxy)
+		private void  setVerticalSystemProxy(beltara.tds.proxies.VerticalSystemProxy newVerticalSystemProxy)
 		{
 			verticalSystemProxy = newVerticalSystemProxy;
 		}
@@ -1106,11 +1106,11 @@ namespace beltara.util
 		/// </summary>
 		public virtual void  turnProfileWfmOff()
 		{
-			Zalrotor.Scope.Applications.Common.Visa.Proxies.WaveformAccessProxy wfmProxy;
+			beltara.tds.proxies.WaveformAccessProxy wfmProxy;
 			// Locked so the destination cannot change between reading it and switching it.
 			lock (this)
 			{
-				wfmProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.WaveformAccessProxy.GetWaveformAccessProxy();
+				wfmProxy = beltara.tds.proxies.WaveformAccessProxy.GetWaveformAccessProxy();
 				wfmProxy.turnOffSource(DestinationName);
 			}
 		}
@@ -1119,12 +1119,12 @@ namespace beltara.util
 		/// </summary>
 		public virtual void  turnProfileWfmOn()
 		{
-			Zalrotor.Scope.Applications.Common.Visa.Proxies.WaveformAccessProxy wfmProxy;
+			beltara.tds.proxies.WaveformAccessProxy wfmProxy;
 			lock (this)
 			{
 				// The reference is turned on under the same lock as turnProfileWfmOff and the
 				// DestinationName setter.
-				wfmProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.WaveformAccessProxy.GetWaveformAccessProxy();
+				wfmProxy = beltara.tds.proxies.WaveformAccessProxy.GetWaveformAccessProxy();
 				wfmProxy.turnOnSource(DestinationName);
 			}
 		}

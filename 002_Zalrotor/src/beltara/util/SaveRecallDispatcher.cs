@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections;
 using beltara.apps.dso.proxies;
-using utilityclass;
 using System.Text;
 
 namespace beltara.util

@@ -1,5 +1,4 @@
 using System.IO;
-using beltara.apps.dso.persistence;
 
 namespace beltara.util
 {

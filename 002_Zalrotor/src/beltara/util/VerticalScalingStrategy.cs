@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 
-using beltara.api.tds.cursor;
 using beltara.api.tds.waveform;
 
 namespace beltara.util

@@ -11,8 +11,16 @@ namespace beltara.dso.meas
 	/// Base for measurements that pick one algorithm by name from a table and delegate execute,
 	/// pass and pause queries to it.
 	/// </summary>
-	public class AbstractMeasurement:Programmable
+	public class AbstractMeasurement:Zalrotor.Scope.Applications.Common.Meas.AbstractMeasurement, Programmable
 	{
+		/// <summary> The name of the selected algorithm. </summary>
+		public override string Name
+		{
+			get
+			{
+				return getAlgorithmName();
+			}
+		}
 		/// <summary>
 		/// The backing field is static, so every measurement instance shares one table. It is
 		/// created lazily and wrapped as synchronized.

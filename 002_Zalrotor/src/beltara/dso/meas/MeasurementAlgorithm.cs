@@ -1,12 +1,10 @@
 using System;
 
-using AbstractMeasurement = Zalrotor.Scope.Applications.Common.Meas.AbstractMeasurement;
 
 using StaticAllocatedShortWaveform = beltara.api.tds.waveform.StaticAllocatedShortWaveform;
 
 using PWRPropertyChangedEventArgs = Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventArgs;
 using PWRPropertyChangedEventHandler = Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler;
-using PWRPropertyChangeListner = Zalrotor.Scope.Applications.PWR.PWRPropertyChangeListner;
 
 namespace beltara.dso.meas
 {

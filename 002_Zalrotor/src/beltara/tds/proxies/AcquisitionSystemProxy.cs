@@ -146,6 +146,12 @@ namespace beltara.tds.proxies
 			}
 		}
 		
+        /// <summary> Returns the proxy of the current registry. </summary>
+        public static AcquisitionSystemProxy GetAcquisitionSystemProxy()
+        {
+            return (AcquisitionSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.AcquisitionSystemProxy;
+        }
+
         /// <summary>
         /// Constructor
         /// </summary>

@@ -514,6 +514,12 @@ namespace beltara.tds.proxies
 		private System.Collections.Hashtable fieldCacheValues = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
 		private System.String fieldSelectedCursor = "CURSOR1";
 		
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static CursorSystemProxy GetCursorSystemProxy()
+		{
+			return (CursorSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.CursorSystemProxy;
+		}
+
 		public CursorSystemProxy(GpibDevice aDevice)
 		{
 			Device = aDevice;

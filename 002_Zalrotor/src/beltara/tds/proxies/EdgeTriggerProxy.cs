@@ -59,6 +59,12 @@ namespace beltara.tds.proxies
 
 			return response;
 		}
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static EdgeTriggerProxy GetEdgeTriggerProxy()
+		{
+			return (EdgeTriggerProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.EdgeTriggerProxy;
+		}
+
 		public EdgeTriggerProxy(GpibDevice aDevice)
 		{
 			Device = aDevice;

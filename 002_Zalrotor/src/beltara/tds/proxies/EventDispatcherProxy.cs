@@ -521,9 +521,9 @@ namespace beltara.tds.proxies
 		*/
 		protected internal virtual void  terminateApplication()
 		{
-			// The return value is unused; variables are reset and the app state is cleared before
-			// the programmable property is dropped.
-			int result = ScopeProxyRegistry.Registry.ApplicationBridgeProxy.resetAllVariables();
+			// Variables are reset and the app state is cleared before the programmable property is
+			// dropped.
+			ScopeProxyRegistry.Registry.ApplicationBridgeProxy.resetAllVariables();
 			ScopeProxyRegistry.Registry.ApplicationBridgeProxy.ExtAppState = false;
 
             SupportClass.GetProperties().Remove("beltaraProgrammable");

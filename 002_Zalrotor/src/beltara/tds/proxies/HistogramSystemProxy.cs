@@ -1,6 +1,5 @@
 using System;
 using beltara.api.gpib;
-using beltara.apps.dso.framework.exceptions;
 using beltara.apps.dso.proxies;
 
 namespace beltara.tds.proxies

@@ -343,6 +343,20 @@ namespace beltara.tds.proxies
 				Device.send("HORIZONTAL:FASTFRAME:TIMESTAMP:SNAPSHOT " + value);
 			}
         }
+        /// <summary> Record length, as the resolution of the time base. </summary>
+        public virtual int Resolution
+        {
+            set
+            {
+                RecordLength = value;
+            }
+        }
+        /// <summary> Returns the proxy of the current registry. </summary>
+        public static HorizontalSystemProxy GetHorizontalSystemProxy()
+        {
+            return (HorizontalSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.HorizontalSystemProxy;
+        }
+
         public HorizontalSystemProxy(beltara.api.gpib.GpibDevice aDevice)
 		{
 			Device = aDevice;
@@ -374,7 +388,7 @@ namespace beltara.tds.proxies
             catch (System.FormatException ex)
             {
                 System.Console.Out.WriteLine(GetType().FullName + ": bad value received from scope := " + valueStr);
-                beltara.tds.proxies.SupportClass.WriteStackTrace(ex, System.Console.Error);
+                SupportClass.WriteStackTrace(ex, System.Console.Error);
                 // Fallback value handed back to the caller whenever the reply is not a number.
                 return 50.0;
             }

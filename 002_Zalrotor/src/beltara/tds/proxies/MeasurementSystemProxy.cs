@@ -2,7 +2,6 @@ namespace beltara.tds.proxies {
 	using System;
 	using beltara.util;
 	using beltara.api.gpib;
-	using beltara.ail;
 	using beltara.apps.dso.proxies;
 
 	/// <summary> Implementation of <c>MeasuementSystemInterface.</c>
@@ -262,6 +261,12 @@ namespace beltara.tds.proxies {
 			
 		}
 		
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static MeasurementSystemProxy GetMeasurementSystemProxy()
+		{
+			return (MeasurementSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.MeasurementSystemProxy;
+		}
+
 		/// <summary> Constructor.</summary>
 		public MeasurementSystemProxy(GpibDevice aDevice) {
 			Device = aDevice;

@@ -3,7 +3,6 @@ namespace beltara.tds.proxies {
 	using System.Collections;
 	using beltara.util;
 	using beltara.api.gpib;
-	using beltara.ail;
 	using beltara.apps.dso.proxies;
 
 	/// <summary>
@@ -169,6 +168,12 @@ namespace beltara.tds.proxies {
 			
 		}
 		
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static ScopeSystemProxy GetScopeSystemProxy()
+		{
+			return (ScopeSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.ScopeSystemProxy;
+		}
+
 		/// <summary> Constructor.</summary>
 		public ScopeSystemProxy(GpibDevice aDevice) {
 			Device = aDevice;

@@ -39,6 +39,12 @@ namespace beltara.tds.proxies
 		
 		/// <summary> A collection of the sources available on the scope. Lazily initialized.</summary>
 		private System.Collections.ArrayList sourceList;
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static VerticalSystemProxy GetVerticalSystemProxy()
+		{
+			return (VerticalSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.VerticalSystemProxy;
+		}
+
 		/// <summary> Constructs a VerticalSystemProxy for a given device.</summary>
 		/// <param name="aDevice">the device to use
 		/// </param>

@@ -41,6 +41,12 @@ namespace beltara.tds.proxies
 			}
 			
 		}
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static WaveformAccessProxy GetWaveformAccessProxy()
+		{
+			return (WaveformAccessProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.WaveformAccessProxy;
+		}
+
 		/// <summary>Constructor.</summary>
 		public WaveformAccessProxy(GpibDevice aDevice)
 		{

@@ -131,6 +131,12 @@ namespace beltara.tds.proxies
 			
 		}
 
+        /// <summary> Returns the proxy of the current registry. </summary>
+        public static WfmpreSystemProxy GetWfmpreSystemProxy()
+        {
+            return (WfmpreSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.WfmpreSystemProxy;
+        }
+
         public WfmpreSystemProxy(GpibDevice aDevice)
         {
             Device = aDevice;

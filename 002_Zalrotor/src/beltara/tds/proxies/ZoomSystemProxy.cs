@@ -157,6 +157,12 @@ namespace beltara.tds.proxies
 			
 		}
 		
+		/// <summary> Returns the proxy of the current registry. </summary>
+		public static ZoomSystemProxy GetZoomSystemProxy()
+		{
+			return (ZoomSystemProxy)beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.ZoomSystemProxy;
+		}
+
 		public ZoomSystemProxy(GpibDevice aDevice)
 		{
 			Device = aDevice;

@@ -1,6 +1,5 @@
 namespace beltara.api.tds.waveform 
 {
-	using WaveformAccessProxy = beltara.apps.dso.proxies.WaveformAccessProxy;
 	using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 
 	/// <summary> For use in exporting a non host based waveform.

@@ -12,11 +12,7 @@ namespace beltara.api.tds.waveform
 {
 	
 	using System;
-	using ArrayUtils = beltara.api.common.utils.ArrayUtils;
-	using ClassUtils = beltara.api.common.utils.ClassUtils;
-	using TSLog = beltara.v4.log.TSLog;
 	using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
-	using WaveformAccessProxy = beltara.apps.dso.proxies.WaveformAccessProxy;
 	/// <summary> Interface representing the availability of a Waveform view to handle ranges of indexes</summary>
 	public class FloatWaveform:Waveform
 	{

@@ -2,7 +2,6 @@ namespace beltara.apps.dso.proxies
 {
 	using System;
 	
-	using Zalrotor.Scope.Applications.Proxies;
 	
 	/// <summary>
 	/// This is serializable as an IOException subtype, so callers that catch IOException also catch

@@ -1,4 +1,3 @@
-using beltara.api.proxies;
 
 namespace beltara.apps.dso.proxies
 {

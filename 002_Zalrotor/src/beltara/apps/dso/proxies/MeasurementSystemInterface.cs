@@ -1,4 +1,3 @@
-using beltara.tds.commands;
 
 namespace beltara.apps.dso.proxies
 {

@@ -1,6 +1,5 @@
 using System.Collections;   // ArrayList
 
-using beltara.api.proxies;
 
 namespace beltara.apps.dso.proxies
 {

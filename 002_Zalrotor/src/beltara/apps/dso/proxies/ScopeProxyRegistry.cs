@@ -74,9 +74,8 @@ namespace beltara.apps.dso.proxies {
 			// factory name must be set before any proxy getter runs ProxyFactory.
 			createGpibBasedRegistry();
 
-			// The returned device is discarded, and nothing in createGpibBasedRegistry sets it, so
-			// it stays null unless setGpibDevice is called.
-			Registry.getGpibDevice();
+			// The one device every proxy of the registry is created on.
+			Registry.setGpibDevice(new beltara.api.gpib.GpibDevice(null, 0));
 
 			// Type.GetType finds this name only if the type is in the calling assembly or
 			// mscorlib, since the name has no assembly part.

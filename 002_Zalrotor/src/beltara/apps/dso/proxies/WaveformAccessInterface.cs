@@ -1,7 +1,6 @@
 using beltara.api;
 using beltara.api.tds.waveform;
 using beltara.tds.util;
-using Utils;
 
 namespace beltara.apps.dso.proxies
 {

@@ -1,7 +1,5 @@
 namespace beltara.dso.meas.utilities
 {
-using Config = beltara.dso.meas.config.configClasses;
-using interfaces = beltara.dso.meas.utilities.interfaces;
 using System;
 using System.Collections;
 using beltara.util;

@@ -1,11 +1,8 @@
 using System;
 using beltara.api.tds.waveform;
 using beltara.api.tds;
-using beltara.api.tds.eventsource;
-using beltara.api.tds.eventsource.edgemodel;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.PWR.wfmcalc;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.apps.dso.algo.wam.util;

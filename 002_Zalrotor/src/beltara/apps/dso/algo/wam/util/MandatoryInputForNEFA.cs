@@ -1,5 +1,4 @@
 using interfaces = Zalrotor.Scope.Applications.PWR.interfaces;
-using beltara.algo.nefa.util;
 
 
 namespace beltara.apps.dso.algo.wam.util

@@ -1,6 +1,4 @@
-using beltara.apps.dso.algo.wam.mdi;
 using beltara.apps.dso.algo.wam.util;
-using Zalrotor.Scope.Applications.PWR.Controller;
 namespace beltara.apps.dso.algo.wam.util
 {
 	/// <summary> Holds the main input parameters for driving TEFA.
