@@ -1,0 +1,147 @@
+using System;
+using beltara.api.tds.waveform;
+using beltara.apps.dso.algo.wam;
+using beltara.apps.dso.algo.wam.interfaces;
+using beltara.apps.dso.algo.wam.util;
+using beltara.dso.spectral.meas;
+using Xunit;
+
+namespace PWR.Tests
+{
+    /// <summary>The instrument framework of 002 (beltara) as the model's measurements drive it: the edge finding
+    /// (WAM) and the windowed FFT of the spectral analysis.</summary>
+    public class BeltaraTests
+    {
+        const int Points = 1000;
+        const double Dt = 1e-6;
+        const double VoltsPerLevel = 0.001;
+
+        /// <summary>A record of 1000 samples at 1 us, 1 mV per digitizing level.</summary>
+        static StaticAllocatedShortWaveform Record(Func<int, double> volts)
+        {
+            StaticAllocatedShortWaveform wfm = new StaticAllocatedShortWaveform(Points);
+            wfm.HorizontalScale = Dt;
+            wfm.HorizontalOffset = 0;
+            wfm.VerticalScale = VoltsPerLevel;
+            wfm.VerticalOffset = 0;
+            for (int i = 0; i < Points; i++)
+            {
+                wfm.data[i] = (short)Math.Round(volts(i) / VoltsPerLevel);
+            }
+            return wfm;
+        }
+
+        /// <summary>What the measurements do before each search (ModulationAnalysisAlgorithm.initializeWAM):
+        /// no carry-over, all WAMs reset, then channel, record and a hysteresis of 10 % of the peak-to-peak.</summary>
+        static void Prepare(ConstructionWAMInterface wam, sbyte channel, Waveform wfm)
+        {
+            WfmChunkInfo.getWfmChunkInfo(channel).CarryoverFlag = false;
+            WAMController.resetAll();
+            wam.setChannel(channel);
+            wam.Waveform = wfm;
+            wam.isHysteresisInVolt(false);
+            wam.Hysteresis = 10;
+        }
+
+        [Fact]
+        public void SingleEdgeFindingGivesTheEdgesOfASquareWave()
+        {
+            // -1 V from 0, +1 V from 250, -1 V from 500, +1 V from 750.
+            StaticAllocatedShortWaveform wfm = Record(i => (i / 250) % 2 == 0 ? -1.0 : 1.0);
+            ConstructionWAMInterface wam = WAMController.getConstructionWAMController(WAMConstants_Fields.SEFA);
+            Prepare(wam, WAMConstants_Fields.CH1, wfm);
+            double[] times = new double[10];
+            int[] indices = new int[10];
+            wam.setEdgeBuffer(times);
+            wam.EdgeIndexBuffer = indices;
+            wam.isEdgeIndexrequired(true);
+            wam.setRefLevelID(WAMConstants_Fields.MID_EDGE);
+            wam.setRefLevel(50);
+            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE);
+
+            WAMController.ExecuteWAMController.executeEdgeFinding();
+
+            ResultWAMInterface result = WAMController.ResultWAMController;
+            Assert.Equal(3, result.NumEdgesInBufferOne);
+            Assert.Equal(WAMConstants_Fields.RISE_SLOPE, result.FirstEdgeOneType);
+            Assert.Equal(new[] { 250, 500, 750 }, new[] { indices[0], indices[1], indices[2] });
+            // Each edge is timed where the step crosses the far side of the hysteresis band (0 V +- 0.1 V):
+            // 55 % of the way from the sample before the step to the step.
+            for (int e = 0; e < 3; e++)
+            {
+                Assert.InRange(times[e], (249.55 + 250 * e - 0.001) * Dt, (249.55 + 250 * e + 0.001) * Dt);
+            }
+        }
+
+        [Fact]
+        public void TripleEdgeFindingGivesTheEdgesAtThreeLevels()
+        {
+            // -1 V, rising over 10 samples from 200, +1 V, falling from 500, -1 V, rising again from 800.
+            StaticAllocatedShortWaveform wfm = Record(i =>
+                i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) :
+                i < 500 ? 1.0 : i < 510 ? 1.0 - 0.2 * (i - 500) :
+                i < 800 ? -1.0 : i < 810 ? -1.0 + 0.2 * (i - 800) : 1.0);
+            WAMController wam = new WAMController(WAMConstants_Fields.TEFA);
+            Prepare(wam, WAMConstants_Fields.CH2, wfm);
+            double[] low = new double[10], mid = new double[10], high = new double[10];
+            wam.setEdgeBuffer(low, mid, high);
+            wam.setRefLevelID(WAMConstants_Fields.LOW_EDGE, WAMConstants_Fields.MID_EDGE, WAMConstants_Fields.HIGH_EDGE);
+            wam.setRefLevel(10, 50, 90);
+            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.BOTH_SLOPE);
+
+            wam.executeEdgeFinding();
+
+            Assert.Equal(3, wam.NumEdgesInBufferOne);
+            Assert.Equal(3, wam.NumEdgesInBufferTwo);
+            Assert.Equal(3, wam.NumEdgesInBufferThree);
+            foreach (int e in new[] { 0, 2 })
+            {
+                // Rising edges: on the ramp, the low level first.
+                double start = (e == 0 ? 200 : 800) * Dt, stop = start + 10 * Dt;
+                Assert.InRange(low[e], start, stop);
+                Assert.True(low[e] < mid[e] && mid[e] < high[e]);
+                Assert.InRange(high[e], start, stop);
+            }
+            // The falling edge: on the ramp down, the high level first.
+            Assert.InRange(high[1], 500 * Dt, 510 * Dt);
+            Assert.True(high[1] < mid[1] && mid[1] < low[1]);
+            Assert.InRange(low[1], 500 * Dt, 510 * Dt);
+        }
+
+        [Fact]
+        public void WindowedFftPeaksAtTheSineFrequency()
+        {
+            // 0.5 V at 50 kHz, sampled at 1 MS/s: 50 periods in the record.
+            StaticAllocatedShortWaveform wfm = Record(i => 0.5 * Math.Sin(2 * Math.PI * 50e3 * i * Dt));
+
+            // Set up as FftHandler does, run as SpectralAnalysisAlgorithm does.
+            FftZeroFillMixedRadix fft = new FftZeroFillMixedRadix("Myalgo", Points, 100, 2, 10);
+            WindowSelector window = new WindowSelector("Rectangular", Points);
+            window.setRectangle(new WindowRectangular("aRectWindow", Points));
+            window.setGaussian(new WindowGaussian("aGaussWindow", Points));
+            window.setPickerd(new WindowPickerd("aBeltaraWindow", Points));
+            window.setCosineSeries(new WindowCosineSeries("aCosWindow", Points));
+            window.Length = Points;
+            Array.Clear(window.Data, 0, Points);
+            window.Type = "";
+            window.Type = "Hanning";
+            fft.setFftLength(Points);
+            fft.SampleRate = 1 / Dt;
+            fft.execute(wfm, window);
+
+            int peak = 0;
+            double peakVolts = 0;
+            for (int i = 1; i <= Points / 2; i++)
+            {
+                double volts = 2.0 * Math.Sqrt(fft.getRealX()[i] * fft.getRealX()[i] + fft.getImagX()[i] * fft.getImagX()[i]);
+                if (volts > peakVolts)
+                {
+                    peak = i;
+                    peakVolts = volts;
+                }
+            }
+            Assert.Equal(50e3, peak * fft.FrequencyInterval, 6);
+            Assert.InRange(peakVolts, 0.49, 0.51);
+        }
+    }
+}
