@@ -401,11 +401,11 @@ namespace Zalrotor.Scope.Applications.PWR
 			if(!this.InvokeRequired)
 			{
 				String propertyName = e.PropertyName;
-				if(propertyName.Equals(interfaces.constants.PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_POPUP_TURNS))
+				if(propertyName.Equals(interfaces.constants.PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_POPUP_TURNS))
 				{
 					m_objNumOfTurnsBeltaraDisplay.Model.Value = System.Convert.ToDouble(e.NewValue);
 				}
-				else if(propertyName.Equals(interfaces.constants.PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_POPUP_SRC))
+				else if(propertyName.Equals(interfaces.constants.PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_POPUP_SRC))
 				{
 					string findItem = (string)e.NewValue;
 					int sourceIndex = FindItemInDropDown(m_objCurrentSourceDropDown, findItem);

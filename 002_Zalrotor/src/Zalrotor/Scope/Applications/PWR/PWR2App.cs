@@ -12,16 +12,10 @@ using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.deskew;
-using Zalrotor.Scope.Applications.PWR.meas.constants;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.apps.dso.proxies;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.RG;
-using Zalrotor.Scope.Applications.Proxies.Impl;
-using Zalrotor.Scope.Applications.RG.Exceptions;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.PWR.meas.exceptions;
-using beltara.util.interfaces;
-using SupportClass = beltara.application.SupportClass;
 using System.Threading;
 
 namespace Zalrotor.Scope.Applications.PWR
@@ -936,7 +930,7 @@ namespace Zalrotor.Scope.Applications.PWR
 				// The reply must be at least 3 characters long, or Substring throws
 				// ArgumentOutOfRangeException; only replies starting with "PER" count as
 				// permanent.
-				String appstatus = Scope.Applications.Proxies.ScopeProxyRegistry.Registry.getGpibDevice().getReplyForQuery("HWA:STATUS? " + 71);
+				String appstatus = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice().getReplyForQuery("HWA:STATUS? " + 71);
 				if (appstatus.Substring(0,3).Equals("PER"))
 					return true;
 				else

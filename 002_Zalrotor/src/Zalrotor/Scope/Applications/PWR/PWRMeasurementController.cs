@@ -314,7 +314,7 @@ namespace Zalrotor.Scope.Applications.PWR
 			catch (Zalrotor.Scope.Applications.PWR.util.PWRException ex)
 			{
 				// Set the exception thrown flag
-				PWR2App.Application.Sequencer.Exception = (Exception) ex;
+				PWR2App.Application.Sequencer.Exception = ex;
 				// Only PWRException is caught here; it is stored on the sequencer instead of being
 				// rethrown.
 				PWR2App.Application.Sequencer.ExceptionThrown = true;

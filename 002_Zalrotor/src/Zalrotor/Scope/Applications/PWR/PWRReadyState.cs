@@ -1,8 +1,5 @@
 using beltara.util;
 
-using Beltara.Framework.GenericObservers;
-using Beltara.Framework.Device;
-using Beltara.Framework.Utility;
 
 namespace Zalrotor.Scope.Applications.PWR
 {

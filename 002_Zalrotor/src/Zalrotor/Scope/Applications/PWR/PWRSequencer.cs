@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using beltara.util;
-using Zalrotor.Scope.Applications.Common;
 using Zalrotor.Scope.Applications.Common.Meas;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
@@ -158,7 +157,7 @@ namespace Zalrotor.Scope.Applications.PWR {
 				
 				// Any change that can alter which measurements or sources are active rebuilds the
 				// allowed mode list. This happens before the key-specific handling below.
-				if (as_key.Equals(MeasurementInterface_Fields.MEAS_CHANGED) || as_key.Equals(PropertyNameConstants_Fields.MEAS_CONFIG_CHANGE) || as_key.Equals(CommonInputsConfigInterface_Fields.COMMON_CONFIG_SOURCE_TYPE) || as_key.Equals(PropertyNameConstants_Fields.MODULATION_ANALYSIS_SOURCE) || as_key.Equals(PropertyNameConstants_Fields.SPECTRAL_ANALYSIS_SOURCE) || as_key.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_PROMPT_ENABLED) || as_key.Equals(PropertyNameConstants_Fields.CORE_SATURATION_MAG_PROPERTY_MW_ENABLED)) {
+				if (as_key.Equals(MeasurementInterface_Fields.MEAS_CHANGED) || as_key.Equals(PropertyNameConstants.MEAS_CONFIG_CHANGE) || as_key.Equals(CommonInputsConfigInterface_Fields.COMMON_CONFIG_SOURCE_TYPE) || as_key.Equals(PropertyNameConstants.MODULATION_ANALYSIS_SOURCE) || as_key.Equals(PropertyNameConstants.SPECTRAL_ANALYSIS_SOURCE) || as_key.Equals(PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_PROMPT_ENABLED) || as_key.Equals(PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_ENABLED)) {
 					createValidModeVector();
 				}
 				
@@ -351,7 +350,7 @@ namespace Zalrotor.Scope.Applications.PWR {
 		
 		public override void  setValidModeStrings(System.Collections.ArrayList newValidModeStrings) {
 			base.setValidModeStrings(newValidModeStrings);
-			firePropertyChange(PropertyNameConstants_Fields.SEQ_MEAS_SPECIFIC_MODE_LIST, null, newValidModeStrings);
+			firePropertyChange(PropertyNameConstants.SEQ_MEAS_SPECIFIC_MODE_LIST, null, newValidModeStrings);
 		}
 
 
@@ -392,24 +391,24 @@ namespace Zalrotor.Scope.Applications.PWR {
 		}
         public virtual void communicateStopButtonInfo(bool state)
         {
-            firePropertyChange(PropertyNameConstants_Fields.ENABLE_STOP_BUTTON, null, state);
+            firePropertyChange(PropertyNameConstants.ENABLE_STOP_BUTTON, null, state);
         }
         public virtual void communicateStoppingStateToUI()
         {
             // The stopping state is sent only while a run is active, so an idle UI is not told it
             // is stopping.
             if (isSequencing())
-                firePropertyChange(PropertyNameConstants_Fields.SEQ_STATE_PROPERTY, null, SequencerInterface_Fields.STOPPING_STATE);
+                firePropertyChange(PropertyNameConstants.SEQ_STATE_PROPERTY, null, SequencerInterface_Fields.STOPPING_STATE);
         }
         public virtual void communicateStateToUI(System.String state)
         {
             if (isSequencing())
-                firePropertyChange(PropertyNameConstants_Fields.SEQ_STATE_PROPERTY, null, state);
+                firePropertyChange(PropertyNameConstants.SEQ_STATE_PROPERTY, null, state);
         }
         public virtual void communicateRestoreStateToUI(string state)
         {
             // Unlike communicateStateToUI, this sends the state even when no run is active.
-            firePropertyChange(PropertyNameConstants_Fields.SEQ_STATE_PROPERTY, null, state);
+            firePropertyChange(PropertyNameConstants.SEQ_STATE_PROPERTY, null, state);
         }
 		/// <summary> Method stopSequencing
 		/// 

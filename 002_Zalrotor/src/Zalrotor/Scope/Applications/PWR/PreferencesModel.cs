@@ -1,10 +1,8 @@
 using System;
 using System.Xml;
 using System.ComponentModel;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Proxies;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using PWR2App;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
@@ -238,7 +236,7 @@ namespace Zalrotor.Scope.Applications.PWR
             bool oldValue = DisplayWarningMessage;
             DisplayWarningMessage = newDisplayWarningMessage;
             // The event fires even when the value is unchanged.
-            SupportClass.PropertyChangingEventArgs ev = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants_Fields.PREFERENCES_WARNING_MESSAGE, oldValue, newDisplayWarningMessage);
+            SupportClass.PropertyChangingEventArgs ev = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants.PREFERENCES_WARNING_MESSAGE, oldValue, newDisplayWarningMessage);
             if (PropertyChange != null)
                 PropertyChange(this, ev);
         }
@@ -250,7 +248,7 @@ namespace Zalrotor.Scope.Applications.PWR
 			{
 				bool oldValue = soaDefaultFrameMode;
 				soaDefaultFrameMode = value;
-                SupportClass.PropertyChangingEventArgs ev = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants_Fields.PREFERENCES_SOA_DEFAULT_FRAME_MODE, oldValue, value);
+                SupportClass.PropertyChangingEventArgs ev = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants.PREFERENCES_SOA_DEFAULT_FRAME_MODE, oldValue, value);
                 if (PropertyChange != null)
                     PropertyChange(this, ev);
 			}

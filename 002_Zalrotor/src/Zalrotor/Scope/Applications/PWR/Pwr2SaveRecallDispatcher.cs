@@ -1125,7 +1125,7 @@ namespace Zalrotor.Scope.Applications.PWR
         
         private void AddSaveRecallObjects()
 		{
-			SaveRecallDispatcher srd = SaveRecallDispatcher.Instance;
+			AILClassLibrary.SaveRecallDispatcher srd = AILClassLibrary.SaveRecallDispatcher.Instance;
 			 srd.AddSaveRecallObject(PWR2App.Application.Name, (ISaveRecall)PWR2App.Application.Measurement);
 			 srd.AddSaveRecallObject(PWR2App.Application.Name, (ISaveRecall)PWR2App.Application.PreferencesModel);
 			 srd.AddSaveRecallObject(PWR2App.Application.Name, (ISaveRecall)PWR2App.Application.DataController.CommonInputsConfigInterface);

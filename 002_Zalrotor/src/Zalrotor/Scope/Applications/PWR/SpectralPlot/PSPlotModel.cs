@@ -6,7 +6,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.meas;
 
 using Zalrotor.Scope.Applications.PWR;
-using Beltara.Framework.Log;
 
 namespace Zalrotor.Scope.Applications.PWR.SpectralPlot
 {

@@ -1,5 +1,4 @@
 using System;
-using SupportClass = Zalrotor.Scope.Applications.PWR.XYplots.Util.SupportClass;
 using SolidBrush = System.Drawing.SolidBrush;
 using Pen = System.Drawing.Pen;
 using Color = System.Drawing.Color;

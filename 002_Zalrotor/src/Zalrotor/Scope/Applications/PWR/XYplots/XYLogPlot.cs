@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.util;
-using Zalrotor.Scope.Applications.PWR.variables;
 using Zalrotor.Scope.Applications.PWR.XYplots.Mask;
 using Zalrotor.Scope.Applications.PWR.XYplots.Util;
 

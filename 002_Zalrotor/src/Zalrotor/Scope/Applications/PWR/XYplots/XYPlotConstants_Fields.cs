@@ -1,5 +1,4 @@
 using System;
-using Zalrotor.Scope.Applications.Common.Utilities;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -512,6 +512,15 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots
 			// plotter objects are created.
 			InitBlock();
 			initialize(recLength);
+			instance = this;
+		}
+
+		private static XYPlotModel instance;
+
+		/// <summary> The model last created (the application has one XY plot model) </summary>
+		public static XYPlotModel getInstance()
+		{
+			return instance;
 		}
 
 		/// <summary> Updates cursor data (x,y) pixel co-ordinate in plot coordinate 
@@ -763,7 +772,7 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots
             }
             catch (System.Exception e)
             {
-                Zalrotor.Scope.Applications.PWR.XYplots.Util.SupportClass.WriteStackTrace(e, System.Console.Error);
+                SupportClass.WriteStackTrace(e, System.Console.Error);
             }
 		}
 

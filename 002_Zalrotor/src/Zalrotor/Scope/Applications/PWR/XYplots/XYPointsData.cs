@@ -1,6 +1,4 @@
 using Zalrotor.Scope.Applications.PWR;
-using Zalrotor.Scope.Applications.PWR.XYplots.Model;
-using Zalrotor.Scope.Applications.AILClassLibrary;
 
 namespace Zalrotor.Scope.Applications.PWR.XYplots
 {

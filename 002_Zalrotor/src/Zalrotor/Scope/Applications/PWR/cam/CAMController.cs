@@ -2,13 +2,10 @@ namespace Zalrotor.Scope.Applications.PWR.cam
 {
 	using System;
 	
-	using Model;
-	using MeasUtils;
-	using Zalrotor.Scope.Applications.Common;
-	using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+	using beltara.tds.proxies;
 	using Zalrotor.Scope.Applications.PWR.interfaces.cam;
 	using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-	using Zalrotor.Scope.Applications.Proxies;
+	using beltara.apps.dso.proxies;
 	
 	/// <summary> This class implements the underlying execution engine for CAM.  
 	/// 

@@ -1,10 +1,7 @@
 using System;
 using System.Reflection.Emit;
-using Zalrotor.Scope.Applications.PWR.interfaces.qut;
-using Zalrotor.Scope.Applications.PWR.interfaces.harmonics;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.qualification;
 
 
 namespace Zalrotor.Scope.Applications.PWR.currentharmonics

@@ -2,7 +2,6 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 {
 	using System;
 
-	using MATH_CONSTANTS = Zalrotor.Scope.Applications.PWR.interfaces.constants.MathConstants;
 	using CONSTANTS = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
 	using CURRENT_HARMONICS_INFOR_CONFIG = Zalrotor.Scope.Applications.PWR.interfaces.config.CurrentHarmonicsConfigInterface;
 	using CURRENT_HARMONICS_INFOR_FIELDS = Zalrotor.Scope.Applications.PWR.interfaces.config.CurrentHarmonicsConfigInterface_Fields;

@@ -126,7 +126,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					this.CHLimitTableManager.setClassType(value);
 				    classType = value;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE, oldClassType, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE, oldClassType, value);
 					OnPropertyChange(aPropertyChangeEvt);
 
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_IEC_STANDARD_CLASS_TYPE, oldClassType, value);
@@ -164,7 +164,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					// limits would still be returned.
 					ArrayOfLimits = this.CHLimitTableManager.HarmonicLimitTableStructure.LimitDataArray;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_HARMONIC_TABLE, oldHarmonicsTable, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_HARMONIC_TABLE, oldHarmonicsTable, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_IEC_HARMONIC_TABLE, oldHarmonicsTable, value);
 				}
@@ -190,7 +190,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					oldSignalType = signalType;
 					signalType = value;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_SIGNAL_TYPE, oldSignalType, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_SIGNAL_TYPE, oldSignalType, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_IEC_SIGNAL_TYPE, oldSignalType, value);
 				}
@@ -293,7 +293,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					standard = value;
 					
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_STANDARD_TYPE, oldStandard, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_STANDARD_TYPE, oldStandard, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_MEAS_TYPE, oldStandard, value);
 				}
@@ -319,7 +319,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					oldSignalType = signalTypeMIL;
 					signalTypeMIL = value;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_MIL_SIGNAL_TYPE, oldSignalType, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_MIL_SIGNAL_TYPE, oldSignalType, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_MIL_SIGNAL_TYPE, oldSignalType, value);
 				}
@@ -384,7 +384,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					oldAmd14FilterEnabled = amendment14FilterEnabled;
 					amendment14FilterEnabled = value;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_FILTER_ENABLED, oldAmd14FilterEnabled, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_FILTER_ENABLED, oldAmd14FilterEnabled, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_FILTER_ENABLED, oldAmd14FilterEnabled, value);
 				}
@@ -412,7 +412,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					this.CHLimitTableManager.setClassType(value);
 					amendment14ClassType = value;
 
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_CLASS_TYPE, oldA14ClassType, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_CLASS_TYPE, oldA14ClassType, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_CLASS_TYPE, oldA14ClassType, value);
 				}
@@ -446,7 +446,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					// Otherwise the getter would keep returning the previous table's array.
 					ArrayOfLimits = this.CHLimitTableManager.HarmonicLimitTableStructure.LimitDataArray;
 
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_HARMONIC_TABLE, oldAMD14HarmonicsTable, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_HARMONIC_TABLE, oldAMD14HarmonicsTable, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_HARMONIC_TABLE, oldAMD14HarmonicsTable, value);
 				}
@@ -472,7 +472,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					oldSignalTypeAMD14 = amendment14SignalType;
 					amendment14SignalType = value;
 					
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_SIGNAL_TYPE, oldSignalTypeAMD14, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_SIGNAL_TYPE, oldSignalTypeAMD14, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_SIGNAL_TYPE, oldSignalTypeAMD14, value);
 				}
@@ -499,7 +499,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 				{
 					PWRPropertyChangedEventArgs aPropertyChangeEvt;
 					amendment14InputPower = value;
-					aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_INPUT_POWER, oldAMD14InputPower, value);
+					aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_INPUT_POWER, oldAMD14InputPower, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_INPUT_POWER, oldAMD14InputPower, value);
 				}
@@ -523,7 +523,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 				{
 					PWRPropertyChangedEventArgs aPropertyChangeEvt;
 					amendment14PowerFactor = value;
-					aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_POWER_FACTOR, oldAMD14PowerFactor, value);
+					aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_POWER_FACTOR, oldAMD14PowerFactor, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_POWER_FACTOR, oldAMD14PowerFactor, value);
 				}
@@ -547,7 +547,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 				{
 					PWRPropertyChangedEventArgs aPropertyChangeEvt;
 					amendment14FundamentalCurrent = value;
-					aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_FUNDAMENTAL_CURRENT, oldAMD14fundamentalCurrent, value);
+					aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_FUNDAMENTAL_CURRENT, oldAMD14fundamentalCurrent, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_A14_FUNDAMENTAL_CURRENT, oldAMD14fundamentalCurrent, value);
 				}
@@ -685,7 +685,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 					oldIProbeTableStatus = iProbeTableEnabled;
 					iProbeTableEnabled = value;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_IPROBE_TABLE_ENABLED, oldIProbeTableStatus, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_IPROBE_TABLE_ENABLED, oldIProbeTableStatus, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_IPROBE_TABLE_ENABLED, oldIProbeTableStatus, value);
 				}
@@ -708,7 +708,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 				{
 					iProbeTable = value;
 					//Modified for Amd14 changes
-					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_IPROBE_TABLE, oldIProbeTable, value);
+					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_IPROBE_TABLE, oldIProbeTable, value);
 					OnPropertyChange(aPropertyChangeEvt);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CH_IPROBE_TABLE, oldIProbeTable, value);
 				}
@@ -1170,14 +1170,14 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 			// manager by itself.
 			ArrayOfLimits = this.CHLimitTableManager.HarmonicLimitTableStructure.LimitDataArray;
 			// This event carries no old or new value. Listeners rely on the property name alone.
-			PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_AMENDMENT14_SET_TO_IEC_STD_EVENT_COMPLETE);
+			PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_AMENDMENT14_SET_TO_IEC_STD_EVENT_COMPLETE);
 			OnPropertyChange(aPropertyChangeEvt);
 		}
 		public virtual void  setCurrentHarmonicsSelectedHarmonicTabletoIECStandard(string p_strEquipClass)
 		{
 			this.CHLimitTableManager.setLimitTableToStandard(p_strEquipClass);
 			ArrayOfLimits = this.CHLimitTableManager.HarmonicLimitTableStructure.LimitDataArray;
-			PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_SET_TO_IEC_STD_EVENT_COMPLETE);
+			PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_SET_TO_IEC_STD_EVENT_COMPLETE);
 			OnPropertyChange(aPropertyChangeEvt);
 		}
 		/// <summary>

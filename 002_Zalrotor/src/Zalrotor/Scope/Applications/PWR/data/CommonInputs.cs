@@ -6,7 +6,7 @@ namespace Zalrotor.Scope.Applications.PWR.data{
     using Zalrotor.Scope.Applications.PWR.interfaces.config;
     using Zalrotor.Scope.Applications.PWR.interfaces.constants;
     using Zalrotor.Scope.Applications.PWR.meas;
-    using Zalrotor.Scope.Applications.Proxies;
+    using beltara.apps.dso.proxies;
     using Zalrotor.Scope.Applications.Util;
 
 using System;using System.Collections;using System.Text;using System.Xml;

@@ -1,6 +1,5 @@
 using System;
 using interfaces = Zalrotor.Scope.Applications.PWR.interfaces;
-using PWR2App = Zalrotor.Scope.Applications.PWR.PWR2Application;
 using System.Collections;
 using System.Text;
 using System.ComponentModel;

@@ -47,7 +47,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
         private System.String sourceType = DefaultValues_Fields.DEFAULT_DESKEW_SOURCE_TYPE;
 
         /// <summary> registered property change listeners</summary>
-		private beltara.util.PWRPropertyChangedEventHandler propertyChangeHandlers;
+		private Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler propertyChangeHandlers;
 
         /// <summary>
         /// Nothing in the code shown reads or writes this flag; the source type lives in sourceType
@@ -83,7 +83,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                     // Listeners get the old value as well as the new, because the field was read
                     // before it was overwritten.
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_FROM_HYSTERISIS_LEVEL,
+                      PropertyNameConstants.DESKEW_FROM_HYSTERISIS_LEVEL,
                       tHysterFrom,
                       value);
                     OnPropertyChange(eventArgs);
@@ -105,7 +105,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.refLevelfrom = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_FROM_REF_LEVEL,
+                      PropertyNameConstants.DESKEW_FROM_REF_LEVEL,
                       tRefLeveFrom,
                       value);
                     OnPropertyChange(eventArgs);
@@ -129,7 +129,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.fromSource = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_FROM_SOURCE,
+                      PropertyNameConstants.DESKEW_FROM_SOURCE,
                       tFromSource,
                       value);
                     OnPropertyChange(eventArgs);
@@ -155,7 +155,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.numEdges = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_NUMBER_OF_EDGES,
+                      PropertyNameConstants.DESKEW_NUMBER_OF_EDGES,
                       tNumEdges,
                       value);
                     OnPropertyChange(eventArgs);
@@ -177,7 +177,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.slope = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_SLOPE,
+                      PropertyNameConstants.DESKEW_SLOPE,
                       tSlope,
                       value);
                     OnPropertyChange(eventArgs);
@@ -199,7 +199,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.hysterto = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_TO_HYSTERISIS_LEVEL,
+                      PropertyNameConstants.DESKEW_TO_HYSTERISIS_LEVEL,
                       tHysterTo,
                       value);
                     OnPropertyChange(eventArgs);
@@ -221,7 +221,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.refLevelto = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_TO_REF_LEVEL,
+                      PropertyNameConstants.DESKEW_TO_REF_LEVEL,
                       tRefLevelTo,
                       value);
                     OnPropertyChange(eventArgs);
@@ -243,7 +243,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 {
                     this.toSource = value;
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_TO_SOURCE,
+                      PropertyNameConstants.DESKEW_TO_SOURCE,
                       tToSource,
                       value);
                     OnPropertyChange(eventArgs);
@@ -280,7 +280,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                     this.sourceType = value;
                     // fire changed event
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_SOURCE_TYPE,
+                      PropertyNameConstants.DESKEW_SOURCE_TYPE,
                       tSourceType,
                       value);
                     OnPropertyChange(eventArgs);
@@ -601,7 +601,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
         /// <summary>
         /// PropertyChange Event
         ///</summary>
-        public event beltara.util.PWRPropertyChangedEventHandler PropertyChange
+        public event Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler PropertyChange
         {
             // Synchronized locks on the instance, so adding and removing handlers from different
             // threads cannot lose a subscription.
@@ -654,7 +654,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                     this.m_objDeskewType = value;
                     // fire changed event
                     PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(
-                      PropertyNameConstants_Fields.DESKEW_TYPE,
+                      PropertyNameConstants.DESKEW_TYPE,
                       tDeskewType,
                       value);
                     OnPropertyChange(eventArgs);

@@ -1,13 +1,11 @@
 using System;
 using System.Collections;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.PWR.utility;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using beltara.apps.dso.algo.wam.util;
-using beltara.apps.dso.framework.exceptions;
 using beltara.api.gpib;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.apps.dso.proxies;
 namespace Zalrotor.Scope.Applications.PWR.deskew
 {
 	

@@ -7,7 +7,8 @@ using System.Windows.Forms;
 using System.Xml;
 using beltara.util;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.UI.Constants;
@@ -667,7 +668,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 if (!fromVal.Equals(value))
                 {
                     this.fromProbe = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.STATIC_DESKEW_FROM_PROBE, fromVal, value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.STATIC_DESKEW_FROM_PROBE, fromVal, value);
                     this.OnPropertyChange(e);
                 }
             }
@@ -685,7 +686,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 if (!fromVal.Equals(value))
                 {
                     this.fromSource = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.STATIC_DESKEW_FROM_SOURCE, fromVal, value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.STATIC_DESKEW_FROM_SOURCE, fromVal, value);
                     this.OnPropertyChange(e);
                 }
             }
@@ -703,7 +704,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 if (!fromVal.Equals(value))
                 {
                     this.toProbe = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.STATIC_DESKEW_TO_PROBE, fromVal, value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.STATIC_DESKEW_TO_PROBE, fromVal, value);
                     this.OnPropertyChange(e);
                 }
             }
@@ -721,7 +722,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
                 if (!fromVal.Equals(value))
                 {
                     this.toSource = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.STATIC_DESKEW_TO_SOURCE, fromVal, value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.STATIC_DESKEW_TO_SOURCE, fromVal, value);
                     this.OnPropertyChange(e);
                 }
             }

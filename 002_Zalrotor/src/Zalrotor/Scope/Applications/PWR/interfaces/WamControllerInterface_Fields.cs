@@ -1,17 +1,12 @@
 using Zalrotor.Scope.Applications.PWR;
-using Zalrotor.Scope.Applications.PWR.constants;
-using Zalrotor.Scope.Applications.PWR.integral;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.PWR.interfaces.events;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.api.tds.waveform;
 using beltara.apps.dso.algo.wam;
 using beltara.apps.dso.algo.wam.interfaces;
 using beltara.apps.dso.algo.wam.util;
-using beltara.dso.constants;
-using beltara.dso.util;
 
 namespace Zalrotor.Scope.Applications.PWR.interfaces
 {

@@ -7,13 +7,13 @@ using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using AbstractMeasurement = beltara.dso.meas.AbstractMeasurement;
 using NumberToScientificFormatter = beltara.util.NumberToScientificFormatter;
 using ErrorException = Zalrotor.Scope.Applications.PWR.util.ErrorException;
-using AbstractGpibProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.AbstractGpibProxy;
-using AcquisitionSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy;
-using EdgeTriggerProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.EdgeTriggerProxy;
-using HorizontalSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy;
-using MeasurementSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy;
-using ScopeSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.ScopeSystemProxy;
-using VerticalSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy;
+using AbstractGpibProxy = beltara.apps.dso.proxies.AbstractGpibProxy;
+using AcquisitionSystemProxy = beltara.tds.proxies.AcquisitionSystemProxy;
+using EdgeTriggerProxy = beltara.tds.proxies.EdgeTriggerProxy;
+using HorizontalSystemProxy = beltara.tds.proxies.HorizontalSystemProxy;
+using MeasurementSystemProxy = beltara.tds.proxies.MeasurementSystemProxy;
+using ScopeSystemProxy = beltara.tds.proxies.ScopeSystemProxy;
+using VerticalSystemProxy = beltara.tds.proxies.VerticalSystemProxy;
 using PWRException = Zalrotor.Scope.Applications.PWR.util.PWRException;
 using ResultRecord = Zalrotor.Scope.Applications.PWR.util.ResultRecord;
 using CommonInputsConfigInterface = Zalrotor.Scope.Applications.PWR.interfaces.config.CommonInputsConfigInterface;
@@ -25,7 +25,7 @@ using WaveformSpan = Zalrotor.Scope.Applications.PWR.wfm.WaveformSpan;
 using WfmController = Zalrotor.Scope.Applications.PWR.wfm.WfmController;
 using GpibDevice = beltara.api.gpib.GpibDevice;
 using StaticAllocatedShortWaveform = beltara.api.tds.waveform.StaticAllocatedShortWaveform;
-using ScopeProxyRegistry = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry;
+using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 	/// <summary> Parent Algorithm for Ripple Measurement.
 	/// 
 	/// </summary>

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.PWR.controller;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
@@ -22,7 +22,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
     public class CTRAlgorithm : TransientResponseAlgorithm, CTRConfigInterface, CTRResultsInterface,
         SaveRecallObject, ISaveRecall
     {
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy aVerticalProxy;
+        internal beltara.tds.proxies.VerticalSystemProxy aVerticalProxy;
         private Zalrotor.Scope.Applications.PWR.util.ResultRecord ctrSlope = new Zalrotor.Scope.Applications.PWR.util.ResultRecord();
         /// <seealso> CTRSlope
         /// 
@@ -46,7 +46,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     this.mathDestination = value;
-                    PWRPropertyChangedEventArgs newEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_MATH_DESTINATION, (System.Object)oldValue, (System.Object)value);
+                    PWRPropertyChangedEventArgs newEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_MATH_DESTINATION, (System.Object)oldValue, (System.Object)value);
                     this.OnPropertyChange(newEvent);
                 }
             }
@@ -92,7 +92,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 // whether listeners are notified.
                 int oldValue = edgeNumber;
                 this.edgeNumber = value;
-                firePropertyChange(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_EDGE_NUMBER, oldValue, value);
+                firePropertyChange(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_EDGE_NUMBER, oldValue, value);
             }
 
             get { return edgeNumber; }
@@ -108,7 +108,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 double oldValue = refLevelHigh;
                 this.refLevelHigh = value;
-                firePropertyChange(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_HIGH_LEVEL, oldValue, value);
+                firePropertyChange(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_HIGH_LEVEL, oldValue, value);
             }
 
             get { return refLevelHigh; }
@@ -120,7 +120,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 double oldValue = refLevelLow;
                 this.refLevelLow = value;
-                firePropertyChange(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_LOW_LEVEL, oldValue, value);
+                firePropertyChange(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_LOW_LEVEL, oldValue, value);
             }
 
             get { return refLevelLow; }
@@ -139,7 +139,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     hysterisis = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS, (System.Object)oldValue, (System.Object)value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS, (System.Object)oldValue, (System.Object)value);
                     OnPropertyChange(e);
                 }
             }
@@ -158,7 +158,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     refLevel = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL, (System.Object)oldValue, (System.Object)value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL, (System.Object)oldValue, (System.Object)value);
                     OnPropertyChange(e);
                 }
             }
@@ -176,7 +176,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     hysterisisAbsolute = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE, (System.Object)oldValue, (System.Object)value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE, (System.Object)oldValue, (System.Object)value);
                     OnPropertyChange(e);
                 }
             }
@@ -195,7 +195,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     refLevelAbsolute = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE, (System.Object)oldValue, (System.Object)value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE, (System.Object)oldValue, (System.Object)value);
                     OnPropertyChange(e);
                 }
             }
@@ -209,7 +209,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 double oldValue = refLevelHighAbsolute;
                 this.refLevelHighAbsolute = value;
-                firePropertyChange(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_HIGH_LEVEL_ABSOLUTE, oldValue, value);
+                firePropertyChange(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_HIGH_LEVEL_ABSOLUTE, oldValue, value);
             }
 
             get { return refLevelHighAbsolute; }
@@ -221,7 +221,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 double oldValue = refLevelLowAbsolute;
                 this.refLevelLowAbsolute = value;
-                firePropertyChange(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_LOW_LEVEL_ABSOLUTE, oldValue, value);
+                firePropertyChange(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_LOW_LEVEL_ABSOLUTE, oldValue, value);
             }
 
             get { return refLevelLowAbsolute; }
@@ -260,7 +260,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             configRefLevelType = DefaultValues_Fields.DEFAULT_CTR_REF_TYPE;
             // The vertical proxy is fetched once here and reused by switchOffMath.
-            aVerticalProxy = Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+            aVerticalProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             CTREdgeNumber = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CTR_EDGE_NUMBER;
             // The results event carries no old or new value; listeners must read the properties
             // themselves.
-            PWRPropertyChangedEventArgs newEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_RESULTS);
+            PWRPropertyChangedEventArgs newEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_RESULTS);
             OnPropertyChange(newEvent);
         }
 
@@ -603,7 +603,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // effect.
             performZoom();
 
-            firePropertyChange(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_ZOOM_ENABLED, oldValue, zoomReq);
+            firePropertyChange(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_ZOOM_ENABLED, oldValue, zoomReq);
         }
 
         /// <summary>
@@ -736,7 +736,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             if (oldValue != newRefLevelType)
             {
                 resultRefLevelType = newRefLevelType;
-                PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_LEVEL_TYPE, (System.Object)oldValue, (System.Object)newRefLevelType);
+                PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_LEVEL_TYPE, (System.Object)oldValue, (System.Object)newRefLevelType);
                 OnPropertyChange(e);
             }
             return;
@@ -807,7 +807,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             if (oldValue != newlevelType)
             {
                 configRefLevelType = newlevelType;
-                PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_TYPE, (System.Object)oldValue, (System.Object)newlevelType);
+                PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_TYPE, (System.Object)oldValue, (System.Object)newlevelType);
                 OnPropertyChange(e);
             }
             return;

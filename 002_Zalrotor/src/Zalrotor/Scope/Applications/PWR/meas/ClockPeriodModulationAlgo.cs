@@ -6,28 +6,16 @@ using System.Windows.Forms;
 using System.Xml;
 
 using beltara.dso.meas;
-using beltara.api.dso;
-using beltara.api.tds.meta;
-using beltara.api.tds.algo;
-using beltara.api.tds.@base;
 using beltara.api.tds.waveform;
-using beltara.api.tds.waveform.opdef;
-using beltara.api.tds.wfmmath;
-using beltara.consts;
 using beltara.util;
-using beltara.util.Graphing;
-using beltara.util.ui;
 using Zalrotor.Scope.Applications;
 using Zalrotor.Scope.Applications.AILClassLibrary;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
 using meas = Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.meas.frames;
-using Zalrotor.Scope.Applications.PWR.meas.frames.table;
-using Zalrotor.Scope.Applications.PWR.meas.frames.plot;
-using Zalrotor.Scope.Applications.PWR.meas.viewOptions;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
 using Zalrotor.Scope.Applications.Util;
@@ -52,7 +40,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (!oldVal.Equals(value))
                 {
                     edge = value;
-                    PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_EDGE, oldVal, (value));
+                    PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_EDGE, oldVal, (value));
                     OnPropertyChange(pce);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_EDGE_SLOPE, oldVal, value);
                 }
@@ -73,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldVal != value)
 				{
 					hystLevel = value;
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_HYSTERESIS_LEVEL, oldVal, (value));
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_HYSTERESIS_LEVEL, oldVal, (value));
 					OnPropertyChange(pce);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_PERCENTAGE_HYSTERISIS_LEVEL, oldVal, value);
 				}
@@ -95,7 +83,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldVal != value)
 				{
                     refLevel = value;
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_MID_REF_LEVEL, oldVal, (value));
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_MID_REF_LEVEL, oldVal, (value));
 					OnPropertyChange(pce);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_PERCENTAGE_REF_LEVEL, oldVal, value);
 				}
@@ -117,7 +105,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldVal != value)
 				{
                     absrefLevel = value;
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_ABSOLUTE_MID_REF_LEVEL, oldVal, (value));
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_MID_REF_LEVEL, oldVal, (value));
 					OnPropertyChange(pce);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_ABSOLUTE_REF_LEVEL, oldVal, value);
 				}
@@ -140,7 +128,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				{
 
                     abshystLevel = value;
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_ABSOLUTE_HYSTERESIS_LEVEL, oldVal, (value));
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_HYSTERESIS_LEVEL, oldVal, (value));
 					OnPropertyChange(pce);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_ABSOLUTE_HYSTERISIS_LEVEL, oldVal, value);
 				}
@@ -173,7 +161,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldVal != value)
 				{
 					refDestn = value;
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_REF_DESTINATION, oldVal, (value));
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_REF_DESTINATION, oldVal, (value));
 					OnPropertyChange(pce);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_DESTINATION, oldVal, value);
 				}
@@ -195,7 +183,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldVal != value)
 				{
 				    refLevelType = value;
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_REF_LEVEL_TYPE, oldVal, (value));
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_REF_LEVEL_TYPE, oldVal, (value));
 					OnPropertyChange(pce);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_EDGE_TYPE, oldVal, value);
 				}
@@ -218,12 +206,12 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				System.String oldVal = source;
                 
                 source = value;
-				firePropertyChange(PropertyNameConstants_Fields.CLOCK_PERIOD_SOURCE, oldVal, source);
+				firePropertyChange(PropertyNameConstants.CLOCK_PERIOD_SOURCE, oldVal, source);
 				// The source type is worked out after the source-specific event and before the
 				// general modulation-source event, so listeners of the latter see the updated
 				// type.
 				findSourceType();
-				firePropertyChange(PropertyNameConstants_Fields.MODULATION_ANALYSIS_SOURCE, oldVal, source);
+				firePropertyChange(PropertyNameConstants.MODULATION_ANALYSIS_SOURCE, oldVal, source);
                 firePropertyChange(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_SOURCE, oldVal, source);
 
                 sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_SOURCE, oldVal, value);
@@ -268,7 +256,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.isGated = value;
-                    PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_GATED, oldVal, this.isGated);
+                    PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_GATED, oldVal, this.isGated);
                     OnPropertyChange(pce);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_CLOCK_PERIOD_GATING, oldVal, value);
                 }
@@ -596,7 +584,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			base.resultsReady();
 			// The message names the reference destination the results were written to.
 			message = Constants_Fields.FIRST + ClockPeriodRefDestination + Constants_Fields.SECOND;
-			PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CLOCK_PERIOD_MODULATION_RESULTS);
+			PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(PropertyNameConstants.CLOCK_PERIOD_MODULATION_RESULTS);
 			OnPropertyChange(pce);
 		}
 

@@ -1,16 +1,12 @@
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
-	using PowerHarmonicsMeasurement = Zalrotor.Scope.Applications.PWR.meas.type.PowerHarmonicsMeasurement;
 	using ScopeWaveformExporter = beltara.api.tds.waveform.ScopeWaveformExporter;
 	using StaticAllocatedShortWaveform = beltara.api.tds.waveform.StaticAllocatedShortWaveform;
 	using Constants = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
-	using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields;
+	using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants;
 	using AILRemoteVariableDispatcher = Zalrotor.Scope.Applications.Util.AILRemoteVariableDispatcher;
 	
 	using Form = System.Windows.Forms.Form;
-	using ChannelProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.ChannelProxy;
-	using SetTimer = Zalrotor.Scope.Applications.Common.Visa.Proxies.SetTimer;
-	using VerticalSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy;
 	using DefaultValues = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
 	
 	/// <summary>
@@ -153,8 +149,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		internal static int count = 0;
 		internal int countOffset = 0;   //To make a delay between two consecutive ARM_ACQUISITION
 		
-		internal Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy m_objVertProxy;
-		internal Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy m_objAcqProxy;
+		internal beltara.tds.proxies.VerticalSystemProxy m_objVertProxy;
+		internal beltara.tds.proxies.AcquisitionSystemProxy m_objAcqProxy;
 		
 		public int[] ixArr;
 		public int[] iyArr;
@@ -171,8 +167,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			app = PWR2App.Application;
 			aInput = app.DataController.CommonInputsConfigInterface;
-			m_objVertProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
-			m_objAcqProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
+			m_objVertProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+			m_objAcqProxy = beltara.tds.proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
 		}
 		
 		/// <summary>

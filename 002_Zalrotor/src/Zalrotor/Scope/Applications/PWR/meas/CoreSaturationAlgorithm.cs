@@ -1,16 +1,13 @@
 using System;
 using beltara.apps.dso.proxies;
 using beltara.dso.meas;
-using SupportClass = zalrotor.scope.support.SupportClass;
 using Zalrotor.Scope.Applications.PWR;
 using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants;
-using RGPIBPropertyNames = Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames;
-using Zalrotor.Scope.Applications.PWR.common;
+using RGPIBPropertyNames = Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields;
+using DefaultValues = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.interfaces.presenter;
-using Zalrotor.Scope.Applications.PWR.interfaces.sequence;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using IBSAnalysis=Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface;
+using IBSAnalysis=Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 
@@ -28,9 +25,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		private CoreSaturationAveragePlotAlgorithm aAveragePlot = null;
 		private CoreSaturationDirectPlotAlgorithm aDirectPlot = null;
 		private CoreSaturationMagneticLoss aMagLoss = null;
-		private System.String mathDestination = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MATH_DESTINATION;
-		private System.String plotType = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_PLOT_TYPE;
-		private System.Double hysterisisBandLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_HYSTERISIS_BAND_LEVEL;
+		private System.String mathDestination = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MATH_DESTINATION;
+		private System.String plotType = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_PLOT_TYPE;
+		private System.Double hysterisisBandLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_HYSTERISIS_BAND_LEVEL;
 		internal System.String imagePath_BH = null;
 
 		/// <summary>
@@ -690,7 +687,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					performReset();
 					selectedAlgorithm = (CoreSaturationMagneticLoss)measurement.getAlgorithm(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MAGNETIC_LOSS);
 				}
-				else if(value.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface.MAGNETIC_PROPERTY_PLOT))
+				else if(value.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
 				{
 					performReset();
 					selectedAlgorithm = (MagneticPropertyAlgorithm)measurement.getAlgorithm(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MAGNETIC_PROP);
@@ -739,7 +736,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			get
 			{
-				return Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MEAS_CORE_SATURATION;
+				return Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.MEAS_CORE_SATURATION;
 			}
 		}
 
@@ -879,7 +876,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					{
 						return false;
 					}
-				    else if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_LIVE)){
+				    else if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_LIVE)){
 						return true;
 					}
 					else
@@ -891,7 +888,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				{					
 					if (selectedAlgorithm==this.aAveragePlot || selectedAlgorithm ==this.aMagLoss)
 					{
-						if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_LIVE))
+						if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_LIVE))
 						{
 							return true;
 						}						
@@ -987,43 +984,43 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		}	
 
 		private string coreSaturationmagneticPropertyEdgeSource = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH1;
-		private string coreSaturationmagneticPropertyRefUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_UNITS;
-		private double coreSaturationmagneticPropertyRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL;
-		private double coreSaturationmagneticPropertyHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS;
-		private double coreSaturationmagneticPropertyAbsoluteRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL_ABSOLUTE;
-		private double coreSaturationmagneticPropertyAbsoluteHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS_ABSOLUTE;
-		private string coreSaturationmagneticPropertymagneticPropertyUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_UNITS;
-		private double coreSaturationmagneticPropertySIXsectionArea = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_XSECTION_AREA;
-		private double coreSaturationmagneticPropertySIMagneticLength = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_MAGNETIC_LENGTH;
-		private double coreSaturationmagneticPropertyCGSXsectionArea = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_XSECTION_AREA;
-		private double coreSaturationmagneticPropertyCGSMagneticLength = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_MAGNETIC_LENGTH;
-		private int coreSaturationmagneticPropertyNumberofTurns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_NUMBER_OF_TURNS;
-		private bool coreSaturationmagneticPropertyPFCReqd = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_PFC_REQ;
-		private bool coreSaturationmagneticPropertyCursorGatingEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_GATING_ENABLED;
-		private bool coreSaturationmagneticPropertyMWEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_ENABLED;
-		private bool coreSaturationmagneticPropertyMWPromptEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_PROMPT_ENABLED;
-		private string coreSaturationmagneticPropertyMWCurSrc2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC2;
-		private string coreSaturationmagneticPropertyMWCurSrc3 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC3;
-		private int coreSaturationmagneticPropertyMWCurSrc2Turns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS2;
-		private int coreSaturationmagneticPropertyMWCurSrc3Turns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS3;
-		private string coreSaturationmagneticPropertyMWPopupSrc = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_POPUP_SRC;
-		private int coreSaturationmagneticPropertyMWPopupTurns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_POPUP_TURNS;
+		private string coreSaturationmagneticPropertyRefUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_UNITS;
+		private double coreSaturationmagneticPropertyRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL;
+		private double coreSaturationmagneticPropertyHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS;
+		private double coreSaturationmagneticPropertyAbsoluteRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL_ABSOLUTE;
+		private double coreSaturationmagneticPropertyAbsoluteHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS_ABSOLUTE;
+		private string coreSaturationmagneticPropertymagneticPropertyUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_UNITS;
+		private double coreSaturationmagneticPropertySIXsectionArea = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_XSECTION_AREA;
+		private double coreSaturationmagneticPropertySIMagneticLength = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_MAGNETIC_LENGTH;
+		private double coreSaturationmagneticPropertyCGSXsectionArea = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_XSECTION_AREA;
+		private double coreSaturationmagneticPropertyCGSMagneticLength = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_MAGNETIC_LENGTH;
+		private int coreSaturationmagneticPropertyNumberofTurns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_NUMBER_OF_TURNS;
+		private bool coreSaturationmagneticPropertyPFCReqd = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_PFC_REQ;
+		private bool coreSaturationmagneticPropertyCursorGatingEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_GATING_ENABLED;
+		private bool coreSaturationmagneticPropertyMWEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_ENABLED;
+		private bool coreSaturationmagneticPropertyMWPromptEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_PROMPT_ENABLED;
+		private string coreSaturationmagneticPropertyMWCurSrc2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC2;
+		private string coreSaturationmagneticPropertyMWCurSrc3 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC3;
+		private int coreSaturationmagneticPropertyMWCurSrc2Turns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS2;
+		private int coreSaturationmagneticPropertyMWCurSrc3Turns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS3;
+		private string coreSaturationmagneticPropertyMWPopupSrc = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_POPUP_SRC;
+		private int coreSaturationmagneticPropertyMWPopupTurns = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_POPUP_TURNS;
 		private int coreSaturationmagneticPropertyMWPopupYNCancel = 1;
-		private string coreSaturationmagneticPropertyMWMagCurrentRefDestn = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_MAG_CURRENT_REF_DESTN;
+		private string coreSaturationmagneticPropertyMWMagCurrentRefDestn = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_MAG_CURRENT_REF_DESTN;
 
-		private string coreSaturationInductanceedgeSource = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_EDGE_SOURCE;
-		private double coreSaturationInductanceRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_BAND_LEVEL;
-		private double coreSaturationInductanceHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_HYSTERISIS_BAND_LEVEL;
-		private string coreSaturationInductanceUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS;
-		private double coreSaturationInductanceAbsRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_REFERENCE_LEVEL_BAND_LEVEL;
-		private double coreSaturationInductanceAbsHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_HYSTERISIS_BAND_LEVEL;
+		private string coreSaturationInductanceedgeSource = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_EDGE_SOURCE;
+		private double coreSaturationInductanceRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_BAND_LEVEL;
+		private double coreSaturationInductanceHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_HYSTERISIS_BAND_LEVEL;
+		private string coreSaturationInductanceUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS;
+		private double coreSaturationInductanceAbsRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_REFERENCE_LEVEL_BAND_LEVEL;
+		private double coreSaturationInductanceAbsHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_HYSTERISIS_BAND_LEVEL;
 
-		private bool coreSaturationMagneticLossCursorGatingEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_GATING_ENABLED;		
-		private bool coreSaturationMagnetiLossMWEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_ENABLED;
-		private bool coreSaturationMagneticLossMWPromptEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_PROMPT_ENABLED;
-		private string coreSaturationMagneticLossMWCurSrc2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_SIM_SRC2;
-		private string coreSaturationMagneticLossMWCurSrc3 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_SIM_SRC3;
-		private string coreSaturationMagneticLossMWPopupSrc = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_POPUP_SRC;
+		private bool coreSaturationMagneticLossCursorGatingEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_GATING_ENABLED;		
+		private bool coreSaturationMagnetiLossMWEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_ENABLED;
+		private bool coreSaturationMagneticLossMWPromptEnabled = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_PROMPT_ENABLED;
+		private string coreSaturationMagneticLossMWCurSrc2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_SIM_SRC2;
+		private string coreSaturationMagneticLossMWCurSrc3 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_SIM_SRC3;
+		private string coreSaturationMagneticLossMWPopupSrc = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_LOSS_MW_POPUP_SRC;
 		private int coreSaturationMagneticLossMWPopupYNCancel = 1;
 
 
@@ -1048,44 +1045,44 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		public virtual System.String defaultSettingString()
 		{
 			// Side effect: also resets the B-H image path to its default.
-			ImagePathValue = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_IMAGE_PATH;
+			ImagePathValue = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_IMAGE_PATH;
 			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
 			// Key order must match the read order in recallFromReader, because that method reads
 			// values by position. Ends with a blank line that recallFromReader consumes.
-			buffer.Append("[B-H Analysis]").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Plot Type=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_PLOT_TYPE).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Edge Source=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_EDGE_SOURCE).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Unit=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Percentage Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
+			buffer.Append("[B-H Analysis]").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Plot Type=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_PLOT_TYPE).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Edge Source=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_EDGE_SOURCE).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Unit=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Percentage Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			// The percentage hysteresis line is filled from the absolute hysteresis default, and
 			// the absolute hysteresis line below from the percentage default. SetDefaultProperties
 			// uses the same pairing.
-			buffer.Append("Inductance Percentage Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_HYSTERISIS_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Absolute Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_REFERENCE_LEVEL_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Absolute Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_HYSTERISIS_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Edge Source=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_EDGE_SOURCE).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Unit=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_UNITS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Abs Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Abs Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Physical Unit=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_UNITS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property SI XSection Area=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_XSECTION_AREA).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property SI Magnetic Length=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_MAGNETIC_LENGTH).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property CGS XSection Area=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_XSECTION_AREA).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property CGS Magnetic Length=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_MAGNETIC_LENGTH).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Number of Turns=").Append("1").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property PFC Req=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_PFC_REQ).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Gating Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_GATING_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Multiple Windings Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Prompt Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_PROMPT_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Current Source2=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Current Source3=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Number of Turns Source2=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Number of Turns Source3=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Magnetising Current Destination=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_MAG_CURRENT_REF_DESTN).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Loss Gating Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_GATING_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Math Destination=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MATH_DESTINATION).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
+			buffer.Append("Inductance Percentage Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_HYSTERISIS_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Absolute Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_ABSOLUTE_REFERENCE_LEVEL_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Absolute Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_HYSTERISIS_BAND_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Edge Source=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_EDGE_SOURCE).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Unit=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_UNITS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Abs Reference Level=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Abs Hysteresis=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Physical Unit=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_UNITS).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property SI XSection Area=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_XSECTION_AREA).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property SI Magnetic Length=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_SI_MAGNETIC_LENGTH).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property CGS XSection Area=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_XSECTION_AREA).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property CGS Magnetic Length=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_CGS_MAGNETIC_LENGTH).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Number of Turns=").Append("1").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property PFC Req=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_PFC_REQ).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Gating Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_GATING_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Multiple Windings Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Prompt Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_PROMPT_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Current Source2=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Current Source3=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Number of Turns Source2=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Number of Turns Source3=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_TURNS3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Magnetising Current Destination=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_MAG_CURRENT_REF_DESTN).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Loss Gating Enabled=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_GATING_ENABLED).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Math Destination=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MATH_DESTINATION).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			return buffer.ToString();
 		}
 		
@@ -1141,7 +1138,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// Starts on magnetic loss. This matches the "Magnetic Loss" measurement type sent by
 			// intializeRGPIBCommands.
 			selectedAlgorithm=this.aMagLoss;
-			imagePath_BH = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_IMAGE_PATH;
+			imagePath_BH = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_IMAGE_PATH;
 		}
 
 		protected internal virtual bool isBHRun()
@@ -1248,7 +1245,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					{
 						// Only the reference and live source types are handled. For any other
 						// source type the command is dropped without an echo.
-						if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_REF))
+						if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_REF))
 						{
 							if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF4))))
 							{
@@ -1265,7 +1262,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 								firePropertyChange(RGPIBPropertyNames.RGPIB_INDUCTANCE_EDGE_SOURCE, null, CoreSaturationInductanceedgeSource);
 							}
 						}
-						else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_LIVE))
+						else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_LIVE))
 						{
 							if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH4)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH4))))
 							{
@@ -1386,7 +1383,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						// Builds the plot file path from the remote-control file path prefix plus
 						// the given name. Clears the name on the remote side afterwards so the
 						// same name can be sent again.
-						filepath = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.RGPIB_FILE_PATH + anEvtValue;
+						filepath = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.RGPIB_FILE_PATH + anEvtValue;
 						firePropertyChange(RGPIBPropertyNames.RGPIB_INDUCTANCE_PLOT_NAME, null, "");
 						}
 				}
@@ -1459,7 +1456,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					anEvtValue = (System.String) anEvt.NewValue;			
 					if (null != anEvtValue)
 					{
-						if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_REF))
+						if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_REF))
 						{
 							if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF4))))
 							{
@@ -1474,7 +1471,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 								firePropertyChange(RGPIBPropertyNames.RGPIB_MAGNETIC_PROPERTY_EDGE_SOURCE, null, CoreSaturationmagneticPropertyEdgeSource);
 							}
 						}
-						else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_LIVE))
+						else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_LIVE))
 						{
 							if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH4)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH4))))
 							{
@@ -1500,7 +1497,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 							CoreSaturationmagneticPropertyRefUnits=IBSAnalysis.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE;
 						else if(anEvtValue.Equals("Percentage"))
 						{
-							CoreSaturationmagneticPropertyRefUnits=Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE;						
+							CoreSaturationmagneticPropertyRefUnits=Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE;						
 						}
 						else
 						{
@@ -1532,7 +1529,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					anEvtValue = (System.String) anEvt.NewValue;
 					if (null != anEvtValue)
 					{
-						if (CoreSaturationmagneticPropertyRefUnits.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE))
+						if (CoreSaturationmagneticPropertyRefUnits.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE))
 							CoreSaturationmagneticPropertyRefLevel=Double.Parse(anEvtValue);							
 					}
 				}					
@@ -1541,7 +1538,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					anEvtValue = (System.String) anEvt.NewValue;					
 					if (null != anEvtValue)
 					{
-						if (CoreSaturationmagneticPropertyRefUnits.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE))
+						if (CoreSaturationmagneticPropertyRefUnits.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_LEVEL_PERCENTAGE))
 							CoreSaturationmagneticPropertyHysterisis=Double.Parse(anEvtValue);						
 					}
 				}					
@@ -1649,7 +1646,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					{
 						if (null != anEvtValue)
 						{						
-							if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_REF))
+							if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_REF))
 							{
 								if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF4))))
 								{
@@ -1664,7 +1661,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 									firePropertyChange(RGPIBPropertyNames.RGPIB_MAGNETIC_PROPERTY_CURR2_CHANNEL, null, CoreSaturationmagneticPropertyMWSimSrc2);
 								}
 							}
-							else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_LIVE))
+							else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_LIVE))
 							{							
 								// Live current sources accept only channels, not math waveforms,
 								// unlike the edge source.
@@ -1691,7 +1688,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					{
 						if (null != anEvtValue)
 						{						
-							if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_REF))
+							if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_REF))
 							{
 								if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.REF4))))
 								{
@@ -1706,7 +1703,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 									firePropertyChange(RGPIBPropertyNames.RGPIB_MAGNETIC_PROPERTY_CURR3_CHANNEL, null, CoreSaturationmagneticPropertyMWSimSrc3);
 								}
 							}
-							else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.SOURCE_TYPE_LIVE))
+							else if (sourceType.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_LIVE))
 							{							
 								if (((channel == 4) && (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH1)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH2)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH3)) || (anEvtValue.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH4))))
 								{
@@ -1810,7 +1807,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				// with no such fallback.
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_PLOT_TYPE;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_PLOT_TYPE;
 				}
 				// Values are read strictly in the order that saveToStream and defaultSettingString
 				// write them, by position and not by key. Reordering either side shifts every
@@ -1820,14 +1817,14 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_EDGE_SOURCE;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_EDGE_SOURCE;
 				}
 				CoreSaturationInductanceedgeSource = line2;
 				
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS;
 				}
 				CoreSaturationInductanceUnits = line2;
 
@@ -1854,7 +1851,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				{
 					// When the magnetic property units are unreadable, they fall back to the
 					// inductance units default.
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_INDUCTANCE_REFERENCE_LEVEL_UNITS;
 				}
 				CoreSaturationmagneticPropertyRefUnits = line2;
 
@@ -1873,7 +1870,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_UNITS;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_UNITS;
 				}
 				CoreSaturationmagneticPropertyMagneticPropertyUnits = line2;
 
@@ -1940,14 +1937,14 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC2;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC2;
 				}
 				CoreSaturationmagneticPropertyMWSimSrc2 = line2;
 
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC3;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_SIM_SRC3;
 				}
 				CoreSaturationmagneticPropertyMWSimSrc3 = line2;
 
@@ -1960,7 +1957,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_MAG_CURRENT_REF_DESTN;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_MW_MAG_CURRENT_REF_DESTN;
 				}
 				CoreSaturationmagneticPropertyMWMagCurrentDestn = line2;
 
@@ -1977,7 +1974,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if(line2.Equals("invalid"))
 				{
-					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues.DEFAULT_CORE_SATURATION_MATH_DESTINATION;
+					line2 = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MATH_DESTINATION;
 				}
 				CoreSaturationMathDestination = line2;
 
@@ -2231,40 +2228,40 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		public virtual void  saveToStream(System.IO.BinaryWriter aStream)
 		{
 			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			buffer.Append("[B-H Analysis]").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Plot Type=").Append(this.CoreSaturationPlotType).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Edge Source=").Append(this.CoreSaturationInductanceedgeSource).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Unit=").Append(this.CoreSaturationInductanceUnits).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
+			buffer.Append("[B-H Analysis]").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Plot Type=").Append(this.CoreSaturationPlotType).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Edge Source=").Append(this.CoreSaturationInductanceedgeSource).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Unit=").Append(this.CoreSaturationInductanceUnits).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			// Append of a double uses the current culture. recallFromReader parses these values
 			// back through the dispatcher.
-			buffer.Append("Inductance Percentage Reference Level=").Append(this.CoreSaturationInductanceRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Percentage Hysteresis=").Append(this.CoreSaturationInductanceHysterisi).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Absolute Reference Level=").Append(this.CoreSaturationInductanceAbsoluteRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Inductance Absolute Hysteresis=").Append(this.CoreSaturationInductanceAbsoluteHysterisis).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Edge Source=").Append(this.CoreSaturationmagneticPropertyEdgeSource).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Unit=").Append(this.CoreSaturationmagneticPropertyRefUnits).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Reference Level=").Append(this.CoreSaturationmagneticPropertyRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Hysteresis=").Append(this.CoreSaturationmagneticPropertyHysterisis).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Abs Reference Level=").Append(this.CoreSaturationmagneticPropertyAbsoluteRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Abs Hysteresis=").Append(this.CoreSaturationmagneticPropertyAbsoluteHysterisis).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Physical Unit=").Append(this.CoreSaturationmagneticPropertyMagneticPropertyUnits).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property SI XSection Area=").Append(this.CoreSaturationmagneticPropertySIXsectionArea).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property SI Magnetic Length=").Append(this.CoreSaturationmagneticPropertySIMagneticLength).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property CGS XSection Area=").Append(this.CoreSaturationmagneticPropertyCGSXsectionArea).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property CGS Magnetic Length=").Append(this.CoreSaturationmagneticPropertyCGSMagneticLength).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Number of Turns=").Append(this.CoreSaturationmagneticPropertyNumberofTurns).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property PFC Req=").Append(this.CoreSaturationmagneticPropertyPFCReqd).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Gating Enabled=").Append(this.CoreSaturationmagneticPropertyCursorGatingEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
+			buffer.Append("Inductance Percentage Reference Level=").Append(this.CoreSaturationInductanceRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Percentage Hysteresis=").Append(this.CoreSaturationInductanceHysterisi).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Absolute Reference Level=").Append(this.CoreSaturationInductanceAbsoluteRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Inductance Absolute Hysteresis=").Append(this.CoreSaturationInductanceAbsoluteHysterisis).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Edge Source=").Append(this.CoreSaturationmagneticPropertyEdgeSource).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Unit=").Append(this.CoreSaturationmagneticPropertyRefUnits).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Reference Level=").Append(this.CoreSaturationmagneticPropertyRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Hysteresis=").Append(this.CoreSaturationmagneticPropertyHysterisis).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Abs Reference Level=").Append(this.CoreSaturationmagneticPropertyAbsoluteRefLevel).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Abs Hysteresis=").Append(this.CoreSaturationmagneticPropertyAbsoluteHysterisis).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Physical Unit=").Append(this.CoreSaturationmagneticPropertyMagneticPropertyUnits).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property SI XSection Area=").Append(this.CoreSaturationmagneticPropertySIXsectionArea).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property SI Magnetic Length=").Append(this.CoreSaturationmagneticPropertySIMagneticLength).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property CGS XSection Area=").Append(this.CoreSaturationmagneticPropertyCGSXsectionArea).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property CGS Magnetic Length=").Append(this.CoreSaturationmagneticPropertyCGSMagneticLength).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Number of Turns=").Append(this.CoreSaturationmagneticPropertyNumberofTurns).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property PFC Req=").Append(this.CoreSaturationmagneticPropertyPFCReqd).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Gating Enabled=").Append(this.CoreSaturationmagneticPropertyCursorGatingEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			// Booleans are written through bool.ToString, which gives "True" or "False".
-			buffer.Append("Magnetic Property Multiple Windings Enabled=").Append(this.CoreSaturationmagnecticPropertyMWEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Prompt Enabled=").Append(this.CoreSaturationmagnecticPropertyMWPromptEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Current Source2=").Append(this.CoreSaturationmagneticPropertyMWSimSrc2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Current Source3=").Append(this.CoreSaturationmagneticPropertyMWSimSrc3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property No of Turns Source2=").Append(this.CoreSaturationmagneticPropertyMWSimTurns2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property No of Turns Source3=").Append(this.CoreSaturationmagneticPropertyMWSimTurns3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Property Magnetising Current Destn=").Append(this.CoreSaturationmagneticPropertyMWMagCurrentDestn).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Magnetic Loss Gating Enabled=").Append(this.CoreSaturationMagneticLossCursorGatingEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
-			buffer.Append("Math Destination=").Append(this.CoreSaturationMathDestination).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CRLF);
+			buffer.Append("Magnetic Property Multiple Windings Enabled=").Append(this.CoreSaturationmagnecticPropertyMWEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Prompt Enabled=").Append(this.CoreSaturationmagnecticPropertyMWPromptEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Current Source2=").Append(this.CoreSaturationmagneticPropertyMWSimSrc2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Current Source3=").Append(this.CoreSaturationmagneticPropertyMWSimSrc3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property No of Turns Source2=").Append(this.CoreSaturationmagneticPropertyMWSimTurns2).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property No of Turns Source3=").Append(this.CoreSaturationmagneticPropertyMWSimTurns3).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Property Magnetising Current Destn=").Append(this.CoreSaturationmagneticPropertyMWMagCurrentDestn).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Magnetic Loss Gating Enabled=").Append(this.CoreSaturationMagneticLossCursorGatingEnabled).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			buffer.Append("Math Destination=").Append(this.CoreSaturationMathDestination).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			try 
 			{
 				// BinaryWriter.Write(string) writes a length prefix before the text, not plain
@@ -2388,11 +2385,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					// The math waveform that serves as the voltage source is never turned off.
 					if ((beltaraOn.Equals(verticalProxy.getSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH4))) && (!source.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH4)))
 					{
-						verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH4, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.OFF);
+						verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH4, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.OFF);
 					}
 					if ((beltaraOn.Equals(verticalProxy.getSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH3))) && (!source.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH3)))
 					{
-						verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH3, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.OFF);
+						verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH3, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.OFF);
 					}
 					// Leaves the switch and continues into the Math2 and Math1 checks below, which
 					// both channel counts share.
@@ -2404,12 +2401,12 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			}
 			if ((beltaraOn.Equals(verticalProxy.getSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH2))) && (!source.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH2)))
 			{
-				verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH2, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.OFF);
+				verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH2, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.OFF);
 			}
 			
 			if ((beltaraOn.Equals(verticalProxy.getSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH1))) && (!source.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH1)))
 			{
-				verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH1, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.OFF);
+				verticalProxy.setSelectedStateForWaveform(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.MATH1, Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.OFF);
 			}
 		}
 		//*************************************************************************

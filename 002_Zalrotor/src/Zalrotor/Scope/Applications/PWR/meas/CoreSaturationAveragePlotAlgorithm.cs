@@ -1,15 +1,13 @@
 using System;
 using beltara.apps.dso.algo.wam;
 using beltara.apps.dso.algo.wam.interfaces;
-using beltara.apps.dso.meas;
 using beltara.api.tds.waveform;
 using beltara.util;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.interfaces.display;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.util;
@@ -825,7 +823,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// <summary>To clear all the remaning class varaibles when oscscop measuremnts are removed</summary>
         public override void  finalizeSequencer()
         {
-            PWR2App.Application.Measurement.fireInformationMessage(PropertyNameConstants_Fields.INFORMATION_MESSAGE_DISPOSE, null);
+            PWR2App.Application.Measurement.fireInformationMessage(PropertyNameConstants.INFORMATION_MESSAGE_DISPOSE, null);
         }
 
         public virtual int findfirstRiseOrFallSlopeFromTheWam()
@@ -1346,7 +1344,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         {
             coreInterface = PWR2App.Application.DataController.CoreSaturationConfigInterface;
             coreInterface.Warning = false;
-            PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CORE_SATURATION_AVG_PLOT_RESULTS);
+            PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.CORE_SATURATION_AVG_PLOT_RESULTS);
             OnPropertyChange(e);
             
             sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_INDUCTANCE_INDUCTANCE_VALUE, null,InductanceResult);
@@ -1413,7 +1411,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 doCoreSaturationsetup();
             }
-            catch (Zalrotor.Scope.Applications.Common.Visa.Proxies.BusyTimeoutException)
+            catch (beltara.apps.dso.proxies.BusyTimeoutException)
             {
                 throw new PWRException("E110");
             }

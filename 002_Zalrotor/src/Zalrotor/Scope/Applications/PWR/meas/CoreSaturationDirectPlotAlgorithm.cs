@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using beltara.api.dso.result;
-using beltara.api.dso.meas;
 using beltara.api.tds.waveform;
 using beltara.dso.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces;
@@ -14,9 +12,7 @@ using beltara.util;
 using Zalrotor.Scope.Applications.PWR.cam;
 using Zalrotor.Scope.Applications.PWR.XYplots;
 using Zalrotor.Scope.Applications.PWR.XYplots.Util;
-using Zalrotor.Scope.Applications.PWR.interfaces.meas;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Common.Visa.VC;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.wfm;
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
@@ -206,7 +202,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public override void  finalizeSequencer()
 		{
-			PWR2App.Application.Measurement.fireInformationMessage(PropertyNameConstants_Fields.INFORMATION_MESSAGE_DISPOSE, null);
+			PWR2App.Application.Measurement.fireInformationMessage(PropertyNameConstants.INFORMATION_MESSAGE_DISPOSE, null);
 		}
 
         public virtual void initialize()
@@ -255,7 +251,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
 
             CommonInputsConfigInterface commonInputsConfigInterface = PWR2App.Application.DataController.CommonInputsConfigInterface;
-            ((PWRMeasurement)Parent).fireInformationMessage(PropertyNameConstants_Fields.INFORMATION_MESSAGE, "I vs. Integral V plotting is in progress.");
+            ((PWRMeasurement)Parent).fireInformationMessage(PropertyNameConstants.INFORMATION_MESSAGE, "I vs. Integral V plotting is in progress.");
 
             initializePlot();
             // Every branch below runs unconditionally, so this flag does not change what happens
@@ -305,7 +301,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // setupInit sets this flag to true and it is cleared here once results are published,
             // so the value signals whether a run is still in setup.
             coreInterface.Warning = false;
-            PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CORE_SATURATION_DIRECT_PLOT_RESULTS);
+            PWRPropertyChangedEventArgs eventArgs = new PWRPropertyChangedEventArgs(PropertyNameConstants.CORE_SATURATION_DIRECT_PLOT_RESULTS);
 			OnPropertyChange(eventArgs);
 		}
 		
@@ -327,7 +323,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				// surfaces as an application error.
 				doCoreSaturationsetup();
 			}
-			catch (Common.Visa.Proxies.BusyTimeoutException)
+			catch (beltara.apps.dso.proxies.BusyTimeoutException)
 			{
 				throw new PWRException("E110");
 			}
@@ -498,11 +494,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 anIn.setRecordLength(m_objXyPlotController.XYPlotModel.XYData.RecordLength);
                 if (m_objXyPlotController.XYPlotModel.YTZoomOn == true)
                 {
-                    CAMController.CAMResultsInterface.ZoomNeeded = true;
+                    ((CAMInputsInterface) (object) CAMController.CAMResultsInterface).ZoomNeeded = true;
                 }
                 else
                 {
-                    CAMController.CAMResultsInterface.ZoomNeeded = false;
+                    ((CAMInputsInterface) (object) CAMController.CAMResultsInterface).ZoomNeeded = false;
                 }
                 
                 MeasurementSystemProxy aMeasProxy = MeasurementSystemProxy.GetMeasurementSystemProxy();
@@ -512,7 +508,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 // This is integer division before widening, so a record length of 12500 gives 5 +
                 // 12 = 17, not 17.5.
                 double zoomFactorTemp = 5 + recordLength / 1000;
-                CAMController.CAMResultsInterface.ZoomFactor = (int)zoomFactorTemp;
+                ((CAMInputsInterface) (object) CAMController.CAMResultsInterface).ZoomFactor = (int)zoomFactorTemp;
                 HorizontalSystemProxy aHorizProxy = HorizontalSystemProxy.GetHorizontalSystemProxy();
                 double volHorScale = PWR2App.Application.WfmController.getRefHorScale(PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource);
                 PWR2App.Application.CommonControl.enHanceZoomfactor(volHorScale, recordLength);

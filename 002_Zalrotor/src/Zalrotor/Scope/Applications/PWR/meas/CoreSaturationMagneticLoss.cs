@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
-using Zalrotor.Scope.Applications.Common.Logging;
-using Zalrotor.Scope.Applications.Common.Util;
+using NumberToScientificFormatter = beltara.util.NumberToScientificFormatter;
+using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.cam;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
@@ -10,12 +10,11 @@ using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
 using beltara.api.gpib;
 using beltara.api.tds;
-using beltara.api.tds.math;
 using beltara.api.tds.waveform;
 
 using beltara.dso.meas;
-using Zalrotor.Scope.Applications.Proxies;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.apps.dso.proxies;
+using beltara.tds.proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
@@ -425,7 +424,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         public override void resultsReady()
         {
             PWRPropertyChangedEventArgs eventArgs =
-                         new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CORE_SATURATION_MAG_LOSS_RESULTS); 
+                         new PWRPropertyChangedEventArgs(PropertyNameConstants.CORE_SATURATION_MAG_LOSS_RESULTS); 
             OnPropertyChange(eventArgs);
             NumberToScientificFormatter numFormatter = new NumberToScientificFormatter();
             ResultRecord thePowLoss = PWR2App.Application.ResultController.CoreSaturationMagneticLossResultsInterface.PowerQualityTruePower;

@@ -3,7 +3,7 @@
 using System;
 using System.Collections;
 
-using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields;
+using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants;
 using Constants = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
 using DefaultValues = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
 
@@ -49,7 +49,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
 		#region Local Data
 
-		private Common.Visa.Proxies.VerticalSystemProxy aVerticalProxy = null;
+		private beltara.tds.proxies.VerticalSystemProxy aVerticalProxy = null;
 
 		#endregion
 		
@@ -61,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// <param name="aParent">The abstract measurement.</param>
 		public CoresaturationMagneticLossPWRQuality(AbstractMeasurement aParent): base(aParent)
 		{
-			aVerticalProxy = Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+			aVerticalProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
             // Registers for remote variable dispatch only when the beltaraProgrammable property is
             // present.
             if (null != SupportClass.GetProperties().Get("beltaraProgrammable"))
@@ -246,26 +246,26 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private beltara.api.tds.waveform.StaticAllocatedShortWaveform volWfm;
         private int actualrecordLength;
 
-        protected internal Common.Visa.Proxies.VerticalSystemProxy aVertProxy = null;
-        protected internal Common.Visa.Proxies.MeasurementSystemProxy aMeasProxy = null;
-        protected internal Common.Visa.Proxies.CursorSystemProxy anCursorProxy = null;
-        protected internal Common.Visa.Proxies.AcquisitionSystemProxy anAcqProxy = null;
-        protected internal Common.Visa.Proxies.HorizontalSystemProxy anHorizProxy = null;
-        protected internal Common.Visa.Proxies.EdgeTriggerProxy anEdgeTriggerProxy = null;
-        protected internal Common.Visa.Proxies.ScopeSystemProxy anScopeSystemProxy = null;
+        protected internal beltara.tds.proxies.VerticalSystemProxy aVertProxy = null;
+        protected internal beltara.tds.proxies.MeasurementSystemProxy aMeasProxy = null;
+        protected internal beltara.tds.proxies.CursorSystemProxy anCursorProxy = null;
+        protected internal beltara.tds.proxies.AcquisitionSystemProxy anAcqProxy = null;
+        protected internal beltara.tds.proxies.HorizontalSystemProxy anHorizProxy = null;
+        protected internal beltara.tds.proxies.EdgeTriggerProxy anEdgeTriggerProxy = null;
+        protected internal beltara.tds.proxies.ScopeSystemProxy anScopeSystemProxy = null;
 		
         internal beltara.api.gpib.GpibDevice myDevice = null;
 		
         private void InitBlock()
         {
-            aVertProxy = Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
-            aMeasProxy = Common.Visa.Proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
-            anCursorProxy = Common.Visa.Proxies.CursorSystemProxy.GetCursorSystemProxy();
-            anAcqProxy = Common.Visa.Proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
-            myDevice = Proxies.ScopeProxyRegistry.Registry.getGpibDevice();
-            anHorizProxy = Common.Visa.Proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
-            anEdgeTriggerProxy = Common.Visa.Proxies.EdgeTriggerProxy.GetEdgeTriggerProxy();
-            anScopeSystemProxy = Common.Visa.Proxies.ScopeSystemProxy.GetScopeSystemProxy();
+            aVertProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+            aMeasProxy = beltara.tds.proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
+            anCursorProxy = beltara.tds.proxies.CursorSystemProxy.GetCursorSystemProxy();
+            anAcqProxy = beltara.tds.proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
+            myDevice = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice();
+            anHorizProxy = beltara.tds.proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
+            anEdgeTriggerProxy = beltara.tds.proxies.EdgeTriggerProxy.GetEdgeTriggerProxy();
+            anScopeSystemProxy = beltara.tds.proxies.ScopeSystemProxy.GetScopeSystemProxy();
         }
         #endregion
         private int ActualrecordLength
@@ -752,7 +752,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private double getProbefactor(System.String src)
         {
             double probefactor;
-            System.String probegainstr = Proxies.ScopeProxyRegistry.Registry.getGpibDevice().getReplyForQuery(src + ":PROBE:GAIN? ");
+            System.String probegainstr = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice().getReplyForQuery(src + ":PROBE:GAIN? ");
             probefactor = (System.Double.Parse(probegainstr));
             // Returns the reciprocal of the probe gain. A gain of 0 gives Infinity, and a reply
             // that is not numeric throws FormatException.

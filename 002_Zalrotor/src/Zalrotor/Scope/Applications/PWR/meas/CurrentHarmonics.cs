@@ -3,7 +3,7 @@ using beltara.util;
 using beltara.api.tds.waveform;
 using beltara.dso.meas;
 using Zalrotor.Scope.Applications;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.interfaces;
@@ -90,7 +90,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 							csvExportFileName = oldCSVFileName;
 							filePathName = csvExportFileName;
 							validFlag = false;
-							firePropertyChange(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS_EXPORT_CSV_FILE_NAME, oldCSVFileName, csvExportFileName);
+							firePropertyChange(PropertyNameConstants.CURRENT_HARMONICS_RESULTS_EXPORT_CSV_FILE_NAME, oldCSVFileName, csvExportFileName);
 							return ;
 						}
 					}
@@ -102,7 +102,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						csvExportFileName = oldCSVFileName;
 						filePathName = csvExportFileName;
 						validFlag = false;
-						firePropertyChange(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS_EXPORT_CSV_FILE_NAME, oldCSVFileName, csvExportFileName);
+						firePropertyChange(PropertyNameConstants.CURRENT_HARMONICS_RESULTS_EXPORT_CSV_FILE_NAME, oldCSVFileName, csvExportFileName);
 						return ;
 					}
 				}
@@ -182,7 +182,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				ResultsProvider.ValidFlag = validFlag;
 				ResultsProvider.FilePathName = filePathName;
 				ResultsProvider.FileName = csvExportFileName;
-				this.firePropertyChange(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS_EXPORT_CSV_FILE_NAME, oldCSVFileName, csvExportFileName);
+				this.firePropertyChange(PropertyNameConstants.CURRENT_HARMONICS_RESULTS_EXPORT_CSV_FILE_NAME, oldCSVFileName, csvExportFileName);
 			}
 			
 		}
@@ -291,7 +291,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (!oldUnitsType.Equals(unitsType))
 				{
 					this.updateHarmonicResults();
-					firePropertyChange(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS_UNITS, oldUnitsType, unitsType);
+					firePropertyChange(PropertyNameConstants.CURRENT_HARMONICS_RESULTS_UNITS, oldUnitsType, unitsType);
 				}
 			}
 			
@@ -314,7 +314,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (!oldViewType.Equals(viewType))
 				{
 					this.updateHarmonicResults();
-					firePropertyChange(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS_VIEW, oldViewType, viewType);
+					firePropertyChange(PropertyNameConstants.CURRENT_HARMONICS_RESULTS_VIEW, oldViewType, viewType);
 				}
 			}
 			
@@ -337,7 +337,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (!oldMarginType.Equals(marginType))
 				{
 					this.updateHarmonicResults();
-					firePropertyChange(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS_MARGIN, oldMarginType, marginType);
+					firePropertyChange(PropertyNameConstants.CURRENT_HARMONICS_RESULTS_MARGIN, oldMarginType, marginType);
 				}
 			}
 			
@@ -639,9 +639,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		protected internal System.String csvExportFileName = DefaultValues_Fields.DEFAULT_CH_FINAL_LOG_PATH;
 		
-		protected internal Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy ch_horizProxy;
-		protected internal Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy aMeasProxy;
-		protected internal Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy acqProxy;
+		protected internal beltara.tds.proxies.HorizontalSystemProxy ch_horizProxy;
+		protected internal beltara.tds.proxies.MeasurementSystemProxy aMeasProxy;
+		protected internal beltara.tds.proxies.AcquisitionSystemProxy acqProxy;
 
 		protected internal double[] marginArray = null;
 		protected internal double[] resultsArray = null;
@@ -1065,9 +1065,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public virtual void  initialize()
 		{
-			aMeasProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
-			acqProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
-			ch_horizProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
+			aMeasProxy = beltara.tds.proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
+			acqProxy = beltara.tds.proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
+			ch_horizProxy = beltara.tds.proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
 			
 			beltaraFileValidation = BeltaraCommonFileValidation.getBeltaraCommonFileValidation();
 			
@@ -1109,7 +1109,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		public override void  resultsReady()
 		{
 			isFirstRun = false;
-            PWRPropertyChangedEventArgs anEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.CURRENT_HARMONICS_RESULTS);
+            PWRPropertyChangedEventArgs anEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_RESULTS);
             OnPropertyChange(anEvt);
 		}
 		
@@ -1117,7 +1117,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Constants_Fields.SOURCE_TYPE_LIVE))
 			{
-				ch_horizProxy =  Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
+				ch_horizProxy =  beltara.tds.proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
 				ch_horizProxy.RecordLength = oldRecordLength;
 				ch_horizProxy.MainScale = oldHorizScale;
 			}
@@ -1127,7 +1127,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Constants_Fields.SOURCE_TYPE_LIVE))
 			{
-                ch_horizProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
+                ch_horizProxy = beltara.tds.proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
 				
 				if (isFirstRun)
 				{

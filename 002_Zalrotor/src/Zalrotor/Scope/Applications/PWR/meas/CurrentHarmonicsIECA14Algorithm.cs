@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
@@ -9,7 +9,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.api.tds.waveform;
-using beltara.com.measurement.dataset;
 using beltara.dso.meas;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
@@ -1054,7 +1053,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         {
             base.propertyChange(event_sender, pce);
 			
-            if (PropertyNameConstants_Fields.SEQ_STATE_PROPERTY.Equals(pce.PropertyName))
+            if (PropertyNameConstants.SEQ_STATE_PROPERTY.Equals(pce.PropertyName))
             {
                 String pceValue = (String) pce.NewValue;
                 if (pceValue.Equals(SequencerInterface_Fields.READY_STATE))

@@ -1,20 +1,11 @@
 using System;
 using beltara.api.tds.waveform;
 using beltara.dso;
-using beltara.dso.application;
-using beltara.dso.config;
-using beltara.dso.control;
-using beltara.dso.control.scope;
-using beltara.dso.math;
 using beltara.dso.meas;
-using beltara.dso.result;
-using beltara.meas;
-using beltara.meas.calc;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.meas.powerquality;
 using Zalrotor.Scope.Applications.PWR.util;
 
 namespace Zalrotor.Scope.Applications.PWR.meas

@@ -5,13 +5,11 @@ using beltara.dso.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.interfaces.eventhandling;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.util;
 using System;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.PWR.wfmcalc;
+using beltara.tds.proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {

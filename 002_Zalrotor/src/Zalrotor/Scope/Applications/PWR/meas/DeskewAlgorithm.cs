@@ -4,26 +4,20 @@ using System.Threading;
 
 using beltara.api;
 using beltara.api.gpib;
-using beltara.api.gpib.visa;
 using beltara.api.tds;
-using beltara.api.tds.tm;
 using beltara.api.tds.waveform;
 
 
 using beltara.apps.dso.algo.wam.interfaces;
-using beltara.apps.dso.sdk;
-using beltara.apps.dso.sdk.measurements;
-using beltara.apps.dso.sdk.guidgen;
 
 using Zalrotor.Scope.Applications.PWR.deskew;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.apps.dso.proxies;
 using Zalrotor.Scope.Applications.PWR.wfm;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.util;
 using ErrorNotifier = Zalrotor.Scope.Applications.PWR.util.ErrorNotifier;
-using ScopeMessageDialog = Zalrotor.Scope.UI.ScopeMessageDialog;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
@@ -824,7 +818,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             this.m_objVertProxy = VerticalSystemProxy.GetVerticalSystemProxy();
             this.m_objHorizproxy = HorizontalSystemProxy.GetHorizontalSystemProxy();
             this.m_objMeasProxy = MeasurementSystemProxy.GetMeasurementSystemProxy();
-            myDevice = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry.getGpibDevice();
+            myDevice = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice();
             
             try
             {
@@ -1255,10 +1249,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             
         }
         // To handle modeless message
-        private void HandleConfirmer(UI.Constants.ErrorDialogResult p_eResult, UI.Constants.ErrorDialogType p_eDialogType, string p_strErrorName)
+        private void HandleConfirmer(Zalrotor.Scope.UI.Constants.ErrorDialogResult p_eResult, Zalrotor.Scope.UI.Constants.ErrorDialogType p_eDialogType, string p_strErrorName)
         {
             // Only an OKN answer stops the sequencer.
-            if (p_eResult == UI.Constants.ErrorDialogResult.OKN)
+            if (p_eResult == Zalrotor.Scope.UI.Constants.ErrorDialogResult.OKN)
             {
                 PWR2App.Application.Sequencer.ExceptionThrown = true;
             }

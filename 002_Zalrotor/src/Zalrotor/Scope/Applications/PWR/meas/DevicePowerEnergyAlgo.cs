@@ -1,7 +1,5 @@
 using System;
 using beltara.dso.meas;
-using beltara.dso.math;
-using beltara.dso.plot;
 
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;

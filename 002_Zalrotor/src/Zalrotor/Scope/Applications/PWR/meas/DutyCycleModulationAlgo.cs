@@ -41,7 +41,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     edge = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_EDGE, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_EDGE, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_EDGE_SLOPE, oldValue, value);
                 }
@@ -61,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     hystLevel = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_HYSTERESIS_LEVEL, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_HYSTERESIS_LEVEL, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_PERCENTAGE_HYSTERISIS_LEVEL, oldValue, value);
                 }
@@ -81,7 +81,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     abshystLevel = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_ABSOLUTE_HYSTERESIS_LEVEL, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_HYSTERESIS_LEVEL, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_ABSOLUTE_HYSTERISIS_LEVEL, oldValue, value);
                 }
@@ -101,7 +101,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     refLevel = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_MID_REF_LEVEL, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_MID_REF_LEVEL, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_PERCENTAGE_REF_LEVEL, oldValue, value);
                 }
@@ -121,7 +121,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     absrefLevel = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_ABSOLUTE_MID_REF_LEVEL, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_MID_REF_LEVEL, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_ABSOLUTE_REF_LEVEL, oldValue, value);
                 }
@@ -171,7 +171,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (!oldValue.Equals(value))
                 {
                     polarity = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_POLARITY, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_POLARITY, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_POLARITY, oldValue, value);
                 }
@@ -192,7 +192,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (!oldValue.Equals(value))
                 {
                     refDestn = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_REF_DESTINATION, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_REF_DESTINATION, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_DESTINATION, oldValue, value);
                 }
@@ -214,7 +214,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldValue != value)
                 {
                     refLevelType = value;
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_REF_LEVEL_TYPE, oldValue, value);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_REF_LEVEL_TYPE, oldValue, value);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_EDGE_TYPE, oldValue, value);
                 }
@@ -236,9 +236,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 // runs between the two notifications so listeners of the generic modulation source
                 // see the updated type.
                 source = value;
-                firePropertyChange(PropertyNameConstants_Fields.DUTY_CYCLE_SOURCE, oldValue, value);
+                firePropertyChange(PropertyNameConstants.DUTY_CYCLE_SOURCE, oldValue, value);
                 findSourceType();
-                firePropertyChange(PropertyNameConstants_Fields.MODULATION_ANALYSIS_SOURCE, oldValue, source);
+                firePropertyChange(PropertyNameConstants.MODULATION_ANALYSIS_SOURCE, oldValue, source);
                 // The remote-variable name is also fired as a local property change, in addition
                 // to the command sent below.
                 firePropertyChange(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_SOURCE, oldValue, source);
@@ -283,7 +283,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     isGated = value;
                     // The event carries the new field value, and the remote command is sent only
                     // when the value actually changed.
-                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_GATED, oldValue, this.isGated);
+                    PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_GATED, oldValue, this.isGated);
                     OnPropertyChange(evt);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_DUTY_CYCLE_GATING, oldValue, value);
                 }
@@ -872,7 +872,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // The message names the reference destination the trend was written to, placed between
             // the FIRST and SECOND text constants.
             message = Constants_Fields.FIRST + DutyCycleRefDestination + Constants_Fields.SECOND;
-            PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DUTY_CYCLE_MODULATION_RESULTS);
+            PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DUTY_CYCLE_MODULATION_RESULTS);
             OnPropertyChange(evt);
         }
 

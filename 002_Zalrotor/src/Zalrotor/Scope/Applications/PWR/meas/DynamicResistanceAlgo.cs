@@ -13,12 +13,10 @@ using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.interfaces.cam;
 using Zalrotor.Scope.Applications.PWR.wfm;
 using Zalrotor.Scope.Applications.PWR.cam;
-using Zalrotor.Scope.Applications.PWR.setupexport;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Proxies;
-using Zalrotor.Scope.Applications.AILClassLibrary.RemoteInterface;
+using beltara.tds.proxies;
+using beltara.apps.dso.proxies;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Beltara.Scope.Installers;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
 using beltara.api.gpib;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
@@ -64,7 +62,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (strOldVal != value)
                 {
                     averageMathDestination = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_AVERAGE_MATH_DESTINATION, strOldVal, value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.DYNAMIC_RESISTANCE_AVERAGE_MATH_DESTINATION, strOldVal, value);
                     OnPropertyChange(e);
                 }
             }
@@ -106,7 +104,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (strOldVal != value)
                 {
                     realTimeMathDestinatin = value;
-                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_REAL_TIME_MATH_DESTINATION, strOldVal, value);
+                    PWRPropertyChangedEventArgs e = new PWRPropertyChangedEventArgs(PropertyNameConstants.DYNAMIC_RESISTANCE_REAL_TIME_MATH_DESTINATION, strOldVal, value);
                     OnPropertyChange(e);
                 }
             }
@@ -443,7 +441,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
             // Listeners are notified both before and after the results are read, so the previous
             // values are shown first and then replaced.
-            PWRPropertyChangedEventArgs pcea = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_RESULTS);
+            PWRPropertyChangedEventArgs pcea = new PWRPropertyChangedEventArgs(PropertyNameConstants.DYNAMIC_RESISTANCE_RESULTS);
             OnPropertyChange(pcea);
 			
 			if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants_Fields.SEQ_MODE_STRING_FREE_RUN))
@@ -458,7 +456,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				}
 				dynamicResistanceResultsProvider();
 
-                PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.DYNAMIC_RESISTANCE_RESULTS);
+                PWRPropertyChangedEventArgs evt = new PWRPropertyChangedEventArgs(PropertyNameConstants.DYNAMIC_RESISTANCE_RESULTS);
                 OnPropertyChange(evt);
 			}
 		}

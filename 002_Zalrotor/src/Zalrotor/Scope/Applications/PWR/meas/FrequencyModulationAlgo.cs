@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 using beltara.dso.meas;
 using beltara.dso;
-using beltara.comm;
 using System.IO;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.AILClassLibrary;
@@ -11,9 +10,7 @@ using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using System.Xml;
 using Zalrotor.Scope.Applications.Util;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.appconfig;
 using Zalrotor.Scope.Applications.PWR.util;
-using Zalrotor.Scope.Applications.AILClassLibrary.RGPIB;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
@@ -38,7 +35,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.edge = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_EDGE, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_EDGE, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_EDGE_SLOPE, oldVal, value);
                 }
@@ -58,7 +55,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.abshystLevel = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_ABSOLUTE_HYSTERESIS_LEVEL, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_ABSOLUTE_HYSTERESIS_LEVEL, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_ABSOLUTE_HYSTERISIS_LEVEL, oldVal, value);
                 }
@@ -78,7 +75,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.absrefLevel = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_ABSOLUTE_MID_REF_LEVEL, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_ABSOLUTE_MID_REF_LEVEL, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_ABSOLUTE_REF_LEVEL, oldVal, value);
                 }
@@ -97,7 +94,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.hystLevel = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_HYSTERESIS_LEVEL, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_HYSTERESIS_LEVEL, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_PERCENTAGE_HYSTERISIS_LEVEL, oldVal, value);
                 }
@@ -117,7 +114,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.refLevel = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_MID_REF_LEVEL, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_MID_REF_LEVEL, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_PERCENTAGE_REF_LEVEL, oldVal, value);
                 }
@@ -147,7 +144,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (refDestn != value)
                 {
                     this.refDestn = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_REF_DESTINATION, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_REF_DESTINATION, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_DESTINATION, oldVal, value);
                 }
@@ -167,7 +164,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.refLevelType = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_REF_LEVEL_TYPE, oldVal, value);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_REF_LEVEL_TYPE, oldVal, value);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_EDGE_TYPE, oldVal, value);
                 }
@@ -188,11 +185,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 string oldVal = source;
                 this.source = value;
-                firePropertyChange(PropertyNameConstants_Fields.FREQUENCY_SOURCE, oldVal, value);
+                firePropertyChange(PropertyNameConstants.FREQUENCY_SOURCE, oldVal, value);
                 // The source type is found after the new source is stored and before the
                 // modulation-source event fires, so listeners of that event see the updated type.
                 findSourceType();
-                firePropertyChange(PropertyNameConstants_Fields.MODULATION_ANALYSIS_SOURCE, oldVal, source);
+                firePropertyChange(PropertyNameConstants.MODULATION_ANALYSIS_SOURCE, oldVal, source);
                 firePropertyChange(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_SOURCE, oldVal, source);
                 sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_SOURCE, oldVal, value);
             }
@@ -257,7 +254,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (oldVal != value)
                 {
                     this.isGated = value;
-                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_GATED, oldVal, this.isGated);
+                    PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_GATED, oldVal, this.isGated);
                     this.OnPropertyChange(arg);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_FREQUENCY_MODULATION_GATING, oldVal, value);
                 }
@@ -765,7 +762,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		 // The message is built after the base has finished and before the results event is
 		 // raised, so listeners read the current destination.
 		 this.message = Constants_Fields.FIRST + this.FrequencyRefDestination + Constants_Fields.SECOND;
-         PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.FREQUENCY_MODULATION_RESULTS);
+         PWRPropertyChangedEventArgs arg = new PWRPropertyChangedEventArgs(PropertyNameConstants.FREQUENCY_MODULATION_RESULTS);
          this.OnPropertyChange(arg);
 
         }

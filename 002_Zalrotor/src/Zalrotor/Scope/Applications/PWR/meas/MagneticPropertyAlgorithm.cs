@@ -4,12 +4,12 @@ using BeltaraGpibInstrSystem = beltara.api.gpib.GpibDevice;
 using RemoteVariableDispatcher = beltara.util.RemoteVariableDispatcher;
 using WaveformSpan = Zalrotor.Scope.Applications.PWR.wfm.WaveformSpan;
 using CommonKeyWords = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
-using AILRemoteVariableDispatcher = Zalrotor.Scope.Applications.Util.AILRemoteVariableDispatcher;
 using CoreSaturationConfigInterface = Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface;
 using CommonInputsConfigInterface = Zalrotor.Scope.Applications.PWR.interfaces.config.CommonInputsConfigInterface;
 using AreaCalculation = Zalrotor.Scope.Applications.PWR.meas.util.AreaCalculation;
 using SlopeCalculation = Zalrotor.Scope.Applications.PWR.meas.util.SlopeCalculation;
 using ConstructionWAMInterface = beltara.apps.dso.algo.wam.interfaces.ConstructionWAMInterface;
+using wamConstants = beltara.apps.dso.algo.wam.interfaces.WAMConstants_Fields;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
@@ -194,7 +194,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         {
             get
             {
-                BeltaraGpibInstrSystem aDevice = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry.getGpibDevice();
+                BeltaraGpibInstrSystem aDevice = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice();
                 string replystring = aDevice.getReplyForQuery("TRIGGER:A:EDGE:SOURCE?");
                 return replystring;
             }
@@ -286,16 +286,16 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // them with "--". That is why InitBlock runs before intialize in the constructor.
             resultStringArray = new string[NUM_RESULTS];
             resultsLabels = new string[NUM_RESULTS];
-            m_objAcqProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
-            m_objMeasProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
-            m_objHorizProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
-            m_objEdgeProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.EdgeTriggerProxy.GetEdgeTriggerProxy();
-            m_objCursorProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.CursorSystemProxy.GetCursorSystemProxy();
-            m_objVerProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
-            m_objWfmPreProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.WfmpreSystemProxy.GetWfmpreSystemProxy();
-            m_objScopeProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.ScopeSystemProxy.GetScopeSystemProxy();
+            m_objAcqProxy = beltara.tds.proxies.AcquisitionSystemProxy.GetAcquisitionSystemProxy();
+            m_objMeasProxy = beltara.tds.proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
+            m_objHorizProxy = beltara.tds.proxies.HorizontalSystemProxy.GetHorizontalSystemProxy();
+            m_objEdgeProxy = beltara.tds.proxies.EdgeTriggerProxy.GetEdgeTriggerProxy();
+            m_objCursorProxy = beltara.tds.proxies.CursorSystemProxy.GetCursorSystemProxy();
+            m_objVerProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+            m_objWfmPreProxy = beltara.tds.proxies.WfmpreSystemProxy.GetWfmpreSystemProxy();
+            m_objScopeProxy = beltara.tds.proxies.ScopeSystemProxy.GetScopeSystemProxy();
             
-            myDevice = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry.getGpibDevice();
+            myDevice = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice();
         }
         /// <summary>
         /// Stays in step with resultStringArray. Slots 0-4 are B peak, Br, Hc, Hc max and ripple,
@@ -311,14 +311,14 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private string triggersource = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CH1;
         private beltara.api.tds.waveform.StaticAllocatedShortWaveform edgeWfm = null;
 
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy m_objAcqProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy m_objMeasProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.HorizontalSystemProxy m_objHorizProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.EdgeTriggerProxy m_objEdgeProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.CursorSystemProxy m_objCursorProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy m_objVerProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.WfmpreSystemProxy m_objWfmPreProxy;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.ScopeSystemProxy m_objScopeProxy;
+        internal beltara.tds.proxies.AcquisitionSystemProxy m_objAcqProxy;
+        internal beltara.tds.proxies.MeasurementSystemProxy m_objMeasProxy;
+        internal beltara.tds.proxies.HorizontalSystemProxy m_objHorizProxy;
+        internal beltara.tds.proxies.EdgeTriggerProxy m_objEdgeProxy;
+        internal beltara.tds.proxies.CursorSystemProxy m_objCursorProxy;
+        internal beltara.tds.proxies.VerticalSystemProxy m_objVerProxy;
+        internal beltara.tds.proxies.WfmpreSystemProxy m_objWfmPreProxy;
+        internal beltara.tds.proxies.ScopeSystemProxy m_objScopeProxy;
 
         internal beltara.util.NumberToScientificFormatter nsf = new beltara.util.NumberToScientificFormatter(4);
         /// <summary>
@@ -831,7 +831,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// </summary>
         public virtual bool checkTrigger(string secSource)
         {
-            BeltaraGpibInstrSystem aDevice = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry.getGpibDevice();
+            BeltaraGpibInstrSystem aDevice = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice();
             Zalrotor.Scope.Applications.PWR.PWR2App theApp = PWR.PWR2App.Application;
             Zalrotor.Scope.Applications.PWR.interfaces.WaveformChunkingModuleInterface aWfmChunkingModuleInterface = theApp.WfmChunkModule;
             string importsourcetype = PWR.PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType;
@@ -1297,7 +1297,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private void  edgeCalculationForCycles()
         {
             checkVoltageLevels();
-            firstEdgeType = (sbyte) (wamConstants.SLOPE_RISING);
+            firstEdgeType = (sbyte) (wamConstants.RISE_SLOPE);
             numberOfedges = 1;
             //doing edge calculation
             string seldSource = aCommonInterface.CommonConfigCurrentSource;
@@ -1339,7 +1339,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             aConstInterface.EdgeIndexBuffer = edgeIndexBuf;
             aConstInterface.setChannel(thisSource);
             aConstInterface.isEdgeIndexrequired(true);
-            slopeState = (sbyte) (wamConstants.SLOPE_BOTH);
+            slopeState = (sbyte) (wamConstants.BOTH_SLOPE);
             aConstInterface.setSlope(slopeState);
             try
             {
@@ -1446,7 +1446,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             copyOfEdgeWfm.VerticalOffset = (offset);
             copyOfEdgeWfm.VerticalScale = (scale);
 
-            sbyte slopeState = (sbyte) (wamConstants.SLOPE_BOTH);
+            sbyte slopeState = (sbyte) (wamConstants.BOTH_SLOPE);
             sbyte thisSource = 0;
             thisSource = Zalrotor.Scope.Applications.PWR.PWR2App.Application.WamController.getWamChannelSourcebyte(source);
             beltara.apps.dso.algo.wam.util.WfmChunkInfo.getWfmChunkInfo(thisSource).CarryoverFlag = false;
@@ -1502,13 +1502,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             string currSource = aCommonInterface.CommonConfigCurrentSource;
             string voltSource = aCommonInterface.CommonConfigVoltageSource;
             int crossingstatus = 0;
-            if (firstEdgeType == (sbyte) (wamConstants.SLOPE_RISING))
+            if (firstEdgeType == (sbyte) (wamConstants.RISE_SLOPE))
             {
-                crossingstatus = (int) (wamConstants.SLOPE_RISING);
+                crossingstatus = (int) (wamConstants.RISE_SLOPE);
             }
             else
             {
-                crossingstatus = (int) (wamConstants.SLOPE_FALLING);
+                crossingstatus = (int) (wamConstants.FALL_SLOPE);
             }
             // remainvalue is 2 for an odd edge count and 1 for an even one. It only matters for a
             // non-current source starting on a falling edge.
@@ -1524,7 +1524,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             if (edgeSrc.Equals(currSource))
             {
-                if (firstEdgeType == ((sbyte) (wamConstants.SLOPE_RISING)))
+                if (firstEdgeType == ((sbyte) (wamConstants.RISE_SLOPE)))
                 {
                     edgeNumbers = 0;
                     // Example: 9 edges with a skipped first edge give (9-1)/2 = 4 pairs, which is
@@ -1543,7 +1543,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             else
             {
-                if (firstEdgeType == ((sbyte) (wamConstants.SLOPE_RISING)))
+                if (firstEdgeType == ((sbyte) (wamConstants.RISE_SLOPE)))
                 {
                     edgeNumbers = 1;
                     finalnumberofedges = (numberOfedges - edgeNumbers) / 2;
@@ -1665,7 +1665,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 double data = aWfm.getData()[start] * vertscale - vertoffset;
                 int hold = start;
 
-                if ((slopestate == (wamConstants.SLOPE_FALLING)) & (data <= 0))
+                if ((slopestate == (wamConstants.FALL_SLOPE)) & (data <= 0))
                 {
                     for (int j = start - 1; j > stop; j--)
                     {
@@ -1677,7 +1677,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                         }
                     }
                 }
-                else if ((slopestate == (wamConstants.SLOPE_RISING)) & (data >= 0))
+                else if ((slopestate == (wamConstants.RISE_SLOPE)) & (data >= 0))
                 {
                     for (int j = start - 1; j > stop; j--)
                     {
@@ -1850,8 +1850,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     bool remanceOk = true;
                     isremenanceFluxDensity = true;
 
-                    controlWindowIndex = findnearestzeroindex(aCurWfm, 0, controlWindowIndex, 1, hScaleOffset[maxIndex][0], hScaleOffset[maxIndex][1], (int) (wamConstants.SLOPE_FALLING));
-                    tempIndex = findnearestzeroindex(aCurWfm, 0, tempIndex, 1, hScaleOffset[maxIndex][0], hScaleOffset[maxIndex][1], (int) (wamConstants.SLOPE_RISING));
+                    controlWindowIndex = findnearestzeroindex(aCurWfm, 0, controlWindowIndex, 1, hScaleOffset[maxIndex][0], hScaleOffset[maxIndex][1], (int) (wamConstants.FALL_SLOPE));
+                    tempIndex = findnearestzeroindex(aCurWfm, 0, tempIndex, 1, hScaleOffset[maxIndex][0], hScaleOffset[maxIndex][1], (int) (wamConstants.RISE_SLOPE));
                     // The sample just before the crossing index is used. A crossing at index 0
                     // would read index -1.
                     firstValue = aVolWfm.getData()[controlWindowIndex - 1] * bScaleOffset[maxIndex][0] - bScaleOffset[maxIndex][1];
@@ -1931,8 +1931,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (edgeBufSizeOne == 2)
                 {
 
-                    controlWindowIndex = findnearestzeroindex(aVolWfm, 0, controlWindowIndex, 1, bScaleOffset[maxIndex][0], bScaleOffset[maxIndex][1], (int) (wamConstants.SLOPE_RISING));
-                    tempIndex = findnearestzeroindex(aVolWfm, 0, tempIndex, 1, bScaleOffset[maxIndex][0], bScaleOffset[maxIndex][1], (int) (wamConstants.SLOPE_FALLING));
+                    controlWindowIndex = findnearestzeroindex(aVolWfm, 0, controlWindowIndex, 1, bScaleOffset[maxIndex][0], bScaleOffset[maxIndex][1], (int) (wamConstants.RISE_SLOPE));
+                    tempIndex = findnearestzeroindex(aVolWfm, 0, tempIndex, 1, bScaleOffset[maxIndex][0], bScaleOffset[maxIndex][1], (int) (wamConstants.FALL_SLOPE));
                     secondValue = aCurWfm.getData()[tempIndex - 1] * hScaleOffset[maxIndex][0] - hScaleOffset[maxIndex][1];
                     firstValue = aCurWfm.getData()[controlWindowIndex - 1] * hScaleOffset[maxIndex][0] - hScaleOffset[maxIndex][1];
                     rgbibHmin = secondValue;
@@ -2673,7 +2673,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             calculate(startIndex, stopIndex);
             xyController.updatePlot(false, true, false);
 
-            PWRPropertyChangedEventArgs aResultChangedEvent = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.MAGNETIC_PROPERTY_RESULTS);
+            PWRPropertyChangedEventArgs aResultChangedEvent = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.MAGNETIC_PROPERTY_RESULTS);
             OnPropertyChange(aResultChangedEvent);
             
             //triger rgpib
@@ -2704,7 +2704,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             if (!(sourceType.ToUpper().Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.SOURCE_TYPE_REF.ToUpper())))
             {
-                BeltaraGpibInstrSystem aDevice = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry.getGpibDevice();
+                BeltaraGpibInstrSystem aDevice = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice();
 
                 triggersource = TriggerSource;
 

@@ -291,8 +291,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
 	using System;
-	using InformationMessageEvent = Beltara.AcquisitionWfms.BeltaraAIL.InformationMessageEvent;
-	using InformationMessageListener = Beltara.AcquisitionWfms.BeltaraAIL.InformationMessageListener;
 	using AbstractMeasurement = beltara.dso.meas.AbstractMeasurement;
 	using MeasurementAlgorithm = beltara.dso.meas.MeasurementAlgorithm;
 
@@ -582,7 +580,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			// The new value "aa" only serves as a non-null marker for listeners. The counter
 			// tracks how many resets have occurred.
-			firePropertyChange(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.RESET_RESULTS, null, "aa");
+			firePropertyChange(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RESET_RESULTS, null, "aa");
 			count++;
 		}
 

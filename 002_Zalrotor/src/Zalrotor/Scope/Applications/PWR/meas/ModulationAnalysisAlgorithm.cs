@@ -4,7 +4,7 @@ using Zalrotor.Scope.Applications.PWR.interfaces.modulationanalysis;
 using beltara.dso.meas;
 using beltara.util;
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using beltara.api.tds.waveform;
 using Zalrotor.Scope.Applications.PWR.cam;
 using Zalrotor.Scope.Applications.PWR.util;

@@ -1,8 +1,8 @@
 #region Using directives
 
 using System;
-using PropertyChangeEventHandler = Zalrotor.Scope.Applications.PWR.SupportClass.PropertyChangeEventHandler;
-using PropertyChangingEventArgs = Zalrotor.Scope.Applications.PWR.SupportClass.PropertyChangingEventArgs;
+using PropertyChangeEventHandler = global::SupportClass.PropertyChangeEventHandler;
+using PropertyChangingEventArgs = global::SupportClass.PropertyChangingEventArgs;
 
 #endregion
 

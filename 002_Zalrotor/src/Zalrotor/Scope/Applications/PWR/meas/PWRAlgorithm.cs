@@ -6,9 +6,8 @@ using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.apps.dso.proxies;
 using beltara.api.gpib;
-using beltara.scope.proxy;
 using beltara.dso.meas;
 using beltara.util;
 
@@ -208,7 +207,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			// The event args are built but not raised or stored, so no listener hears of this
 			// call.
-			SupportClass.PropertyChangingEventArgs e = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants_Fields.RESULTS, null, null);
+			SupportClass.PropertyChangingEventArgs e = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants.RESULTS, null, null);
 		}
 
 		/// <summary>

@@ -5,7 +5,8 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
+using beltara.tds.proxies;
 
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
@@ -13,7 +14,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.api.tds.waveform;
-using beltara.math;
 using beltara.dso.meas;
 using beltara.util;
 
@@ -838,7 +838,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
      */
     public override void resultsReady()
     {
-        PWRPropertyChangedEventArgs pQEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.POWER_QUALITY_RESULTS);
+        PWRPropertyChangedEventArgs pQEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.POWER_QUALITY_RESULTS);
         OnPropertyChange(pQEvent);
 
         // The results are pushed to remote control only after listeners have been told that new
@@ -1353,7 +1353,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
         {
             double leOldValue = customFrequencyValue;
             this.customFrequencyValue = value;
-            firePropertyChange(PropertyNameConstants_Fields.POWER_QUALITY_CUSTOM_FREQUENCY_VALUE, (double)leOldValue, (double)value);
+            firePropertyChange(PropertyNameConstants.POWER_QUALITY_CUSTOM_FREQUENCY_VALUE, (double)leOldValue, (double)value);
         }
     }
 
@@ -1387,7 +1387,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
             {
                 energyWaveformDestination = value;
                 //propertyChangeEvent
-                PWRPropertyChangedEventArgs pQEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.POWER_QUALITY_ENERGY_WAVEFORM_DESTINATION, oldValue, value);
+                PWRPropertyChangedEventArgs pQEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.POWER_QUALITY_ENERGY_WAVEFORM_DESTINATION, oldValue, value);
                 OnPropertyChange(pQEvent);
                 sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_PQ_ENERGY_WAVEFORM_DESTINATION, oldValue, value);
             }                        
@@ -1410,7 +1410,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
             setFrequencyType(value); //update the integer value for frequencyType
             String oldValue = this.frequencyType;
             this.frequencyType = value;
-            firePropertyChange(PropertyNameConstants_Fields.POWER_QUALITY_FREQUENCY_TYPE, oldValue, value);
+            firePropertyChange(PropertyNameConstants.POWER_QUALITY_FREQUENCY_TYPE, oldValue, value);
         }
     }
 
@@ -1452,7 +1452,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
             {
                 powerWaveformDestination = value;
                 //propertyChangeEvent
-                PWRPropertyChangedEventArgs pQEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.POWER_QUALITY_POWER_WAVEFORM_DESTINATION, oldValue, value);
+                PWRPropertyChangedEventArgs pQEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.POWER_QUALITY_POWER_WAVEFORM_DESTINATION, oldValue, value);
                 OnPropertyChange(pQEvent);
                 sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_PQ_POWER_WAVEFORM_DESTINATION, oldValue, value);
             }            
@@ -1472,7 +1472,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
         {
             double leOldValue = toleranceValue;
             this.toleranceValue = value;
-            firePropertyChange(PropertyNameConstants_Fields.POWER_QUALITY_CUSTOM_TOLERANCE_VALUE, (double)leOldValue, (double)value);
+            firePropertyChange(PropertyNameConstants.POWER_QUALITY_CUSTOM_TOLERANCE_VALUE, (double)leOldValue, (double)value);
         }
     }
 

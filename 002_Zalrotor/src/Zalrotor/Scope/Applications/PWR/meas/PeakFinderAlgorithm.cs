@@ -3,34 +3,18 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Zalrotor.Scope.Applications.PWR;
-using Zalrotor.Scope.Applications.PWR.config;
-using Zalrotor.Scope.Applications.PWR.constants;
-using Zalrotor.Scope.Applications.PWR.integral;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.PWR.interfaces.events;
 using Zalrotor.Scope.Applications.PWR.peakfinder;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using beltara.api.cursor;
-using beltara.api.esb;
-using beltara.api.meas;
-using beltara.api.tds.channel;
-using beltara.api.tds.horizontal;
-using beltara.api.tds.power;
-using beltara.api.tds.trigger;
+using beltara.tds.proxies;
 using beltara.api.tds.waveform;
-using beltara.api.vertical;
 using beltara.apps.dso.algo.wam;
 using beltara.apps.dso.algo.wam.interfaces;
 using beltara.apps.dso.algo.wam.util;
-using beltara.dso.constants;
-using beltara.dso.lib;
 using beltara.dso.meas;
-using beltara.dso.util;
-using BELTARA_AIL_DLLDLL = beltara.api.ail.AIL_ACMITYPPDLL;
 using beltara.api;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
@@ -803,7 +787,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 NumberOfPeaks = numberOfedges - 1;
 
                 peakFinderSortObject.sort(switchingPeakBufferValue, switchingPeakBuffer, RecordLength);
-                PWRPropertyChangedEventArgs aChangeEvent = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.POWER_ENERGY_PEAK_FINDER_RESULTS);
+                PWRPropertyChangedEventArgs aChangeEvent = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.POWER_ENERGY_PEAK_FINDER_RESULTS);
                 this.OnPropertyChange(aChangeEvent);
             }
             catch (System.Exception e)

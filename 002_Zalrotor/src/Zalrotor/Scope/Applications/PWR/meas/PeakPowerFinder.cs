@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
@@ -94,31 +94,31 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             verProxy = VerticalSystemProxy.GetVerticalSystemProxy();
             measProxy = MeasurementSystemProxy.GetMeasurementSystemProxy();
             anCursorProxy = CursorSystemProxy.GetCursorSystemProxy();
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_CURSOR_GATING_ENABLED);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_HYST_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_I_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_V_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_DEVICE_TYPE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_EDGE_LEVEL_TYPE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_EDGE_SOURCE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_NPCHANNEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_HYST_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_I_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_REF_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_V_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_POWER_FACTOR_TYPE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_RDSON_VALUE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_VCE_VALUE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_VG_LEVEL);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_VNI_LEVEL_TYPE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_CURSOR_GATING_ENABLED);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_FILTER_ENABLED);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_GATE_VOLTAGE);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_PFC_ENABLED);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_RDSON_VALUE_ENABLED);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_SIGNAL_CONDITION_ENABLED);
-            varList.Add(PropertyNameConstants_Fields.SWITCHING_LOSS_SWITCH_ON_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_CURSOR_GATING_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_HYST_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_I_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_V_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_DEVICE_TYPE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_EDGE_LEVEL_TYPE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_EDGE_SOURCE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_NPCHANNEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_HYST_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_I_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_REF_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_V_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_POWER_FACTOR_TYPE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_RDSON_VALUE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_VCE_VALUE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_VG_LEVEL);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_VNI_LEVEL_TYPE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_CURSOR_GATING_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_FILTER_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_GATE_VOLTAGE);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_PFC_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_RDSON_VALUE_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_SIGNAL_CONDITION_ENABLED);
+            varList.Add(PropertyNameConstants.SWITCHING_LOSS_SWITCH_ON_ENABLED);
         }
 
         public PeakPowerFinder(AbstractMeasurement aParent)
@@ -926,7 +926,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     absoluteHystLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_HYST_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_HYST_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_ABSOLUTE_HYSTERISIS, bckup, value);
                 }
@@ -945,7 +945,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     absoluteILevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_I_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_I_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_ABSOLUTE_ILEVEL, bckup, value);
                 }
@@ -964,7 +964,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     absoluteRefLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL);
                     OnPropertyChange(args);
                 }
             }
@@ -982,7 +982,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     absoluteVLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_ABSOLUTE_V_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_V_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_ABSOLUTE_VLEVEL, absoluteVLevel, value);
                 }
@@ -1001,7 +1001,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     deviceType = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_DEVICE_TYPE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_DEVICE_TYPE);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_DEVICE_TYPE, bckup, value);
                 }
@@ -1021,7 +1021,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     edgeLevelType = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_EDGE_LEVEL_TYPE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_EDGE_LEVEL_TYPE);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_REF_UNITS, bckup, value);
                 }
@@ -1053,7 +1053,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     edgeSource = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_EDGE_SOURCE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_EDGE_SOURCE);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_EDGE_SOURCE, bckup, value);
                 }
@@ -1072,7 +1072,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     NPchannel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_NPCHANNEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_NPCHANNEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_DEVICE_CHANNEL, bckup, value);
                 }
@@ -1091,7 +1091,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     percentageHystLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_HYST_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_HYST_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_PERCENTAGE_HYSTERISIS, bckup, value);
                 }
@@ -1111,7 +1111,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     percentageILevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_I_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_I_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_PERCENTAGE_ILEVEL, bckup, value);
                 }
@@ -1130,7 +1130,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     percentageRefLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_REF_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_REF_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_PERCENTAGE_REF_LEVEL, bckup, value);
                 }
@@ -1149,7 +1149,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     percentageVLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_PERCENTAGE_V_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_PERCENTAGE_V_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_PERCENTAGE_VLEVEL, bckup, value);
                 }
@@ -1168,7 +1168,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     powerFactorType = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_POWER_FACTOR_TYPE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_POWER_FACTOR_TYPE);
                     OnPropertyChange(args);
                 }
             }
@@ -1186,7 +1186,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     rdsOnValue = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_RDSON_VALUE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_RDSON_VALUE);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_RDSON, bckup, value);
                 }
@@ -1205,7 +1205,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     vceValue = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_VCE_VALUE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_VCE_VALUE);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_VCE, bckup, value);
                 }
@@ -1224,7 +1224,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     vgLevel = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_VG_LEVEL);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_VG_LEVEL);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_VGLEVEL, bckup, value);
                 }
@@ -1243,7 +1243,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     VnILevelType = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_VNI_LEVEL_TYPE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_VNI_LEVEL_TYPE);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_VI_UNITS, bckup, value);
                 }
@@ -1350,7 +1350,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     cursorGatingEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_CURSOR_GATING_ENABLED);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_CURSOR_GATING_ENABLED);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_CURSOR_GATING, bckup, value);
                 }
@@ -1369,7 +1369,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     isFilterEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_FILTER_ENABLED);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_FILTER_ENABLED);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_FILTER_CURRENT, bckup, value);
                 }
@@ -1388,7 +1388,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     gateVoltageEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_GATE_VOLTAGE);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_GATE_VOLTAGE);
                     OnPropertyChange(args);
                     // Gate voltage goes out as "VG" or "SW" rather than true/false, matching the
                     // strings the remote handler accepts.
@@ -1409,7 +1409,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     powerFactorCorrectionEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_PFC_ENABLED);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_PFC_ENABLED);
                     OnPropertyChange(args);
                     // The power factor correction flag goes out as "Variable" (on) or "Fixed"
                     // (off), the duty strings the handler maps back to this flag.
@@ -1430,7 +1430,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     rdsOnValueEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_RDSON_VALUE_ENABLED);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_RDSON_VALUE_ENABLED);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_USER, bckup, value);
                 }
@@ -1449,7 +1449,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     signalConditionEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_SIGNAL_CONDITION_ENABLED);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_SIGNAL_CONDITION_ENABLED);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_SIGNAL_CONDITIONING, bckup, value);
                 }
@@ -1468,7 +1468,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 if (bckup != value)
                 {
                     switchOnEnabled = value;
-                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_SWITCH_ON_ENABLED);
+                    PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_SWITCH_ON_ENABLED);
                     OnPropertyChange(args);
                     sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_SWITCHON, bckup, value);
                 }

@@ -6,13 +6,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
     using System.Collections;
     using Zalrotor.Scope.Applications.AILClassLibrary;
 
-    using TA = beltara.dso.apputils;
     using TM = beltara.dso.meas;
-    using TMU = beltara.dso.measutils;
 
-    using AT = beltara.dso.meas.align;
-    using GE = beltara.dso.apputils.excp;
-    using RT = beltara.dso.rtmdl;
     using TU = beltara.util;
     using apiConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants;
 
@@ -80,7 +75,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 {
                     mathDestination = value;
                     PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(
-                        apiConstants.PropertyNameConstants_Fields.POWER_ENERGY_MATH_WAVEFORM_DESTINATION, oldDestination, value);
+                        apiConstants.PropertyNameConstants.POWER_ENERGY_MATH_WAVEFORM_DESTINATION, oldDestination, value);
                     OnPropertyChange(args);
                 }
             }
@@ -118,7 +113,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 }
                 // Fired on every assignment, even when the value is unchanged, unlike the math
                 // destination setter.
-                firePropertyChange(apiConstants.PropertyNameConstants_Fields.POWER_ENERGY_MEASUREMENT_TYPE, oldType, value);
+                firePropertyChange(apiConstants.PropertyNameConstants.POWER_ENERGY_MEASUREMENT_TYPE, oldType, value);
             }
         }
 

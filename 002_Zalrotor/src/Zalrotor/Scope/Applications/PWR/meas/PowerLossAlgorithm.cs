@@ -14,7 +14,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using beltara.apps.dso.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using beltara.api.tds.core;
 
 
 namespace Zalrotor.Scope.Applications.PWR.meas
@@ -1292,7 +1291,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public override void  resultsReady()
 		{
-			firePropertyChange(PropertyNameConstants_Fields.POWER_ENERGY_POWER_LOSS_RESULTS, null, null);
+			firePropertyChange(PropertyNameConstants.POWER_ENERGY_POWER_LOSS_RESULTS, null, null);
 		}
 		
 		

@@ -4,7 +4,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 	using System.Collections;
 	using System.IO;
 	using System.Text;
-	using EWitems;
 	using Zalrotor.Scope.Applications.AILClassLibrary;
 	using Zalrotor.Scope.Applications.PWR;
 	using Zalrotor.Scope.Applications.PWR.interfaces.config;
@@ -12,7 +11,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 	using Zalrotor.Scope.Applications.PWR.interfaces.results;
 	using Zalrotor.Scope.Applications.PWR.util;
 	using Zalrotor.Scope.Applications.Util;
-	using Measurements;
 	/// <summary>
 	/// The <code>PulseWidthModulationAlgo</code> provides the basic implementation of the
 	/// PulseWidthModulation algorithm.
@@ -72,7 +70,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				
 				// Of all the level setters, only this one does not send a remote command.
 				abshystLevel = value;
-				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_ABSOLUTE_HYSTERESIS_LEVEL, oldValue, value);
+				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_HYSTERESIS_LEVEL, oldValue, value);
 				OnPropertyChange(PropertyChangedEvent);
 			}
 			
@@ -97,7 +95,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					return ;
 				
 				hystLevel = value;
-				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_HYSTERESIS_LEVEL, oldValue, value);
+				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_HYSTERESIS_LEVEL, oldValue, value);
 				OnPropertyChange(PropertyChangedEvent);
 				
 				// Fire a propertyChange event for communicating with remote devices via
@@ -127,7 +125,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					return ;
 				
 				refLevel = value;
-				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_MID_REF_LEVEL, oldValue, value);
+				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_MID_REF_LEVEL, oldValue, value);
 				OnPropertyChange(PropertyChangedEvent);
 				
 				// Fire a propertyChange event for communicating with remote devices via
@@ -157,7 +155,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					return ;
 				
 				absrefLevel = value;
-				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_ABSOLUTE_MID_REF_LEVEL, oldValue, value);
+				PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_MID_REF_LEVEL, oldValue, value);
 				OnPropertyChange(PropertyChangedEvent);
 				
 				// Fire a propertyChange event for communicating with remote devices via
@@ -219,7 +217,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldValue != value)
 				{
 					polarity = value;
-					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_POLARITY, oldValue, value);
+					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_POLARITY, oldValue, value);
 					OnPropertyChange(PropertyChangedEvent);
 					// Fire a propertyChange event for communicating with remote devices via
 					// MWDM.
@@ -247,7 +245,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldValue != value)
 				{
 					refDestn = value;
-					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_REF_DESTINATION, oldValue, value);
+					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_REF_DESTINATION, oldValue, value);
 					OnPropertyChange(PropertyChangedEvent);
 					// Fire a propertyChange event for communicating with remote devices via
 					// MWDM.
@@ -275,7 +273,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldValue != value)
 				{
 					refLevelType = value;
-					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_REF_LEVEL_TYPE, oldValue, value);
+					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_REF_LEVEL_TYPE, oldValue, value);
 					OnPropertyChange(PropertyChangedEvent);
 					// Fire a propertyChange event for communicating with remote devices via
 					// MWDM.
@@ -312,11 +310,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				string oldValue = source;
 				source = value;
 				
-				firePropertyChange(PropertyNameConstants_Fields.PULSE_WIDTH_SOURCE, oldValue, value);
+				firePropertyChange(PropertyNameConstants.PULSE_WIDTH_SOURCE, oldValue, value);
 				// findSourceType runs after the first notification and before the
 				// modulation-analysis and remote source events are raised.
 				findSourceType();
-				firePropertyChange(PropertyNameConstants_Fields.MODULATION_ANALYSIS_SOURCE, oldValue, source);
+				firePropertyChange(PropertyNameConstants.MODULATION_ANALYSIS_SOURCE, oldValue, source);
 				firePropertyChange(RGPIBPropertyNames_Fields.RGPIB_PULSE_WIDTH_SOURCE, oldValue, source);
 				// Fire a propertyChange event for communicating with remote devices via
 				// MWDM.
@@ -381,7 +379,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldValue != value)
 				{
 					isGated = value;
-					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_GATED, oldValue, value);
+					PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_GATED, oldValue, value);
 					OnPropertyChange(PropertyChangedEvent);
 					// The remote value is sent as the text "true" or "false", which matches the
 					// strings propertyChange accepts for gating.
@@ -914,7 +912,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// The message is rebuilt on every results notification from the current reference
 			// destination.
 			message = Constants_Fields.FIRST + PulseWidthRefDestination + Constants_Fields.SECOND;
-			PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.PULSE_WIDTH_MODULATION_RESULTS);
+			PWRPropertyChangedEventArgs PropertyChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.PULSE_WIDTH_MODULATION_RESULTS);
 			OnPropertyChange(PropertyChangedEvent);
 		}
 		

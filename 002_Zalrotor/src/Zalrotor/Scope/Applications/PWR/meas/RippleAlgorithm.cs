@@ -3,17 +3,15 @@ using System.Collections;
 using System.Text;
 using System.Threading;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using SaveRecallDispatcher = beltara.util.SaveRecallDispatcher;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.Util;
 using beltara.dso.meas;
-using beltara.dso.property;
-using beltara.RemoteVariables;
 using beltara.util;
-using Logger = beltara.message.notifier.Logger;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 
 namespace Zalrotor.Scope.Applications.PWR.meas{
@@ -63,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 					UI_Acquistion_Type = value;
 					
 					//fire the property change
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.RIPPLE_ACQUISATION_MODE, old, value);
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_ACQUISATION_MODE, old, value);
 					OnPropertyChange(pce);
 					// The remote side is sent the display names (old and value), not the short
 					// token held in rgpibAcqMode.
@@ -119,7 +117,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 					UI_Bandwidth_limit = value;
 					
 					//fire the property change
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.RIPPLE_BANDWIDTH, old, value);
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_BANDWIDTH, old, value);
 					OnPropertyChange(pce);
 					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_BANDWIDTH, old, value);
 				}
@@ -159,7 +157,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 					UI_Ripple_ccoupling = value;
 					
 					//fire the property change
-					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.RIPPLE_COUPLING_TYPE, old, value);
+					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_COUPLING_TYPE, old, value);
 					OnPropertyChange(pce);
 					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_COUPLING_TYPE, old, value);
 				}
@@ -284,7 +282,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 		public override void  resultsReady()
 		{
 			
-			PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.RIPPLE_RESULTS);
+			PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_RESULTS);
 			OnPropertyChange(pce);
 			sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_PK_PK, null, getRipplePKTPKResultvalue().getEnggValue() + "V");
 		}
@@ -489,7 +487,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 				switchingFrequency = newcustomFrequencyValue;
 				
 				//fire the property change
-				PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.RIPPLE_CUSTOM_FREQUENCY_VALUE, old, newcustomFrequencyValue);
+				PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_CUSTOM_FREQUENCY_VALUE, old, newcustomFrequencyValue);
 				OnPropertyChange(pce);
 				sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_FREQUENCY_TYPE, old, newcustomFrequencyValue);
 			}

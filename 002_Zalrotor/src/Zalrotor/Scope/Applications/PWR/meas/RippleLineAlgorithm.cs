@@ -5,12 +5,10 @@ using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.PWR.PowerUI;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.Util;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using DotNetSupport;
+using beltara.tds.proxies;
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
 	public class RippleLineAlgorithm : AbstractRippleAlgorithm, RippleLineConfigInterface, AbstractRippleConfigInterface, PropertySupport, RippleLineResultsInterface, beltara.util.SaveRecallObject, beltara.util.Programmable, ISaveRecall
@@ -132,7 +130,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						rgpibFreq = "400";
 					}
 					
-					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.RIPPLE_LINE_FREQUENCY_TYPE, oldValue, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_FREQUENCY_TYPE, oldValue, value);
 					OnPropertyChange(event_Renamed);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_FREQUENCY_TYPE, oldValue, value);
 				}
@@ -172,7 +170,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						rgpibAcqMode = "Sample";
 					}
 					UI_Acquistion_Type = value;
-					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.RIPPLE_LINE_ACQUISATION_MODE, oldValue, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_ACQUISATION_MODE, oldValue, value);
 					OnPropertyChange(event_Renamed);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_ACQUISATION_MODE, oldValue, value);
 				}
@@ -217,7 +215,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						rgpibBandWidth = "250";
 					}
 					UI_Bandwidth_limit = value;
-					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.RIPPLE_LINE_BANDWIDTH, oldValue, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_BANDWIDTH, oldValue, value);
 					OnPropertyChange(event_Renamed);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_BANDWIDTH, oldValue, value);
 				}
@@ -251,7 +249,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						rgpibCoupling = AbstractRippleConfigInterface_Fields.AC;
 					}
 					UI_Ripple_ccoupling = value;
-					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.RIPPLE_LINE_COUPLING_TYPE, oldValue, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_COUPLING_TYPE, oldValue, value);
 					OnPropertyChange(event_Renamed);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_COUPLING_TYPE, oldValue, value);
 				}
@@ -354,7 +352,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public override void  resultsReady()
 		{
-			PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.RIPPLE_LINE_RESULTS);
+			PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_RESULTS);
 			OnPropertyChange(event_Renamed);
 			// The peak-to-peak result goes to remote control in engineering form with a "V"
 			// suffix.

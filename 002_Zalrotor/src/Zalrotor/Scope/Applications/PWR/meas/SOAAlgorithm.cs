@@ -5,7 +5,7 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using Zalrotor.Scope.Applications.AILClassLibrary;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.cam;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.cam;
@@ -209,7 +209,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public override void  finalizeSequencer()
 		{
-			PWR2App.Application.Measurement.fireInformationMessage(PropertyNameConstants_Fields.INFORMATION_MESSAGE_DISPOSE, null); // Clearing of Spectrum Message
+			PWR2App.Application.Measurement.fireInformationMessage(PropertyNameConstants.INFORMATION_MESSAGE_DISPOSE, null); // Clearing of Spectrum Message
 			freeRunFirstLoop = true;
 			maskCheckDone = false;
 		}
@@ -277,7 +277,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// The progress message is only shown for long records.
 			if (waveformLength > Constants_Fields.MIN_REC_LEN_FOR_NO_MESSAGE)
 			{
-				((PWRMeasurement) Parent).fireInformationMessage(PropertyNameConstants_Fields.INFORMATION_MESSAGE, "Waveform import is in progress.");
+				((PWRMeasurement) Parent).fireInformationMessage(PropertyNameConstants.INFORMATION_MESSAGE, "Waveform import is in progress.");
 			}
 			
 			WfmController wfmcontroller = anApp.WfmController;
@@ -310,7 +310,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
 			try
 			{
-				((PWRMeasurement) Parent).fireInformationMessage(PropertyNameConstants_Fields.INFORMATION_MESSAGE, "SOA graph plotting is in progress.");
+				((PWRMeasurement) Parent).fireInformationMessage(PropertyNameConstants.INFORMATION_MESSAGE, "SOA graph plotting is in progress.");
 				initializePlot();
 				
 				System.Boolean isFreeRunMode = PWR2App.Application.Sequencer.getSequencingMode().ToUpper().Equals(SequencerInterface_Fields.FREE_RUN.ToUpper());
@@ -407,7 +407,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			PWR2App.Application.Measurement.SoaResultValid = true;
 
-			PWRPropertyChangedEventArgs anEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SOA_RESULTS);
+			PWRPropertyChangedEventArgs anEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.SOA_RESULTS);
 			OnPropertyChange(anEvent);
 		}
 
@@ -478,7 +478,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			PWR2App.Application.Measurement.SoaResultValid = false;
 			
 			// Listeners always see a change, even when the value is the same.
-			firePropertyChange(PropertyNameConstants_Fields.SOA_PLOT_TYPE, null, newSOAPlotType);
+			firePropertyChange(PropertyNameConstants.SOA_PLOT_TYPE, null, newSOAPlotType);
 		}
 		
 		public override void  setupInit()

@@ -85,7 +85,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (!(oldValue == value))
 				{
 					maskEnabled = value;
-					PWRPropertyChangedEventArgs event_sent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SOA_MASK_ENABLE, oldValue, value);
+					PWRPropertyChangedEventArgs event_sent = new PWRPropertyChangedEventArgs(PropertyNameConstants.SOA_MASK_ENABLE, oldValue, value);
 					OnPropertyChange(event_sent);
 					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_ENABLE, oldValue, value);
 				}
@@ -515,7 +515,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             
             PWR2App.Application.Measurement.SoaResultValid = true;
-			PWRPropertyChangedEventArgs ev = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SOA_RESULTS);
+			PWRPropertyChangedEventArgs ev = new PWRPropertyChangedEventArgs(PropertyNameConstants.SOA_RESULTS);
             //fire property change to getresult change in "Failure/SOA" plot result. 
 			OnPropertyChange(ev);
 		}
@@ -698,7 +698,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			if (!oldPlotType.Equals(newPlotType))
 			{
 				aPlotType = newPlotType;
-				PWRPropertyChangedEventArgs event_sent = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SOA_PLOT_TYPE, oldPlotType, aPlotType);
+				PWRPropertyChangedEventArgs event_sent = new PWRPropertyChangedEventArgs(PropertyNameConstants.SOA_PLOT_TYPE, oldPlotType, aPlotType);
 				OnPropertyChange(event_sent);
 				
 				// Each branch resets before switching, so the new algorithm does not start from

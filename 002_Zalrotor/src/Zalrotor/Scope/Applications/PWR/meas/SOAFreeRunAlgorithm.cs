@@ -1,11 +1,10 @@
 using System;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.PWR.PWRMPKUtils;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.api.gpib;
 using beltara.dso.meas;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.apps.dso.proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
@@ -264,7 +263,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // the flag is cleared so it happens once.
             if (removedGPIB)
             {
-                beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(PWR2App.Application.Sequencer);
+                beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable((beltara.util.Programmable) PWR2App.Application.Sequencer);
                 removedGPIB = false;
             }
 		}

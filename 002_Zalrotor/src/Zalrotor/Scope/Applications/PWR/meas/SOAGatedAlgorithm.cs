@@ -1,17 +1,13 @@
 using System;
 
-using Conversion;
-using MeasFramework;
 
-using beltara.dso.meas.interfaces;
 
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.cam;
 
-using Visa;
 
 using Constants = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
-using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields;
+using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {
@@ -79,7 +75,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// E351 before any import is attempted.
 			if (waveformLength < 2)
 			{
-			    throw new util.PWRException("E351");
+			    throw new Zalrotor.Scope.Applications.PWR.util.PWRException("E351");
 			}
 
 			// The returned start index is not used further in this method; only the call itself is
@@ -140,7 +136,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 // Any failure from either import is reported as E102, and the original exception
                 // detail is not kept.
-                throw new util.PWRException("E102");
+                throw new Zalrotor.Scope.Applications.PWR.util.PWRException("E102");
             }
 		}
 
@@ -202,7 +198,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 catch (System.Exception)
                 {
                     // A failure while waiting for the single acquisition is reported as E110.
-                    throw new util.PWRException("E110");
+                    throw new Zalrotor.Scope.Applications.PWR.util.PWRException("E110");
                 }				
 		    }
 		    // Reference sources have no acquisition, so the single-acquisition check and its

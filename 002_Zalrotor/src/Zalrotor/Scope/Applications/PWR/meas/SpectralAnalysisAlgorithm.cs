@@ -3,13 +3,13 @@ using Zalrotor.Scope.Applications.PWR.interfaces ;
 using Zalrotor.Scope.Applications.PWR.util ;
 using beltara.dso.meas;
 using beltara.dso.spectral.meas;
-using Zalrotor.Scope.Applications.PWR.SpectralPlot.PSPlotModel;
+using static Zalrotor.Scope.Applications.PWR.SpectralPlot.PSPlotModel;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.wfm;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.tds.proxies;
+using beltara.apps.dso.proxies;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.Util;
 using System.IO;
@@ -17,8 +17,9 @@ using System.Xml;
 using Zalrotor.Scope.UI.Constants;
 using beltara.util;
 using beltara.api.gpib;
-using beltara.dso.acquire;
 using System.Threading;
+using DefaultValues = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
+using RGPIBPropertyNames = Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields;
 
 
 namespace Zalrotor.Scope.Applications.PWR.meas
@@ -51,7 +52,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private bool isWindowChanged = false;
         private bool isStartFrequencyChanges = false;
         private bool isStopFrequencyChanged = false;
-        private int error = Constants.INT_ZERO ;
+        private int error = Constants_Fields.INT_ZERO ;
         protected internal VerticalSystemProxy aVerticalProxy;
         private string mathDestination = Constants.MATH1;
         private bool isScopeSpectralAnalysisReq = false;
@@ -105,7 +106,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private WaveformChunkingModuleInterface aWMFCMmodule = null;
         private CommonConfiguration aCommonConfigController = null;
         private string source = DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_SOURCE;
-        private string sourceType = Constants.SOURCE_TYPE_LIVE;
+        private string sourceType = Constants_Fields.SOURCE_TYPE_LIVE;
         private SpectralAnalysisDCBlockSetup aSADCBlockSetup = null;
         protected internal HorizontalSystemProxy aHorizProxy;
         int len = 0;
@@ -210,7 +211,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             try
             {
-                error = Constants.INT_ZERO;
+                error = Constants_Fields.INT_ZERO;
 
                     // The range must run upward and span at least 1 Hz. The error code is stored
                     // before throwing so the catch block below can report it.
@@ -335,7 +336,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
                                 // Repetitive acquisition mode does not allow further record-length
                                 // stepping, so the search for this sample rate ends.
-                                if (aAcqProxy.RepetState.Equals(Constants.ON))
+                                if (aAcqProxy.RepetState.Equals(Constants_Fields.ON))
                                 {
                                     break;
                                 }
@@ -357,9 +358,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                                     {
                                         // Check if any of the existing entries already has this bandwidth.
 
-                                        if (Math.Abs(fullResolbackupSR[i] - bandWidth) < Constants.DOUBLE_DELTA)
+                                        if (Math.Abs(fullResolbackupSR[i] - bandWidth) < Constants_Fields.DOUBLE_DELTA)
                                         {
-                                            if (fullResolbackupRL[arrayIndex] - actualResolution > Constants.DOUBLE_DELTA)
+                                            if (fullResolbackupRL[arrayIndex] - actualResolution > Constants_Fields.DOUBLE_DELTA)
                                             {
                                                 fullResolbackupSR[arrayIndex] = bandWidth;
                                                 fullResolbackupRL[arrayIndex] = actualResolution;
@@ -624,16 +625,16 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         public virtual string defaultSettingString()
         {
             System.Text.StringBuilder localStringBuilder = new System.Text.StringBuilder();
-            localStringBuilder.Append("[SpectralAnalysisAlgorithm]").Append(Constants.CRLF);
-            localStringBuilder.Append("Start Frequency=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_START_FREQUENCY).Append(Constants.CRLF);
-            localStringBuilder.Append("Stop Frequency=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_STOP_FREQUENCY).Append(Constants.CRLF);
-            localStringBuilder.Append("RBW Size=").Append(1).Append(Constants.CRLF);
-            localStringBuilder.Append("RBW Array Values=").Append("(").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RBW_ARRAY).Append(")").Append(Constants.CRLF);
-            localStringBuilder.Append("RBW=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RBW_ARRAY).Append(Constants.CRLF);
-            localStringBuilder.Append("Window Type=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_WINDOW_TYPE).Append(Constants.CRLF);
-            localStringBuilder.Append("Spectral Autosetup=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_AUTOSETUP_REQ).Append(Constants.CRLF);
-            localStringBuilder.Append("Ripple Auotsetup=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RIPPLE_AUTOSETUP_REQ).Append(Constants.CRLF);
-            localStringBuilder.Append("Source=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_SOURCE).Append(Constants.CRLF).Append(Constants.CRLF);
+            localStringBuilder.Append("[SpectralAnalysisAlgorithm]").Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Start Frequency=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_START_FREQUENCY).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Stop Frequency=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_STOP_FREQUENCY).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("RBW Size=").Append(1).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("RBW Array Values=").Append("(").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RBW_ARRAY).Append(")").Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("RBW=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RBW_ARRAY).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Window Type=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_WINDOW_TYPE).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Spectral Autosetup=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_AUTOSETUP_REQ).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Ripple Auotsetup=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RIPPLE_AUTOSETUP_REQ).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Source=").Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_SOURCE).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
             return localStringBuilder.ToString();
         }
 
@@ -690,7 +691,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // When autosetup is off, the source is a reference, or nothing is acquired, the
             // instrument settings are not adjusted. The range is only checked against the existing
             // data: the stop frequency must not exceed Nyquist and must be above one bin.
-            if (!SpectralAnalysisAutoSetupReq || sourceType.Equals(Constants.SOURCE_TYPE_REF) || PWR2App.Application.Sequencer.isNoAcqState())
+            if (!SpectralAnalysisAutoSetupReq || sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF) || PWR2App.Application.Sequencer.isNoAcqState())
             {
                 if (stopFrequency > dSampleRate / 2)
                 {
@@ -709,7 +710,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     if (isFirstFreeRun)
                     {
                         msgEnding = "RBW available for the signal is " + windowStringTrunc + "Hz, continue measurement?";
-                        if (finterval > startFrequency && Math.Abs(startFrequency - 0) > Constants.DOUBLE_DELTA)
+                        if (finterval > startFrequency && Math.Abs(startFrequency - 0) > Constants_Fields.DOUBLE_DELTA)
                         {
                             msgEnding = "Frequency resolution(" + finterval_String + "Hz) greater than Start Frequency, display plot from 0Hz?";
                         }
@@ -924,11 +925,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// </summary>
         private void performScopeSpectralAnalysisSetup()
         {
-            aVerticalProxy.setSelectedStateForWaveform(source, Constants.ON);
-            aVerticalProxy.setSelectedStateForWaveform(mathDestination, Constants.OFF);
-            aVerticalProxy.setDefinitionForMath(mathDestination, Constants.EMPTY_STRING);
+            aVerticalProxy.setSelectedStateForWaveform(source, Constants_Fields.ON);
+            aVerticalProxy.setSelectedStateForWaveform(mathDestination, Constants_Fields.OFF);
+            aVerticalProxy.setDefinitionForMath(mathDestination, Constants_Fields.EMPTY_STRING);
             aVerticalProxy.setDefinitionForMath(mathDestination, "SpectralMag(" + source + ")");
-            aVerticalProxy.setSelectedStateForWaveform(mathDestination, Constants.ON);
+            aVerticalProxy.setSelectedStateForWaveform(mathDestination, Constants_Fields.ON);
         }
 
         private void performSpectralAutoSetup()
@@ -971,7 +972,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             double ChannelSampleRate = HorizontalSampleRate;
             double ChannelRecordLength = HorizontalResolution;
-            if ((Math.Abs(expectedSampleRate1 - ChannelSampleRate) > Constants.DOUBLE_DELTA))
+            if ((Math.Abs(expectedSampleRate1 - ChannelSampleRate) > Constants_Fields.DOUBLE_DELTA))
             {
                 if ((ChannelSampleRate < 4 * SpectralAnalysisStartFrequency) && (ChannelSampleRate > 2 * stopFrequency))
                 {
@@ -1104,20 +1105,20 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             bool isSingle = false;
 
 
-            if (sourceType.Equals(Constants.SOURCE_TYPE_REF))
+            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                 isVoltage = true;
 
             if (source.Equals(Constants.MATH1) || source.Equals(Constants.MATH2) ||
                 source.Equals(Constants.MATH3) || source.Equals(Constants.MATH4))
                 isMath = true;
 
-            if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants.SEQ_MODE_STRING_SINGLE_NO_ACQ))
+            if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants_Fields.SEQ_MODE_STRING_SINGLE_NO_ACQ))
                 isNoAcq = true;
 
-            if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants.SEQ_MODE_STRING_FREE_RUN))
+            if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants_Fields.SEQ_MODE_STRING_FREE_RUN))
                 isStop = true;
 
-            if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants.SEQ_MODE_STRING_SINGLE))
+            if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants_Fields.SEQ_MODE_STRING_SINGLE))
                 isSingle = true;
 
             try
@@ -1271,7 +1272,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     if (null != newFilename)
                     {
                         // The remote result name is always placed under RGPIB_FILE_PATH.
-                        filename = Constants.RGPIB_FILE_PATH + newFilename;
+                        filename = Constants_Fields.RGPIB_FILE_PATH + newFilename;
                     }
 
                 }
@@ -1649,10 +1650,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // the default RBW is written inside the parentheses.
             System.Text.StringBuilder localStringBuilder = new System.Text.StringBuilder();
             int cnt = rbwArray.Length;
-            localStringBuilder.Append("[SpectralAnalysisAlgorithm]").Append(Constants.CRLF);
-            localStringBuilder.Append("Start Frequency=").Append(SpectralAnalysisStartFrequency).Append(Constants.CRLF);
-            localStringBuilder.Append("Stop Frequency=").Append(SpectralAnalysisStopFrequency).Append(Constants.CRLF);
-            localStringBuilder.Append("RBW Size=").Append(cnt).Append(Constants.CRLF);
+            localStringBuilder.Append("[SpectralAnalysisAlgorithm]").Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Start Frequency=").Append(SpectralAnalysisStartFrequency).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Stop Frequency=").Append(SpectralAnalysisStopFrequency).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("RBW Size=").Append(cnt).Append(Constants_Fields.CRLF);
             localStringBuilder.Append("RBW Array Values=").Append("(");
             if (cnt > 0)
             {
@@ -1675,12 +1676,12 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     localStringBuilder.Append(DefaultValues.DEFAULT_SPECTRAL_ANALYSIS_RBW_ARRAY);
                 }
             }
-            localStringBuilder.Append(")").Append(Constants.CRLF);
-            localStringBuilder.Append("RBW=").Append((double)getSpectralAnalysisRBW()).Append(Constants.CRLF);
-            localStringBuilder.Append("Window Type=").Append(SpectralAnalysisWindowType).Append(Constants.CRLF);
-            localStringBuilder.Append("Spectral Autosetup=").Append(SpectralAnalysisAutoSetupReq).Append(Constants.CRLF);
-            localStringBuilder.Append("Ripple Auotsetup=").Append(SpectralAnalysisRippleAutoSetupReq).Append(Constants.CRLF);
-            localStringBuilder.Append("Source=").Append(SpectralAnalysisSource).Append(Constants.CRLF).Append(Constants.CRLF);
+            localStringBuilder.Append(")").Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("RBW=").Append((double)getSpectralAnalysisRBW()).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Window Type=").Append(SpectralAnalysisWindowType).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Spectral Autosetup=").Append(SpectralAnalysisAutoSetupReq).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Ripple Auotsetup=").Append(SpectralAnalysisRippleAutoSetupReq).Append(Constants_Fields.CRLF);
+            localStringBuilder.Append("Source=").Append(SpectralAnalysisSource).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
             try
             {
                 aStream.Write(localStringBuilder.ToString());
@@ -1738,12 +1739,12 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 source.Equals(Constants.CH4) || source.Equals(Constants.MATH1) || source.Equals(Constants.MATH2) ||
                 source.Equals(Constants.MATH3) || source.Equals(Constants.MATH4))
             {
-                sourceType = Constants.SOURCE_TYPE_LIVE;
+                sourceType = Constants_Fields.SOURCE_TYPE_LIVE;
             }
             else if (source.Equals(Constants.REF1) || source.Equals(Constants.REF2) || source.Equals(Constants.REF3) ||
                      source.Equals(Constants.REF4))
             {
-                sourceType = Constants.SOURCE_TYPE_REF;
+                sourceType = Constants_Fields.SOURCE_TYPE_REF;
             }
             else
             {
@@ -1770,10 +1771,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             aWMFCMmodule.performChunkingOperation(source);
 
             aSADCBlockSetup = (SpectralAnalysisDCBlockSetup)
-                                        PWR2App.Application.Measurement.getAlgorithm(Constants.MEAS_SPECTRAL_ANALYSIS_DC_BLOCK);
+                                        PWR2App.Application.Measurement.getAlgorithm(Constants_Fields.MEAS_SPECTRAL_ANALYSIS_DC_BLOCK);
             aSADCBlockSetup.ChannelSource = source;
 
-            if (SpectralAnalysisAutoSetupReq && !sourceType.Equals(Constants.SOURCE_TYPE_REF) && !PWR2App.Application.Sequencer.isNoAcqState())
+            if (SpectralAnalysisAutoSetupReq && !sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF) && !PWR2App.Application.Sequencer.isNoAcqState())
             {
                 // Autoset changes the acquisition mode, so the user's mode is saved and put back.
                 // The busy checks wait for the instrument between steps.
@@ -1788,7 +1789,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // The ripple/DC-block setup reads the channel's current coupling so the block setup
             // starts from it.
-            if (SpectralAnalysisRippleAutoSetupReq && !sourceType.Equals(Constants.SOURCE_TYPE_REF) && !PWR2App.Application.Sequencer.isNoAcqState())
+            if (SpectralAnalysisRippleAutoSetupReq && !sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF) && !PWR2App.Application.Sequencer.isNoAcqState())
             {
                 string local_Coupling = aVerticalProxy.getCouplingForChannel(source);
 
@@ -2053,11 +2054,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 case 4:
                     if (onResult.Equals(aVerticalProxy.getSelectedStateForWaveform(Constants.MATH4)) && !source.Equals(Constants.MATH4))
                     {
-                        aVerticalProxy.setSelectedStateForWaveform(Constants.MATH4, Constants.OFF);
+                        aVerticalProxy.setSelectedStateForWaveform(Constants.MATH4, Constants_Fields.OFF);
                     }
                     if (onResult.Equals(aVerticalProxy.getSelectedStateForWaveform(Constants.MATH3)) && !source.Equals(Constants.MATH3))
                     {
-                        aVerticalProxy.setSelectedStateForWaveform(Constants.MATH3, Constants.OFF);
+                        aVerticalProxy.setSelectedStateForWaveform(Constants.MATH3, Constants_Fields.OFF);
                     }
                     break;
                 default:
@@ -2065,11 +2066,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             if (onResult.Equals(aVerticalProxy.getSelectedStateForWaveform(Constants.MATH2)) && !source.Equals(Constants.MATH2))
             {
-                aVerticalProxy.setSelectedStateForWaveform(Constants.MATH2, Constants.OFF);
+                aVerticalProxy.setSelectedStateForWaveform(Constants.MATH2, Constants_Fields.OFF);
             }
             if (onResult.Equals(aVerticalProxy.getSelectedStateForWaveform(Constants.MATH1)) && !source.Equals(Constants.MATH1))
             {
-                aVerticalProxy.setSelectedStateForWaveform(Constants.MATH1, Constants.OFF);
+                aVerticalProxy.setSelectedStateForWaveform(Constants.MATH1, Constants_Fields.OFF);
             }
 
         }
@@ -2100,7 +2101,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             MeasurementSystemProxy local_MeasurementSystemProxy = MeasurementSystemProxy.GetMeasurementSystemProxy();
             PWR2App.Application.CommonControl.commonAcquisition();
 
-            if (sourceType.Equals(Constants.SOURCE_TYPE_LIVE))
+            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_LIVE))
             {
 
                 aAcqProxy.AcquisitionState = "STOP";
@@ -2153,7 +2154,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     throw new PWRException("E110");
                 }
             }
-            if (!(sourceType.Equals(Constants.SOURCE_TYPE_REF)))
+            if (!(sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF)))
             {
 
                 // The single-acquisition prompt is shown once, then marked as shown.
@@ -2232,7 +2233,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         public virtual void updateSpectralAnalysisRBW()
         {
             computeRBW();
-            if (error == Constants.INT_ZERO)
+            if (error == Constants_Fields.INT_ZERO)
             {
                 isRBWComputed = true;
                 PWRPropertyChangedEventArgs eventArgs =
@@ -2249,7 +2250,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         private void updateSpectralAnalysisRBW(string msg)
         {
             computeRBW();
-            if (error == Constants.INT_ZERO)
+            if (error == Constants_Fields.INT_ZERO)
             {
                 isRBWComputed = true;
                 PWRPropertyChangedEventArgs eventArgs =
@@ -2296,7 +2297,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 for (int i = 0; i < rbwArray.Length; i++)
                 {
-                    if (Math.Abs(rbw - rbwArray[i]) < Constants.DOUBLE_DELTA)
+                    if (Math.Abs(rbw - rbwArray[i]) < Constants_Fields.DOUBLE_DELTA)
                     {
                         computedRecordLength = rlArray[i];
                         computedSampleRate = srArray[i];
@@ -2313,7 +2314,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     HorizontalResolution = computedRecordLength;
                     delay(100);
                     if (Math.Abs(HorizontalResolution - computedRecordLength) > 5 ||
-                        Math.Abs(aHorizProxy.MainScale - computedTimeBase) > Constants.DOUBLE_DELTA)
+                        Math.Abs(aHorizProxy.MainScale - computedTimeBase) > Constants_Fields.DOUBLE_DELTA)
                     {
                         updateSpectralAnalysisRBW("Unable to set selected RBW.\nScope settings may have changed , continue measurement for maximum available RBW?");
                     }
@@ -2611,14 +2612,14 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					value.Equals(Constants.MATH3) ||
 					value.Equals(Constants.MATH4))
 				{
-					sourceType = Constants.SOURCE_TYPE_LIVE;
+					sourceType = Constants_Fields.SOURCE_TYPE_LIVE;
 				}
 				else if(value.Equals(Constants.REF1) ||
 					value.Equals(Constants.REF2) ||
 					value.Equals(Constants.REF3) ||
 					value.Equals(Constants.REF4))
 				{
-					sourceType = Constants.SOURCE_TYPE_REF;
+					sourceType = Constants_Fields.SOURCE_TYPE_REF;
 				}
 				
 				firePropertyChange(PropertyNameConstants.SPECTRAL_ANALYSIS_SOURCE, old, value);
@@ -2648,7 +2649,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					return;
 				}				
 				startFrequency = value;
-				if(Math.Abs(old - startFrequency) > Constants.DOUBLE_DELTA)
+				if(Math.Abs(old - startFrequency) > Constants_Fields.DOUBLE_DELTA)
 				{
 					isRBWComputed = false;
 					isStartFrequencyChanges = true;
@@ -2681,7 +2682,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					return;
 				}				
 				stopFrequency = value;
-				if(Math.Abs(old - stopFrequency) > Constants.DOUBLE_DELTA)
+				if(Math.Abs(old - stopFrequency) > Constants_Fields.DOUBLE_DELTA)
 				{
 					isRBWComputed = false;
 					isStopFrequencyChanged = true;
@@ -2739,7 +2740,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			get
 			{
-				if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Constants.SOURCE_TYPE_LIVE))
+				if (PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType.Equals(Constants_Fields.SOURCE_TYPE_LIVE))
 				{
 					return true;
 				}

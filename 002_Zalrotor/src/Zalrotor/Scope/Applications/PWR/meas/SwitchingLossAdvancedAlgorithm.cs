@@ -17,15 +17,15 @@ using CAMConstants_Fields = Zalrotor.Scope.Applications.PWR.interfaces.cam.CAMCo
 using Constants = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants;
 using Constants_Fields = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
 using DefaultValues_Fields = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
-using PropertyNameConstants_Fields = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields;
+using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants;
 using RGPIBPropertyNames_Fields = Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields;
 using WaveformChunkingModuleInterface = Zalrotor.Scope.Applications.PWR.interfaces.WaveformChunkingModuleInterface;
 using PowerEnergySwitchingLossResultInterface = Zalrotor.Scope.Applications.PWR.interfaces.results.PowerEnergySwitchingLossResultInterface;
-using MeasurementSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy;
-using AcquisitionSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.AcquisitionSystemProxy;
-using CursorSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.CursorSystemProxy;
-using VerticalSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy;
-using ScopeProxyRegistry = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry;
+using MeasurementSystemProxy = beltara.tds.proxies.MeasurementSystemProxy;
+using AcquisitionSystemProxy = beltara.tds.proxies.AcquisitionSystemProxy;
+using CursorSystemProxy = beltara.tds.proxies.CursorSystemProxy;
+using VerticalSystemProxy = beltara.tds.proxies.VerticalSystemProxy;
+using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 using PWR2App = Zalrotor.Scope.Applications.PWR.PWR2App;
 using CommonControl = Zalrotor.Scope.Applications.PWR.util.CommonControl;
 using CommonConfiguration = Zalrotor.Scope.Applications.PWR.wfm.CommonConfiguration;
@@ -1362,7 +1362,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// </summary>
         protected internal virtual void  cursorBasedImportforVoltageandCurrent()
         {
-            ScopeProxyRegistry registry = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry;
+            ScopeProxyRegistry registry = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry;
             WaveformChunkingModuleInterface aWMFCMmodule2App = Zalrotor.Scope.Applications.PWR.PWR2App.Application.WfmChunkModule;
             CommonInputsConfigInterface commonInterfaceOfAlgo = Zalrotor.Scope.Applications.PWR.PWR2App.Application.DataController.CommonInputsConfigInterface;
             System.String edgeSourceType = SourceType;
@@ -1438,7 +1438,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// </summary>
         protected internal virtual void  cursorBasedImportforVoltageandCurrentFilter()
         {
-            ScopeProxyRegistry registry = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry.Registry;
+            ScopeProxyRegistry registry = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry;
             WaveformChunkingModuleInterface aWMFCMmodule2App = Zalrotor.Scope.Applications.PWR.PWR2App.Application.WfmChunkModule;
             CommonInputsConfigInterface commonInterfaceOfAlgo = Zalrotor.Scope.Applications.PWR.PWR2App.Application.DataController.CommonInputsConfigInterface;
             System.String edgeSourceType = SourceType;
@@ -3530,7 +3530,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             formatresults();
             isFirstTime = false;
             
-            PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.SWITCHING_LOSS_RESULTS);
+            PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_RESULTS);
             
             OnPropertyChange(args);
             sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_MIN_TON_LOSS, null, resultStringArray[0]);

@@ -1,4 +1,3 @@
-using BeltaraAIL.Measurement;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {

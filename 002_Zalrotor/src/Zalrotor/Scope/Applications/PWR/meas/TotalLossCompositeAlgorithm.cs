@@ -1,5 +1,4 @@
 using System;
-using beltara.apps.dso.meas;
 using beltara.apps.dso.proxies;
 using beltara.util;
 using Zalrotor.Scope.Applications.PWR.interfaces;
@@ -32,7 +31,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldAbsoluteHysterisis = absoluteHysterisis;
 				absoluteHysterisis = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_ABSOLUTE_HYSTERISIS, (System.Object) oldAbsoluteHysterisis, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_ABSOLUTE_HYSTERISIS, (System.Object) oldAbsoluteHysterisis, (System.Object) value);
 			}
 			
 		}
@@ -47,7 +46,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldAbsoluteIlevel = absoluteIlevel;
 				absoluteIlevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_ABSOLUTE_ILEVEL, (System.Object) oldAbsoluteIlevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_ABSOLUTE_ILEVEL, (System.Object) oldAbsoluteIlevel, (System.Object) value);
 			}
 				
 		}
@@ -62,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldAbsoluteReflevel = absoluteReflevel;
 				absoluteReflevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_ABSOLUTE_REFLEVEL, (System.Object) oldAbsoluteReflevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_ABSOLUTE_REFLEVEL, (System.Object) oldAbsoluteReflevel, (System.Object) value);
 			}
 			
 		}
@@ -77,7 +76,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldAbsoluteVlevel = absoluteVlevel;
 				absoluteVlevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_ABSOLUTE_VLEVEL, (System.Object) oldAbsoluteVlevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_ABSOLUTE_VLEVEL, (System.Object) oldAbsoluteVlevel, (System.Object) value);
 			}
 			
 		}
@@ -108,7 +107,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				System.String oldDeviceType = deviceType;
 				deviceType = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_DEVICE_TYPE, oldDeviceType, value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_DEVICE_TYPE, oldDeviceType, value);
 			}
 			
 		}
@@ -123,7 +122,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldHysterisis = hysterisis;
 				hysterisis = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_HYSTERISIS, (System.Object) oldHysterisis, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_HYSTERISIS, (System.Object) oldHysterisis, (System.Object) value);
 			}
 			
 		}
@@ -138,7 +137,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				System.String oldLevelType = levelType;
 				levelType = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_LEVEL_TYPE, oldLevelType, value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_LEVEL_TYPE, oldLevelType, value);
 			}
 			
 		}
@@ -165,7 +164,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				System.String oldMathDestinationForMagneticLoss = mathDesMagneticLoss;
 				mathDesMagneticLoss = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_AVERAGE_PLOT_MATH_DESTINATION, oldMathDestinationForMagneticLoss, value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_AVERAGE_PLOT_MATH_DESTINATION, oldMathDestinationForMagneticLoss, value);
 			}
 			
 		}
@@ -180,7 +179,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				System.String oldMathDestinationForPowerLoss = mathDesPowerLoss;
 				mathDesPowerLoss = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_POWER_LOSS_MATH_DESTINATION, oldMathDestinationForPowerLoss, value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_POWER_LOSS_MATH_DESTINATION, oldMathDestinationForPowerLoss, value);
 			}
 			
 		}
@@ -203,7 +202,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				System.String oldNpChannel = npChannel;
 				npChannel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_NP_CHANNEL, oldNpChannel, value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_NP_CHANNEL, oldNpChannel, value);
 			}
 			
 		}
@@ -218,7 +217,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldPercentageHysterisis = percentageHysterisis;
 				percentageHysterisis = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_PERCENTAGE_HYSTERISIS, (System.Object) oldPercentageHysterisis, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_PERCENTAGE_HYSTERISIS, (System.Object) oldPercentageHysterisis, (System.Object) value);
 			}
 			
 		}
@@ -233,7 +232,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldPercentageIlevel = percentageIlevel;
 				percentageIlevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_PERCENTAGE_ILEVEL, (System.Object) oldPercentageIlevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_PERCENTAGE_ILEVEL, (System.Object) oldPercentageIlevel, (System.Object) value);
 			}
 			
 		}
@@ -248,7 +247,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldPercentageRefLevel = percentageRefLevel;
 				percentageRefLevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_PERCENTAGE_REFLEVEL, (System.Object) oldPercentageRefLevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_PERCENTAGE_REFLEVEL, (System.Object) oldPercentageRefLevel, (System.Object) value);
 			}
 			
 		}
@@ -263,7 +262,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldPercentageVlevel = percentageVlevel;
 				percentageVlevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_PERCENTAGE_VLEVEL, (System.Object) oldPercentageVlevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_PERCENTAGE_VLEVEL, (System.Object) oldPercentageVlevel, (System.Object) value);
 			}
 			
 		}
@@ -298,7 +297,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldRdsONvalue = rdsONvalue;
 				rdsONvalue = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_RDSON_VALUE, (System.Object) oldRdsONvalue, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_RDSON_VALUE, (System.Object) oldRdsONvalue, (System.Object) value);
 			}
 			
 		}
@@ -313,7 +312,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldReferenceLevel = referenceLevel;
 				referenceLevel = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_REFERENCE_LEVEL, (System.Object) oldReferenceLevel, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_REFERENCE_LEVEL, (System.Object) oldReferenceLevel, (System.Object) value);
 			}
 			
 		}
@@ -364,7 +363,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double oldVceValue = vceValue;
 				vceValue = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_VCE_VALUE, (System.Object) oldVceValue, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_VCE_VALUE, (System.Object) oldVceValue, (System.Object) value);
 			}
 			
 		}
@@ -379,7 +378,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				bool oldFilterCurrent = filterCurrent;
 				filterCurrent = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_FILTER_CURRENT, (System.Object) oldFilterCurrent, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_FILTER_CURRENT, (System.Object) oldFilterCurrent, (System.Object) value);
 			}
 			
 		}
@@ -411,7 +410,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				bool oldRdsOnValueEnabled = rdsOnValueEnabled;
 				rdsOnValueEnabled = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_RDSON_VALUE_ENABLED, (System.Object) oldRdsOnValueEnabled, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_RDSON_VALUE_ENABLED, (System.Object) oldRdsOnValueEnabled, (System.Object) value);
 			}
 			
 		}
@@ -426,7 +425,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				bool oldSignalConditioning = signalConditioning;
 				signalConditioning = value;
-				firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_SIGNAL_CONDITIONING, (System.Object) oldSignalConditioning, (System.Object) value);
+				firePropertyChange(PropertyNameConstants.TOTAL_LOSS_SIGNAL_CONDITIONING, (System.Object) oldSignalConditioning, (System.Object) value);
 			}
 			
 		}
@@ -919,7 +918,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// a signal only.
 			aPowerLossAlgorithm.formatresults();
 			aPowerLossAlgorithm.isFirstTime = false;
-			firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_RESULTS, null, null);
+			firePropertyChange(PropertyNameConstants.TOTAL_LOSS_RESULTS, null, null);
 		}
 		
 		/// <summary>
@@ -1003,7 +1002,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			bool oldCursorGating = cursorGating;
 			cursorGating = newcursorGating;
-			firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_CURSOR_GATING_ENABLED, (System.Object) oldCursorGating, (System.Object) newcursorGating);
+			firePropertyChange(PropertyNameConstants.TOTAL_LOSS_CURSOR_GATING_ENABLED, (System.Object) oldCursorGating, (System.Object) newcursorGating);
 		}
 		
 		/// <summary>
@@ -1182,7 +1181,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
 			System.String oldVnIlevelType = vnIlevelType;
 			vnIlevelType = newVnIlevelType;
-			firePropertyChange(PropertyNameConstants_Fields.TOTAL_LOSS_VNI_LEVEL_TYPE, oldVnIlevelType, newVnIlevelType);
+			firePropertyChange(PropertyNameConstants.TOTAL_LOSS_VNI_LEVEL_TYPE, oldVnIlevelType, newVnIlevelType);
 		}
 		
 		/// <summary> switchOffMath() is called to turn off vertical waveforms math1, math2, math3, math4

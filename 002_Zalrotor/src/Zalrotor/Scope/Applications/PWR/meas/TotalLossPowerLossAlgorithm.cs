@@ -8,7 +8,6 @@ using beltara.dso.meas;
 using beltara.apps.dso.proxies;
 using Zalrotor.Scope.Applications.PWR.totalloss;
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.PWR.datalayer;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using System.Threading;
 namespace Zalrotor.Scope.Applications.PWR.meas

@@ -4,13 +4,11 @@ using System.Text;
 using System.Collections;
 using System.IO;
 
-using beltara.dso.measui;
 using beltara.dso.meas;
 using beltara.util;
 
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.PWR.results;
 using Zalrotor.Scope.Applications.PWR.totalpowerquality;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
@@ -286,7 +284,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         }
         public override void resultsReady()
         {
-            PWRPropertyChangedEventArgs pwrPropChange = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.TOTAL_POWER_QUALITY_RESULTS);
+            PWRPropertyChangedEventArgs pwrPropChange = new PWRPropertyChangedEventArgs(PropertyNameConstants.TOTAL_POWER_QUALITY_RESULTS);
             OnPropertyChange(pwrPropChange);
 
             sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_TPQ_VRMS, null, tpqpqa.PowerQualityVRms.getEnggValue());

@@ -1,14 +1,11 @@
 using System.Collections;
 using System;
 using beltara.dso.meas;
-using beltara.dso.session;
 using beltara.util;
-using beltara.web;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.totalpowerquality;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
-using PowerMPKControl;
 using Zalrotor.Scope.Applications.PWR.interfaces.currentharmonics;
 namespace Zalrotor.Scope.Applications.PWR.meas
 {

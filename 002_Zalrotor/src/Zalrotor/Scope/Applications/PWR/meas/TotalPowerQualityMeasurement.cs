@@ -1,5 +1,4 @@
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces.cam;
 using Zalrotor.Scope.Applications.PWR.util;
 

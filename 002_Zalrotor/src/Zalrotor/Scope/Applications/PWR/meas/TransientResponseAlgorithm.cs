@@ -4,7 +4,7 @@ using beltara.apps.dso.algo.wam;
 using beltara.apps.dso.algo.wam.interfaces;
 using beltara.apps.dso.algo.wam.util;
 using beltara.dso.meas;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.cam;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.cam;
@@ -13,7 +13,7 @@ using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas.util;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.apps.dso.proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {

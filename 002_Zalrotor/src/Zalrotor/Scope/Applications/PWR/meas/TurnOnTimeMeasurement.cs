@@ -1,5 +1,3 @@
-using beltara.api.dso.result;
-using beltara.api.dso.meas;
 using beltara.api.tds;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
@@ -7,8 +5,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.util;
 using beltara.util;
-using Zalrotor.Scope.Applications.Common.Visa.VC;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.meas
 {

@@ -6,7 +6,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 {
 	using Constants = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields;
 	using DefaultValues = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields;
-	using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields;
+	using PropertyNameConstants = Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants;
 	using ResultRecord = Zalrotor.Scope.Applications.PWR.util.ResultRecord;
 	using VTRConfigInterface = Zalrotor.Scope.Applications.PWR.interfaces.config.VTRConfigInterface;
 	using VTRResultsInterface = Zalrotor.Scope.Applications.PWR.interfaces.results.VTRResultsInterface;
@@ -34,7 +34,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldProperty != value)
 				{
 					this.mathDestination = value;
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_MATH_DESTINATION, oldProperty, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_MATH_DESTINATION, oldProperty, value);
 					this.OnPropertyChange(event_Renamed);
 				}
 			}
@@ -144,7 +144,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldProperty != value)
 				{
 					resultRefLevelType = value;
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_LEVEL_TYPE, oldProperty, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_LEVEL_TYPE, oldProperty, value);
 					OnPropertyChange(event_Renamed);
 				}
 			}
@@ -163,7 +163,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldProperty != value)
 				{
 					this.hysterisis = value;
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS, oldProperty, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS, oldProperty, value);
 					OnPropertyChange(event_Renamed);
 				}
 			}
@@ -182,7 +182,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldProperty != value)
 				{
 					configRefLevelType = value;
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_TYPE, oldProperty, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_TYPE, oldProperty, value);
 					OnPropertyChange(event_Renamed);
 				}
 			}
@@ -203,7 +203,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					this.refLevel = value;
 					// The event carries null instead of the old value; the absolute setters below
 					// do the same.
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL, null, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL, null, value);
 					OnPropertyChange(event_Renamed);
 				}
 			}
@@ -222,7 +222,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldProperty != value)
 				{
 					this.hysterisisAbsolute = value;
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE, null, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_HYSTERISIS_ABSOLUTE, null, value);
 					OnPropertyChange(event_Renamed);
 				}
 			}
@@ -241,7 +241,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				if (oldProperty != value)
 				{
 					this.refLevelAbsolute = value;
-					beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE, null, value);
+					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_REF_LEVEL_ABSOLUTE, null, value);
 					OnPropertyChange(event_Renamed);
 				}
 			}
@@ -419,7 +419,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 	        VTRRefLevelHigh = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_VTR_REF_LEVEL_PERCENTAGE_HIGH;
 	        VTRRefLevelLow = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_VTR_REF_LEVEL_PERCENTAGE_LOW;
 	        VTREgdeNumber = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_VTR_EDGE_NUMBER;
-	        beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_RESULTS);
+	        PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_RESULTS);
 	        this.OnPropertyChange(event_Renamed);
 		}
 	    
@@ -539,7 +539,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				// The zoom is applied before the event fires, so listeners see the new zoom state
 				// already in effect.
 				performZoom();
-				beltara.dso.meas.PropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants_Fields.VOLTAGE_TRANSIENT_RESPONSE_ZOOM_ENABLED, oldZoomReq, newZoomReq);
+				PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.VOLTAGE_TRANSIENT_RESPONSE_ZOOM_ENABLED, oldZoomReq, newZoomReq);
 				OnPropertyChange(event_Renamed);
 			}
 		}

@@ -3,8 +3,8 @@ namespace Zalrotor.Scope.Applications.PWR.modulationanalysis
 	using System;
 	using System.Collections;
 
-	using Zalrotor.Scope.Applications.Proxies;
-	using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+	using beltara.apps.dso.proxies;
+	using beltara.tds.proxies;
 	using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 	using Zalrotor.Scope.Applications.PWR.util;
 

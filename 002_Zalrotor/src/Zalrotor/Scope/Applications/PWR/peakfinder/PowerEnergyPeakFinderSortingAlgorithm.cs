@@ -178,7 +178,7 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 			PWRMeasurement aMeasurement = PWR2App.Application.Measurement; 
 			aPeakFinderAlgorithm =(PeakFinderAlgorithm)aMeasurement.getAlgorithm(Constants.HI_POWER_FINDER);
 
-			Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy aMeasurementSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
+			beltara.tds.proxies.MeasurementSystemProxy aMeasurementSystemProxy = beltara.tds.proxies.MeasurementSystemProxy.GetMeasurementSystemProxy();
 			String scaledWaveformSource = PWR2App.Application.DataController.PowerEnergyConfigInterface.PowerEnergyMathWaveformDestination;
 			aMeasurementSystemProxy.GatingState = "ON";
 			aMeasurementSystemProxy.ImmediateSource1 = scaledWaveformSource;

@@ -1,9 +1,5 @@
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using PWR2App;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.Measurements;
 using Zalrotor.Scope.Applications.PWR.wfm;
-using Zalrotor.Scope.Applications.PWR.Control;
 using Zalrotor.Scope.Applications.PWR.util;
 
 namespace Zalrotor.Scope.Applications.PWR.totalloss

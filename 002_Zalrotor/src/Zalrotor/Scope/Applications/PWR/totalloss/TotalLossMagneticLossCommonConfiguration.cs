@@ -1,12 +1,9 @@
-using Zalrotor.Scope.Applications.Common.Utilities;
 using Zalrotor.Scope.Applications.PWR.data;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.wfm;
-using Zalrotor.Scope.Applications.Proxies;
-using Zalrotor.Scope.Applications.Proxies.MSO;
 
 namespace Zalrotor.Scope.Applications.PWR.totalloss
 {

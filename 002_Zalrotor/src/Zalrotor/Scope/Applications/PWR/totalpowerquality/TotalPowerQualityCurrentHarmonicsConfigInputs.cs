@@ -2,7 +2,6 @@ using System;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.Pwr2.moduleview.Configuration;
 using System.Collections;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
@@ -412,7 +411,7 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 				{// We have a new selection
 					energyMathDestination = value;
 
-					PWRPropertyChangedEventArgs propChangedEvtArgs = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.TOTAL_POWER_QUALITY_ENERGY_MATH_DESTINATION, oldValue,
+					PWRPropertyChangedEventArgs propChangedEvtArgs = new PWRPropertyChangedEventArgs(PropertyNameConstants.TOTAL_POWER_QUALITY_ENERGY_MATH_DESTINATION, oldValue,
 						value);
 					OnPropertyChange(propChangedEvtArgs);
 
@@ -439,7 +438,7 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 				{// We have a new selection
 					powerMathDestination = value;
 
-					PWRPropertyChangedEventArgs propChangedEvtArgs = new PWRPropertyChangedEventArgs(PropertyNameConstants_Fields.TOTAL_POWER_QUALITY_POWER_MATH_DESTINATION, oldValue,
+					PWRPropertyChangedEventArgs propChangedEvtArgs = new PWRPropertyChangedEventArgs(PropertyNameConstants.TOTAL_POWER_QUALITY_POWER_MATH_DESTINATION, oldValue,
 						value);
 					OnPropertyChange(propChangedEvtArgs);
 

@@ -1,7 +1,4 @@
-using beltara.api.model.fdp;
-using beltara.api.model.qpt;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
-using Zalrotor.Scope.Applications.PWR.qualityparticipant;
 
 namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 {

@@ -1,11 +1,9 @@
 using System;
 using beltara.util;
-using Zalrotor.Acquisition;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

@@ -5,7 +5,6 @@ using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config; 
 using Zalrotor.Scope.Applications.PWR.interfaces.constants; 
 using Zalrotor.Scope.Applications.PWR.interfaces.results; 
-using Zalrotor.Scope.Applications.PWR.interfaces.services; 
 using beltara.util; 
 
 namespace Zalrotor.Scope.Applications.PWR.util 
@@ -25,6 +24,10 @@ namespace Zalrotor.Scope.Applications.PWR.util
         /// save.
         /// </summary>
         public delegate void RGSaveImageChanged(RGSaveImageEventArgs e);
+
+        /// <summary>The raisers of OnRGSaveImageChanged (null while nobody listens).</summary>
+        private RGSaveImageChanged bc { get { return OnRGSaveImageChanged; } }
+        private RGSaveImageChanged onRGSaveImageHandler { get { return OnRGSaveImageChanged; } }
 
         /// <summary>
         /// Fills CHResultsArray with a header row at index 0 and one fixed-width text row per

@@ -1,13 +1,7 @@
 using System;
-using Zalrotor.Scope.Applications.Common.Visa;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Library.RGIntrfMgd;
-using Zalrotor.Scope.Library.Utilities;
-using Zalrotor.Scope.Applications.PWR.model;
-using Zalrotor.Scope.Applications.PWR.control.views;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

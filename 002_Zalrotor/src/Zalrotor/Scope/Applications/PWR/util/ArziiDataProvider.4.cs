@@ -1,13 +1,9 @@
 using System;
 
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Common.Exceptions;
-using Zalrotor.Scope.Applications.PWR.config;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.results;
 using Zalrotor.Scope.Applications.PWR.util;
 using System.Collections; // for HashTable for equivalent data
 

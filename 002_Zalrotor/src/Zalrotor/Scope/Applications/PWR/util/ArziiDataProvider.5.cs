@@ -2,13 +2,9 @@
 using System;
 using System.Windows.Forms;
 
-using Zalrotor.Scope.Applications.Common.lang;
 
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.PWR.view;
-using Zalrotor.Scope.Applications.PWR.view.dataclasses;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
 #endregion
 
 namespace Zalrotor.Scope.Applications.PWR.util

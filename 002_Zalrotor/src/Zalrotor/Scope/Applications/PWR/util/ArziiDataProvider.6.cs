@@ -1,33 +1,19 @@
 using System;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using Zalrotor.Scope.Applications.PWR.interfaces.protocols;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.measurement;
-using Zalrotor.Scope.Applications.PWR.measurement.switchingloss;
-using Zalrotor.Scope.Applications.PWR.PowerEnergyMeasurement;
 
-using Zalrotor.Scope.Applications.PWR.datacontroller;
 using Zalrotor.Scope.Applications.PWR.util;
 
-using Zalrotor.Scope.PWRMPKControl.commoninputsconfig;
 
-using Beltara.Scope.VerticalServiceInterface;
 
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.measurement;
 
 using Zalrotor.Scope.Applications.PWR;
-using Zalrotor.Scope.Applications.PWR.datacontroller;
-using Zalrotor.Scope.Applications.PWR.measurement;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 
-using Zalrotor.Scope.PWRMPKControl.measurement;
-using Zalrotor.Scope.PWRMPKControl.ui.Header;
-using Zalrotor.Scope.PWRMPKControl.interfaces.panel.switchingLoss;
-using Zalrotor.Scope.PWRMPKControl.interfaces.panel.powerfinder;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

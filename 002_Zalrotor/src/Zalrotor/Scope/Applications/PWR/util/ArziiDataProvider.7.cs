@@ -1,12 +1,8 @@
 using System;
 
-using Zalrotor.Scope.Applications.PWR.data.unitslayer;
-using Zalrotor.Scope.Applications.PWR.util.resource;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 
-using beltara.measurement.standardMeasurements.results;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

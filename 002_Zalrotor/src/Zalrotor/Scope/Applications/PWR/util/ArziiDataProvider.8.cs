@@ -3,21 +3,8 @@ namespace Zalrotor.Scope.Applications.PWR.util
     using System;
     using System.Drawing.Imaging;
     using System.Windows.Forms;
-    using Common.Logger;
-    using Common.UI;
-    using Common.UI.winforms;
-    using Common.Visa.Proxies;
-    using Zalrotor.Scope.Applications.Common;
-    using Zalrotor.Scope.Applications.Common.Data;
     using Zalrotor.Scope.Applications.PWR;
-    using Zalrotor.Scope.Applications.PWR.AdvancedPower2;
-    using Zalrotor.Scope.Applications.PWR.AppLogic;
-    using Zalrotor.Scope.Applications.PWR.InterApp;
-    using Zalrotor.Scope.Applications.PWR.Model.Constants;
-    using Zalrotor.Scope.Applications.PWR.Power2;
     using Zalrotor.Scope.Applications.PWR.SpectralPlot;
-    using Zalrotor.Scope.Applications.PWR.Util;
-    using Zalrotor.Scope.Applications.PWR.Utils;
 
     /// <summary>
     /// Class Definition stores data in a format thats is required by the PWR client in RG.

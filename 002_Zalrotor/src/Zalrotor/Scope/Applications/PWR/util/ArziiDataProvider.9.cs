@@ -1,12 +1,8 @@
 using System;
 
-using Zalrotor.Scope.Applications.PWR.algorithms.kernel;
-using Zalrotor.Scope.Applications.PWR.analysis;
-using Zalrotor.Scope.Applications.PWR.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.menu;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

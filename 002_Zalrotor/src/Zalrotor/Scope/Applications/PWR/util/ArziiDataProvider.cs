@@ -1,24 +1,13 @@
 using System;
 using System.Collections;
 
-using beltara.datasource;
-using beltara.datasource.sa3000;
-using beltara.device.tds;
-using beltara.datawrapper.tds;
-using meas = beltara.measurement.tds;
 using util = beltara.util;
 
-using Zalrotor.Scope.Applications.Common;
-using Zalrotor.Scope.Applications.Common.Visa.BeltaraVisa;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Common.Visa.Parsing;
+using beltara.tds.proxies;
 
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
-using Zalrotor.Scope.Applications.PWR.interfaces.spt;
-using Zalrotor.Scope.Applications.PWR.interfaces.spt.cfg;
-using Zalrotor.Scope.Applications.PWR.interfaces.spt.res;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.meas;
 
@@ -30,7 +19,6 @@ namespace Zalrotor.Scope.Applications.PWR.util
         /// Raised with the grid data so that listeners can save an image of the result grid. pIndex
         /// and pGridType are passed through as given.
         /// </summary>
-        public delegate void RGSaveImageChanged(object sender, int pRgID ,string[,] p_arrayRGData ,int pIndex, int pGridType);
         public event RGSaveImageChanged OnRGSaveImageChanged;
 
         internal VerticalSystemProxy aVerticalProxy;
@@ -188,7 +176,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
         #endregion
 
         #region Variable
-        private util.NumberToScientificFormatter nsf = new util.NumberToScientificFormatter();
+        private beltara.util.NumberToScientificFormatter nsf = new beltara.util.NumberToScientificFormatter();
         /// <summary>
         /// Status codes for a result: 1 for valid and -1 for invalid.
         /// </summary>

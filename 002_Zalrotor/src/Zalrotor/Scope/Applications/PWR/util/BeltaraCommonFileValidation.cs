@@ -4,7 +4,6 @@ using System.Collections;
 using System.Windows.Forms;
 
 using Zalrotor.Scope.UI.Error;
-using PWR2App;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

@@ -3,12 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text;
 using Zalrotor.Scope.Applications.PWR.interfaces;
-using Zalrotor.Scope.Applications.PWR.controller;
-using TSApplicationFramework;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using BeltaraISWDMgr;
 using Zalrotor.Scope.UI.Error;
 using Zalrotor.Scope.UI.Constants;
 namespace Zalrotor.Scope.Applications.PWR.util
@@ -36,7 +33,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                 // The old value is read through the getter before the field changes, so the
                 // notification carries the name as it was before and after stripping.
                 fieldDestinationName = stripFileExtension(value);
-                firePropertyChange(PropertyNameConstants_Fields.CH_LOG_DESTINATION_FILE_NAME, tempString1, DestinationName);
+                firePropertyChange(PropertyNameConstants.CH_LOG_DESTINATION_FILE_NAME, tempString1, DestinationName);
             }
         }
         virtual public string Directory
@@ -55,7 +52,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                 if (tempString != null)
                 {
                     if (tempString.Equals(value) == false)
-                        firePropertyChange(PropertyNameConstants_Fields.CH_LOG_DIRECTORY_NAME, tempString, Directory);
+                        firePropertyChange(PropertyNameConstants.CH_LOG_DIRECTORY_NAME, tempString, Directory);
                 }
             }
         }
@@ -72,7 +69,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
             {
                 String tempString2 = TPQDestinationName;
                 tpqDestinationName = stripFileExtension(value);
-                firePropertyChange(PropertyNameConstants_Fields.TPQ_LOG_DESTINATION_FILE_NAME, tempString2, TPQDestinationName);
+                firePropertyChange(PropertyNameConstants.TPQ_LOG_DESTINATION_FILE_NAME, tempString2, TPQDestinationName);
             }
         }
         virtual public string TPQDirectory
@@ -91,7 +88,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                 if (tempString3 != null)
                 {
                     if (tempString3.Equals(value) == false)
-                        firePropertyChange(PropertyNameConstants_Fields.TPQ_LOG_DIRECTORY_NAME, tempString3, TPQDirectory);
+                        firePropertyChange(PropertyNameConstants.TPQ_LOG_DIRECTORY_NAME, tempString3, TPQDirectory);
                 }
             }
         }

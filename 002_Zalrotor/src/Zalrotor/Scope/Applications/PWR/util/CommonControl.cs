@@ -3,8 +3,8 @@ using System;
 using beltara.api.gpib;
 using beltara.util;
 
-using Zalrotor.Scope.Applications.Proxies;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.apps.dso.proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 
 namespace Zalrotor.Scope.Applications.PWR.util

@@ -6,7 +6,6 @@ using System.Threading;
 using Zalrotor.Scope.Applications.Util;
 using Zalrotor.Scope.UI.Error;
 using Zalrotor.Scope.UI.Constants;
-using PWR2App;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 
 namespace Zalrotor.Scope.Applications.PWR.util

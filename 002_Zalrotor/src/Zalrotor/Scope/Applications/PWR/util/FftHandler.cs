@@ -1,7 +1,5 @@
 using System;
 using Zalrotor.Scope.Applications.PWR.util;
-using Zalrotor.Scope.Applications.PWR.Msmt.Util;
-using Zalrotor.Scope.Applications.PWR.PWR2App;
 using beltara.dso.spectral.meas;
 
 namespace Zalrotor.Scope.Applications.PWR.util

@@ -1,5 +1,4 @@
 using System;
-using beltara.pwr.wdm.constants;
 
 namespace Zalrotor.Scope.Applications.PWR.util
 {

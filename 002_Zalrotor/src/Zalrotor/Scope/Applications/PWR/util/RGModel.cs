@@ -61,7 +61,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
         {
             String oldReportFilePath = ReportFilePath;
             ReportFilePath = newReportFilePath;
-            SupportClass.PropertyChangingEventArgs changingEvent = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants_Fields.RG_REPORT_FILE_NAME, oldReportFilePath, newReportFilePath);
+            SupportClass.PropertyChangingEventArgs changingEvent = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants.RG_REPORT_FILE_NAME, oldReportFilePath, newReportFilePath);
             if (null != PropertyChange)
                 PropertyChange(this, changingEvent);
         }
@@ -70,7 +70,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
         {
             String oldReportLayoutPath = ReportLayoutPath;
             ReportLayoutPath = newReportLayoutPath;
-            SupportClass.PropertyChangingEventArgs changingEvent = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants_Fields.RG_LAYOUT_FILE_NAME, oldReportLayoutPath, newReportLayoutPath);
+            SupportClass.PropertyChangingEventArgs changingEvent = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants.RG_LAYOUT_FILE_NAME, oldReportLayoutPath, newReportLayoutPath);
             if (null != PropertyChange)
                 PropertyChange(this, changingEvent);
         }
@@ -79,7 +79,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
         {
             String oldReportTemplatePath = ReportTemplatePath;
             ReportTemplatePath = newReportTemplatePath;
-            SupportClass.PropertyChangingEventArgs changingEvent = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants_Fields.RG_TEMPLATE_FILE_NAME, oldReportTemplatePath, newReportTemplatePath);
+            SupportClass.PropertyChangingEventArgs changingEvent = new SupportClass.PropertyChangingEventArgs(PropertyNameConstants.RG_TEMPLATE_FILE_NAME, oldReportTemplatePath, newReportTemplatePath);
             if (null != PropertyChange)
                 PropertyChange(this, changingEvent);
         }

@@ -3,10 +3,9 @@ using System.Diagnostics;
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.util;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Proxies;
+using beltara.tds.proxies;
+using beltara.apps.dso.proxies;
 using beltara.api.gpib;
-using PWR2App;
 namespace Zalrotor.Scope.Applications.PWR.wfm
 {
 	
@@ -33,10 +32,10 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
 		private bool edgeSourceReq = false;
 		
 		/// <summary> GetProxies to respective object</summary>
-		private Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy m_objVerProxy;
-		private Zalrotor.Scope.Applications.Common.Visa.Proxies.ZoomSystemProxy m_objZoomProxy;
-		private Zalrotor.Scope.Applications.Common.Visa.Proxies.CursorSystemProxy m_objCurProxy;
-		private Zalrotor.Scope.Applications.Common.Visa.Proxies.MeasurementSystemProxy m_objMeasProxy;
+		private beltara.tds.proxies.VerticalSystemProxy m_objVerProxy;
+		private beltara.tds.proxies.ZoomSystemProxy m_objZoomProxy;
+		private beltara.tds.proxies.CursorSystemProxy m_objCurProxy;
+		private beltara.tds.proxies.MeasurementSystemProxy m_objMeasProxy;
 		
 		/// <summary> External Attenuation Factor of the measurement</summary>
 		private double externalAttenuationFactor = 1;

@@ -1,5 +1,5 @@
 using System;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 
@@ -17,7 +17,7 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
         private SupportClass.PropertyChangeEventHandler az;
         private System.String mathSource;
         private System.String userDefinition;
-        internal Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy m_objVertProxy;
+        internal beltara.tds.proxies.VerticalSystemProxy m_objVertProxy;
         private bool mathDefined;
         private System.String mathValueOnScope;
         private System.String mathDefType;
@@ -25,7 +25,7 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
 
         private void InitBlock()
         {
-            m_objVertProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy.GetVerticalSystemProxy();
+            m_objVertProxy = beltara.tds.proxies.VerticalSystemProxy.GetVerticalSystemProxy();
         }
 
         [System.ComponentModel.Browsable(true)]

@@ -5,9 +5,7 @@ using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using beltara.apps.dso.algo.wam;
-using beltara.apps.dso.algo.wam.interfaces.adapters;
 using beltara.apps.dso.algo.wam.util;
-using MeasInterfaces;
 
 
 namespace Zalrotor.Scope.Applications.PWR.wfm

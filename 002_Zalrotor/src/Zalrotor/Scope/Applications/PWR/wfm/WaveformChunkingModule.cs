@@ -1,16 +1,11 @@
 using System;
 using System.Collections;
-using Zalrotor.Scope.Applications.Common.Utilities;
-using Zalrotor.Scope.Applications.Common.Visa;
-using Zalrotor.Scope.Applications.Common.Visa.Proxies;
-using Zalrotor.Scope.Applications.Display;
+using beltara.tds.proxies;
 using Zalrotor.Scope.Applications.PWR.interfaces;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.util;
-using Zalrotor.Scope.Applications.PWR.util.file;
-using Zalrotor.Scope.Applications.Proxies;
-using Zalrotor.Scope.Applications.Proxies.MSO;
+using beltara.apps.dso.proxies;
 
 namespace Zalrotor.Scope.Applications.PWR.wfm
 {

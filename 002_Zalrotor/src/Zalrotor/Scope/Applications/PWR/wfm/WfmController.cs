@@ -5,7 +5,6 @@ using config = Zalrotor.Scope.Applications.PWR.interfaces.config;
 using ApplicationInputs = Zalrotor.Scope.Applications.PWR.data.ApplicationInputs;
 using constants = Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using CommonInputsConfigInterface = Zalrotor.Scope.Applications.PWR.interfaces.config.CommonInputsConfigInterface;
-using DataController = Zalrotor.Scope.Applications.PWR.controllers.DataController;
 using PWRException = Zalrotor.Scope.Applications.PWR.util.PWRException;
 using WamController = Zalrotor.Scope.Applications.PWR.wfm.WamController;
 using StaticAllocatedShortWaveform = beltara.api.tds.waveform.StaticAllocatedShortWaveform;
@@ -16,10 +15,10 @@ using GpibDevice = beltara.api.gpib.GpibDevice;
 using MWDM = Zalrotor.Scope.Applications.WDM.MWDM;
 using MHeaderData = Zalrotor.Scope.Applications.WDM.MHeaderData;
 using PWR2App = Zalrotor.Scope.Applications.PWR.PWR2App;
-using WfmpreSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.WfmpreSystemProxy;
-using VerticalSystemProxy = Zalrotor.Scope.Applications.Common.Visa.Proxies.VerticalSystemProxy;
+using WfmpreSystemProxy = beltara.tds.proxies.WfmpreSystemProxy;
+using VerticalSystemProxy = beltara.tds.proxies.VerticalSystemProxy;
 using NumberToScientificFormatter = beltara.util.NumberToScientificFormatter;
-using ScopeProxyRegistry = Zalrotor.Scope.Applications.Proxies.ScopeProxyRegistry;
+using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 using AILClass = Zalrotor.Scope.Applications.AILClassLibrary.AILClass;
 
 namespace Zalrotor.Scope.Applications.PWR.wfm

@@ -1,5 +1,4 @@
 using Zalrotor.Scope.Applications.PWR.interfaces.config;
-using PWR2App;
 namespace Zalrotor.Scope.Applications.data.config
 {
     /// <summary>

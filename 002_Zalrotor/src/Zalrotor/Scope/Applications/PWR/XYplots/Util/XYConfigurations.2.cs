@@ -5,7 +5,7 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots.Util
 	/// <summary>
 	/// Summary description for XYConfigurations.
 	/// </summary>
-	public class XYConfigurations
+	public partial class XYConfigurations
 	{
 		/// <summary>
 		/// Each setting is a plain stored value with no validation or change notification, so a

@@ -7,7 +7,7 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots.Util
 	/// <summary> This class will perform all the actions involved in the configuration of the XYPlot
 	/// application. Storing and retrieving setup will be all managed in this class.
 	/// </summary>
-	public class XYConfigurations
+	public partial class XYConfigurations
 	{
 		/// <summary> The Dot Join value of the application
 		/// </summary>
@@ -126,11 +126,11 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots.Util
 			if ((joinFlag != null) && "true".Equals(joinFlag))
 			{
 				// This applies to the shared model instance, not to a model passed in.
-				XYPlotModel.getInstance().DoDotConnect = true;
+				XYPlotModel.getInstance().DotConnect = true;
 			}
 			else
 			{
-				XYPlotModel.getInstance().DoDotConnect = false;
+				XYPlotModel.getInstance().DotConnect = false;
 			}
 		}
 	}

@@ -1,5 +1,4 @@
 using System;
-using Model;
 namespace Zalrotor.Scope.Applications.PWR.interfaces.config
 {
 	

@@ -1,5 +1,4 @@
 using System;
-using Model;
 namespace Zalrotor.Scope.Applications.PWR.interfaces.config
 {
 	
@@ -67,6 +66,24 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces.config
         public static readonly string TEMP_CH_CLASS_TYPE_B = "CurrentHarmonicsIECStandardClassB"; 
         public static readonly string TEMP_CH_CLASS_TYPE_C = "CurrentHarmonicsIECStandardClassC";
         public static readonly string TEMP_CH_CLASS_TYPE_D = "CurrentHarmonicsIECStandardClassD";
+
+		/// <summary> The number of each harmonic limit table (CURRENT_HARMONICS_HARMONIC_TABLE_n)</summary>
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_1_NUMBER = 1;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_2_NUMBER = 2;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_3_NUMBER = 3;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_4_NUMBER = 4;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_5_NUMBER = 5;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_6_NUMBER = 6;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_7_NUMBER = 7;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_8_NUMBER = 8;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_9_NUMBER = 9;
+		public const int CURRENT_HARMONICS_HARMONIC_TABLE_10_NUMBER = 10;
+
+		/// <summary> Frequency types of the MIL and AM14 standards, next to VoltageFrequencyImportance's FREQ50HZ (0), FREQ60HZ (1) and CUSTOMFREQ (2)</summary>
+		public const int CURRENT_HARMONICS_MIL_60HZ_FREQUENCY_IMPORTANCE = 3;
+		public const int CURRENT_HARMONICS_MIL_400HZ_FREQUENCY_IMPORTANCE = 4;
+		public const int CURRENT_HARMONICS_AMD14_50HZ_FREQUENCY_IMPORTANCE = 5;
+		public const int CURRENT_HARMONICS_AMD14_60HZ_FREQUENCY_IMPORTANCE = 6;
     }
 
 	

@@ -1,9 +1,5 @@
 using System.Reflection.Emit;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.interfaces.timeconfig;
-using Zalrotor.Scope.Applications.PWR.interfaces.tonconfig;
-using Zalrotor.Scope.Applications.PWR.interfaces.toffconfig;
-using Zalrotor.Scope.Applications.PWR.interfaces.meas;
 
 namespace Zalrotor.Scope.Applications.PWR.interfaces.config
 {

@@ -1,15 +1,7 @@
 namespace Zalrotor.Scope.Applications.PWR.interfaces.config
 {
 	using System;
-	using WaveformManagerDLL;
-	using device;
-	using util;
-	using PERSONALITY_STRING = PersonalityStrings;
-	using Channel = Zalrotor.Scope.Applications.PWR.meas.device.Channel;
-	using DeskewValueManager = Zalrotor.Scope.Applications.PWR.meas.device.DeskewValueManager;
 	using RIPPLE_RESULTS = Zalrotor.Scope.Applications.PWR.interfaces.results.RippleResultsInterface;
-	using RG = Zalrotor.Scope.Applications.PWR.interfaces.constants.ReportGConstants;
-	using MATH_CONSTANTS = Zalrotor.Scope.Applications.PWR.interfaces.constants.MathConstants;
 	using app = Zalrotor.Scope.Applications.PWR.PWR2App;
 	using meas = Zalrotor.Scope.Applications.PWR.meas;
 

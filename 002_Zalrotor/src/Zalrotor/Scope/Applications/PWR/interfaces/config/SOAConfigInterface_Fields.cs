@@ -1,4 +1,3 @@
-using PWR2App;
 namespace Zalrotor.Scope.Applications.PWR.interfaces.config
 {
     /// <summary>

@@ -58,6 +58,9 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces.constants
         public readonly static String SPECTRAL_ANALYSIS = "Spectral Analysis";
         public readonly static String TURN_ON_TIME= "Turn On Time";
         public readonly static String DESKEW= "Deskew";
+
+        /// <summary> Error code: the cursor position of the selected peak could not be set.</summary>
+        public readonly static String E805 = "E805";
 	}
 	/// <summary>
 	/// Summary description for Constants.
@@ -374,6 +377,20 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces.constants
 		public readonly static double DOUBLE_ZERO = 0.0;
 		public readonly static int INT_ZERO = 0;
 		public readonly static int INT_ONE = 1;
+		public readonly static int INT_TWO = 2;
+		public readonly static int INT_EIGHT = 8;
+		public readonly static int INT_THIRTY_TWO = 32;
+		public readonly static int INT_NEG_1 = -1;
+
+		/// <summary>
+		/// Signal types of the current harmonics measurement (the values of its SIGNAL_TYPE_50/60 and
+		/// IEC_A14_50/60 types; DC voltage apart).
+		/// </summary>
+		public const int SIGNAL_TYPE_CURRENT_50HZ = 1;
+		public const int SIGNAL_TYPE_CURRENT_60HZ = 2;
+		public const int SIGNAL_TYPE_AMD14_50HZ = 5;
+		public const int SIGNAL_TYPE_AMD14_60HZ = 6;
+		public const int SIGNAL_TYPE_VOLTAGE_DC = 7;
 
 		/// <summary>
 		/// Represents the formatter digit count.

@@ -3,8 +3,6 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces.results
 {
 	using Zalrotor.Scope.Applications.PWR.interfaces.config;
 	using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-	using Zalrotor.Scope.Applications.PWR.interfaces.measurement;
-	using PointAndSlopeArray = Zalrotor.Scope.Applications.PWR.meas.PointAndSlopeArray;
 	using PWRAlgorithm = Zalrotor.Scope.Applications.PWR.meas.PWRAlgorithm;
 
 	//The folowing interface speks what all measurements that the loadtransient response needs

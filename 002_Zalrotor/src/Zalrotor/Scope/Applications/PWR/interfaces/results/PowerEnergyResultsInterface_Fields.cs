@@ -1,6 +1,5 @@
 using System.Reflection.Emit;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
-using Zalrotor.Scope.Applications.PWR.interfaces.C2CRunnable;
 
 namespace Zalrotor.Scope.Applications.PWR.interfaces.results
 {

@@ -3,8 +3,6 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces.results
 	using System;
 	using Zalrotor.Scope.Applications.PWR.util;
 	using CONSTANTS = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants;
-	using MATH = Zalrotor.Scope.Applications.PWR.interfaces.constants.MathConstants;
-	using RG = Zalrotor.Scope.Applications.PWR.interfaces.constants.ReportGConstants;
 
 	/// <summary>
 	/// This interface class will act as a wrapper between the low level 
