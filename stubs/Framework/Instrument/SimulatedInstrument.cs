@@ -212,7 +212,8 @@ namespace beltara.api.gpib
 		private static void Event(int code, string message)
 		{
 			events.Add(new KeyValuePair<int, string>(code, message));
-			esr |= code >= 2000 ? 16 : code >= 100 && code < 200 ? 32 : 0;
+			int bit = code >= 2000 ? 16 : code >= 100 && code < 200 ? 32 : 0;
+			esr |= bit & (int)Number("DESE", 255);
 		}
 
 		// ------------------------------------------------------------------ commands
@@ -271,7 +272,14 @@ namespace beltara.api.gpib
 					}
 					return;
 			}
-			if (arg.Length > 0) settings[key] = Value(key, arg);
+			if (arg.Length == 0) return;
+			settings[key] = Value(key, arg);
+			// Turning on an empty reference or a math waveform that cannot be computed, or defining one, is refused.
+			string[] p = key.Split(':');
+			if (p.Length == 2 && p[0] == "SELECT" && p[1].StartsWith("REF") && settings[key] == "1" && !records.ContainsKey(p[1]))
+				Event(2248, "Reference waveform is empty");
+			if ((p.Length == 2 && p[0] == "SELECT" && p[1].StartsWith("MATH") && settings[key] == "1") || (p.Length == 2 && p[1] == "DEFINE"))
+				Source(p[0] == "SELECT" ? p[1] : p[0], 0, true);
 		}
 
 		private static bool IsSingle() { return Setting("ACQUIRE:STOPAFTER") == "SEQUENCE"; }
@@ -379,6 +387,7 @@ namespace beltara.api.gpib
 				case "ACQUIRE:STOPAFTER": return "RUNSTOP";
 				case "ACQUIRE:NUMAVG": return "16";
 				case "ACQUIRE:NUMENV": return "10";
+				case "ACQUIRE:REPET": case "ACQUIRE:AUTOSAVE": return "0";
 				case "MEASUREMENT:GATING": return "OFF";
 				case "MEASUREMENT:IMMED:TYPE": return "PERIOD";
 				case "MEASUREMENT:STATISTICS:MODE": return "ALL";
@@ -507,10 +516,12 @@ namespace beltara.api.gpib
 		/// <summary>The waveform of a source (CHn with its deskew, MATHn from its definition, REFn); null without data.</summary>
 		public static Waveform GetWaveform(string source)
 		{
-			lock (SyncRoot) return Source(source.Trim().ToUpperInvariant(), 0);
+			lock (SyncRoot) return Source(source.Trim().ToUpperInvariant(), 0, false);
 		}
 
-		private static Waveform Source(string s, int depth)
+		private class NoDataException : Exception { }
+
+		private static Waveform Source(string s, int depth, bool report = false)
 		{
 			Waveform w;
 			if (s.StartsWith("MATH") && depth < 4)
@@ -518,7 +529,8 @@ namespace beltara.api.gpib
 				string def = Unquote(Setting(s + ":DEFINE") ?? "");
 				if (def.Trim().Length == 0) return null;
 				try { return new MathParser(def, depth + 1).Parse(); }
-				catch (FormatException) { Event(2401, "Math error - invalid math description"); return null; }
+				catch (NoDataException) { return null; }
+				catch (FormatException) { if (report) Event(2401, "Math error - invalid math description"); return null; }
 			}
 			if (!records.TryGetValue(s, out w)) return null;
 			if (!s.StartsWith("CH")) return w;
@@ -794,7 +806,8 @@ namespace beltara.api.gpib
 					return Function(word, (Waveform)arg);
 				}
 				Waveform w = Source(word, depth);
-				if (w == null) throw new FormatException(word + " holds no data");
+				if (w == null && IsSource(word)) throw new NoDataException();
+				if (w == null) throw new FormatException(word);
 				return w;
 			}
 
