@@ -85,7 +85,7 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
         /// <summary>
         /// A page's caption: the part of its id Text before the final ":Panel"
         /// ("PWR:Config:Deskew:Static:Panel" gives "Static"), else its Name in words
-        /// ("m_powerDevicePanel" gives "Power Device").
+        /// ("m_powerDevicePanel" gives "Power Device", "m_BHAnalysisPanel" "BH Analysis").
         /// </summary>
         static string PageCaption(Control p_objPage)
         {
@@ -100,7 +100,9 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
             StringBuilder objWords = new StringBuilder();
             for (int i = 0; i < strName.Length; i++)
             {
-                if (i > 0 && char.IsUpper(strName[i]) && char.IsLower(strName[i - 1])) objWords.Append(' ');
+                if (i > 0 && char.IsUpper(strName[i]) && (char.IsLower(strName[i - 1])
+                    || i + 1 < strName.Length && char.IsLower(strName[i + 1]) && char.IsUpper(strName[i - 1])))
+                    objWords.Append(' ');
                 objWords.Append(i == 0 ? char.ToUpper(strName[i]) : strName[i]);
             }
             return objWords.ToString();
