@@ -5,6 +5,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.CommonControls;
+using Zalrotor.Scope.UI.Interface;
 
 namespace Zalrotor.Scope.Applications.UI.CommonControls
 {
@@ -286,6 +287,24 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
         {
             p_strHelpFileName = string.Empty;
             p_ContextID = string.Empty;
+        }
+
+        /// <summary>F1 opens the help topic the application names, through the host's main window.</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.F1) return base.ProcessDialogKey(keyData);
+            string strHelpFile, strContextID;
+            ReturnHelpInformation(out strHelpFile, out strContextID);
+            for (Form f = FindForm(); f != null; f = f.Owner)
+            {
+                IBeltaraScope objScope = f as IBeltaraScope;
+                if (objScope != null)
+                {
+                    objScope.ShowHelpByContextID(strHelpFile, strContextID);
+                    break;
+                }
+            }
+            return true;
         }
 
         /// <summary>Makes the clicked tab ("NAVIGATION_PANELn") the active one and shows its pane.</summary>
