@@ -138,15 +138,16 @@ namespace beltara.api.gpib
 			"PALETTE", "PERIOD", "POSITION", "PROBEFUNC", "RECALL", "RESOLUTION", "SAMPLERATE", "SCALE", "SELECT",
 			"SEQUENCE", "SOURCE", "STATISTICS", "STOPAFTER", "TRIGGER", "VARIABLE", "VERTICAL", "WAVEFORM", "WEIGHTING" };
 
-		/// <summary>A header or enumeration word in its long form: "HORiz" -> HORIZONTAL, "POSIT" -> POSITION.</summary>
-		private static string Word(string w)
+		/// <summary>A header or enumeration word in its long form: "HORiz" -> HORIZONTAL, "POSIT" -> POSITION
+		/// (enumeration values from four letters on, so that OFF stays OFF).</summary>
+		private static string Word(string w, int shortest = 3)
 		{
 			w = w.ToUpperInvariant();
 			if (w == "RECORD") return "RECORDLENGTH";
 			int d = w.Length;
 			while (d > 0 && char.IsDigit(w[d - 1])) d--;
 			string stem = w.Substring(0, d);
-			if (stem.Length < 3 || (d < w.Length && stem.Length < 5)) return w;
+			if (stem.Length < shortest || (d < w.Length && stem.Length < 5)) return w;
 			string[] m = Keywords.Where(k => k.StartsWith(stem)).ToArray();
 			return (m.Length == 1 ? m[0] : stem) + w.Substring(d);
 		}
@@ -200,9 +201,9 @@ namespace beltara.api.gpib
 			double d;
 			if (arg.StartsWith("\"")) return arg;
 			if (double.TryParse(arg, NumberStyles.Float, Inv, out d)) return Num(d);
-			if (key == "SELECT:CONTROL" || !(key.StartsWith("SELECT:") || key.EndsWith(":STATE"))) return Word(arg);
+			if (key == "SELECT:CONTROL" || !(key.StartsWith("SELECT:") || key.EndsWith(":STATE"))) return Word(arg, 4);
 			switch (arg.ToUpperInvariant()) { case "ON": case "RUN": return "1"; case "OFF": case "STOP": return "0"; }
-			return Word(arg);
+			return Word(arg, 4);
 		}
 
 		private static string Num(double d) { return d.ToString("G15", Inv); }
@@ -225,7 +226,7 @@ namespace beltara.api.gpib
 			{
 				case "*CLS": events.Clear(); esr = 0; return;
 				case "*RST": settings.Clear(); return;
-				case "TRIGGER": if (Word(arg) == "FORCE" && (running || IsSingle())) { acquisitions++; } return;
+				case "TRIGGER": if (Word(arg) == "FORCE" && running) acquisitions++; return;
 				case "AUTOSET": Autoset(); return;
 				case "TRIGGER:A":
 					{
