@@ -208,7 +208,9 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
     /// </summary>
     public class BeltaraApplicationCW : UserControl
     {
-        const int TITLE = 26, NAV = 96, CONTENT_W = 812, CONTENT_H = 252, SEQ = 96;
+        // The content area also spans the sequencer column, whose buttons sit below the row the
+        // application puts at the top of the content (the measurement-sources table).
+        const int TITLE = 26, NAV = 96, PANE_W = 816, CONTENT_W = 908, CONTENT_H = 252, SEQ_Y = TITLE + 72;
 
         protected Panel m_objCWWithTitleControl;
         protected Panel m_objResultsPanel;
@@ -227,13 +229,13 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
         public BeltaraApplicationCW()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            Size = new Size(NAV + CONTENT_W + SEQ, TITLE + CONTENT_H + 4);
+            Size = new Size(NAV + CONTENT_W, SEQ_Y + 232);
 
             m_objGripper = new Control();
             m_objGripper.Bounds = new Rectangle(4, 5, 36, 16);
             m_objGripper.Paint += new PaintEventHandler(Gripper_Paint);
 
-            m_objTitle.Bounds = new Rectangle(48, 0, NAV + CONTENT_W - 48, TITLE);
+            m_objTitle.Bounds = new Rectangle(48, 0, NAV + PANE_W - 48, TITLE);
             m_objTitle.TextAlign = ContentAlignment.MiddleLeft;
             m_objTitle.Font = new Font(Font, FontStyle.Bold);
             m_objTitle.BackColor = Color.Transparent;
@@ -254,14 +256,15 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
             m_objResultsPanel = new Panel();
             m_objResultsPanel.Visible = false;
 
-            m_objSequencer.Location = new Point(NAV + CONTENT_W + 4, TITLE);
+            m_objSequencer.Location = new Point(NAV + PANE_W + 2, SEQ_Y);
 
-            m_objProgress.Bounds = new Rectangle(NAV + CONTENT_W + 4, TITLE + m_objSequencer.Height + 4, SEQ - 8, 40);
+            m_objProgress.Bounds = new Rectangle(NAV + PANE_W + 2, SEQ_Y + m_objSequencer.Height + 4, CONTENT_W - PANE_W - 4, 40);
             m_objProgress.BackColor = Color.Transparent;
             m_objProgress.Visible = false;
 
-            Controls.AddRange(new Control[] { m_objGripper, m_objTitle, m_objControlWindowCloseButton, m_objNavigationPanel,
-                m_objCWWithTitleControl, m_objResultsPanel, m_objSequencer, m_objProgress });
+            // the first added lies on top: the sequencer column over the content area
+            Controls.AddRange(new Control[] { m_objSequencer, m_objProgress, m_objGripper, m_objTitle,
+                m_objControlWindowCloseButton, m_objNavigationPanel, m_objCWWithTitleControl, m_objResultsPanel });
             Tab1Caption = "Tab1";
             Tab2Caption = "Tab2";
             Tab3Caption = "Tab3";
