@@ -136,7 +136,7 @@ namespace beltara.api.gpib
 			"EXECUTE", "EXTATTEN", "EXTUNITS", "FORCE", "FORMAT", "FREQUENCY", "FUNCTION", "GATING", "HORIZONTAL",
 			"IMPEDANCE", "LEVEL", "MAXIMUM", "MEASUREMENT", "MINIMUM", "NORMAL", "NUMACQ", "NUMAVG", "OFFSET",
 			"PALETTE", "PERIOD", "POSITION", "PROBEFUNC", "RECALL", "RESOLUTION", "SAMPLERATE", "SCALE", "SELECT",
-			"SEQUENCE", "SOURCE", "STATISTICS", "STOPAFTER", "TRIGGER", "VARIABLE", "VERTICAL", "WAVEFORM", "WEIGHTING" };
+			"SEQUENCE", "SOURCE", "STATISTICS", "STOP", "STOPAFTER", "TRIGGER", "VARIABLE", "VERTICAL", "WAVEFORM", "WEIGHTING" };
 
 		/// <summary>A header or enumeration word in its long form: "HORiz" -> HORIZONTAL, "POSIT" -> POSITION
 		/// (enumeration values from four letters on, so that OFF stays OFF).</summary>
