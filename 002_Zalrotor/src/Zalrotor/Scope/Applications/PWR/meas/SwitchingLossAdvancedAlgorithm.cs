@@ -660,7 +660,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 
                 if (tempStopIndexOFF >= 1 && conductionLossApplicableOrNot == true)
                 {
-                    tempStopIndexON = stopIndexONarray[cyclesONOFF];
+                    tempStopIndexON = startIndexONarray[cyclesONOFF];
                     // The conduction window always starts at the first ON start, whichever
                     // transition came first in the record.
                     tempStartIndexOFF = startIndexONarray[0];
@@ -756,7 +756,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                         minToffLoss = constant;
                         constant = 0;
                     }
-                    tempStopIndexON = stopIndexONarray[cyclesONOFF];
+                    tempStopIndexON = startIndexONarray[cyclesONOFF];
                     tempStartIndexOFF = startIndexONarray[0];
                     if (mintONEnergy < 0)
                         mintONEnergy = 0;

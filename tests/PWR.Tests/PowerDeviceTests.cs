@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using beltara.api.gpib;
+using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.interfaces.constants;
+using Zalrotor.Scope.Applications.PWR.meas;
+using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.Util;
+using Xunit;
+
+namespace PWR.Tests
+{
+    /// <summary>The power device jobs (switching loss, hi-power finder, RDS(on), dv/dt, di/dt) as a user runs them:
+    /// the start's setup on waveform files, the measurement selected, configured, Single pressed, the results read
+    /// from the result panel and the remote variables.</summary>
+    [Collection("Scope")]
+    public class PowerDeviceTests
+    {
+        /// <summary>The start's setup on its own UI thread as the program runs it; dialogs the application opens are
+        /// answered with OK and their text kept.</summary>
+        static class Host
+        {
+            static Thread answer;
+            public static readonly List<string> Dialogs = new List<string>();
+
+            public static void Start(string dir)
+            {
+                if (ScopeHost.Host.MainForm == null)
+                {
+                    PWR2App.RunningOnPC = true;
+                    Thread ui = new Thread(() =>
+                    {
+                        ScopeHost.Host.Setup(dir);
+                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                }
+                else
+                {
+                    SimulatedInstrument.Load(dir);
+                }
+                if (answer == null)
+                {
+                    answer = new Thread(AnswerDialogs);
+                    answer.IsBackground = true;
+                    answer.Start();
+                }
+                if (ScopeHost.Host.Application.GetControlWindow() == null)
+                {
+                    On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
+                }
+                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
+                lock (Dialogs) Dialogs.Clear();
+            }
+
+            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
+
+            public static void On(Action action)
+            {
+                ScopeHost.Host.MainForm.Invoke(action);
+            }
+
+            public static void Wait(Func<bool> done, double seconds)
+            {
+                DateTime end = DateTime.Now.AddSeconds(seconds);
+                while (!done())
+                {
+                    Assert.True(DateTime.Now < end, "timed out");
+                    Thread.Sleep(50);
+                }
+            }
+
+            /// <summary>Selects the measurement as the Select tab's button does, lets the caller configure it,
+            /// presses Single and waits until the sequence is over.</summary>
+            public static void Single(string measurement, Action configure)
+            {
+                On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
+                if (configure != null) On(configure);
+                On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
+                Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
+                On(() => { });
+            }
+
+            static void AnswerDialogs()
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
+                        {
+                            List<Form> open = new List<Form>();
+                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
+                            foreach (Form f in open)
+                            {
+                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
+                                StringBuilder text = new StringBuilder();
+                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
+                                lock (Dialogs) Dialogs.Add(text.ToString());
+                                ((Button)f.AcceptButton).PerformClick();
+                            }
+                        }));
+                    }
+                    catch (Exception) { }
+                }
+            }
+
+            static MenuItem Menu(Menu.MenuItemCollection items, string text)
+            {
+                foreach (MenuItem item in items)
+                {
+                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
+                    if (found != null) return found;
+                }
+                return null;
+            }
+
+            public static void Click(Control button)
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>Writes CHn.csv files ("time,value") of the given samples at dt into a new folder.</summary>
+        static string Waveforms(double dt, int points, params Func<int, double>[] channels)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j1-wfm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            for (int c = 0; c < channels.Length; c++)
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < points; i++)
+                {
+                    sb.Append((i * dt).ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](i).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
+                }
+                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
+            }
+            return dir;
+        }
+
+        /// <summary>A result as shown ("13.2W", "8.40uJ", "-1.5kV/s") as a number.</summary>
+        static double Value(string shown)
+        {
+            Match m = Regex.Match(shown, @"^\s*([-+]?[0-9]*\.?[0-9]+(?:[eE][-+]?[0-9]+)?)\s*([pnumkMG]?)");
+            Assert.True(m.Success, shown);
+            return double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) * Math.Pow(1000, m.Groups[2].Length == 0 ? 0 : "pnum kMG".IndexOf(m.Groups[2].Value, StringComparison.Ordinal) - 4);
+        }
+
+        /// <summary>Equal within 1 % (results are shown with 3 digits).</summary>
+        static void Near(double expected, double actual)
+        {
+            Assert.InRange(actual, expected - 0.01 * Math.Abs(expected), expected + 0.01 * Math.Abs(expected));
+        }
+
+        static string Remote(string variable)
+        {
+            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        // ------------------------------------------------------------------ switching loss
+
+        const double Dt = 1e-9;
+        const int Period = 2000, Ramp = 50, Points = 10000;    // 500 kHz, 50 ns edges, 5 periods
+        const double VOff = 100, IOn = 10, ROn = 0.1;
+
+        /// <summary>How far the switch is on at sample k: off, ramp up at 500, on, ramp down at 1500.</summary>
+        static double On(int k)
+        {
+            int p = k % Period;
+            return p < 500 ? 0 : p < 500 + Ramp ? (p - 500) / (double)Ramp : p < 1500 ? 1 : p < 1500 + Ramp ? 1 - (p - 1500) / (double)Ramp : 0;
+        }
+
+        static double SwitchCurrent(int k) { return IOn * On(k); }
+        static double SwitchVoltage(int k) { return VOff * (1 - On(k)) + SwitchCurrent(k) * ROn; }
+
+        /// <summary>100 V off, 10 A through 0.1 ohm on, 50 ns edges at 500 kHz on Ch1 (V) and Ch2 (I).</summary>
+        static string SwitchingWaveforms()
+        {
+            return Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent);
+        }
+
+        static SwitchingLossAdvancedAlgorithm SwitchingLoss
+        {
+            get { return (SwitchingLossAdvancedAlgorithm)PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants.SWITCHING_LOSS); }
+        }
+
+        [Fact]
+        public void SwitchingLossGivesTheEdgeEnergiesAndTheLossOfWholePeriods()
+        {
+            Host.Start(SwitchingWaveforms());
+            Host.Single(Constants.SWITCHING_LOSS, () => SwitchingLoss.SwitchingLossrdsOnValueEnabled = false);
+
+            // One edge: v falls 100 -> 1 V while i rises 0 -> 10 A over 50 ns: 50 ns x 10 A x (100/2 - 99/3) V = 8.5 uJ;
+            // the 5 % levels leave out a little of both ends.
+            double edge = Ramp * Dt * IOn * (VOff / 2 - (VOff - IOn * ROn) / 3);
+            double period = 0;
+            for (int k = 0; k < Period; k++) period += SwitchVoltage(k) * SwitchCurrent(k) * Dt;
+            SwitchingLossResultPanel panel = (SwitchingLossResultPanel)Field(Host.Window, "m_switchingLossResultPanel");
+            Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid grid = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_resultsGrid");
+            double tonEnergy = 0, toffLoss = 0;
+            string avgLoss = null;
+            Host.On(() =>
+            {
+                tonEnergy = Value((string)grid[1, 5].Value);
+                toffLoss = Value((string)grid[2, 2].Value);
+                avgLoss = ((TextBox)Field(panel, "m_avgLoss")).Text;
+            });
+            Assert.InRange(tonEnergy, 0.97 * edge, edge);
+            Assert.InRange(toffLoss, 0.97 * edge * 500e3, edge * 500e3);
+            // Total: the mean of v x i over whole periods (13.25 W), 26.5 uJ per period.
+            Assert.StartsWith("Avg Loss : ", avgLoss);
+            Near(period * 500e3, Value(avgLoss.Substring(11)));
+            Near(period, Value(Remote("switchLossTotalEnergy")));
+            Assert.Equal(Value(SwitchingLoss.Results[2]), Value(Remote("switchLossAvgTonLoss")));
+        }
+
+        [Fact]
+        public void SwitchingLossWithTheSameChannelForVoltageAndCurrentShowsError301()
+        {
+            Host.Start(SwitchingWaveforms());
+            try
+            {
+                Host.Single(Constants.SWITCHING_LOSS, () => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch1");
+                Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Count > 0; }, 10);
+                Assert.Equal("301", Remote("status"));
+                lock (Host.Dialogs) Assert.Contains(Host.Dialogs, d => d.Contains("301"));
+                Assert.False(PWR2App.Application.Sequencer.isSequencing());
+            }
+            finally
+            {
+                Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch2");
+            }
+        }
+    }
+}
