@@ -32,6 +32,8 @@ namespace ScopeHost
 			MainForm = new MainWindow();
 			AILClass.Instance.ParentForm = MainForm;
 
+			// This host runs on a PC, not on the instrument.
+			Zalrotor.Scope.Applications.PWR.PWR2App.RunningOnPC = true;
 			Application = new PWRBeltaraApplication();
 			BeltaraISWDMgr.SetFeature(Application.Name, "VERSION", typeof(PWRBeltaraApplication).Assembly.GetName().Version.ToString());
 			AILClass.Instance.RegisterApplication(Application);

@@ -1,0 +1,130 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using beltara.api.gpib;
+using System.Windows.Forms;
+using Xunit;
+using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.interfaces.config;
+using Zalrotor.Scope.Applications.PWR.interfaces.constants;
+using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.Util;
+
+namespace PWR.Tests
+{
+	[Collection("Scope")]
+	public class StartTests
+	{
+		/// <summary>A 100 kHz hard-switched device: drain voltage on CH1, drain current on CH2, 1 ns samples.</summary>
+		private static string WriteSwitchingWaveforms()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "pwr-start-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			StringBuilder v = new StringBuilder(), i = new StringBuilder();
+			const double dt = 1e-9, period = 10e-6, rise = 50e-9;
+			for (int k = 0; k < 50000; k++)
+			{
+				double t = k * dt, p = t % period, on;
+				if (p < rise) on = p / rise;
+				else if (p < period / 2) on = 1;
+				else if (p < period / 2 + rise) on = 1 - (p - period / 2) / rise;
+				else on = 0;
+				v.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0:E9},{1:F6}", t, 400 * (1 - on) + 0.5 * on));
+				i.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0:E9},{1:F6}", t, 10 * on));
+			}
+			File.WriteAllText(Path.Combine(dir, "CH1.csv"), v.ToString());
+			File.WriteAllText(Path.Combine(dir, "CH2.csv"), i.ToString());
+			return dir;
+		}
+
+		private static MenuItem Find(Menu menu, params string[] path)
+		{
+			MenuItem found = null;
+			foreach (string text in path)
+			{
+				found = null;
+				foreach (MenuItem item in menu.MenuItems)
+				{
+					if (item.Text == text)
+					{
+						found = item;
+					}
+				}
+				if (found == null)
+				{
+					return null;
+				}
+				menu = found;
+			}
+			return found;
+		}
+
+		[Fact]
+		public void SelectThenSingleRunsSwitchingLossBackToReady()
+		{
+			// The start's setup, on a UI thread running the host window as the program does (the other scope
+			// tests share it).
+			string dir = WriteSwitchingWaveforms();
+			if (ScopeHost.Host.MainForm == null)
+			{
+				Thread ui = new Thread(() =>
+				{
+					ScopeHost.Host.Setup(dir);
+					Application.Run(ScopeHost.Host.MainForm);
+				});
+				ui.SetApartmentState(ApartmentState.STA);
+				ui.IsBackground = true;
+				ui.Start();
+				DateTime ready = DateTime.Now.AddSeconds(60);
+				while (ScopeHost.Host.MainForm == null || !ScopeHost.Host.MainForm.IsHandleCreated)
+				{
+					Assert.True(DateTime.Now < ready, "host window not up");
+					Thread.Sleep(50);
+				}
+			}
+			else
+			{
+				SimulatedInstrument.Load(dir);
+			}
+			Form host = ScopeHost.Host.MainForm;
+			PWRBeltaraApplication app = ScopeHost.Host.Application;
+
+			host.Invoke((Action)(() => Find(host.Menu, "&Analyze", "&Power Analysis", "&Select").PerformClick()));
+			PWRAppCW cw = app.GetControlWindow() as PWRAppCW;
+			Assert.NotNull(cw);
+
+			bool results = false;
+			Sequencer sequencer = PWR2App.Application.Sequencer.SequencerInstance;
+			bool started = false;
+			sequencer.PropertyEventHandler += delegate { started |= sequencer.GetActiveStateName() == Sequencer.m_sequencing; };
+			host.Invoke((Action)(() =>
+			{
+				// Switching Loss on Ch1 (voltage) and Ch2 (current), the defaults, in case an earlier test changed them.
+				CommonInputsConfigInterface inputs = PWR2App.Application.DataController.CommonInputsConfigInterface;
+				inputs.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
+				inputs.CommonConfigVoltageSource = "Ch1";
+				inputs.CommonConfigCurrentSource = "Ch2";
+				PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SWITCHING_LOSS;
+				PWR2App.Application.Measurement.getAlgorithm(Constants.SWITCHING_LOSS).PropertyChange +=
+					delegate(object sender, PWRPropertyChangedEventArgs e) { results |= e.PropertyName == PropertyNameConstants.SWITCHING_LOSS_RESULTS; };
+				// Press Single on the control window's sequencer buttons.
+				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(cw.AppSequencerControl.SingleBtnHandle, new object[] { EventArgs.Empty });
+			}));
+
+			DateTime end = DateTime.Now.AddSeconds(120);
+			while ((!started || sequencer.GetActiveStateName() != Sequencer.m_ready) && DateTime.Now < end)
+			{
+				Thread.Sleep(50);
+			}
+
+			Assert.True(started);
+			Assert.Equal(Sequencer.m_ready, sequencer.GetActiveStateName());
+			Assert.True(results);
+			Assert.NotNull(AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_TOTAL_LOSS));
+		}
+	}
+}
