@@ -10,7 +10,6 @@ using Zalrotor.Scope.UI.Error;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.SpectralPlot;
 
-using PWR2App = Zalrotor.Scope.Applications.PWR.PWRApp;
 
 namespace Zalrotor.Scope.Applications.PWR.View
 {
