@@ -247,5 +247,33 @@ namespace PWR.Tests
                 Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch2");
             }
         }
+    
+        // ------------------------------------------------------------------ RDS(on)
+
+        [Fact]
+        public void RdsOnRunGivesTheOnStateResistanceBetweenTheCursors()
+        {
+            Host.Start(SwitchingWaveforms());
+            DynamicResistanceAlgo rdsOn = (DynamicResistanceAlgo)PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants.RDS_ON);
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.RDS_ON);
+            // The user puts the cursors on the conduction time of the first period (0.6 us to 1.4 us) when asked to.
+            GpibDevice scope = new GpibDevice(null, 0);
+            scope.send("CURSOR:VBARS:POSITION1 0.6E-6");
+            scope.send("CURSOR:VBARS:POSITION2 1.4E-6");
+            Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+            Host.Wait(() => rdsOn.ResultsThroughCursor && rdsOn.getDynamicResistanceMaxOfAvgRDSOn().RealValue > 0, 120);
+            Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+            Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 60);
+
+            RdsOnResultPanel panel = (RdsOnResultPanel)Field(Host.Window, "m_rdsOnResultPanel");
+            Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid grid = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_resultTable");
+            Host.On(() =>
+            {
+                for (int row = 1; row <= 2; row++)
+                    for (int column = 2; column <= 4; column++)
+                        Near(ROn, Value((string)grid[row, column].Value));
+            });
+            lock (Host.Dialogs) Assert.Contains(Host.Dialogs, d => d.ToLowerInvariant().Contains("cursor"));
+        }
     }
 }
