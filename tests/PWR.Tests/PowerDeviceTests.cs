@@ -12,6 +12,7 @@ using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.Util;
 using Xunit;
 
@@ -275,5 +276,81 @@ namespace PWR.Tests
             });
             lock (Host.Dialogs) Assert.Contains(Host.Dialogs, d => d.ToLowerInvariant().Contains("cursor"));
         }
-    }
+    
+        // ------------------------------------------------------------------ dv/dt, di/dt
+
+        /// <summary>A slope as shown ("100.0 mV/ns", "-50.00 V/us") in units per second.</summary>
+        static double Slope(string shown)
+        {
+            string per = shown.Substring(shown.LastIndexOf('/') + 1).Trim();
+            return Value(shown) / (per == "s" ? 1 : Math.Pow(1000, "pnum".IndexOf(per[0]) - 4));
+        }
+
+        /// <summary>Trapezoid of 2 us: 0 V, rising 10 V in 100 ns from 0.5 us, 10 V, falling in 200 ns from 1.5 us,
+        /// 5 periods at 1 ns on Ch1; the same shape of 2 A on Ch2.</summary>
+        static double Trapezoid(int k)
+        {
+            int p = k % Period;
+            return p < 500 ? 0 : p < 600 ? (p - 500) / 100.0 : p < 1500 ? 1 : p < 1700 ? 1 - (p - 1500) / 200.0 : 0;
+        }
+
+        static string TrapezoidWaveforms()
+        {
+            return Waveforms(Dt, Points, k => 10 * Trapezoid(k), k => 2 * Trapezoid(k));
+        }
+
+        /// <summary>Sets the result panel's edge number and high/low levels (in %) and presses its Update.</summary>
+        static void Update(NavigationBaseResult panel, int edge, double high, double low)
+        {
+            Host.On(() =>
+            {
+                ((PWRMPKControl)Field(panel.Pane, "m_beltaraDisplayEdgeNumber")).Model.Value = edge;
+                ((PWRMPKControl)Field(panel.Pane, "m_beltaraDisplayRefLevel")).Model.Value = high;
+                ((PWRMPKControl)Field(panel.Pane, "m_beltaraDisplayHysteresis")).Model.Value = low;
+                Host.Click((Control)Field(panel.Pane, "m_update"));
+            });
+        }
+
+        /// <summary>A result panel of the application window and the slope its table shows.</summary>
+        class NavigationBaseResult
+        {
+            public readonly Control Pane;
+            public NavigationBaseResult(string field) { Pane = (Control)Field(Host.Window, field); }
+            public double Shown
+            {
+                get
+                {
+                    string text = null;
+                    Host.On(() => text = (string)((Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(Pane, "m_resultTable"))[1, 0].Value);
+                    return Slope(text);
+                }
+            }
+        }
+
+        [Fact]
+        public void DvDtGivesTheSlopeOfTheChosenEdgeBetweenTheLevels()
+        {
+            Host.Start(TrapezoidWaveforms());
+            Host.Single(Constants.DV_DT, null);
+            NavigationBaseResult panel = new NavigationBaseResult("m_dvdtResultPanel");
+            // Edge 1 rises 10 V in 100 ns: 8 V from 10 % to 90 % in 80 ns.
+            Near(1e8, panel.Shown);
+            // Edge 2 falls 10 V in 200 ns: 6 V from 80 % to 20 % in 120 ns.
+            Update(panel, 2, 80, 20);
+            Near(-5e7, panel.Shown);
+        }
+
+        [Fact]
+        public void DvDtWithTheLowLevelAboveTheHighLevelShowsError452()
+        {
+            Host.Start(TrapezoidWaveforms());
+            Host.Single(Constants.DV_DT, null);
+            NavigationBaseResult panel = new NavigationBaseResult("m_dvdtResultPanel");
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+            Update(panel, 1, 30, 40);
+            Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Count > 0; }, 10);
+            lock (Host.Dialogs) Assert.Contains(Host.Dialogs, d => d.Contains("Low level cannot be greater than high level"));
+            Near(1e8, panel.Shown);
+        }
+}
 }
