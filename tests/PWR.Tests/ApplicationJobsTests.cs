@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using beltara.api.gpib;
+using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.interfaces.constants;
+using Zalrotor.Scope.Applications.PWR.meas;
+using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.Util;
+using Zalrotor.Scope.UI.CommonControls;
+using Xunit;
+
+namespace PWR.Tests
+{
+    /// <summary>The application-wide jobs as a user runs them through the start's setup: the source configuration,
+    /// Recalc / Single / Run / Stop, save and recall of the setup, and remote control through remote variables.</summary>
+    [Collection("Scope")]
+    public class ApplicationJobsTests
+    {
+        const double LineHz = 50;
+
+        /// <summary>The start's setup on its own UI thread as the program runs it; dialogs the application opens are
+        /// answered with OK and their text kept.</summary>
+        static class Host
+        {
+            static Thread ui;
+            public static readonly List<string> Dialogs = new List<string>();
+
+            public static void Start(string dir)
+            {
+                if (ScopeHost.Host.MainForm == null)
+                {
+                    PWR2App.RunningOnPC = true;
+                    ui = new Thread(() =>
+                    {
+                        ScopeHost.Host.Setup(dir);
+                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                    Thread answer = new Thread(AnswerDialogs);
+                    answer.IsBackground = true;
+                    answer.Start();
+                }
+                else
+                {
+                    SimulatedInstrument.Load(dir);
+                }
+                if (ScopeHost.Host.Application.GetControlWindow() == null)
+                {
+                    On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
+                }
+                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
+                lock (Dialogs) Dialogs.Clear();
+            }
+
+            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
+
+            public static void On(Action action)
+            {
+                ScopeHost.Host.MainForm.Invoke(action);
+            }
+
+            public static void Wait(Func<bool> done, double seconds)
+            {
+                DateTime end = DateTime.Now.AddSeconds(seconds);
+                while (!done())
+                {
+                    Assert.True(DateTime.Now < end, "timed out");
+                    Thread.Sleep(50);
+                }
+            }
+
+            /// <summary>Presses a sequencer button and waits until the sequence it starts is over.</summary>
+            public static void Press(Func<Control> button)
+            {
+                Press(button, () => { });
+            }
+
+            /// <summary>Presses a sequencer button, does the rest while the sequence runs and waits until the window
+            /// has seen the sequencer back at Ready (it then reports sequencerState Stop).</summary>
+            public static void Press(Func<Control> button, Action whileRunning)
+            {
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Action<string, string, string> onVariable = (name, old, value) => { if (name == "sequencerState" && value == "Stop") ready.Set(); };
+                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onVariable;
+                try
+                {
+                    On(() => Click(button()));
+                    whileRunning();
+                    if (!ready.WaitOne(60000))
+                    {
+                        string open = "";
+                        On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) open += f.GetType().Name + ":" + f.Text + ":" + f.Visible + "; "; });
+                        Assert.True(false, "sequence did not end; sequencing " + PWR2App.Application.Sequencer.isSequencing() + "; forms " + open);
+                    }
+                    On(() => { });
+                }
+                finally
+                {
+                    AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable;
+                }
+            }
+
+            static void AnswerDialogs()
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
+                        {
+                            List<Form> open = new List<Form>();
+                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
+                            foreach (Form f in open)
+                            {
+                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
+                                StringBuilder text = new StringBuilder();
+                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
+                                lock (Dialogs) Dialogs.Add(text.ToString());
+                                ((Button)f.AcceptButton).PerformClick();
+                            }
+                        }));
+                    }
+                    catch (Exception) { }
+                }
+            }
+
+            public static MenuItem Menu(Menu.MenuItemCollection items, string text)
+            {
+                foreach (MenuItem item in items)
+                {
+                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
+                    if (found != null) return found;
+                }
+                return null;
+            }
+
+            public static void Click(Control button)
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>Writes CHn.csv files ("time,value") sampled at dt into a new folder.</summary>
+        static string Waveforms(double dt, int points, params Func<double, double>[] channels)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j5-wfm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            for (int c = 0; c < channels.Length; c++)
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < points; i++)
+                {
+                    double t = i * dt;
+                    sb.Append(t.ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](t).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
+                }
+                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
+            }
+            return dir;
+        }
+
+        static double Sine(double amplitude, double hz, double t)
+        {
+            return amplitude * Math.Sin(2 * Math.PI * hz * t);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static string Remote(string variable)
+        {
+            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+        }
+
+        static PWRQualityAlgo PowerQuality
+        {
+            get { return (PWRQualityAlgo)PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants_Fields.MEAS_POWER_QUALITY); }
+        }
+
+        /// <summary>10 V on Ch1, 2 A in phase on Ch2, 5 V on Ch3, 1 A on Ch4; 50 Hz, 10 cycles at 10 kHz.</summary>
+        static string FourSines()
+        {
+            return Waveforms(1e-4, 2000, t => Sine(10, LineHz, t), t => Sine(2, LineHz, t), t => Sine(5, LineHz, t), t => Sine(1, LineHz, t));
+        }
+
+        [Fact]
+        public void SourcesChosenInTheSourceConfigurationAreTheOnesMeasured()
+        {
+            Host.Start(FourSines());
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY);
+            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Assert.Equal(10 / Math.Sqrt(2), PowerQuality.PowerQualityVRms.RealValue, 2);
+            Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
+
+            // Voltage on Ch3, current on Ch4, chosen in the source configuration window the sources cell opens.
+            Host.On(() =>
+            {
+                Host.Window.ShowSourceConfigOCW(1, 1);
+                Form sources = (Form)Field(Host.Window, "m_sourceConfigurationOCW");
+                Assert.True(sources.Visible);
+                ((BeltaraInputSelector)Field(sources, "m_voltageInputSelector")).CurrentButton = "Ch3";
+                ((BeltaraInputSelector)Field(sources, "m_currentInputSelector")).CurrentButton = "Ch4";
+                // The current comes through a 0.5 ohm shunt.
+                Host.Click((Control)Field(sources, "m_shuntButton"));
+                PWR2App.Application.DataController.CommonInputsConfigInterface.CurrentShuntTransferImpedance = 0.5;
+                sources.GetType().GetMethod("OKButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sources, new object[] { null, EventArgs.Empty });
+                Assert.False(sources.Visible);
+            });
+            Assert.Equal("Ch3", Remote(RGPIBPropertyNames_Fields.RGPIB_COMMON_CONFIG_VOLTAGE_SOURCE));
+            Assert.Equal("Ch4", Remote(RGPIBPropertyNames_Fields.RGPIB_COMMON_CONFIG_CURRENT_SOURCE));
+            Host.On(() => Assert.Equal(PWR2App.Application.DataController.CommonInputsConfigInterface.ConstructDescriptiveSourceNames(), Host.Window.m_measSourcesTable[1, 1].Value));
+            Assert.Contains("Ch3", PWR2App.Application.DataController.CommonInputsConfigInterface.ConstructDescriptiveSourceNames());
+            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Assert.Equal(5 / Math.Sqrt(2), PowerQuality.PowerQualityVRms.RealValue, 2);
+            Assert.Equal(1 / Math.Sqrt(2), PowerQuality.PowerQualityIRms.RealValue, 2);
+            Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
+            // The probe setting reached the instrument: attenuation 1/0.5, units A on the current channel.
+            GpibDevice scope = new GpibDevice(null, 0);
+            Assert.Equal(2.0, double.Parse(scope.getReplyForQuery("CH4:PROBEFUNC:EXTATTEN?"), CultureInfo.InvariantCulture));
+            Assert.Equal("\"A\"", scope.getReplyForQuery("CH4:PROBEFUNC:EXTUNITS?"));
+            Assert.Equal("\"V\"", scope.getReplyForQuery("CH3:PROBEFUNC:EXTUNITS?"));
+            Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType = Constants_Fields.COMMON_CONFIG_IPROBE_TEKPROBE);
+        }
+
+        static string NumAcq()
+        {
+            return new GpibDevice(null, 0).getReplyForQuery("ACQUIRE:NUMACQ?");
+        }
+
+        [Fact]
+        public void RecalcReusesTheAcquiredDataRunRepeatsUntilStop()
+        {
+            Host.Start(FourSines());
+            Host.On(() =>
+            {
+                PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
+                PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch1";
+                PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch2";
+            });
+            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            string acquired = NumAcq();
+            Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
+
+            // Recalc: same result from the same record, no acquisition.
+            Host.Press(() => Host.Window.AppSequencerControl.RecalcBtnHandle);
+            Assert.Equal(acquired, NumAcq());
+            Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
+
+            // Run: results keep coming (one pwrQualityVRMS per pass) until Stop.
+            int passes = 0;
+            Action<string, string, string> onResult = (name, old, value) => { if (name == RGPIBPropertyNames_Fields.RGPIB_PQ_VRMS) Interlocked.Increment(ref passes); };
+            AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onResult;
+            try
+            {
+                Host.Press(() => Host.Window.AppSequencerControl.RunBtnHandle, () =>
+                {
+                    Host.Wait(() => passes >= 2, 120);
+                    Assert.True(PWR2App.Application.Sequencer.isSequencing());
+                    Host.On(() => Assert.Equal("Stop", Host.Window.AppSequencerControl.RunBtnHandle.ButtonText));
+                    Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+                });
+            }
+            finally
+            {
+                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onResult;
+            }
+            int stoppedAt = passes;
+            Thread.Sleep(1500);
+            Assert.Equal(stoppedAt, passes);
+            Assert.True(int.Parse(NumAcq()) >= int.Parse(acquired) + 2);
+            Host.On(() => Assert.Equal("Run", Host.Window.AppSequencerControl.RunBtnHandle.ButtonText));
+            Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
+        }
+
+        [Fact]
+        public void RefSourceIsRefusedWhileTheSourceTypeIsLive()
+        {
+            Host.Start(FourSines());
+            var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+            Host.On(() => ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE);
+            Host.On(() => ci.GateSource = "Ch3");
+            Host.On(() => ci.GateSource = "Ref1");
+            Assert.Equal("Ch3", ci.GateSource);
+            Assert.Equal("Ch3", Remote(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_EDGE_SOURCE));
+        }
+
+        [Fact]
+        public void MathVoltageSourceDefinedOnARefStopsTheRunWithError115()
+        {
+            string dir = FourSines();
+            File.Copy(Path.Combine(dir, "CH1.csv"), Path.Combine(dir, "REF1.csv"));
+            Host.Start(dir);
+            Host.On(() =>
+            {
+                PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
+                var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+                ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
+                ci.CommonConfigCurrentSource = "Ch2";
+                var math = PWR2App.Application.MathDefinitionModel;
+                math.MathSource = "Math3";
+                math.UserDefinition = "Ref1*2";
+                Assert.True(math.MathDefined);
+                ci.CommonConfigVoltageSource = "Math3";
+            });
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Count > 0; }, 10);
+            lock (Host.Dialogs) Assert.StartsWith("Error: E115", Host.Dialogs[0]);
+            Assert.Equal("115", Remote(RGPIBPropertyNames_Fields.RGPIB_ERROR_STATUS));
+            Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch1");
+        }
+    }
+}
