@@ -61,6 +61,23 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			}
 		}
 
+		/// <summary> The line source is the voltage source of the source configuration; no current source. </summary>
+		public override bool CommonConfigCurrentSourceReq
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public override bool CommonConfigMathSourceReqForVoltage
+		{
+			get
+			{
+				return false;
+			}
+		}
+
 		#region ACturnOnConfigInterface Members
 
 		public virtual double ACTurnOnTimeACDCCustomFrequencyValue
@@ -221,15 +238,36 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		#endregion
 
 		/// <summary>
-		/// The scope triggers once on the line source rising through the trigger voltage.
+		/// The line source is the voltage source chosen in the source configuration. The scope
+		/// triggers once on it rising through the trigger voltage.
 		/// </summary>
 		public override void setupInit()
 		{
 			base.setupInit();
+			ACTurnOnTimeLineVoltageSource = PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource;
 			PWR2App.Application.CommonConfigController.scopeGatingOff();
 			m_objEdgeTrigProxy.setSource("MAIN", lineVoltageSource);
 			m_objEdgeTrigProxy.setSlope("MAIN", "RISE");
+			myDevice.send("TRIGGER:MAIN:LEVEL " + triggerVoltage);
 			m_objAcqProxy.StopCondition = "SEQUENCE";
+		}
+
+		/// <summary>
+		/// One single sequence acquisition, waited for.
+		/// </summary>
+		public override void triggerSetup()
+		{
+			m_objAcqProxy.AcquisitionState = "STOP";
+			m_objAcqProxy.StopCondition = "SEQUENCE";
+			m_objAcqProxy.AcquisitionState = "RUN";
+			try
+			{
+				PWR2App.Application.CommonControl.waitOnbusy();
+			}
+			catch (Exception)
+			{
+				throw new PWRException("E110");
+			}
 		}
 
 		public override void pwrExecute()
@@ -248,7 +286,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			double lineTime = firstCrossing(wfmController, lineVoltageSource, triggerVoltage, Double.NegativeInfinity, true);
 			if (Double.IsNaN(lineTime))
 			{
-				throw new PWRException("E454");
+				throw new PWRException("E101");
 			}
 			times[0] = lineTime;
 			for (int i = 0; i < 3; i++)
@@ -279,7 +317,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
 		/// <summary>
 		/// The time of the first sample after 'after' at which the source reaches the level (its
-		/// magnitude for an AC line), or NaN when it never does.
+		/// magnitude for an AC line; a negative output falls to it), or NaN when it never does.
 		/// </summary>
 		private double firstCrossing(WfmController wfmController, string source, double level, double after, bool line)
 		{
@@ -290,7 +328,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				double time = wfm.HorizontalOffset + i * wfm.HorizontalScale;
 				double value = wfm.getValueAt(i);
-				if (time > after && (magnitude ? Math.Abs(value) : value) >= level)
+				if (time > after && (magnitude ? Math.Abs(value) : (level < 0 ? -value : value)) >= Math.Abs(level))
 				{
 					return time;
 				}
