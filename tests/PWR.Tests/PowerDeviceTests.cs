@@ -352,5 +352,18 @@ namespace PWR.Tests
             lock (Host.Dialogs) Assert.Contains(Host.Dialogs, d => d.Contains("Low level cannot be greater than high level"));
             Near(1e8, panel.Shown);
         }
+
+        [Fact]
+        public void DiDtGivesTheSlopeOfTheCurrentEdge()
+        {
+            Host.Start(TrapezoidWaveforms());
+            Host.Single(Constants.DI_DT, null);
+            NavigationBaseResult panel = new NavigationBaseResult("m_didtResultPanel");
+            // Edge 1 rises 2 A in 100 ns: 1.6 A from 10 % to 90 % in 80 ns.
+            Near(2e7, panel.Shown);
+            // Edge 2 falls 2 A in 200 ns: 1.2 A from 80 % to 20 % in 120 ns.
+            Update(panel, 2, 80, 20);
+            Near(-1e7, panel.Shown);
+        }
 }
 }
