@@ -983,7 +983,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				}
 		}	
 
-		private string coreSaturationmagneticPropertyEdgeSource = Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants.CH1;
+		private string coreSaturationmagneticPropertyEdgeSource = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_EDGE_SOURCE;
 		private string coreSaturationmagneticPropertyRefUnits = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_UNITS;
 		private double coreSaturationmagneticPropertyRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL;
 		private double coreSaturationmagneticPropertyHysterisis = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS;

@@ -2306,7 +2306,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         }
 
         /// <summary>
-        /// Re-centres the voltage over [sttindex, stpindex) on its mean and rescales it to MAX_DLS.
+        /// Re-centres the voltage over [sttindex, stpindex] on its mean and rescales it to MAX_DLS.
         /// The new scale and offset are written to the waveform header. A flat span or an empty
         /// range throws E553.
         /// </summary>
@@ -2331,7 +2331,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     throw new Zalrotor.Scope.Applications.PWR.util.PWRException("E553");
                 }
                 double newOffset = -(tempMax + tempMin) / 2;
-                for (int i = sttindex; i < stpindex; i++)
+                for (int i = sttindex; i <= stpindex; i++)
                 {
                     startdata = aVolWfm.data[i] * volScale - volOffset;
                     startdata = startdata - avgBMM;
@@ -2349,8 +2349,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         }
 
         /// <summary>
-        /// Like offsetRemoval, but inclusive of stopIndex. It returns the new (scale, offset)
-        /// without touching the header, so the caller must carry them.
+        /// Like offsetRemoval, but it returns the new (scale, offset) without touching the
+        /// header, so the caller must carry them.
         /// </summary>
         private double[] offsetRemovalForSelectedData(beltara.api.tds.waveform.StaticAllocatedShortWaveform aWfm, int startIndex, int stopIndex, double scale, double offset)
         {
