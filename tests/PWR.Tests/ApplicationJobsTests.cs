@@ -233,6 +233,61 @@ namespace PWR.Tests
             Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType = Constants_Fields.COMMON_CONFIG_IPROBE_TEKPROBE);
         }
 
+        [Fact]
+        public void SavedSetupComesBackAfterTheDefaultSetup()
+        {
+            Host.Start(FourSines());
+            string setup = Path.Combine(Path.GetTempPath(), "j5-setup-" + Guid.NewGuid().ToString("N"), "bench");
+            Directory.CreateDirectory(Path.GetDirectoryName(setup));
+            var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+            Host.On(() =>
+            {
+                PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
+                ci.CommonConfigVoltageSource = "Ch3";
+                ci.CommonConfigCurrentSource = "Ch4";
+                ci.CommonConfigIProbeType = Constants_Fields.COMMON_CONFIG_IPROBE_CURRENT_SHUNT;
+                ci.CurrentShuntTransferImpedance = 0.25;
+                PowerQuality.PowerQualityPowerWaveformDestination = "Math3";
+                PowerQuality.PowerQualityEnergyWaveformDestination = "Math4";
+                PWR2App.Application.Sequencer.setSequencingMode(Sequencer.m_freeRun);
+                Assert.True(ScopeHost.Host.Application.SaveState(setup));
+            });
+            Assert.True(File.Exists(setup + "_" + PWR2App.Application.Name + ".xml"));
+
+            Host.On(() => Assert.True(ScopeHost.Host.Application.RecallDefaultState()));
+            Assert.Equal(Constants.SWITCHING_LOSS, PWR2App.Application.PWRMeasurementController.MeasurementName);
+            Assert.Equal("Ch1", ci.CommonConfigVoltageSource);
+            Assert.Equal("Ch2", ci.CommonConfigCurrentSource);
+            Assert.Equal(Constants_Fields.COMMON_CONFIG_IPROBE_TEKPROBE, ci.CommonConfigIProbeType);
+            Assert.Equal("Math1", PowerQuality.PowerQualityPowerWaveformDestination);
+            Assert.Equal("Single", PWR2App.Application.Sequencer.getSequencingMode());
+
+            // Ref sources in between, then the saved (live) setup again.
+            Host.On(() => ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_REF);
+            Host.On(() => Assert.True(ScopeHost.Host.Application.RecallState(setup)));
+            Assert.Equal(Constants_Fields.SOURCE_TYPE_LIVE, ci.CommonConfigSourceType);
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
+            Assert.Equal("Ch3", ci.CommonConfigVoltageSource);
+            Assert.Equal("Ch4", ci.CommonConfigCurrentSource);
+            Assert.Equal(Constants_Fields.COMMON_CONFIG_IPROBE_CURRENT_SHUNT, ci.CommonConfigIProbeType);
+            Assert.Equal(0.25, ci.CurrentShuntTransferImpedance);
+            Assert.Equal("Math3", PowerQuality.PowerQualityPowerWaveformDestination);
+            Assert.Equal("Math4", PowerQuality.PowerQualityEnergyWaveformDestination);
+            Assert.Equal(Sequencer.m_freeRun, PWR2App.Application.Sequencer.getSequencingMode());
+            // Visible in the window: the measurement/sources table.
+            Host.On(() =>
+            {
+                Assert.Equal(PWR2App.Application.PWRMeasurementController.GetDescriptiveMeasurementName(Constants_Fields.MEAS_POWER_QUALITY), Host.Window.m_measSourcesTable[1, 0].Value);
+                Assert.Equal(ci.ConstructDescriptiveSourceNames(), Host.Window.m_measSourcesTable[1, 1].Value);
+            });
+
+            // The recalled probe setting is applied at the next run.
+            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Assert.Equal(4.0, double.Parse(new GpibDevice(null, 0).getReplyForQuery("CH4:PROBEFUNC:EXTATTEN?"), CultureInfo.InvariantCulture));
+            Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
+            Host.On(() => ScopeHost.Host.Application.RecallDefaultState());
+        }
+
         static string NumAcq()
         {
             return new GpibDevice(null, 0).getReplyForQuery("ACQUIRE:NUMACQ?");

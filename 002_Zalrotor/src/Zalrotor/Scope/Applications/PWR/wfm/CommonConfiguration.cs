@@ -115,10 +115,8 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
 			{
 				inputName = SelectedCurrentSource;
 				
-				// Live is tested by reference identity with the constant, so a live type string
-				// equal in text but held as a different instance fails this test. Math current
-				// sources are never probe-configured here.
-				if (System.Object.ReferenceEquals(Constants_Fields.SOURCE_TYPE_LIVE, getSourceType()) && !SelectedCurrentSource.ToLower().StartsWith("math"))
+				// Math current sources are never probe-configured here.
+				if (Constants_Fields.SOURCE_TYPE_LIVE.Equals(getSourceType()) && !SelectedCurrentSource.ToLower().StartsWith("math"))
 				{
 					// to check whether the current source is done live or through recall
 					measSetSrc = true;
