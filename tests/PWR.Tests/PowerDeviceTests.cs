@@ -365,5 +365,69 @@ namespace PWR.Tests
             Update(panel, 2, 80, 20);
             Near(-1e7, panel.Shown);
         }
-}
+
+        // ------------------------------------------------------------------ hi-power finder
+
+        static readonly double[] CycleCurrent = { 10, 12, 8, 14, 6 };
+
+        /// <summary>Peak of v x i on an edge: i = I s, v = 100 - (100 - I R) s, highest at s = 50 / (100 - I R).</summary>
+        static double EdgePeak(double current)
+        {
+            return current * VOff * VOff / (4 * (VOff - current * ROn));
+        }
+
+        [Fact]
+        public void HiPowerFinderListsTheSwitchingPeaksByPowerAndSearchesARange()
+        {
+            // The switching waveforms with 10, 12, 8, 14 and 6 A in the five periods.
+            Host.Start(Waveforms(Dt, Points, k => VOff * (1 - On(k)) + CycleCurrent[k / Period] * On(k) * ROn, k => CycleCurrent[k / Period] * On(k)));
+            Host.Single(Constants.HI_POWER_FINDER, null);
+            Control panel = (Control)Field(Host.Window, "m_highPowerFinderResultPanel");
+            Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid peaks = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_peakValueGrid");
+            Func<double[]> rows = () =>
+            {
+                List<double> shown = new List<double>();
+                Host.On(() => { for (int i = 0; i < peaks.RowsCount; i++) shown.Add(Value((string)peaks[i, 0].Value)); });
+                return shown.ToArray();
+            };
+            Host.Wait(() => rows().Length > 0, 30);
+            // Every edge but the last one (which has no next edge), highest first: 14, 14, 12, 12, 10, 10, 8, 8, 6 A.
+            double[] expected = { 14, 14, 12, 12, 10, 10, 8, 8, 6 };
+            double[] found = rows();
+            Assert.Equal(expected.Length, found.Length);
+            for (int i = 0; i < expected.Length; i++) Near(EdgePeak(expected[i]), found[i]);
+            // Next: the cursor goes from the 14 A turn-on peak to the 14 A turn-off peak (6.525 us, 7.525 us).
+            GpibDevice scope = new GpibDevice(null, 0);
+            Func<double> cursor = () => double.Parse(scope.getReplyForQuery("CURSOR:VBARS:POSITION1?"), CultureInfo.InvariantCulture);
+            Assert.InRange(cursor(), 6.523e-6, 6.527e-6);
+            Host.On(() => Host.Click((Control)Field(panel, "m_next")));
+            Assert.InRange(cursor(), 7.523e-6, 7.527e-6);
+
+            // Next Pair: the turn-on and turn-off peaks of the 12 A period; on time 1 us, energy between them.
+            Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid pair = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_cursorGrid");
+            string onTime = null, energy = null;
+            Host.On(() =>
+            {
+                Host.Click((Control)Field(panel, "m_nextPair"));
+                onTime = (string)pair[1, 2].Value;
+                energy = (string)pair[2, 2].Value;
+            });
+            double between = 0;
+            for (int k = 2525; k <= 3525; k++) between += (VOff * (1 - On(k)) + 12 * On(k) * ROn) * 12 * On(k) * Dt;
+            Near(1e-6, Value(onTime));
+            Near(between, Value(energy));
+
+            // Range 200 W to 260 W, Update: the 10 A and 8 A peaks.
+            Host.On(() =>
+            {
+                ((PWRMPKControl)Field(panel, "m_rangeStart")).Model.Value = 200;
+                ((PWRMPKControl)Field(panel, "m_rangeEnd")).Model.Value = 260;
+                Host.Click((Control)Field(panel, "m_update"));
+            });
+            found = rows();
+            Assert.Equal(4, found.Length);
+            Near(EdgePeak(10), found[1]);
+            Near(EdgePeak(8), found[2]);
+        }
+    }
 }
