@@ -1773,7 +1773,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				// Order matters: the current name must be saved before it is overwritten with
 				// DESKEW.
 				PWR2App.Application.PWRMeasurementController.OldSelectedMeas = PWR2App.Application.PWRMeasurementController.MeasurementName;
+				// Cleared while the measurement changes, so the refresh of an active Results tab does not close the pane.
+				m_bDeskewConfigPaneVisible = false;
 				PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.DESKEW;
+				m_bDeskewConfigPaneVisible = true;
 				strText = "Deskew";
 			}
 			else

@@ -74,13 +74,14 @@ namespace Zalrotor.Scope.Applications.WDM
 		}
 
 		/// <summary>Stores length samples from data[startIndex] into the reference (or channel) channelId;
-		/// the first stored sample lies at firstSampleTime.</summary>
+		/// the first stored sample lies at firstSampleTime; value = data x vertScale + vertOffset (the callers pass the
+		/// offset with the sign opposite to MHeaderData's).</summary>
 		public void MExportWaveformToRef(int channelId, short* data, uint length, double vertOffset, double vertScale,
 			double horizOffset, double sampleInterval, double firstSampleTime, int startIndex, string xUnits, string yUnits)
 		{
 			double[] y = new double[length];
 			int s = Math.Max(0, startIndex);
-			for (int i = 0; i < length; i++) y[i] = data[s + i] * vertScale - vertOffset;
+			for (int i = 0; i < length; i++) y[i] = data[s + i] * vertScale + vertOffset;
 			SimulatedInstrument.Store(SourceName(channelId), new SimulatedInstrument.Waveform(y, sampleInterval, firstSampleTime, yUnits, xUnits));
 		}
 

@@ -487,7 +487,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				int i;
 				
 				// do the actual calculations
-				for(i = 0,j = 0; i < bufLen - 1 - startIndex; i+=2,j++)
+				for(i = 0,j = 0; i < bufLen - 1; i+=2,j++)
 				{
 					temp1 = getEdgeDataAt(i);
 					temp2 = getEdgeDataAt(i + 1);

@@ -1,0 +1,410 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using beltara.api.gpib;
+using Xunit;
+using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.util;
+using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.PWR.deskew;
+using Zalrotor.Scope.Applications.PWR.meas;
+using Zalrotor.Scope.Applications.Util;
+
+namespace PWR.Tests
+{
+    /// <summary>The modulation analysis jobs (period, pulse width, duty cycle, frequency) and deskew as a user runs
+    /// them: the start's setup on waveform files, the measurement selected and configured, Single pressed, the trend
+    /// read back from the Ref it was exported to.</summary>
+    [Collection("Scope")]
+    public class ModulationDeskewTests
+    {
+        const double Dt = 10e-9;
+        const int Points = 10000;
+
+        /// <summary>Writes CHn.csv files ("time,value", 10 ns samples, 100 us) into a new folder.</summary>
+        static string Waveforms(params Func<int, double>[] channels)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j4-wfm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            for (int c = 0; c < channels.Length; c++)
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < Points; i++)
+                {
+                    sb.Append((i * Dt).ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](i).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
+                }
+                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
+            }
+            return dir;
+        }
+
+        /// <summary>The start's setup on its own UI thread as the program runs it, the control window opened from the
+        /// menu; errors the application reports while sequencing are kept.</summary>
+        static readonly List<string> Dialogs = new List<string>();
+        static Thread answer;
+
+        static void Start(string dir)
+        {
+            if (ScopeHost.Host.MainForm == null)
+            {
+                Thread ui = new Thread(() =>
+                {
+                    ScopeHost.Host.Setup(dir);
+                    System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+            }
+            else
+            {
+                SimulatedInstrument.Load(dir);
+            }
+            if (ScopeHost.Host.Application.GetControlWindow() == null)
+            {
+                On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
+            }
+            if (answer == null)
+            {
+                answer = new Thread(AnswerDialogs);
+                answer.IsBackground = true;
+                answer.Start();
+            }
+            lock (Dialogs) Dialogs.Clear();
+        }
+
+        /// <summary>Answers the dialogs the application opens with their default button, keeping their text.</summary>
+        static void AnswerDialogs()
+        {
+            while (true)
+            {
+                Thread.Sleep(100);
+                try
+                {
+                    ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
+                    {
+                        List<Form> open = new List<Form>();
+                        foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
+                        foreach (Form f in open)
+                        {
+                            if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
+                            StringBuilder text = new StringBuilder();
+                            foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
+                            lock (Dialogs) Dialogs.Add(text.ToString());
+                            ((Button)f.AcceptButton).PerformClick();
+                        }
+                    }));
+                }
+                catch (Exception) { }
+            }
+        }
+
+        static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
+
+        static void On(Action action) { ScopeHost.Host.MainForm.Invoke(action); }
+
+        static void Wait(Func<bool> done, double seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+
+        static MenuItem Menu(Menu.MenuItemCollection items, string text)
+        {
+            foreach (MenuItem item in items)
+            {
+                MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        static void Click(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Selects the measurement as the Select tab does, lets the caller configure it, presses Single and
+        /// waits until the sequence is over.</summary>
+        static void Single(string measurement, Action configure)
+        {
+            On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
+            if (configure != null) On(configure);
+            On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
+            Thread.Sleep(200);
+            Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
+            On(() => { });
+        }
+
+        /// <summary>PWM on Ch1, 0 V / 1 V: 10 us period with 3 us pulses (30 %) for the first 50 us, then 20 us period
+        /// with 12 us pulses (60 %). Rising edges at 2, 12, 22, 32, 42, 52, 72, 92 us; falling at 5, 15, 25, 35, 45, 64,
+        /// 84 us.</summary>
+        static double Pwm(int i)
+        {
+            return i < 5000 ? (i % 1000 >= 200 && i % 1000 < 500 ? 1.0 : 0.0) : ((i - 5000) % 2000 >= 200 && (i - 5000) % 2000 < 1400 ? 1.0 : 0.0);
+        }
+
+        /// <summary>A 0 V to 1 V edge over 200 ns starting at 30 us, delayed by the given samples of 10 ns.</summary>
+        static Func<int, double> Edge(int delay)
+        {
+            return i => Math.Max(0.0, Math.Min(1.0, (i - 3000 - delay) / 20.0));
+        }
+
+        /// <summary>The value the Ref holds at time t, read back from the instrument.</summary>
+        static double RefAt(string reference, double t)
+        {
+            SimulatedInstrument.Waveform w = SimulatedInstrument.GetWaveform(reference);
+            Assert.NotNull(w);
+            return w.Y[(int)Math.Round((t - w.T0) / w.Dt)];
+        }
+
+        static void Near(double expected, double actual)
+        {
+            Assert.InRange(actual, expected - 0.002 * Math.Abs(expected), expected + 0.002 * Math.Abs(expected));
+        }
+
+        /// <summary>The text of the Results tab's modulation pane.</summary>
+        static string ResultText()
+        {
+            object pane = Field(Window, "m_modulationResultPanel");
+            return ((Control)Field(pane, "beltaraLabel2")).Text;
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static string Query(string q) { return new GpibDevice(null, 0).getReplyForQuery(q); }
+
+        /// <summary>The dialogs shown so far other than the probe-safety notice of the control window.</summary>
+        static List<string> Shown()
+        {
+            lock (Dialogs) return Dialogs.FindAll(d => !d.StartsWith("To avoid potential shock"));
+        }
+
+        static void LiveCh1()
+        {
+            PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType = "Live";
+            PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch1";
+        }
+
+        // ------------------------------------------------------------------ modulation analysis
+
+        [Fact]
+        public void PeriodTrendIsExportedToTheRef()
+        {
+            Start(Waveforms(Pwm));
+            Single("Period", () =>
+            {
+                LiveCh1();
+                ClockPeriodModulationAlgo period = PWR2App.Application.DataController.ClockPeriodConfigInterface;
+                period.ClockPeriodRefLevelType = "Percentage";
+                period.ClockPeriodEdge = "Rise";
+                period.ClockPeriodRefDestination = "Ref1";
+            });
+            Assert.Empty(Shown());
+            Near(10e-6, RefAt("REF1", 20e-6));
+            Near(20e-6, RefAt("REF1", 80e-6));
+            Assert.Equal("Please see Ref1 for post analysis.", ResultText());
+        }
+
+        [Fact]
+        public void PulseWidthTrendIsExportedToTheRef()
+        {
+            Start(Waveforms(Pwm));
+            Single("Pulse Width", () =>
+            {
+                LiveCh1();
+                PulseWidthModulationAlgo width = PWR2App.Application.DataController.PulseWidthConfigInterface;
+                width.PulseWidthRefLevelType = "Percentage";
+                width.PulseWidthPolarity = "Positive";
+                width.PulseWidthRefDestination = "Ref2";
+            });
+            Assert.Empty(Shown());
+            Near(3e-6, RefAt("REF2", 23.5e-6));
+            Near(12e-6, RefAt("REF2", 78e-6));
+            Assert.Equal("Please see Ref2 for post analysis.", ResultText());
+        }
+
+        [Fact]
+        public void DutyCycleTrendIsExportedToTheRef()
+        {
+            Start(Waveforms(Pwm));
+            Single("Duty Cycle", () =>
+            {
+                LiveCh1();
+                DutyCycleModulationAlgo duty = PWR2App.Application.DataController.DutyCycleConfigInterface;
+                duty.DutyCycleRefLevelType = "Percentage";
+                duty.DutyCyclePolarity = "Positive";
+                duty.DutyCycleEdge = "Rise";
+                duty.DutyCycleRefDestination = "Ref3";
+            });
+            Assert.Empty(Shown());
+            Near(30, RefAt("REF3", 20e-6));
+            Near(60, RefAt("REF3", 70e-6));
+            Assert.Equal("Please see Ref3 for post analysis.", ResultText());
+        }
+
+        [Fact]
+        public void FrequencyTrendIsExportedToTheRef()
+        {
+            Start(Waveforms(Pwm));
+            Single("Frequency", () =>
+            {
+                LiveCh1();
+                FrequencyModulationAlgo frequency = PWR2App.Application.DataController.FrequencyConfigInterface;
+                frequency.FrequencyRefLevelType = "Percentage";
+                frequency.FrequencyEdge = "Rise";
+                frequency.FrequencyRefDestination = "Ref4";
+            });
+            Assert.Empty(Shown());
+            Near(100e3, RefAt("REF4", 30e-6));
+            Near(50e3, RefAt("REF4", 80e-6));
+            Assert.Equal("Please see Ref4 for post analysis.", ResultText());
+        }
+
+        [Fact]
+        public void NegativePulseWidthsIncludeTheLastPulse()
+        {
+            // The low pulses start on the second edge; all seven complete ones count, the last from 84 to 92 us.
+            Start(Waveforms(Pwm));
+            Single("Pulse Width", () =>
+            {
+                LiveCh1();
+                PulseWidthModulationAlgo width = PWR2App.Application.DataController.PulseWidthConfigInterface;
+                width.PulseWidthRefLevelType = "Percentage";
+                width.PulseWidthPolarity = "Negative";
+                width.PulseWidthRefDestination = "Ref2";
+            });
+            System.Collections.ArrayList widths = PWR2App.Application.DataController.PulseWidthConfigInterface.Results;
+            Assert.Equal(7, widths.Count);
+            Near(7e-6, (double)widths[0]);
+            Near(8e-6, (double)widths[6]);
+            Near(8e-6, RefAt("REF2", 88e-6));
+        }
+
+        [Fact]
+        public void RefLevelOutsideTheWaveformGivesE252()
+        {
+            Start(Waveforms(Pwm));
+            Single("Period", () =>
+            {
+                LiveCh1();
+                ClockPeriodModulationAlgo period = PWR2App.Application.DataController.ClockPeriodConfigInterface;
+                period.ClockPeriodRefLevelType = "Absolute";
+                period.ClockPeriodAbsoluteMidReflevel = 5;
+                period.ClockPeriodAbsoluteHysteresisReflevel = 0.1;
+            });
+            Wait(() => Shown().Count > 0, 10);
+            Assert.StartsWith("Error: E252", Shown()[0]);
+            Assert.Contains("The Ref Level value is outside the voltage range of the waveform.", Shown()[0]);
+            On(() => PWR2App.Application.DataController.ClockPeriodConfigInterface.ClockPeriodRefLevelType = "Percentage");
+        }
+
+        [Fact]
+        public void OneEdgeGivesE251()
+        {
+            Start(Waveforms(Edge(0)));
+            Single("Frequency", () =>
+            {
+                LiveCh1();
+                PWR2App.Application.DataController.FrequencyConfigInterface.FrequencyRefLevelType = "Percentage";
+            });
+            Wait(() => Shown().Count > 0, 10);
+            Assert.StartsWith("Error: E251", Shown()[0]);
+            Assert.Contains("Insufficient edges for the Modulation Analysis measurement.", Shown()[0]);
+        }
+
+        // ------------------------------------------------------------------ deskew
+
+        /// <summary>Opens Deskew from the menu as the user does, configures it and presses Single.</summary>
+        static void Deskew(Action configure)
+        {
+            On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Deskew").PerformClick());
+            Assert.Equal("Deskew", PWR2App.Application.PWRMeasurementController.MeasurementName);
+            On(() =>
+            {
+                configure();
+                Click(Window.AppSequencerControl.SingleBtnHandle);
+            });
+            Thread.Sleep(200);
+            Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
+            On(() => { });
+        }
+
+        [Fact]
+        public void StaticDeskewAppliesTheProbeDelayDifference()
+        {
+            // The probe table the model writes on a PC: P6139A 6.3 ns, TCPA300 w/ TCP303 53.0 ns.
+            Start(Waveforms(Edge(0), Edge(0)));
+            StaticDeskewModel model = PWR2App.Application.StaticDeskewModel;
+            Assert.Contains("TCPA300 w/ TCP303", model.ProbeTypeList);
+            Deskew(() =>
+            {
+                PWR2App.Application.DataController.DeskewConfigInterface.DeskewType = "Static";
+                model.SelectedFromSource = "Ch1";
+                model.SelectedToSource = "Ch2";
+                model.SelectedFromProbeType = "P6139A";
+                model.SelectedToProbeType = "TCPA300 w/ TCP303";
+            });
+            Wait(() => Shown().Count > 0, 10);
+            Assert.Equal("Deskew operation performed successfully.", Shown()[0]);
+            Assert.Equal(-46.7e-9, double.Parse(Query("CH1:DESKEW?"), CultureInfo.InvariantCulture), 12);
+            Assert.Equal(0.0, double.Parse(Query("CH2:DESKEW?"), CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void RealTimeDeskewAppliesTheMeasuredSkewAndBackReturns()
+        {
+            // Ch2 is Ch1's edge 50 ns later; Deskew is chosen from the Results tab, where a run leaves the user.
+            Start(Waveforms(Edge(0), Edge(5)));
+            On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = "Period");
+            On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Results").PerformClick());
+            Deskew(() =>
+            {
+                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
+                rt.DeskewType = "Real Time";
+                rt.SourceType = "External";
+                rt.FromSource = "Ch1";
+                rt.ToSource = "Ch2";
+                rt.NumEdges = 1;
+            });
+            Wait(() => Shown().Exists(d => d == "Deskew operation performed successfully."), 10);
+            Assert.Equal(-50e-9, double.Parse(Query("CH1:DESKEW?"), CultureInfo.InvariantCulture), 12);
+            Assert.Equal(0.0, double.Parse(Query("CH2:DESKEW?"), CultureInfo.InvariantCulture));
+
+            object pane = Field(Window, "m_objDeskewConfigPane");
+            On(() => Click((Control)Field(pane, "m_backButton")));
+            Assert.Equal("Period", PWR2App.Application.PWRMeasurementController.MeasurementName);
+        }
+
+        [Fact]
+        public void SameSourceFromAndToGivesE301()
+        {
+            Start(Waveforms(Edge(0), Edge(5)));
+            Deskew(() =>
+            {
+                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
+                rt.DeskewType = "Real Time";
+                rt.SourceType = "External";
+                rt.FromSource = "Ch2";
+                rt.ToSource = "Ch2";
+            });
+            Wait(() => Shown().Exists(d => d.StartsWith("Error: E301")), 10);
+            Assert.Contains("Conflict in selection of sources.", Shown().Find(d => d.StartsWith("Error: E301")));
+            Assert.Equal(Sequencer.m_ready, PWR2App.Application.Sequencer.SequencerInstance.GetActiveStateName());
+            On(() => PWR2App.Application.DataController.DeskewConfigInterface.FromSource = "Ch1");
+        }
+    }
+}
