@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
+using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas;
@@ -95,18 +96,22 @@ namespace PWR.Tests
                 {
                     On(() => Click(button()));
                     whileRunning();
-                    if (!ready.WaitOne(60000))
-                    {
-                        string open = "";
-                        On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) open += f.GetType().Name + ":" + f.Text + ":" + f.Visible + "; "; });
-                        Assert.True(false, "sequence did not end; sequencing " + PWR2App.Application.Sequencer.isSequencing() + "; forms " + open);
-                    }
+                    if (!ready.WaitOne(60000)) Assert.True(false, Diagnose());
                     On(() => { });
                 }
                 finally
                 {
                     AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable;
                 }
+            }
+
+            public static string Diagnose()
+            {
+                string open = "";
+                On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) open += f.GetType().Name + ":" + f.Text + ":" + f.Visible + "; "; });
+                var seq = PWR2App.Application.Sequencer;
+                return "sequence did not end; state " + seq.SequencerInstance.GetActiveStateName() + " mode " + seq.getSequencingMode() + " exc " + seq.ExceptionThrown + " " + seq.Exception
+                    + "; remote state " + AILRemoteVariableDispatcher.RemoteDispatcher.GetValue("sequencerState") + "; forms " + open + "; dialogs " + string.Join(" | ", Dialogs);
             }
 
             static void AnswerDialogs()
@@ -274,9 +279,12 @@ namespace PWR.Tests
             Assert.Equal("Math3", PowerQuality.PowerQualityPowerWaveformDestination);
             Assert.Equal("Math4", PowerQuality.PowerQualityEnergyWaveformDestination);
             Assert.Equal(Sequencer.m_freeRun, PWR2App.Application.Sequencer.getSequencingMode());
-            // Visible in the window: the measurement/sources table.
+            // Visible in the window: the measurement/sources table and the measurement's configuration pane.
             Host.On(() =>
             {
+                object pane = ((System.Collections.Hashtable)Field(Host.Window, "m_configHashtable"))[Constants_Fields.MEAS_POWER_QUALITY];
+                BeltaraDropDown power = (BeltaraDropDown)Field(pane, "m_objPowerWfmDestDropDown");
+                Assert.Equal("Math3", power.Items[power.SelectedIndex]);
                 Assert.Equal(PWR2App.Application.PWRMeasurementController.GetDescriptiveMeasurementName(Constants_Fields.MEAS_POWER_QUALITY), Host.Window.m_measSourcesTable[1, 0].Value);
                 Assert.Equal(ci.ConstructDescriptiveSourceNames(), Host.Window.m_measSourcesTable[1, 1].Value);
             });
@@ -286,6 +294,50 @@ namespace PWR.Tests
             Assert.Equal(4.0, double.Parse(new GpibDevice(null, 0).getReplyForQuery("CH4:PROBEFUNC:EXTATTEN?"), CultureInfo.InvariantCulture));
             Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
             Host.On(() => ScopeHost.Host.Application.RecallDefaultState());
+        }
+
+        /// <summary>A remote client writes the application's variable through the host.</summary>
+        static void SetRemote(string variable, string value)
+        {
+            Host.On(() => AILClass.Instance.SendGPIBEvent(ScopeHost.Host.Application.Name, variable, value));
+        }
+
+        [Fact]
+        public void RemoteClientSelectsConfiguresAndRunsAMeasurement()
+        {
+            Host.Start(FourSines());
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "power quality");
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_COMMON_CONFIG_VOLTAGE_SOURCE, "ch3");
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_COMMON_CONFIG_CURRENT_SOURCE, "ch4");
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_PQ_POWER_WAVEFORM_DESTINATION, "math3");
+            Assert.Equal("Ch3", PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource);
+            Assert.Equal("Ch4", PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource);
+            Assert.Equal("Math3", PowerQuality.PowerQualityPowerWaveformDestination);
+
+            ManualResetEvent stopped = new ManualResetEvent(false);
+            Action<string, string, string> onState = (name, old, value) => { if (name == "sequencerState" && value == "Stop") stopped.Set(); };
+            AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onState;
+            try
+            {
+                SetRemote("sequencerState", "single");
+                if (!stopped.WaitOne(60000)) Assert.True(false, Host.Diagnose());
+            }
+            finally
+            {
+                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onState;
+            }
+            // 5 V and 1 A rms-wise 3.54 V, 0.707 A, 2.5 W, as the remote variables carry them.
+            Assert.Equal("3.536V", Remote(RGPIBPropertyNames_Fields.RGPIB_PQ_VRMS));
+            Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
+            Assert.Equal("Math3", Remote(RGPIBPropertyNames_Fields.RGPIB_PQ_POWER_WAVEFORM_DESTINATION));
+
+            // An unknown measurement is refused: the old value goes back.
+            string before = Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT);
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, before);
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "flux capacitance");
+            Assert.Equal(before, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
         }
 
         static string NumAcq()
