@@ -260,6 +260,9 @@ namespace beltara.api.gpib
 					}
 					return;
 				case "MEASUREMENT:STATISTICS:COUNT": statisticsStart = NumAcq(); return;
+				case "HORIZONTAL:MAIN:SAMPLERATE":   // a sample rate is reached with the record length at this time base
+					settings["HORIZONTAL:RESOLUTION"] = Num(Math.Round(double.Parse(arg, NumberStyles.Float, Inv) * 10 * Number("HORIZONTAL:MAIN:SCALE", 0)));
+					return;
 				case "VARIABLE:VALUE": if (args.Length >= 2) variables[Unquote(args[0])] = Unquote(args[1]); return;
 				case "VARIABLE": variables.Clear(); return;
 				case "CURVE":
@@ -373,7 +376,8 @@ namespace beltara.api.gpib
 			switch (key)
 			{
 				case "HORIZONTAL:RECORDLENGTH": case "HORIZONTAL:RESOLUTION": case "HORIZONTAL:ACQLENGTH": return Num(n);
-				case "HORIZONTAL:MAIN:SAMPLERATE": return Num(1 / dt);
+				// The sample rate follows the record length over the ten divisions of the time base.
+				case "HORIZONTAL:MAIN:SAMPLERATE": return Num(Number("HORIZONTAL:RESOLUTION", n) / (10 * Number("HORIZONTAL:MAIN:SCALE", n * dt / 10)));
 				case "HORIZONTAL:MAIN:SCALE": case "HORIZONTAL:SCALE": return Num(n * dt / 10);
 				case "HORIZONTAL:ACQDURATION": return Num(Number("HORIZONTAL:RECORDLENGTH", n) / Number("HORIZONTAL:MAIN:SAMPLERATE", 1 / dt));
 				case "HORIZONTAL:POSITION": case "HORIZONTAL:TRIGGER:POSITION": case "ZOOM:HORIZONTAL:POSITION": return "50";

@@ -40,15 +40,15 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public RippleLineAlgorithm(AbstractMeasurement aParent):base(aParent)
 		{
-			// Remote registration and proxy lookup happen only when the "beltaraProgrammable" property
-			// is set; otherwise both proxies stay null until finalize fetches them.
+			// Remote registration happens only when the "beltaraProgrammable" property is set; the
+			// proxies are looked up in every case.
 			if (null != SupportClass.GetProperties().Get("beltaraProgrammable"))
 			{
 				beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(this);
 				intializeRGPIBCommands();
-				m_verticalProxy = VerticalSystemProxy.GetVerticalSystemProxy();
-				m_acquProxy = AcquisitionSystemProxy.GetAcquisitionSystemProxy();
 			}
+			m_verticalProxy = VerticalSystemProxy.GetVerticalSystemProxy();
+			m_acquProxy = AcquisitionSystemProxy.GetAcquisitionSystemProxy();
 			// Runs in both cases, so the UI fields hold their defaults even without remote
 			// support.
 			defaultUISetup();
@@ -82,8 +82,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		
 		public override void  finalize()
 		{
-			// The proxies are fetched again because the constructor sets them only when
-			// "beltaraProgrammable" is present; without this they could be null here.
+			// The proxies are fetched again before the channel is restored.
 			m_verticalProxy = VerticalSystemProxy.GetVerticalSystemProxy();
 			m_acquProxy = AcquisitionSystemProxy.GetAcquisitionSystemProxy();
 			// Leaving the measurement returns the channel to DC coupling, full bandwidth and

@@ -297,8 +297,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_TPQ_POWER_FACTOR, null, tpqpqa.PowerQualityPowerFactor.getEnggValue());
             // Harmonic distortion values are sent as text with a "%" appended, unlike the
             // engineering-formatted power-quality values above.
-            sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_TPQ_ITHD, null, tpqcha.CurrentHarmonicsTotalHarmonicDistortion + "%");
-            sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_TPQ_VTHD, null, tpqcha.CurrentHarmonicsVTotalHarmonicDistortion + "%");
+            sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_TPQ_ITHD, null, ((CurrentHarmonics)tpqcha.CurrentHarmonicsSelectedAlgo).CurrentHarmonicsTotalHarmonicDistortion + "%");
+            sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_TPQ_VTHD, null, ((CurrentHarmonics)tpqcha.CurrentHarmonicsSelectedAlgo).CurrentHarmonicsVTotalHarmonicDistortion + "%");
         }
 
         #region ISaveRecall Members

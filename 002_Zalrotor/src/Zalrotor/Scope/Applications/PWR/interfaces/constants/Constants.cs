@@ -721,17 +721,16 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces.constants
 		/// </summary>
 		public readonly static String CH_NOT_USED = "Unused";
 		/// <summary>
-		/// Depends on DefaultValues_Fields being initialised first. Paths are copied when this
-		/// class is set up.
+		/// Read from DefaultValues_Fields on each use, whichever of the two classes is set up first.
 		/// </summary>
-		public readonly static String RGPIB_FILE_PATH = DefaultValues_Fields.DEFAULT_TEMP_DIRECTORY;
+		public static String RGPIB_FILE_PATH { get { return DefaultValues_Fields.DEFAULT_TEMP_DIRECTORY; } }
 		/// <summary>
 		/// Scale factors used to resize the display.
 		/// </summary>
 		public readonly static double XGA_FACTOR = 1.6;
 		public readonly static double XGA_RESCALED_FACTOR = 1.3;
 		public readonly static double SOA_YT_ZOOM_POINTS_100 = 100.0;
-		public readonly static String HELP_FILE_PATH = DefaultValues_Fields.DEFAULT_PROG_DIRECTORY + @"\DPOPWR.chm";
+		public static String HELP_FILE_PATH { get { return DefaultValues_Fields.DEFAULT_PROG_DIRECTORY + @"\DPOPWR.chm"; } }
 		public readonly static string APP_NAME = "DPOPWR";
 	    /// <summary>
 	    /// Number of grid divisions on the display: ten across and eight down.

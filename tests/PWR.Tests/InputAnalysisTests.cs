@@ -1,0 +1,250 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using beltara.api.gpib;
+using Zalrotor.Scope.Applications.AILClassLibrary;
+using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.interfaces.constants;
+using Zalrotor.Scope.Applications.PWR.meas;
+using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.Util;
+using Xunit;
+
+namespace PWR.Tests
+{
+    /// <summary>The input analysis jobs (power quality, current harmonics, total power quality, line and switching
+    /// ripple, spectral analysis) as a user runs them: the start's setup on waveform files, the measurement selected,
+    /// configured, Single pressed, the results read from the model the result panels show and from the remote
+    /// variables.</summary>
+    [Collection("Scope")]
+    public class InputAnalysisTests
+    {
+        const double LineHz = 50;
+
+        /// <summary>The start's setup running on its own UI thread, as the program runs it; the application opened
+        /// from the host's menu as the user opens it. Message boxes are answered with OK and their text kept.</summary>
+        static class Scope
+        {
+            static Thread ui;
+            static Form mainForm;
+            static PWRBeltaraApplication app;
+            static int sequences;
+
+            public static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+
+            public static void Start(string dir)
+            {
+                if (ui == null)
+                {
+                    // The host runs the application on a PC (no install folder): the model writes its own files.
+                    PWR2App.RunningOnPC = true;
+                    ui = new Thread(() =>
+                    {
+                        app = ScopeHost.Host.Setup(dir);
+                        mainForm = ScopeHost.Host.MainForm;
+                        System.Windows.Forms.Application.Run(mainForm);
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    Wait(() => mainForm != null && mainForm.IsHandleCreated, 60);
+                    On(() => Menu(mainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
+                    Assert.NotNull(Window);
+                    Sequencer sequencer = PWR2App.Application.Sequencer.SequencerInstance;
+                    sequencer.PropertyEventHandler += (o, e) => { if (sequencer.GetActiveStateName() == Sequencer.m_ready) Interlocked.Increment(ref sequences); };
+                }
+                else
+                {
+                    SimulatedInstrument.Load(dir);
+                }
+            }
+
+            public static PWRAppCW Window { get { return (PWRAppCW)app.GetControlWindow(); } }
+
+            public static void On(Action action)
+            {
+                mainForm.Invoke(action);
+            }
+
+            static void Wait(Func<bool> done, double seconds)
+            {
+                DateTime end = DateTime.Now.AddSeconds(seconds);
+                while (!done())
+                {
+                    Assert.True(DateTime.Now < end, "timed out");
+                    Thread.Sleep(50);
+                    if (mainForm != null && mainForm.IsHandleCreated) On(AnswerMessages);
+                }
+            }
+
+            static void AnswerMessages()
+            {
+                foreach (Form f in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
+                {
+                    if (f.GetType().Name != "MessageForm") continue;
+                    lock (Messages) Messages.Add(Texts(f));
+                    Button ok = Find(f, "OK");
+                    if (ok != null) ok.PerformClick(); else f.Close();
+                }
+            }
+
+            static string Texts(Control c)
+            {
+                string text = c.Text;
+                foreach (Control child in c.Controls) text += " " + Texts(child);
+                return text;
+            }
+
+            static Button Find(Control c, string text)
+            {
+                foreach (Control child in c.Controls)
+                {
+                    Button found = child is Button && child.Text == text ? (Button)child : Find(child, text);
+                    if (found != null) return found;
+                }
+                return null;
+            }
+
+            static MenuItem Menu(Menu.MenuItemCollection items, string text)
+            {
+                foreach (MenuItem item in items)
+                {
+                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
+                    if (found != null) return found;
+                }
+                return null;
+            }
+
+            /// <summary>Selects the measurement as the Select tab's button does, configures it as its pane does,
+            /// presses Single, waits until the sequence is over and returns the messages shown meanwhile.</summary>
+            public static string Single(string measurement, Action configure)
+            {
+                lock (Messages) Messages.Clear();
+                On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
+                if (configure != null) On(configure);
+                Control single = Window.AppSequencerControl.SingleBtnHandle;
+                bool enabled = false;
+                Wait(() => { On(() => enabled = single.Enabled); return enabled; }, 10);
+                int before = sequences;
+                On(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(single, new object[] { EventArgs.Empty }));
+                Wait(() => sequences > before, 180);
+                Thread.Sleep(500);
+                On(AnswerMessages);
+                lock (Messages) return string.Join("\n", Messages);
+            }
+        }
+
+        /// <summary>Writes CHn.csv files ("time,value") sampled at dt into a new folder.</summary>
+        static string Waveforms(double dt, int points, params Func<double, double>[] channels)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j2-wfm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            for (int c = 0; c < channels.Length; c++)
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < points; i++)
+                {
+                    double t = i * dt;
+                    sb.Append(t.ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](t).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
+                }
+                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
+            }
+            return dir;
+        }
+
+        static double Sine(double amplitude, double hz, double t)
+        {
+            return amplitude * Math.Sin(2 * Math.PI * hz * t);
+        }
+
+        static string Remote(string variable)
+        {
+            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+        }
+
+        [Fact]
+        public void PowerQualityGivesRmsPowerAndFactorsOfTheWaveforms()
+        {
+            // 10 V at 50 Hz on Ch1; on Ch2 2 A in phase with 0.6 A 3rd and 0.4 A 5th harmonic; 10 cycles at 10 kHz.
+            Scope.Start(Waveforms(1e-4, 2000,
+                t => Sine(10, LineHz, t),
+                t => Sine(2, LineHz, t) + Sine(0.6, 3 * LineHz, t) + Sine(0.4, 5 * LineHz, t)));
+            Scope.Single(Constants_Fields.MEAS_POWER_QUALITY, null);
+
+            PWRQualityAlgo pq = PWR2App.Application.DataController.PowerQualityConfigInterface;
+            double vrms = 10 / Math.Sqrt(2), irms = Math.Sqrt((4 + 0.36 + 0.16) / 2), ipeak = 0;
+            for (int i = 0; i < 2000; i++)
+            {
+                double t = i * 1e-4;
+                ipeak = Math.Max(ipeak, Sine(2, LineHz, t) + Sine(0.6, 3 * LineHz, t) + Sine(0.4, 5 * LineHz, t));
+            }
+            Assert.Equal(vrms, pq.PowerQualityVRms.RealValue, 2);
+            Assert.Equal(irms, pq.PowerQualityIRms.RealValue, 2);
+            Assert.Equal(10.0, pq.PowerQualityTruePower.RealValue, 2);
+            Assert.Equal(vrms * irms, pq.PowerQualityApparentPower.RealValue, 2);
+            Assert.Equal(10.0 / (vrms * irms), pq.PowerQualityPowerFactor.RealValue, 3);
+            Assert.Equal(Math.Sqrt(2), pq.PowerQualityVoltageCrestFactor.RealValue, 2);
+            Assert.Equal(ipeak / irms, pq.PowerQualityCurrentCrestFactor.RealValue, 2);
+            Assert.Equal(LineHz, pq.PowerQualityCycleFrequency.RealValue, 1);
+            Assert.Equal("10.00W", Remote("pwrQualityTruePwr"));
+            Assert.Equal("50.00Hz", Remote("pwrQualityFreq"));
+        }
+
+        [Fact]
+        public void PowerQualityOnLessThanACycleGivesTheSampleRateError()
+        {
+            // 15 ms of a 50 Hz line: the instrument measures no frequency, so no sample rate is fast enough.
+            Scope.Start(Waveforms(1e-4, 150, t => Sine(10, LineHz, t), t => Sine(2, LineHz, t)));
+            string messages = Scope.Single(Constants_Fields.MEAS_POWER_QUALITY, null);
+            Assert.Contains("E203", messages);
+        }
+
+        [Fact]
+        public void LineRippleIsThePeakToPeakOfTheSupply()
+        {
+            // 12 V with 100 mV at 100 Hz and 20 mV at 100 kHz, both cosines: 240 mV peak to peak.
+            Scope.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
+            Scope.Single(Constants.LINE_RIPPLE, null);
+
+            Assert.Equal(0.24, PWR2App.Application.DataController.RippleLineConfigInterface.RippleLinePKTPKResultvalue.RealValue, 3);
+            Assert.Equal("240.0mV", Remote("lineRipplePKPKRipple"));
+        }
+
+        [Fact]
+        public void SpectralAnalysisFindsTheSinesOfTheSignal()
+        {
+            // 1 V at 10 kHz, 0.5 V at 30 kHz, 0.25 V at 70 kHz; 10 ms at 1 MS/s (100 Hz bins).
+            Scope.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t) + Sine(0.5, 30e3, t) + Sine(0.25, 70e3, t)));
+            SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
+            string messages = Scope.Single(Constants.SPECTRAL_ANALYSIS, () =>
+            {
+                sa.SpectralAnalysisStartFrequency = 1000;
+                sa.SpectralAnalysisStopFrequency = 100000;
+            });
+
+            double[][] peaks = sa.SpectralAnalysisPeakArray;
+            Assert.True(peaks != null, messages);
+            Assert.Equal(new[] { 10e3, 30e3, 70e3 }, new[] { peaks[0][1], peaks[1][1], peaks[2][1] });
+            Assert.Equal(1.0, peaks[0][0], 2);
+            Assert.Equal(0.5, peaks[1][0], 2);
+            Assert.Equal(0.25, peaks[2][0], 2);
+        }
+
+        [Fact]
+        public void SpectralAnalysisRefusesAStartFrequencyAboveTheStop()
+        {
+            Scope.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
+            SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
+            string messages = Scope.Single(Constants.SPECTRAL_ANALYSIS, () =>
+            {
+                sa.SpectralAnalysisStopFrequency = 5000;
+                sa.SpectralAnalysisStartFrequency = 20000;
+            });
+            Assert.Contains("E504", messages);
+        }
+    }
+}
