@@ -9,6 +9,7 @@ using beltara.api.gpib;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
+using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.Util;
@@ -245,6 +246,79 @@ namespace PWR.Tests
                 sa.SpectralAnalysisStartFrequency = 20000;
             });
             Assert.Contains("E504", messages);
+        }
+
+        /// <summary>230 V at 50 Hz on Ch1; on Ch2 2 A in phase with 0.6 A 3rd and 0.4 A 5th harmonic; 20 us samples
+        /// (10 ms/div), as the IEC measurement sets the instrument.</summary>
+        static string LineWithHarmonics(int points)
+        {
+            return Waveforms(2e-5, points,
+                t => Sine(230 * Math.Sqrt(2), LineHz, t),
+                t => Sine(2, LineHz, t) + Sine(0.6, 3 * LineHz, t) + Sine(0.4, 5 * LineHz, t));
+        }
+
+        static double DbMicroAmps(double peakAmps)
+        {
+            return 20 * Math.Log10(peakAmps / Math.Sqrt(2) * 1e6);
+        }
+
+        [Fact]
+        public void CurrentHarmonicsGivesTheHarmonicsLimitsAndDistortion()
+        {
+            Scope.Start(LineWithHarmonics(5000));
+            Scope.Single(Constants.CURRENT_HARMONICS, null);
+
+            CurrentHarmonicsResultsInterface ch = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface;
+            double[] measured = ch.CurrentHarmonicsMeasuredValuesAsArray, limits = ch.CurrentHarmonicsLimitValuesAsArray;
+            Assert.Equal(DbMicroAmps(2), measured[0], 1);
+            Assert.Equal(DbMicroAmps(0.6), measured[2], 1);
+            Assert.Equal(DbMicroAmps(0.4), measured[4], 1);
+            Assert.True(measured[1] < 20 && measured[3] < 20, "no even harmonics");
+            // IEC 61000-3-2 class A: 2nd 1.08 A, 3rd 2.30 A, 5th 1.14 A (rms).
+            Assert.Equal(DbMicroAmps(1.08 * Math.Sqrt(2)), limits[1], 1);
+            Assert.Equal(DbMicroAmps(2.30 * Math.Sqrt(2)), limits[2], 1);
+            Assert.Equal(DbMicroAmps(1.14 * Math.Sqrt(2)), limits[4], 1);
+            Assert.Equal(limits[2] - measured[2], ch.CurrentHarmonicsMarginValuesAsArray[2], 6);
+            Assert.Equal("Pass", ch.CurrentHarmonicsPASSFAILStatusArray[2]);
+            Assert.Equal(100 * Math.Sqrt(0.36 + 0.16) / 2, ch.CurrentHarmonicsTotalHarmonicDistortion, 1);
+            Assert.Equal(230 * Math.Sqrt(2), ch.CurrentHarmonicsTruePower, 0);
+        }
+
+        [Fact]
+        public void CurrentHarmonicsOnLessThanACycleGivesError204()
+        {
+            // 18 ms of the 50 Hz line.
+            Scope.Start(LineWithHarmonics(900));
+            Assert.Contains("E204", Scope.Single(Constants.CURRENT_HARMONICS, null));
+        }
+
+        [Fact]
+        public void SwitchingRippleIsThePeakToPeakOfTheSupply()
+        {
+            Scope.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
+            Scope.Single(Constants.SWITCHING_RIPPLE, null);
+
+            Assert.Equal(0.24, PWR2App.Application.DataController.RippleConfigInterface.getRipplePKTPKResultvalue().RealValue, 3);
+            Assert.Equal("240.0mV", Remote("switchRipplePKPKRipple"));
+        }
+
+        [Fact]
+        public void TotalPowerQualityGivesPowerQualityAndHarmonics()
+        {
+            Scope.Start(LineWithHarmonics(5000));
+            Scope.Single(Constants.TOTAL_POWER_QUALITY, null);
+
+            PowerQualityResultsInterface pq = PWR2App.Application.ResultController.TotalPowerQualityPowerQualityResultsInterface;
+            double irms = Math.Sqrt((4 + 0.36 + 0.16) / 2), thd = 100 * Math.Sqrt(0.36 + 0.16) / 2;
+            Assert.Equal(230, pq.PowerQualityVRms.RealValue, 1);
+            Assert.Equal(irms, pq.PowerQualityIRms.RealValue, 3);
+            Assert.Equal(230 * Math.Sqrt(2), pq.PowerQualityTruePower.RealValue, 0);
+            Assert.Equal(LineHz, pq.PowerQualityCycleFrequency.RealValue, 1);
+            CurrentHarmonicsResultsInterface ch = PWR2App.Application.ResultController.TotalPowerQualityCurrentHarmonicsResultsInterface;
+            Assert.Equal(thd, ch.CurrentHarmonicsTotalHarmonicDistortion, 1);
+            Assert.Equal(DbMicroAmps(0.6), ch.CurrentHarmonicsMeasuredValuesAsArray[2], 1);
+            Assert.Equal(thd, double.Parse(Remote("tpqITHD").TrimEnd('%'), CultureInfo.InvariantCulture), 1);
+            Assert.Equal("325.3", Remote("tpqTruePwr"));
         }
     }
 }
