@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using beltara.api.gpib;
+using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.interfaces.constants;
+using Zalrotor.Scope.Applications.PWR.meas;
+using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.Util;
+using Xunit;
+
+namespace PWR.Tests
+{
+    /// <summary>The SOA and magnetics jobs (inductance, magnetic loss, magnetic property, I vs integral V, SOA, SOA X-Y,
+    /// the SOA mask editor and overlay) as a user runs them: the start's setup on waveform files, the measurement
+    /// selected, configured, Single pressed, the results read from the result panels and the remote variables.</summary>
+    [Collection("Scope")]
+    public class SoaMagneticsTests
+    {
+        /// <summary>The start's setup on its own UI thread as the program runs it; dialogs the application opens are
+        /// answered with OK and their text kept.</summary>
+        static class Host
+        {
+            static Thread answer;
+            public static readonly List<string> Dialogs = new List<string>();
+
+            public static void Start(string dir)
+            {
+                if (ScopeHost.Host.MainForm == null)
+                {
+                    Thread ui = new Thread(() =>
+                    {
+                        ScopeHost.Host.Setup(dir);
+                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.IsBackground = true;
+                    ui.Start();
+                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                }
+                else
+                {
+                    SimulatedInstrument.Load(dir);
+                }
+                if (answer == null)
+                {
+                    answer = new Thread(AnswerDialogs);
+                    answer.IsBackground = true;
+                    answer.Start();
+                }
+                if (ScopeHost.Host.Application.GetControlWindow() == null)
+                {
+                    On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
+                }
+                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
+                lock (Dialogs) Dialogs.Clear();
+            }
+
+            /// <summary>The dialogs shown, less the probe safety notice the first acquisition brings up.</summary>
+            public static List<string> Errors()
+            {
+                lock (Dialogs) return Dialogs.FindAll(d => !d.StartsWith("To avoid potential shock"));
+            }
+
+            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
+
+            public static void On(Action action)
+            {
+                ScopeHost.Host.MainForm.Invoke(action);
+            }
+
+            public static void Wait(Func<bool> done, double seconds)
+            {
+                DateTime end = DateTime.Now.AddSeconds(seconds);
+                while (!done())
+                {
+                    Assert.True(DateTime.Now < end, "timed out");
+                    Thread.Sleep(50);
+                }
+            }
+
+            /// <summary>Selects the measurement as the Select tab's button does, lets the caller configure it,
+            /// presses Single and waits until the sequence is over.</summary>
+            public static void Single(string measurement, Action configure)
+            {
+                On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
+                if (configure != null) On(configure);
+                On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
+                Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
+                On(() => { });
+            }
+
+            static void AnswerDialogs()
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
+                        {
+                            List<Form> open = new List<Form>();
+                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
+                            foreach (Form f in open)
+                            {
+                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
+                                StringBuilder text = new StringBuilder();
+                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
+                                lock (Dialogs) Dialogs.Add(text.ToString());
+                                ((Button)f.AcceptButton).PerformClick();
+                            }
+                        }));
+                    }
+                    catch (Exception) { }
+                }
+            }
+
+            static MenuItem Menu(Menu.MenuItemCollection items, string text)
+            {
+                foreach (MenuItem item in items)
+                {
+                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
+                    if (found != null) return found;
+                }
+                return null;
+            }
+
+            public static void Click(Control button)
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            }
+        }
+
+        /// <summary>Writes CHn.csv files ("time,value") of the given samples at dt into a new folder.</summary>
+        static string Waveforms(double dt, int points, params Func<int, double>[] channels)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j3-wfm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            for (int c = 0; c < channels.Length; c++)
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < points; i++)
+                {
+                    sb.Append((i * dt).ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](i).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
+                }
+                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
+            }
+            return dir;
+        }
+
+        /// <summary>A result as shown ("999.9uH", "1.25W") as a number.</summary>
+        static double Value(string shown)
+        {
+            Match m = Regex.Match(shown ?? "", @"^\s*([-+]?[0-9]*\.?[0-9]+(?:[eE][-+]?[0-9]+)?)\s*([pnumkMG]?)");
+            Assert.True(m.Success, shown);
+            return double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) * Math.Pow(1000, m.Groups[2].Length == 0 ? 0 : "pnum kMG".IndexOf(m.Groups[2].Value, StringComparison.Ordinal) - 4);
+        }
+
+        static string Remote(string variable)
+        {
+            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>The value in row r of a results grid of the Results tab's plot panel.</summary>
+        static string Shown(string grid, int r)
+        {
+            string shown = null;
+            Host.On(() => shown = (string)((Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(Field(Host.Window, "m_SOA_BH_HSPlotPanel"), grid))[r, 1].Value);
+            return shown;
+        }
+
+        static object Pane(string name)
+        {
+            return Field(Host.Window, name);
+        }
+
+        /// <summary>Turns a knob of a configuration pane to the value, as the user does.</summary>
+        static void Knob(object pane, string name, double value)
+        {
+            ((Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl)Field(pane, name)).Model.Value = value;
+        }
+
+        // ------------------------------------------------------------------ an inductor
+
+        const double Dt = 1e-7, L = 1e-3, V = 10;
+        const int Period = 1000, Points = 10 * Period;    // 10 kHz, 10 periods
+
+        /// <summary>The voltage across the inductor: +10 V the first half period, -10 V the second.</summary>
+        static double Square(int k) { return k % Period < Period / 2 ? V : -V; }
+
+        /// <summary>Its current: di/dt = v/L, a triangle of 0.5 A peak to peak about zero (taken at the middle of
+        /// each sample interval, so that every period is symmetric).</summary>
+        static double Triangle(int k)
+        {
+            double t = (k % Period + 0.5) * Dt, half = Period / 2 * Dt, peak = V * half / L / 2;
+            return k % Period < Period / 2 ? -peak + V / L * t : peak - V / L * (t - half);
+        }
+
+        /// <summary>The same inductor with a 100 ohm loss resistor across it: 0.1 A more in phase with the voltage,
+        /// so v x i averages V^2/R = 1 W.</summary>
+        const double R = 100;
+        static double LossyCurrent(int k) { return Triangle(k) + Square(k) / R; }
+
+        [Fact]
+        public void InductanceIsTheSlopeOfTheIntegratedVoltageOverTheCurrent()
+        {
+            Host.Start(Waveforms(Dt, Points, Square, Triangle));
+            Host.Single(Constants.INDUCTANCE, null);
+
+            Assert.Equal(L, Value(Remote("indInductance")), 6);
+            Assert.Equal(Remote("indInductance"), Shown("m_objInductanceResultsGrid", 1));
+            Assert.Empty(Host.Errors());
+        }
+    
+        [Fact]
+        public void MagneticLossIsTheMeanOfVoltageTimesCurrentOverWholeCycles()
+        {
+            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent));
+            Host.Single(Constants.MAGNETIC_LOSS, null);
+
+            Assert.Equal(V * V / R, Value(Remote("magLossPowerLoss")), 3);
+            string shown = null;
+            Host.On(() => shown = (string)((Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(Pane("m_magneticLossResultPanel"), "m_resultTable"))[1, 0].Value);
+            Assert.Equal(V * V / R, Value(shown), 3);
+            Assert.Empty(Host.Errors());
+        }
+
+        [Fact]
+        public void MagneticPropertyGivesTheBHLoopOfTheCore()
+        {
+            // 10 turns on a core of 1 cm2 and 10 cm: B = integral(v)/(N A), H = N i / l.
+            const int N = 10;
+            const double A = 1e-4, Len = 0.1;
+            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.MAGNETIC_PROP);
+            object pane = Pane("m_objMagneticPropertyConfigPane");
+            Host.On(() =>
+            {
+                Knob(pane, "m_objPhyCharNumOfTurnsBeltaraDisplay", N);
+                Knob(pane, "m_objCrossSectionAreaBeltaraDisplay", A);
+                Knob(pane, "m_objMagneticLengthBeltaraDisplay", Len);
+            });
+            Host.Single(Constants.MAGNETIC_PROP, null);
+
+            // The volt-seconds swing 10 V x 50 us = 0.5 mVs peak to peak: Bpeak = 0.25 mVs / (N A) = 0.25 T.
+            Assert.Equal(V * Period / 2 * Dt / 2 / (N * A), Value(Remote("magPropBpeak")), 3);
+            // H = 0: the inductor's current is -0.1 A, its flux L x 0.1 A: Br = 0.1 T.
+            Assert.InRange(Value(Remote("magPropBr")), 0.095, 0.105);
+            // B = 0: the inductor's current is 0, the resistor's 0.1 A: Hc = 10 A/m.
+            Assert.InRange(Value(Remote("magPropHc")), 9.5, 10.5);
+            // Peak current 0.25 + 0.1 A: Hmax = 35 A/m; the current swings 0.7 A.
+            Assert.InRange(Value(Remote("magPropHcmax")), 34.5, 35.5);
+            Assert.InRange(Value(Remote("magPropIripple")), 0.69, 0.71);
+            Assert.Equal(Remote("magPropBpeak"), Shown("m_objInductanceResultsGrid", 1));
+            Assert.Equal(Remote("magPropHcmax"), Shown("m_objInductanceResultsGrid", 4));
+            Assert.Empty(Host.Errors());
+        }
+
+        [Fact]
+        public void MagneticPropertyKnobsKeepTurnsAndAreaPositive()
+        {
+            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent));
+            object pane = Pane("m_objMagneticPropertyConfigPane");
+            Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
+            Host.On(() =>
+            {
+                Knob(pane, "m_objPhyCharNumOfTurnsBeltaraDisplay", 0);
+                Knob(pane, "m_objCrossSectionAreaBeltaraDisplay", -1);
+            });
+            Assert.Equal(1, core.CoreSaturationmagneticPropertyNumberofTurns);
+            Assert.Equal(1e-9, core.CoreSaturationmagneticPropertySIXsectionArea, 12);
+        }
+
+        [Fact]
+        public void IVersusIntegralVPlotsTheCurrentAgainstTheVoltSeconds()
+        {
+            // Started a quarter period in, so that the instrument's integral swings about zero.
+            Host.Start(Waveforms(Dt, Points, k => Square(k + Period / 4), k => Triangle(k + Period / 4)));
+            Host.Single(Constants.IvsINTEGRALV, null);
+
+            Zalrotor.Scope.Applications.PWR.XYplots.XYData xy = PWR2App.Application.XYPlotController.XYPlotModel.XYData;
+            Assert.Equal(Points, xy.RecordLength);
+            Assert.Equal(0.25, xy.XdataMax, 2);
+            Assert.Equal(-0.25, xy.XdataMin, 2);
+            Assert.Equal(V * Period / 2 * Dt / 2, xy.YdataMax, 5);
+            Assert.Equal(-V * Period / 2 * Dt / 2, xy.YdataMin, 5);
+            Assert.Empty(Host.Errors());
+        }
+
+        [Fact]
+        public void InductanceWithTheSameChannelForVoltageAndCurrentShowsError301()
+        {
+            Host.Start(Waveforms(Dt, Points, Square, Triangle));
+            try
+            {
+                Host.Single(Constants.INDUCTANCE, () => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch1");
+                Host.Wait(() => Host.Errors().Count > 0, 10);
+                Assert.Equal("301", Remote("status"));
+                Assert.Contains(Host.Errors(), d => d.Contains("301"));
+            }
+            finally
+            {
+                Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch2");
+            }
+        }
+    
+        // ------------------------------------------------------------------ a switch's safe operating area
+
+        /// <summary>The switch's path in the V-I plane, once per period: from (100 V, 0 A) to (10 V, 10 A) and back.</summary>
+        static double Along(int k) { int p = k % Period; return p < Period / 2 ? p / (Period / 2.0) : 2 - p / (Period / 2.0); }
+        static double SwitchVoltage(int k) { return 100 - 90 * Along(k); }
+        static double SwitchCurrent(int k) { return 10 * Along(k); }
+
+        /// <summary>Draws a mask in the editor as the user does: limits 0..200 V and 0..20 A, one click at
+        /// (volts, amps), Apply. Everything above that current up to that voltage, and all beyond it, fails.</summary>
+        static void DrawMask(SOAMaskEditorOCW editor, double volts, double amps)
+        {
+            const int Size = 570;
+            Host.On(() =>
+            {
+                Host.Click((Control)Field(editor, "m_buttonClear"));
+                Knob(editor, "m_xMax", 200);
+                Knob(editor, "m_yMax", 20);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, (int)(volts / 200 * Size), Size - (int)(amps / 20 * Size), 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(editor, "m_XYPlotGrid"), new object[] { click });
+                Host.Click((Control)Field(editor, "m_applyButton"));
+            });
+        }
+
+        static string MaskTest()
+        {
+            AILRemoteVariableDispatcher.RemoteDispatcher.DispatchEventToScope("soaResult", null, null);
+            Host.Single(Constants.SOA, null);
+            Host.Wait(() => Remote("soaResult") != null, 10);
+            string shown = null;
+            Host.On(() => shown = ((Label)Field(Pane("m_SOA_BH_HSPlotPanel"), "m_objSOAMaskTestResult")).Text);
+            Assert.Equal(Remote("soaResult").ToUpperInvariant(), shown);
+            return Remote("soaResult");
+        }
+
+        [Fact]
+        public void SoaPlotsTheSwitchPathAndTestsItAgainstTheMask()
+        {
+            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
+            object pane = Pane("m_SOAConfigPane");
+            SOAMaskEditorOCW editor = (SOAMaskEditorOCW)Field(pane, "m_objSOAMaskEditor");
+            Host.On(() => Host.Click((Control)Field(pane, "m_objEditorButton")));
+            Assert.True(editor.Visible);
+            try
+            {
+                Host.On(() => Host.Click((Control)Field(pane, "m_objEnableButton")));
+                Assert.Equal("true", Remote("soaMaskEnable"));
+
+                // The path stays below 15 A.
+                DrawMask(editor, 150, 15);
+                Assert.Equal("Pass", MaskTest());
+                Zalrotor.Scope.Applications.PWR.XYplots.XYData xy = PWR2App.Application.XYPlotController.XYPlotModel.XYData;
+                Assert.Equal(10, xy.XdataMin, 2);
+                Assert.Equal(100, xy.XdataMax, 2);
+                Assert.Equal(0, xy.YdataMin, 2);
+                Assert.Equal(10, xy.YdataMax, 2);
+
+                // It goes above 5 A below 55 V.
+                DrawMask(editor, 150, 5);
+                Assert.Equal("Fail", MaskTest());
+                Assert.Empty(Host.Errors());
+            }
+            finally
+            {
+                Host.On(() => { Host.Click((Control)Field(pane, "m_objEnableButton")); editor.Visible = false; });
+            }
+        }
+    }
+}
