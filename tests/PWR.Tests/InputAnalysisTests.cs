@@ -10,6 +10,7 @@ using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
+using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.Util;
@@ -319,6 +320,31 @@ namespace PWR.Tests
             Assert.Equal(DbMicroAmps(0.6), ch.CurrentHarmonicsMeasuredValuesAsArray[2], 1);
             Assert.Equal(thd, double.Parse(Remote("tpqITHD").TrimEnd('%'), CultureInfo.InvariantCulture), 1);
             Assert.Equal("325.3", Remote("tpqTruePwr"));
+        }
+
+        [Fact]
+        public void CurrentHarmonicsUsesTheLimitTableAsEditedForTheNextRun()
+        {
+            // The harmonic table editor's OK: the 3rd harmonic limit lowered to 0.3 A, below the 0.42 A measured.
+            Scope.Start(LineWithHarmonics(5000));
+            CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
+            double[] original = (double[])inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray.Clone();
+            double[] edited = (double[])original.Clone();
+            edited[2] = 0.3;
+            try
+            {
+                Scope.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(edited));
+                Scope.Single(Constants.CURRENT_HARMONICS, null);
+
+                CurrentHarmonicsResultsInterface ch = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface;
+                Assert.Equal(DbMicroAmps(0.3 * Math.Sqrt(2)), ch.CurrentHarmonicsLimitValuesAsArray[2], 1);
+                Assert.Equal("Fail", ch.CurrentHarmonicsPASSFAILStatusArray[2]);
+                Assert.Equal("Pass", ch.CurrentHarmonicsPASSFAILStatusArray[4]);
+            }
+            finally
+            {
+                Scope.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(original));
+            }
         }
     }
 }
