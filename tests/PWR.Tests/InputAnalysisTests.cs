@@ -42,8 +42,6 @@ namespace PWR.Tests
             {
                 if (ui == null)
                 {
-                    // The host runs the application on a PC (no install folder): the model writes its own files.
-                    PWR2App.RunningOnPC = true;
                     ui = new Thread(() =>
                     {
                         app = ScopeHost.Host.Setup(dir);
@@ -119,6 +117,15 @@ namespace PWR.Tests
                     if (found != null) return found;
                 }
                 return null;
+            }
+
+            /// <summary>Runs an action on the UI thread that ends with a message box; returns the box's text.</summary>
+            public static string Show(Action action)
+            {
+                lock (Messages) Messages.Clear();
+                mainForm.BeginInvoke(action);
+                Wait(() => { lock (Messages) return Messages.Count > 0; }, 30);
+                lock (Messages) return string.Join("\n", Messages);
             }
 
             /// <summary>Selects the measurement as the Select tab's button does, configures it as its pane does,
@@ -345,6 +352,22 @@ namespace PWR.Tests
             {
                 Scope.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(original));
             }
+        }
+
+        [Fact]
+        public void CurrentHarmonicsResultsAreSavedAsCsv()
+        {
+            Scope.Start(LineWithHarmonics(5000));
+            Scope.Single(Constants.CURRENT_HARMONICS, null);
+            string file = Path.Combine(Path.GetTempPath(), "j2-csv-" + Guid.NewGuid().ToString("N"), "harmonics.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+
+            // What the results window's Save does with the file chosen in its dialog.
+            Assert.Contains("Results logged successfully.", Scope.Show(() => PWR2App.Application.CHResultLogger.logResults(Constants_Fields.MEAS_CURRENT_HARMONICS, file, null)));
+            string[] third = Array.Find(File.ReadAllLines(file), l => l.StartsWith("3,")).Split(',');
+            Assert.Equal(DbMicroAmps(0.6), double.Parse(third[1], CultureInfo.InvariantCulture), 1);
+            Assert.Equal(DbMicroAmps(2.30 * Math.Sqrt(2)), double.Parse(third[2], CultureInfo.InvariantCulture), 1);
+            Assert.Equal("Pass", third[4]);
         }
     }
 }

@@ -272,7 +272,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
             int EndPosn;
 
 
-            DirPosn = p_FilePath.LastIndexOf("\\");
+            DirPosn = p_FilePath.LastIndexOfAny(new char[] { '\\', '/' });
             EndPosn = 0;
             if (p_FilePath.ToLower().EndsWith(".csv"))
             {
@@ -289,8 +289,8 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
         /// <summary>
         /// The length arithmetic reduces to EndPosn = DirPosn, so this returns everything before
-        /// the last backslash. "C:\logs\run.csv" gives "C:\logs". The path needs at least one
-        /// backslash, because an index of -1 makes Substring fail.
+        /// the last directory separator. "C:\logs\run.csv" gives "C:\logs". The path needs at least one
+        /// separator, because an index of -1 makes Substring fail.
         /// </summary>
         private String ExtractFileDirectory(String p_FilePath)
         {
@@ -300,7 +300,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
             int p_NameLength;
 
 
-            DirPosn = p_FilePath.LastIndexOf("\\");
+            DirPosn = p_FilePath.LastIndexOfAny(new char[] { '\\', '/' });
             EndPosn = 0;
             if (p_FilePath.ToLower().EndsWith(".csv"))
             {
