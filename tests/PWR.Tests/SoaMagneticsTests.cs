@@ -382,5 +382,98 @@ namespace PWR.Tests
                 Host.On(() => { Host.Click((Control)Field(pane, "m_objEnableButton")); editor.Visible = false; });
             }
         }
+    
+        static string Instrument(string query)
+        {
+            return new GpibDevice(null, 0).getReplyForQuery(query);
+        }
+
+        [Fact]
+        public void SoaXYShowsTheVoltageAgainstTheCurrentOnTheInstrumentWhileRunning()
+        {
+            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA_XY);
+            Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+            Host.Wait(() => Instrument("DISPLAY:FORMAT?") == "XY", 30);
+            Assert.Equal("TEMPERATURE", Instrument("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
+            Assert.True(PWR2App.Application.Sequencer.isSequencing());
+
+            Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+            Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 30);
+            // Leaving the measurement puts the display back.
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
+            Assert.Equal("YT", Instrument("DISPLAY:FORMAT?"));
+            Assert.Equal("NORMAL", Instrument("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
+            Assert.Empty(Host.Errors());
+        }
+
+        [Fact]
+        public void SoaXYWithAChannelPairTheInstrumentCannotShowShowsError303()
+        {
+            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent, SwitchCurrent));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA_XY);
+            try
+            {
+                // Below 40 (the host's bandwidth feature is 10) only Ch1/Ch2 and Ch3/Ch4 can be shown as XY.
+                Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch3");
+                Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+                Host.Wait(() => Host.Errors().Count > 0 && !PWR2App.Application.Sequencer.isSequencing(), 30);
+                Assert.Equal("303", Remote("status"));
+                Assert.Contains(Host.Errors(), d => d.Contains("303"));
+                Assert.Equal("YT", Instrument("DISPLAY:FORMAT?"));
+            }
+            finally
+            {
+                Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch2");
+            }
+        }
+    
+        /// <summary>A remote client writes the application's variable; the host passes it on.</summary>
+        static void RemoteWrite(string variable, string value)
+        {
+            Host.On(() => ScopeHost.Host.Application.SendGPIBEvent(variable, "", value));
+        }
+
+        [Fact]
+        public void MaskSavedByNameAndOpenedInTheEditorTestsThePlotAsDrawn()
+        {
+            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
+            object pane = Pane("m_SOAConfigPane");
+            SOAMaskEditorOCW editor = (SOAMaskEditorOCW)Field(pane, "m_objSOAMaskEditor");
+            Zalrotor.Scope.Applications.PWR.XYplots.Mask.XYMaskModel mask = PWR2App.Application.XYPlotController.XYMaskController.XyMaskModel;
+            string file = @"C:\BeltaraApplications\DPOPWR\SOA\Masks\j3mask.msk";
+            File.Delete(file);
+            try
+            {
+                DrawMask(editor, 150, 5);
+                RemoteWrite("soaMaskTypeFileName", "j3mask");
+                RemoteWrite("soaMaskSetup", "soasave");
+                // Log flag, point count, then the points: the click, its left-edge start and the four closing corners.
+                using (BinaryReader saved = new BinaryReader(File.OpenRead(file)))
+                {
+                    Assert.False(saved.ReadBoolean());
+                    Assert.Equal(6, saved.ReadDouble());
+                }
+
+                Host.On(() => Host.Click((Control)Field(editor, "m_buttonClear")));
+                Assert.False(mask.XYMaskData.MaskDefined);
+                // Open in the editor: the file the open dialog returns (under Mono a path with forward slashes).
+                Host.On(() => editor.GetType().GetMethod("RecallMask", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { Path.GetFullPath("C:/BeltaraApplications/DPOPWR/SOA/Masks/j3mask.msk") }));
+                Assert.True(mask.XYMaskData.MaskDefined);
+                Assert.Equal(6, mask.XYMaskData.FailPolygonLength);
+                Assert.Equal(200, mask.XYMaskData.XMax);
+                Assert.Equal(20, mask.XYMaskData.YMax);
+
+                PWR2App.Application.StressMode = false;
+                Host.On(() => Host.Click((Control)Field(pane, "m_objEnableButton")));
+                Assert.Equal("Fail", MaskTest());
+                Host.On(() => Host.Click((Control)Field(pane, "m_objEnableButton")));
+            }
+            finally
+            {
+                PWR2App.Application.StressMode = false;
+            }
+        }
     }
 }

@@ -137,6 +137,8 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots.Mask
             System.IO.FileStream fileStream = null;
             try
             {
+                m_MaskArray = this.XYMaskData.FailPolygon;
+                m_MaskArrayLength = this.XYMaskData.FailPolygonLength;
                 // FileMode.Create replaces any existing file with the same name.
                 fileStream = new System.IO.FileStream(m_strmaskFilename, System.IO.FileMode.Create);
                 System.IO.BinaryWriter writer = new System.IO.BinaryWriter(new System.IO.BufferedStream(fileStream, 512000));
