@@ -369,5 +369,37 @@ namespace PWR.Tests
             Assert.Equal(DbMicroAmps(2.30 * Math.Sqrt(2)), double.Parse(third[2], CultureInfo.InvariantCulture), 1);
             Assert.Equal("Pass", third[4]);
         }
+
+        [Fact]
+        public void CurrentHarmonicsScalesTheHarmonicsByTheEditedImpedanceTable()
+        {
+            // "Use Impedance Table" on, the impedance table editor's OK with a ratio of 2 at the 3rd harmonic.
+            Scope.Start(LineWithHarmonics(5000));
+            CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
+            double[] original = (double[])inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray.Clone();
+            double[] edited = (double[])original.Clone();
+            edited[2] = 2;
+            try
+            {
+                Scope.On(() =>
+                {
+                    inputs.CurrentHarmonicsIProbeTableEnabled = true;
+                    inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(edited);
+                });
+                Scope.Single(Constants.CURRENT_HARMONICS, null);
+
+                double[] measured = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface.CurrentHarmonicsMeasuredValuesAsArray;
+                Assert.Equal(DbMicroAmps(2 * 0.6), measured[2], 1);
+                Assert.Equal(DbMicroAmps(original[4] * 0.4), measured[4], 1);
+            }
+            finally
+            {
+                Scope.On(() =>
+                {
+                    inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(original);
+                    inputs.CurrentHarmonicsIProbeTableEnabled = false;
+                });
+            }
+        }
     }
 }
