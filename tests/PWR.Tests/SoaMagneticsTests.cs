@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -473,6 +474,54 @@ namespace PWR.Tests
             finally
             {
                 PWR2App.Application.StressMode = false;
+            }
+        }
+    
+        /// <summary>Runs SOA and saves the full-screen plot's data as the Save button does with the file the save
+        /// dialog returns; gives the plot's X axis (max, min) and the number of points drawn.</summary>
+        static double[] SavePlot(string dir, string path)
+        {
+            Host.Start(dir);
+            Host.Single(Constants.SOA, null);
+            SOA_BH_PlotOCW full = (SOA_BH_PlotOCW)Pane("m_SOAPlotPanel");
+            Host.On(() => full.SaveData(path));
+            using (BinaryReader saved = new BinaryReader(File.OpenRead(path)))
+            {
+                double xMax = saved.ReadDouble(), xMin = saved.ReadDouble();
+                saved.ReadDouble(); saved.ReadDouble(); saved.ReadBoolean(); saved.ReadBoolean();
+                int drawn = 0;
+                for (int i = 0; i < 570 * 570; i++) if (saved.ReadDouble() > 0) drawn++;
+                return new double[] { xMax, xMin, drawn };
+            }
+        }
+
+        [Fact]
+        public void OverlayShowsTheSavedPlotsWithinCommonLimits()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j3-plt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            double[] low = SavePlot(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent), Path.Combine(dir, "low.plt"));
+            double[] high = SavePlot(Waveforms(Dt, Points, k => 2 * SwitchVoltage(k), SwitchCurrent), Path.Combine(dir, "high.plt"));
+            Assert.InRange(low[0], 100, 200);
+            Assert.InRange(high[0], 200, 400);
+            Assert.True(low[2] > 0 && high[2] > 0);
+
+            Host.On(() => Host.Click((Control)Field(Pane("m_SOAConfigPane"), "m_objSOAOverlayButton")));
+            SOAOverlayOCW overlay = Host.Window.SOAOverlayOCW;
+            try
+            {
+                Assert.True(overlay.Visible);
+                Host.On(() => Host.Click((Control)Field(overlay, "m_objRecentButton")));
+                Zalrotor.Scope.Applications.PWR.XYplots.XYOverlayModel model = PWR2App.Application.XYPlotController.XYPlotModel.XYOverlayController.XYOverlayModel;
+                Assert.Contains(Path.Combine(dir, "low.plt"), model.FilePaths.Values.Cast<string>());
+                Assert.Contains(Path.Combine(dir, "high.plt"), model.FilePaths.Values.Cast<string>());
+                Assert.Equal(high[0], model.LimitsData.XMax);
+                Assert.Equal(Math.Min(low[1], high[1]), model.LimitsData.XMin);
+                Assert.Empty(Host.Errors());
+            }
+            finally
+            {
+                Host.On(() => overlay.Visible = false);
             }
         }
     }
