@@ -121,9 +121,9 @@ namespace PWR.Tests
 				Thread.Sleep(50);
 			}
 
-			Assert.True(started);
+			Assert.True(started, "no sequence started; state " + sequencer.GetActiveStateName() + ", mode " + sequencer.GetSequencingMode());
 			Assert.Equal(Sequencer.m_ready, sequencer.GetActiveStateName());
-			Assert.True(results);
+			Assert.True(results, "no Switching Loss results");
 			Assert.NotNull(AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_TOTAL_LOSS));
 		}
 	}

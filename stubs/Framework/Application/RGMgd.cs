@@ -1,6 +1,8 @@
 // Stand-in for the oscilloscope host's report generator (Zalrotor.Scope.Applications.RG.RGMgd): it writes a
-// report file from the data table it is given, shows and prints reports, and edits template and layout files.
+// report file from a template and the data table it is given, shows and prints the reports, and edits template
+// and layout files.
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -12,19 +14,24 @@ namespace Zalrotor.Scope.Applications.RG
 	public class RGMgd
 	{
 		private string appName = "";
+		private string reportFolder = "";
+		private readonly Hashtable lastReports = new Hashtable();
 
-		/// <summary>Prepares the generator for an application.</summary>
+		/// <summary>Prepares the generator for an application; its reports go to the application's
+		/// ReportGenerator\Reports folder.</summary>
 		public void InitRG(string p_appName)
 		{
 			appName = p_appName;
+			reportFolder = "C:/BeltaraApplications/" + p_appName + "/ReportGenerator/Reports";
 		}
 
-		/// <summary>Writes the report: a heading, then one line per row of the table with the cells separated by
-		/// tabs.</summary>
-		public void GenerateReport(string reportFile, string[,] data)
+		/// <summary>Writes a new report from the template and the data table: a heading naming the template, then
+		/// one line per row of the table with the cells separated by tabs. The template is left as it is.</summary>
+		public void GenerateReport(string templateFile, string[,] data)
 		{
 			StringBuilder text = new StringBuilder();
-			text.Append(appName).Append(" report, ").Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")).Append("\r\n\r\n");
+			text.Append(appName).Append(" report from ").Append(NameOf(templateFile)).Append(", ")
+				.Append(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")).Append("\r\n\r\n");
 			if (data != null)
 			{
 				for (int row = 0; row < data.GetLength(0); row++)
@@ -40,27 +47,31 @@ namespace Zalrotor.Scope.Applications.RG
 					text.Append("\r\n");
 				}
 			}
-			string folder = Path.GetDirectoryName(reportFile);
-			if (!string.IsNullOrEmpty(folder))
-			{
-				Directory.CreateDirectory(folder);
-			}
+			Directory.CreateDirectory(reportFolder);
+			string reportFile = Path.Combine(reportFolder, Path.GetFileNameWithoutExtension(NameOf(templateFile)) + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".txt");
 			File.WriteAllText(reportFile, text.ToString());
+			lock (lastReports)
+			{
+				lastReports[templateFile] = reportFile;
+			}
 		}
 
-		public void LoadReport(string reportFile)
+		/// <summary>Shows the report last generated from the template.</summary>
+		public void LoadReport(string templateFile)
 		{
-			new FileEditor(reportFile, true).Show();
+			new FileEditor(ReportOf(templateFile), true).Show();
 		}
 
-		public void PrintReport(string reportFile)
+		/// <summary>Prints the report last generated from the template.</summary>
+		public void PrintReport(string templateFile)
 		{
+			string reportFile = ReportOf(templateFile);
 			string[] lines = File.ReadAllLines(reportFile);
 			int next = 0;
 			using (PrintDocument document = new PrintDocument())
 			using (Font font = new Font(FontFamily.GenericMonospace, 9))
 			{
-				document.DocumentName = Path.GetFileName(reportFile);
+				document.DocumentName = NameOf(reportFile);
 				document.PrintPage += delegate(object sender, PrintPageEventArgs e)
 				{
 					float y = e.MarginBounds.Top;
@@ -74,6 +85,25 @@ namespace Zalrotor.Scope.Applications.RG
 				};
 				document.Print();
 			}
+		}
+
+		private string ReportOf(string templateFile)
+		{
+			lock (lastReports)
+			{
+				string reportFile = (string)lastReports[templateFile];
+				if (reportFile == null)
+				{
+					throw new FileNotFoundException("No report has been generated from " + templateFile);
+				}
+				return reportFile;
+			}
+		}
+
+		/// <summary>The file name of a path written with '\\' or '/' separators.</summary>
+		private static string NameOf(string path)
+		{
+			return Path.GetFileName(path.Replace('\\', '/'));
 		}
 
 		public void NewTemplate()
