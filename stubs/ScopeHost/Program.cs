@@ -17,6 +17,10 @@ namespace ScopeHost
 		public static Form MainForm { get; private set; }
 		public static PWRBeltaraApplication Application { get; private set; }
 
+		/// <summary>The help file and topic the main window was last asked to show.</summary>
+		public static string LastHelpFile { get; private set; }
+		public static string LastHelpContextID { get; private set; }
+
 		/// <summary>Loads the instrument's waveforms from the folder, creates the registry, device, main form and
 		/// application, and puts the application's menu items on the main form's menu.</summary>
 		public static PWRBeltaraApplication Setup(string waveformFolder)
@@ -56,6 +60,8 @@ namespace ScopeHost
 
 			public void ShowHelpByContextID(string p_strHelpFile, string p_strContextID)
 			{
+				LastHelpFile = p_strHelpFile;
+				LastHelpContextID = p_strContextID;
 				Help.ShowHelp(this, p_strHelpFile, HelpNavigator.TopicId, p_strContextID);
 			}
 		}
