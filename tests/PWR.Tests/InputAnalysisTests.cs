@@ -11,6 +11,7 @@ using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
+using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.Util;
@@ -109,6 +110,18 @@ namespace PWR.Tests
                 return null;
             }
 
+            /// <summary>The first control of the named type in the tree.</summary>
+            public static Control FindOfType(Control c, string typeName)
+            {
+                if (c.GetType().Name == typeName) return c;
+                foreach (Control child in c.Controls)
+                {
+                    Control found = FindOfType(child, typeName);
+                    if (found != null) return found;
+                }
+                return null;
+            }
+
             static MenuItem Menu(Menu.MenuItemCollection items, string text)
             {
                 foreach (MenuItem item in items)
@@ -139,12 +152,22 @@ namespace PWR.Tests
                 bool enabled = false;
                 Wait(() => { On(() => enabled = single.Enabled); return enabled; }, 10);
                 int before = sequences;
-                On(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(single, new object[] { EventArgs.Empty }));
+                On(() => Click(single));
                 Wait(() => sequences > before, 180);
                 Thread.Sleep(500);
                 On(AnswerMessages);
                 lock (Messages) return string.Join("\n", Messages);
             }
+        }
+
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        static void Click(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
         }
 
         /// <summary>Writes CHn.csv files ("time,value") sampled at dt into a new folder.</summary>
@@ -241,6 +264,19 @@ namespace PWR.Tests
             Assert.Equal(1.0, peaks[0][0], 2);
             Assert.Equal(0.5, peaks[1][0], 2);
             Assert.Equal(0.25, peaks[2][0], 2);
+
+            // The Results tab's marker starts on the highest peak; Next moves it to the next one.
+            Control panel = Scope.FindOfType(Scope.Window, "SpectralAnalysisHSPlotPanel");
+            BeltaraGrid marker = (BeltaraGrid)Field(panel, "m_objMarkerValueGrid");
+            string before = null, after = null;
+            Scope.On(() =>
+            {
+                before = marker[1, 0].Value + " " + marker[1, 1].Value;
+                Click((Control)Field(panel, "m_objNextButton"));
+                after = marker[1, 0].Value + " " + marker[1, 1].Value;
+            });
+            Assert.Equal("10.000k Hz 1.0000 V", before);
+            Assert.Equal("30.000k Hz 500.00m V", after);
         }
 
         [Fact]
