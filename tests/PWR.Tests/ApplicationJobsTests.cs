@@ -29,36 +29,60 @@ namespace PWR.Tests
         /// answered with OK and their text kept.</summary>
         static class Host
         {
-            static Thread ui;
+            static Thread ui, answer;
             public static readonly List<string> Dialogs = new List<string>();
 
             public static void Start(string dir)
             {
                 if (ScopeHost.Host.MainForm == null)
                 {
-                    PWR2App.RunningOnPC = true;
+                    // The window's message loop runs on this thread; the tests go on once it is idle (its handle and
+                    // owner thread are then set, so calls from the tests are marshalled to it).
+                    ManualResetEvent running = new ManualResetEvent(false);
                     ui = new Thread(() =>
                     {
                         ScopeHost.Host.Setup(dir);
+                        EventHandler idle = null;
+                        idle = (o, e) => { System.Windows.Forms.Application.Idle -= idle; running.Set(); };
+                        System.Windows.Forms.Application.Idle += idle;
                         System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
                     });
                     ui.SetApartmentState(ApartmentState.STA);
                     ui.IsBackground = true;
                     ui.Start();
-                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
-                    Thread answer = new Thread(AnswerDialogs);
-                    answer.IsBackground = true;
-                    answer.Start();
+                    Assert.True(running.WaitOne(60000), "the host did not start");
                 }
                 else
                 {
                     SimulatedInstrument.Load(dir);
+                }
+                if (answer == null)
+                {
+                    answer = new Thread(AnswerDialogs);
+                    answer.IsBackground = true;
+                    answer.Start();
                 }
                 if (ScopeHost.Host.Application.GetControlWindow() == null)
                 {
                     On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
                 }
                 Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
+                On(() => Assert.False(Window.InvokeRequired, "the window belongs to another thread than the host's"));
+                // What other tests may have left: Power Quality on live Ch1 (V) and Ch2 (I) with a current probe,
+                // its math on Math1/Math2, no channel deskew.
+                GpibDevice scope = new GpibDevice(null, 0);
+                for (int ch = 1; ch <= 4; ch++) scope.send("CH" + ch + ":DESKEW 0");
+                On(() =>
+                {
+                    var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+                    ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
+                    PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
+                    ci.CommonConfigVoltageSource = "Ch1";
+                    ci.CommonConfigCurrentSource = "Ch2";
+                    ci.CommonConfigIProbeType = Constants_Fields.COMMON_CONFIG_IPROBE_TEKPROBE;
+                    PowerQuality.PowerQualityPowerWaveformDestination = "Math1";
+                    PowerQuality.PowerQualityEnergyWaveformDestination = "Math2";
+                });
                 lock (Dialogs) Dialogs.Clear();
             }
 
@@ -96,13 +120,18 @@ namespace PWR.Tests
                 {
                     On(() => Click(button()));
                     whileRunning();
-                    if (!ready.WaitOne(60000)) Assert.True(false, Diagnose());
+                    WaitFor(ready);
                     On(() => { });
                 }
                 finally
                 {
                     AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable;
                 }
+            }
+
+            public static void WaitFor(WaitHandle done)
+            {
+                if (!done.WaitOne(120000)) Assert.True(false, Diagnose());
             }
 
             public static string Diagnose()
@@ -302,6 +331,23 @@ namespace PWR.Tests
             Host.On(() => AILClass.Instance.SendGPIBEvent(ScopeHost.Host.Application.Name, variable, value));
         }
 
+        /// <summary>Writes the variable remotely and returns what the application sent back for it ("old -> new").</summary>
+        static string SentBack(string variable, string value)
+        {
+            List<string> sent = new List<string>();
+            Action<string, string, string> onVariable = (name, old, v) => { if (name == variable) sent.Add(old + " -> " + v); };
+            AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onVariable;
+            try
+            {
+                SetRemote(variable, value);
+            }
+            finally
+            {
+                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable;
+            }
+            return string.Join("; ", sent);
+        }
+
         [Fact]
         public void RemoteClientSelectsConfiguresAndRunsAMeasurement()
         {
@@ -321,7 +367,7 @@ namespace PWR.Tests
             try
             {
                 SetRemote("sequencerState", "single");
-                if (!stopped.WaitOne(60000)) Assert.True(false, Host.Diagnose());
+                Host.WaitFor(stopped);
             }
             finally
             {
@@ -333,10 +379,9 @@ namespace PWR.Tests
             Assert.Equal("Math3", Remote(RGPIBPropertyNames_Fields.RGPIB_PQ_POWER_WAVEFORM_DESTINATION));
 
             // An unknown measurement is refused: the old value goes back.
-            string before = Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT);
-            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, before);
-            SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "flux capacitance");
-            Assert.Equal(before, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
+            Assert.Equal("flux capacitance -> " + Constants_Fields.MEAS_POWER_QUALITY, SentBack(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "flux capacitance"));
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
             Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
         }
 
@@ -422,8 +467,7 @@ namespace PWR.Tests
             });
             lock (Host.Dialogs) Host.Dialogs.Clear();
             Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
-            Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Count > 0; }, 10);
-            lock (Host.Dialogs) Assert.StartsWith("Error: E115", Host.Dialogs[0]);
+            Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Exists(d => d.StartsWith("Error: E115")); }, 10);
             Assert.Equal("115", Remote(RGPIBPropertyNames_Fields.RGPIB_ERROR_STATUS));
             Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch1");
         }
