@@ -337,6 +337,14 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void TotalPowerQualityOnLessThanACycleGivesError204()
+        {
+            // 18 ms of the 50 Hz line: the power quality part, at the fixed line frequency, finds no whole cycle.
+            Scope.Start(LineWithHarmonics(900));
+            Assert.Contains("E204", Scope.Single(Constants.TOTAL_POWER_QUALITY, null));
+        }
+
+        [Fact]
         public void SwitchingRippleIsThePeakToPeakOfTheSupply()
         {
             Scope.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
