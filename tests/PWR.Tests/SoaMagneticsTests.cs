@@ -238,6 +238,29 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void MagneticLossWithASecondWindingAddsItsCurrent()
+        {
+            // The second winding (Ch3, one turn like the first) carries 0.5 A in phase: 10 V x 0.5 A = 5 W more.
+            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent, k => Square(k) / 20));
+            Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
+            try
+            {
+                Host.Single(Constants.MAGNETIC_LOSS, () =>
+                {
+                    core.CoreSaturationMagneticLossMWEnabled = true;
+                    core.CoreSaturationMagneticLossMWPromptEnabled = false;
+                });
+                Assert.Equal("Ch3", core.CoreSaturationMagneticLossMWSimCurSrc2);
+                Assert.Equal(V * V / R + V * V / 20, Value(Remote("magLossPowerLoss")), 2);
+                Assert.Empty(Host.Errors());
+            }
+            finally
+            {
+                Host.On(() => core.CoreSaturationMagneticLossMWEnabled = false);
+            }
+        }
+
+        [Fact]
         public void MagneticPropertyGivesTheBHLoopOfTheCore()
         {
             // 10 turns on a core of 1 cm2 and 10 cm: B = integral(v)/(N A), H = N i / l.
@@ -522,6 +545,60 @@ namespace PWR.Tests
             finally
             {
                 Host.On(() => overlay.Visible = false);
+            }
+        }
+    
+        /// <summary>Clicks the radio button with that text on a configuration pane's button pad.</summary>
+        static void Choose(object pane, string pad, string handler, string text)
+        {
+            foreach (Control c in ((Control)Field(pane, pad)).Controls)
+            {
+                Zalrotor.Scope.UI.CommonControls.BeltaraRadioButton button = c as Zalrotor.Scope.UI.CommonControls.BeltaraRadioButton;
+                if (button != null && button.ButtonText == text)
+                {
+                    pane.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, new object[] { button, EventArgs.Empty });
+                    return;
+                }
+            }
+            Assert.True(false, text);
+        }
+
+        [Fact]
+        public void SoaWithCursorGatingPlotsThePathBetweenTheCursors()
+        {
+            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
+            object pane = Pane("m_SOAConfigPane");
+            try
+            {
+                Host.On(() => Choose(pane, "m_objCursorGatingButtonPad", "m_objCursorGatingButtonPad_ButtonClicked", "On"));
+                Assert.Equal("Gated", Remote("soaPlotType"));
+                // The user puts the cursors on the first quarter period: the switch goes from (100 V, 0 A) to (55 V, 5 A).
+                beltara.tds.proxies.CursorSystemProxy cursors = beltara.tds.proxies.CursorSystemProxy.GetCursorSystemProxy();
+                cursors.Function = "VBARS";
+                cursors.VbarsPosition1AsPercent = 0;
+                cursors.VbarsPosition2AsPercent = 100.0 * Period / 4 / Points;
+                Host.Single(Constants.SOA, null);
+
+                Zalrotor.Scope.Applications.PWR.XYplots.XYData xy = PWR2App.Application.XYPlotController.XYPlotModel.XYData;
+                Assert.InRange(xy.RecordLength, Period / 4 - 1, Period / 4 + 1);
+                // The axes span the whole record (10..100 V, 0..10 A); the points plotted are the gated ones.
+                Assert.Equal(10, xy.XdataMin, 1);
+                double vMin = double.MaxValue, vMax = double.MinValue, iMax = double.MinValue;
+                for (int k = 0; k < xy.RecordLength; k++)
+                {
+                    double v = xy.XOriginalData[k] * xy.VertScaleX - xy.VertOffsetX, i = xy.YOriginalData[k] * xy.VertScaleY - xy.VertOffsetY;
+                    vMin = Math.Min(vMin, v); vMax = Math.Max(vMax, v); iMax = Math.Max(iMax, i);
+                }
+                Assert.InRange(vMin, 54, 56);
+                Assert.InRange(vMax, 99, 101);
+                Assert.InRange(iMax, 4.9, 5.1);
+                // The one message is the prompt to place the cursors, answered with OK.
+                Assert.Equal(new[] { "Place the cursors at the appropriate region of the waveform." }, Host.Errors());
+            }
+            finally
+            {
+                Host.On(() => Choose(pane, "m_objCursorGatingButtonPad", "m_objCursorGatingButtonPad_ButtonClicked", "Off"));
             }
         }
     }

@@ -341,6 +341,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             ArrayList chunkVector = WMFCMmodule.ChuckVector;
 		
 		    aWfmController.SourceChunking = source;
+		    aNewWfm = PWR2App.Application.WfmController.SourceChunkingWfm;
 		    int startIndex = 0;
 		    int stopIndex = 0;
 		    int counter = WMFCMmodule.NumberOfChunks;
