@@ -452,6 +452,20 @@ namespace PWR.Tests
             }
         }
     
+        [Fact]
+        public void MaskEditorKeepsEachLimitAboveItsMinimum()
+        {
+            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            SOAMaskEditorOCW editor = (SOAMaskEditorOCW)Field(Pane("m_SOAConfigPane"), "m_objSOAMaskEditor");
+            Zalrotor.Scope.Applications.PWR.XYplots.Mask.XYMaskData limits = PWR2App.Application.XYPlotController.XYMaskController.XyMaskModel.XYMaskData;
+            Host.On(() => { Knob(editor, "m_xMin", 10); Knob(editor, "m_xMax", 200); });
+            Host.On(() => Knob(editor, "m_xMax", 5));
+            Assert.Equal(200, limits.XMax);
+            Assert.Equal(200, ((Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl)Field(editor, "m_xMax")).Model.Value);
+            Assert.Contains("Max should be greater than Min.", Host.Errors());
+            Host.On(() => Knob(editor, "m_xMin", 0));
+        }
+
         /// <summary>A remote client writes the application's variable; the host passes it on.</summary>
         static void RemoteWrite(string variable, string value)
         {
