@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using beltara.api.gpib;
 using Xunit;
 using Zalrotor.Scope.Applications.PWR;
-using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.PWR.deskew;
 using Zalrotor.Scope.Applications.PWR.meas;
@@ -43,38 +42,41 @@ namespace PWR.Tests
             return dir;
         }
 
-        /// <summary>The start's setup on its own UI thread as the program runs it, the control window opened from the
-        /// menu; errors the application reports while sequencing are kept.</summary>
         static readonly List<string> Dialogs = new List<string>();
         static Thread answer;
 
+        /// <summary>The start's setup on its own UI thread as the program runs it, the control window opened from the
+        /// menu; the dialogs the application opens are answered with their default button and their text kept.</summary>
         static void Start(string dir)
         {
             if (ScopeHost.Host.MainForm == null)
             {
+                // Waits for the message loop: a handle seen half made would let Invoke run on the calling thread.
+                bool running = false;
                 Thread ui = new Thread(() =>
                 {
                     ScopeHost.Host.Setup(dir);
+                    System.Windows.Forms.Application.Idle += delegate { running = true; };
                     System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
                 });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.IsBackground = true;
                 ui.Start();
-                Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                Wait(() => running, 60);
             }
             else
             {
                 SimulatedInstrument.Load(dir);
-            }
-            if (ScopeHost.Host.Application.GetControlWindow() == null)
-            {
-                On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
             }
             if (answer == null)
             {
                 answer = new Thread(AnswerDialogs);
                 answer.IsBackground = true;
                 answer.Start();
+            }
+            if (ScopeHost.Host.Application.GetControlWindow() == null)
+            {
+                On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
             }
             lock (Dialogs) Dialogs.Clear();
         }
