@@ -80,6 +80,9 @@ namespace ScopeHost
 			}
 			Host.Setup(args[at + 1]);
 			System.Windows.Forms.Application.Run(Host.MainForm);
+			// Ends at once: left to the runtime's shutdown, Mono finalizes the windows' drawing buffers after the
+			// display connection is closed and fails.
+			Environment.Exit(0);
 			return 0;
 		}
 	}
