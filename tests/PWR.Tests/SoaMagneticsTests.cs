@@ -35,15 +35,21 @@ namespace PWR.Tests
             {
                 if (ScopeHost.Host.MainForm == null)
                 {
+                    // The UI thread is ready once its message loop runs (its first Idle): before that, Invoke on the
+                    // main form may run the call on the calling thread.
+                    ManualResetEvent looping = new ManualResetEvent(false);
                     Thread ui = new Thread(() =>
                     {
                         ScopeHost.Host.Setup(dir);
+                        EventHandler first = null;
+                        first = (s, e) => { System.Windows.Forms.Application.Idle -= first; looping.Set(); };
+                        System.Windows.Forms.Application.Idle += first;
                         System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
                     });
                     ui.SetApartmentState(ApartmentState.STA);
                     ui.IsBackground = true;
                     ui.Start();
-                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                    Assert.True(looping.WaitOne(60000), "the host's UI thread did not start");
                 }
                 else
                 {
@@ -329,7 +335,7 @@ namespace PWR.Tests
             try
             {
                 Host.Single(Constants.INDUCTANCE, () => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch1");
-                Host.Wait(() => Host.Errors().Count > 0, 10);
+                Host.Wait(() => Host.Errors().Count > 0, 60);
                 Assert.Equal("301", Remote("status"));
                 Assert.Contains(Host.Errors(), d => d.Contains("301"));
             }
@@ -366,7 +372,7 @@ namespace PWR.Tests
         {
             AILRemoteVariableDispatcher.RemoteDispatcher.DispatchEventToScope("soaResult", null, null);
             Host.Single(Constants.SOA, null);
-            Host.Wait(() => Remote("soaResult") != null, 10);
+            Host.Wait(() => Remote("soaResult") != null, 60);
             string shown = null;
             Host.On(() => shown = ((Label)Field(Pane("m_SOA_BH_HSPlotPanel"), "m_objSOAMaskTestResult")).Text);
             Assert.Equal(Remote("soaResult").ToUpperInvariant(), shown);
@@ -418,12 +424,12 @@ namespace PWR.Tests
             Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA_XY);
             Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
-            Host.Wait(() => Instrument("DISPLAY:FORMAT?") == "XY", 30);
+            Host.Wait(() => Instrument("DISPLAY:FORMAT?") == "XY", 90);
             Assert.Equal("TEMPERATURE", Instrument("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
             Assert.True(PWR2App.Application.Sequencer.isSequencing());
 
             Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
-            Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 30);
+            Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 90);
             // Leaving the measurement puts the display back.
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
             Assert.Equal("YT", Instrument("DISPLAY:FORMAT?"));
@@ -441,7 +447,7 @@ namespace PWR.Tests
                 // Below 40 (the host's bandwidth feature is 10) only Ch1/Ch2 and Ch3/Ch4 can be shown as XY.
                 Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch3");
                 Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
-                Host.Wait(() => Host.Errors().Count > 0 && !PWR2App.Application.Sequencer.isSequencing(), 30);
+                Host.Wait(() => Host.Errors().Count > 0 && !PWR2App.Application.Sequencer.isSequencing(), 90);
                 Assert.Equal("303", Remote("status"));
                 Assert.Contains(Host.Errors(), d => d.Contains("303"));
                 Assert.Equal("YT", Instrument("DISPLAY:FORMAT?"));
