@@ -52,7 +52,9 @@ namespace PWR.Tests
                     ui.SetApartmentState(ApartmentState.STA);
                     ui.IsBackground = true;
                     ui.Start();
-                    Wait(() => mainForm != null && mainForm.IsHandleCreated, 60);
+                    // Under Mono the handle exists a moment before the form knows its thread; until then Invoke
+                    // would run the action on the calling thread and the windows it makes would belong to it.
+                    Wait(() => mainForm != null && mainForm.IsHandleCreated && mainForm.InvokeRequired, 60);
                     On(() => Menu(mainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
                     Assert.NotNull(Window);
                     Sequencer sequencer = PWR2App.Application.Sequencer.SequencerInstance;
