@@ -79,7 +79,7 @@ namespace PWR.Tests
 				ui.IsBackground = true;
 				ui.Start();
 				DateTime ready = DateTime.Now.AddSeconds(60);
-				while (ScopeHost.Host.MainForm == null || !ScopeHost.Host.MainForm.IsHandleCreated)
+				while (ScopeHost.Host.MainForm == null || !ScopeHost.Host.MainForm.IsHandleCreated || !ScopeHost.Host.MainForm.InvokeRequired)
 				{
 					Assert.True(DateTime.Now < ready, "host window not up");
 					Thread.Sleep(50);
