@@ -412,7 +412,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			string verticalscale = m_objFormatter.stringForValue();
 
 
-			// The frequency per division uses the four-digit scientific formatter, not m_objFormatter.
+			// The frequency per division uses the same four-digit scientific formatter.
 			m_objFormatter.setValueToConvert((PSPlotModel.PSModel.MaxFrequency - PSPlotModel.PSModel.MinFrequency) / 10 );
 			string horizontalscale = m_objFormatter.stringForValue();
 
