@@ -94,7 +94,7 @@ namespace Zalrotor.Scope.Applications.AILClassLibrary
 			}
 			RemoteApp = true;
 			application.Activate();
-			string oldValue = AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+			string oldValue = AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable) ?? "";
 			application.SendGPIBEvent(variable, oldValue, newValue);
 		}
 
