@@ -1,12 +1,16 @@
 // Stand-in for the oscilloscope's host program: the start. It does the host's part and no more: it loads the
 // simulated instrument, creates the registry and device, the main form (the applications' parent form) and the
 // application, and merges the application's menu items into its menu. A click on them goes to the application,
-// which asks the host (AILClass.ActivateApplication) to create and show its control window.
+// which asks the host (AILClass.ActivateApplication) to create and show its control window. Its File menu saves
+// and recalls the application's setup; Utilities > Remote Variable writes a remote variable as a remote client does
+// and lists what the application sends back.
 using System;
+using System.IO;
 using System.Windows.Forms;
 using beltara.api.gpib;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.Util;
 using Zalrotor.Scope.UI.Interface;
 
 namespace ScopeHost
@@ -48,6 +52,44 @@ namespace ScopeHost
 			return Application;
 		}
 
+		/// <summary>File > Save Setup: the application saves its part of the setup as "&lt;setup&gt;_&lt;its name&gt;.xml".</summary>
+		public static void SaveSetup(string path)
+		{
+			Application.SaveState(Path.ChangeExtension(path, null));
+		}
+
+		/// <summary>File > Recall Setup. Returns null, or why the setup could not be recalled.</summary>
+		public static string RecallSetup(string path)
+		{
+			try
+			{
+				Application.RecallState(Path.ChangeExtension(path, null));
+				return null;
+			}
+			catch (Exception e)
+			{
+				return e.Message;
+			}
+		}
+
+		/// <summary>File > Default Setup.</summary>
+		public static void DefaultSetup()
+		{
+			Application.RecallDefaultState();
+		}
+
+		/// <summary>A remote client writes the application's variable.</summary>
+		public static void SetRemoteVariable(string name, string value)
+		{
+			AILClass.Instance.SendGPIBEvent(Application.Name, name, value);
+		}
+
+		/// <summary>The value the variable holds (the last one the application sent or a client wrote), or null.</summary>
+		public static string RemoteVariable(string name)
+		{
+			return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(name);
+		}
+
 		/// <summary>The host's main window.</summary>
 		private class MainWindow : Form, IBeltaraScope
 		{
@@ -56,6 +98,22 @@ namespace ScopeHost
 				Text = "Oscilloscope";
 				Size = new System.Drawing.Size(1024, 768);
 				Menu = new MainMenu();
+				MenuItem file = Menu.MenuItems.Add("&File");
+				file.MenuItems.Add("&Save Setup...", delegate
+				{
+					using (SaveFileDialog d = new SaveFileDialog { Filter = "Setup files (*.set)|*.set" })
+						if (d.ShowDialog(this) == DialogResult.OK) SaveSetup(d.FileName);
+				});
+				file.MenuItems.Add("&Recall Setup...", delegate
+				{
+					using (OpenFileDialog d = new OpenFileDialog { Filter = "Setup files (*.set)|*.set", CheckFileExists = false })
+					{
+						string error = d.ShowDialog(this) == DialogResult.OK ? RecallSetup(d.FileName) : null;
+						if (error != null) MessageBox.Show(this, error, "Recall Setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
+				});
+				file.MenuItems.Add("&Default Setup", delegate { DefaultSetup(); });
+				Menu.MenuItems.Add("&Utilities").MenuItems.Add("&Remote Variable...", delegate { new RemoteVariableWindow().Show(this); });
 			}
 
 			public void ShowHelpByContextID(string p_strHelpFile, string p_strContextID)
@@ -64,6 +122,30 @@ namespace ScopeHost
 				LastHelpContextID = p_strContextID;
 				Help.ShowHelp(this, p_strHelpFile, HelpNavigator.TopicId, p_strContextID);
 			}
+		}
+	}
+
+	/// <summary>Writes a remote variable by name and value and lists what the application sends back.</summary>
+	class RemoteVariableWindow : Form
+	{
+		readonly TextBox sent = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill };
+		readonly Action<string, string, string> onVariable;
+
+		public RemoteVariableWindow()
+		{
+			Text = "Remote Variable";
+			Size = new System.Drawing.Size(480, 360);
+			TextBox name = new TextBox { Width = 160 }, value = new TextBox { Width = 160 };
+			Button send = new Button { Text = "Send" };
+			send.Click += delegate { Host.SetRemoteVariable(name.Text, value.Text); };
+			FlowLayoutPanel line = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
+			line.Controls.AddRange(new Control[] { new Label { Text = "Name", AutoSize = true }, name, new Label { Text = "Value", AutoSize = true }, value, send });
+			Controls.Add(sent);
+			Controls.Add(line);
+			AcceptButton = send;
+			onVariable = (n, o, v) => BeginInvoke((MethodInvoker)delegate { sent.AppendText(n + " = " + v + Environment.NewLine); });
+			AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onVariable;
+			FormClosed += delegate { AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable; };
 		}
 	}
 

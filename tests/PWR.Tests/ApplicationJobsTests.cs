@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
-using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas;
@@ -214,7 +213,7 @@ namespace PWR.Tests
 
         static string Remote(string variable)
         {
-            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+            return ScopeHost.Host.RemoteVariable(variable);
         }
 
         static PWRQualityAlgo PowerQuality
@@ -284,11 +283,11 @@ namespace PWR.Tests
                 PowerQuality.PowerQualityPowerWaveformDestination = "Math3";
                 PowerQuality.PowerQualityEnergyWaveformDestination = "Math4";
                 PWR2App.Application.Sequencer.setSequencingMode(Sequencer.m_freeRun);
-                Assert.True(ScopeHost.Host.Application.SaveState(setup));
+                ScopeHost.Host.SaveSetup(setup + ".set");
             });
             Assert.True(File.Exists(setup + "_" + PWR2App.Application.Name + ".xml"));
 
-            Host.On(() => Assert.True(ScopeHost.Host.Application.RecallDefaultState()));
+            Host.On(() => Host.Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Default Setup").PerformClick());
             Assert.Equal(Constants.SWITCHING_LOSS, PWR2App.Application.PWRMeasurementController.MeasurementName);
             Assert.Equal("Ch1", ci.CommonConfigVoltageSource);
             Assert.Equal("Ch2", ci.CommonConfigCurrentSource);
@@ -298,7 +297,7 @@ namespace PWR.Tests
 
             // Ref sources in between, then the saved (live) setup again.
             Host.On(() => ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_REF);
-            Host.On(() => Assert.True(ScopeHost.Host.Application.RecallState(setup)));
+            Host.On(() => Assert.Null(ScopeHost.Host.RecallSetup(setup + ".set")));
             Assert.Equal(Constants_Fields.SOURCE_TYPE_LIVE, ci.CommonConfigSourceType);
             Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
             Assert.Equal("Ch3", ci.CommonConfigVoltageSource);
@@ -322,13 +321,13 @@ namespace PWR.Tests
             Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
             Assert.Equal(4.0, double.Parse(new GpibDevice(null, 0).getReplyForQuery("CH4:PROBEFUNC:EXTATTEN?"), CultureInfo.InvariantCulture));
             Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
-            Host.On(() => ScopeHost.Host.Application.RecallDefaultState());
+            Host.On(() => ScopeHost.Host.DefaultSetup());
         }
 
         /// <summary>A remote client writes the application's variable through the host.</summary>
         static void SetRemote(string variable, string value)
         {
-            Host.On(() => AILClass.Instance.SendGPIBEvent(ScopeHost.Host.Application.Name, variable, value));
+            Host.On(() => ScopeHost.Host.SetRemoteVariable(variable, value));
         }
 
         /// <summary>Writes the variable remotely and returns what the application sent back for it ("old -> new").</summary>
@@ -352,6 +351,8 @@ namespace PWR.Tests
         public void RemoteClientSelectsConfiguresAndRunsAMeasurement()
         {
             Host.Start(FourSines());
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "line ripple");
+            Assert.Equal(Constants.LINE_RIPPLE, PWR2App.Application.PWRMeasurementController.MeasurementName);
             SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "power quality");
             Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
             SetRemote(RGPIBPropertyNames_Fields.RGPIB_COMMON_CONFIG_VOLTAGE_SOURCE, "ch3");
@@ -379,10 +380,37 @@ namespace PWR.Tests
             Assert.Equal("Math3", Remote(RGPIBPropertyNames_Fields.RGPIB_PQ_POWER_WAVEFORM_DESTINATION));
 
             // An unknown measurement is refused: the old value goes back.
-            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
-            Assert.Equal("flux capacitance -> " + Constants_Fields.MEAS_POWER_QUALITY, SentBack(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "flux capacitance"));
-            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
+            string selected = Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT);
+            Assert.Equal("flux capacitance -> " + selected, SentBack(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "flux capacitance"));
+            Assert.Equal(selected, Remote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT));
             Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
+        }
+
+        [Fact]
+        public void RecallingASetupThatDoesNotExistKeepsTheSettings()
+        {
+            Host.Start(FourSines());
+            Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch3");
+            string missing = Path.Combine(Path.GetTempPath(), "j5-no-such-setup-" + Guid.NewGuid().ToString("N") + ".set");
+            string error = null;
+            Host.On(() => error = ScopeHost.Host.RecallSetup(missing));
+            Assert.Contains(Path.GetFileNameWithoutExtension(missing), error);
+            Assert.Equal(Constants_Fields.MEAS_POWER_QUALITY, PWR2App.Application.PWRMeasurementController.MeasurementName);
+            Assert.Equal("Ch3", PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource);
+            Host.On(() => Assert.True(Host.Window.Visible));
+        }
+
+        [Fact]
+        public void RemoteFileNamesLandInTheApplicationsFolders()
+        {
+            Host.Start(FourSines());
+            string mask = Path.Combine(DefaultValues_Fields.DEFAULT_SOA_MASK_DIRECTORY.Replace('\\', Path.DirectorySeparatorChar), "j5mask.msk");
+            File.Delete(mask);
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_FILENAME, "j5mask");
+            // A name that would leave the folder is refused: the old value goes back.
+            Assert.Equal("../j5mask -> j5mask", SentBack(RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_FILENAME, "../j5mask"));
+            SetRemote(RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_SETUP, "soasave");
+            Assert.True(File.Exists(mask), mask);
         }
 
         static string NumAcq()

@@ -84,7 +84,8 @@ namespace Zalrotor.Scope.Applications.AILClassLibrary
 		}
 
 		/// <summary>The host's remote path: a remote client writes an application's variable; the host marks the
-		/// application remote, activates it and passes the change on.</summary>
+		/// application remote, activates it, keeps the new value in its variable table (a variable never written
+		/// holds "") and passes the change on.</summary>
 		public void SendGPIBEvent(string appName, string variable, string newValue)
 		{
 			AbstractBeltaraApplication application = GetApplication(appName);
@@ -95,6 +96,7 @@ namespace Zalrotor.Scope.Applications.AILClassLibrary
 			RemoteApp = true;
 			application.Activate();
 			string oldValue = AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable) ?? "";
+			AILRemoteVariableDispatcher.RemoteDispatcher.SetValue(variable, newValue);
 			application.SendGPIBEvent(variable, oldValue, newValue);
 		}
 

@@ -43,6 +43,15 @@ namespace Zalrotor.Scope.Applications.Util
 			}
 		}
 
+		/// <summary>A remote client wrote the variable: the table takes the value, no listener is told.</summary>
+		internal void SetValue(string variable, string value)
+		{
+			lock (variables)
+			{
+				variables[variable] = value;
+			}
+		}
+
 		/// <summary>The value last sent for the variable, or null if none was sent.</summary>
 		public string GetValue(string variable)
 		{
