@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using beltara.api.gpib;
 using Xunit;
 using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.PWR.deskew;
 using Zalrotor.Scope.Applications.PWR.meas;
@@ -42,11 +43,12 @@ namespace PWR.Tests
             return dir;
         }
 
-        static readonly List<string> Dialogs = new List<string>();
+        static readonly List<string> Notices = new List<string>();
         static Thread answer;
 
         /// <summary>The start's setup on its own UI thread as the program runs it, the control window opened from the
-        /// menu; the dialogs the application opens are answered with their default button and their text kept.</summary>
+        /// menu; the notices the model gives the window to show (error texts, deskew done) are kept, and the dialogs
+        /// showing them are answered with their default button.</summary>
         static void Start(string dir)
         {
             if (ScopeHost.Host.MainForm == null)
@@ -68,7 +70,8 @@ namespace PWR.Tests
             {
                 SimulatedInstrument.Load(dir);
             }
-            if (answer == null)
+            bool first = answer == null;
+            if (first)
             {
                 answer = new Thread(AnswerDialogs);
                 answer.IsBackground = true;
@@ -78,10 +81,19 @@ namespace PWR.Tests
             {
                 On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
             }
-            lock (Dialogs) Dialogs.Clear();
+            if (first)
+            {
+                ErrorNotifier.Notifier.NotifierPropertyChange += (s, e) =>
+                {
+                    lock (Notices) Notices.Add(e.PropertyName == ErrorNotifier.ErrorPropertyChange ? (string)e.NewValue : e.PropertyName);
+                };
+            }
+            // A user at the window: not the remote (stress) mode an earlier remote-variable test may have left on.
+            On(() => PWR2App.Application.StressMode = false);
+            lock (Notices) Notices.Clear();
         }
 
-        /// <summary>Answers the dialogs the application opens with their default button, keeping their text.</summary>
+        /// <summary>Answers the dialogs the application opens with their default button.</summary>
         static void AnswerDialogs()
         {
             while (true)
@@ -95,11 +107,7 @@ namespace PWR.Tests
                         foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
                         foreach (Form f in open)
                         {
-                            if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
-                            StringBuilder text = new StringBuilder();
-                            foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
-                            lock (Dialogs) Dialogs.Add(text.ToString());
-                            ((Button)f.AcceptButton).PerformClick();
+                            if (f.GetType().Name == "MessageForm" && f.Visible) ((Button)f.AcceptButton).PerformClick();
                         }
                     }));
                 }
@@ -189,10 +197,10 @@ namespace PWR.Tests
 
         static string Query(string q) { return new GpibDevice(null, 0).getReplyForQuery(q); }
 
-        /// <summary>The dialogs shown so far other than the probe-safety notice of the control window.</summary>
+        /// <summary>The notices so far: error messages and the names of the other notices.</summary>
         static List<string> Shown()
         {
-            lock (Dialogs) return Dialogs.FindAll(d => !d.StartsWith("To avoid potential shock"));
+            lock (Notices) return new List<string>(Notices);
         }
 
         static void LiveCh1()
@@ -361,7 +369,7 @@ namespace PWR.Tests
                 model.SelectedToProbeType = "TCPA300 w/ TCP303";
             });
             Wait(() => Shown().Count > 0, 10);
-            Assert.Equal("Deskew operation performed successfully.", Shown()[0]);
+            Assert.Equal(ErrorNotifier.DeskewPropertyChange, Shown()[0]);
             Assert.Equal(-46.7e-9, double.Parse(Query("CH1:DESKEW?"), CultureInfo.InvariantCulture), 12);
             Assert.Equal(0.0, double.Parse(Query("CH2:DESKEW?"), CultureInfo.InvariantCulture));
         }
@@ -382,7 +390,7 @@ namespace PWR.Tests
                 rt.ToSource = "Ch2";
                 rt.NumEdges = 1;
             });
-            Wait(() => Shown().Exists(d => d == "Deskew operation performed successfully."), 10);
+            Wait(() => Shown().Contains(ErrorNotifier.DeskewPropertyChange), 10);
             Assert.Equal(-50e-9, double.Parse(Query("CH1:DESKEW?"), CultureInfo.InvariantCulture), 12);
             Assert.Equal(0.0, double.Parse(Query("CH2:DESKEW?"), CultureInfo.InvariantCulture));
 
