@@ -38,12 +38,16 @@ namespace PWR.Tests
                     ui.SetApartmentState(ApartmentState.STA);
                     ui.IsBackground = true;
                     ui.Start();
-                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                    // Under Mono the handle exists a moment before the form knows its thread; until then Invoke would
+                    // run the action on the calling thread.
+                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated && ScopeHost.Host.MainForm.InvokeRequired, 60);
                 }
                 else
                 {
                     SimulatedInstrument.Load(dir);
                 }
+                // No channel deskew left from an earlier job.
+                foreach (string ch in new string[] { "CH1", "CH2", "CH3", "CH4" }) SimulatedInstrument.Write(ch + ":DESKEW 0");
                 if (!answering)
                 {
                     answering = true;
@@ -98,7 +102,15 @@ namespace PWR.Tests
                             foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
                             foreach (Form f in open)
                             {
-                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
+                                if (!f.Visible) continue;
+                                if (f.GetType().Name == "MessageBoxForm")
+                                {
+                                    // The platform's own message box (Mono's help viewer reports through one).
+                                    lock (Dialogs) Dialogs.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                                    f.DialogResult = DialogResult.OK;
+                                    continue;
+                                }
+                                if (f.GetType().Name != "MessageForm") continue;
                                 StringBuilder text = new StringBuilder();
                                 foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
                                 lock (Dialogs) Dialogs.Add(text.ToString());
@@ -190,7 +202,9 @@ namespace PWR.Tests
             Scope.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.TURN_ON_TIME);
             Scope.On(() =>
             {
+                PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = lineSource;
+                PWR2App.Application.DataController.ACturnOnConfigInterface.ACTurnOnTimeConverterType = "AC-DC";
                 object pane = Field<object>(Scope.Window, "m_objTurnOnTimeConfigPane");
                 Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(pane, "m_objTriggerLevelBeltaraDisplay").Model.Value = trigger;
                 Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(pane, "m_objMaxTurnOnTimeBeltaraDisplay").Model.Value = maxTime;
@@ -256,5 +270,144 @@ namespace PWR.Tests
                 Assert.Contains("Failed to acquire the signal.", Scope.Dialogs[0]);
             }
         }
+
+        static string Sines()
+        {
+            return Waveforms(1e-4, 2000, t => 10 * Math.Sin(2 * Math.PI * 50 * t), t => 2 * Math.Sin(2 * Math.PI * 50 * t));
+        }
+
+        static bool PressF1(Control window)
+        {
+            return (bool)typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { Keys.F1 });
+        }
+
+        /// <summary>The help file and topic the host's main window was last asked to show.</summary>
+        static string[] HelpAsked()
+        {
+            return new string[] { ScopeHost.Host.LastHelpFile, ScopeHost.Host.LastHelpContextID };
+        }
+
+        const string HelpFile = "C:\\Program Files\\BeltaraApplications\\DPOPWR\\DPOPWR.chm";
+
+        [Fact]
+        public void AboutShowsTheVersionAndClosesAndF1ShowsItsTopic()
+        {
+            Scope.Start(Sines());
+            // The menu item opens the dialog modally: click it without waiting, then find the dialog.
+            ScopeHost.Host.MainForm.BeginInvoke((Action)(() => Scope.Menu("About &DPOPWR").PerformClick()));
+            PWRAboutDialogOCW about = null;
+            Scope.Wait(() =>
+            {
+                Scope.On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) if (f is PWRAboutDialogOCW && f.Visible) about = (PWRAboutDialogOCW)f; });
+                return about != null;
+            }, 30);
+            string version = null;
+            Scope.On(() => { version = Field<Label>(about, "m_appName").Text; Assert.True(PressF1(about)); });
+            Assert.Equal(BeltaraISWDMgr.getVersion("DPOPWR"), version);
+            Assert.Equal(new string[] { HelpFile, "TDSPWR2\\Welcome.htm" }, HelpAsked());
+
+            Scope.On(() => Scope.Click(Field<Control>(about, "m_okButton")));
+            Scope.Wait(() => { bool open = true; Scope.On(() => open = about.Visible); return !open; }, 10);
+            Assert.Equal(ContextSensitiveHelpController.SELECT, PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType);
+        }
+
+        [Fact]
+        public void HelpMenuAndF1WithoutTheHelpFileLeaveTheApplicationRunning()
+        {
+            Scope.Start(Sines());
+            // The help file is absent: the platform's help viewer says so in its own message, and the application
+            // goes on once it is answered.
+            Scope.On(() => Scope.Menu("Help on &Power Analysis").PerformClick());
+
+            // F1 on the Configure tab with Turn On Time selected asks for that measurement's configuration topic,
+            // on the Results tab for its results topic.
+            Scope.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.TURN_ON_TIME);
+            Scope.On(() => { Scope.Menu("&Configure").PerformClick(); Assert.True(PressF1(Scope.Window)); });
+            Assert.Equal(new string[] { HelpFile, "AC_Turn_on_Time\\Selecting_and_Configuring_Measurements_AC.htm" }, HelpAsked());
+            Scope.On(() => { Scope.Menu("&Results").PerformClick(); Assert.True(PressF1(Scope.Window)); });
+            Assert.Equal(new string[] { HelpFile, "AC_Turn_on_Time\\Viewing_Results_AC.htm" }, HelpAsked());
+
+            // A measurement still runs.
+            Scope.On(() =>
+            {
+                PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.POWER_QUALITY;
+                var sources = PWR2App.Application.DataController.CommonInputsConfigInterface;
+                sources.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
+                sources.CommonConfigVoltageSource = "Ch1";
+                sources.CommonConfigCurrentSource = "Ch2";
+            });
+            Scope.Single();
+            Assert.Equal(10 / Math.Sqrt(2), ((PWRQualityAlgo)PWR2App.Application.Measurement.getAlgorithm(Constants.POWER_QUALITY)).PowerQualityVRms.RealValue, 2);
+        }
+
+        [Fact]
+        public void LoadReportBeforeAnyReportWasGeneratedGivesTheCodesMessage()
+        {
+            Scope.Start(Sines());
+            Scope.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.FREQUENCY);
+            var rg = Field<Zalrotor.Scope.Applications.UI.CommonControls.BeltaraReportGenerator>(Field<ReportNavigationBasePane>(Scope.Window, "m_ReportNavigationBasePane"), "beltaraReportGenerator1");
+            lock (Scope.Dialogs) Scope.Dialogs.Clear();
+            Scope.On(() => Scope.Click(FindButton(rg, "Load")));
+            Scope.Wait(() => { lock (Scope.Dialogs) return Scope.Dialogs.Count > 0; }, 10);
+            lock (Scope.Dialogs) Assert.StartsWith("Report Generator is not currently installed.", Scope.Dialogs[0]);
+        }
+
+        static Button FindButton(Control root, string text)
+        {
+            foreach (Control c in root.Controls)
+            {
+                Button b = c as Button;
+                if (b != null && b.Text == text) return b;
+                Button found = FindButton(c, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void GenerateReportWritesTheMeasurementsResultsAndLoadShowsThem()
+        {
+            Scope.Start(Waveforms(1e-5, 10000,
+                t => Ramp(t, 0.030, 0.050, 12),
+                t => Ramp(t, 0.030, 0.040, 5),
+                t => Ramp(t, 0.040, 0.090, 15),
+                Line));
+            string[] rows = RunTurnOnTime("Ch4", 100, 0.05, "Ch1", 10.0, "Ch2", 6.0, "Ch3", 12.0);
+
+            Scope.On(() => Scope.Menu("Re&port").PerformClick());
+            var rg = Field<Zalrotor.Scope.Applications.UI.CommonControls.BeltaraReportGenerator>(Field<ReportNavigationBasePane>(Scope.Window, "m_ReportNavigationBasePane"), "beltaraReportGenerator1");
+            string template = null;
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            Scope.On(() => { template = rg.GenerateReportHandler.ReportFilePath; Scope.Click(FindButton(rg, "Generate")); });
+            Assert.EndsWith("Turn_On_Time.rgt", template);
+
+            // The report is the file the generator has just written; the template stays as it was.
+            string report = null;
+            foreach (string f in Directory.GetFiles("C:/BeltaraApplications/DPOPWR/ReportGenerator", "*", SearchOption.AllDirectories))
+                if (File.GetLastWriteTime(f) >= before && (report == null || File.GetLastWriteTime(f) > File.GetLastWriteTime(report))) report = f;
+            Assert.NotNull(report);
+            Assert.NotEqual(Path.GetFullPath(template.Replace('\\', '/')), Path.GetFullPath(report));
+            string text = File.ReadAllText(report);
+            Assert.Contains("Ch4\tA\t82", text);
+            Assert.Contains("Ch1\tA\t84", text);
+            Assert.Contains(rows[0] + "\tA\t169", text);
+            Assert.Contains(rows[1] + "\tA\t170", text);
+            Assert.Contains(rows[2] + "\tA\t171", text);
+
+            // Load shows the report.
+            Scope.On(() => Scope.Click(FindButton(rg, "Load")));
+            bool shown = false;
+            Scope.On(() =>
+            {
+                List<Form> open = new List<Form>();
+                foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
+                foreach (Form f in open)
+                    foreach (Control c in f.Controls)
+                        if (c is TextBox && c.Text.Contains(rows[0] + "\tA\t169")) { shown = true; f.Close(); }
+            });
+            Assert.True(shown);
+            lock (Scope.Dialogs) Assert.Empty(Scope.Dialogs);
+        }
+
     }
 }
