@@ -44,7 +44,8 @@ namespace PWR.Tests
                     ui.SetApartmentState(ApartmentState.STA);
                     ui.IsBackground = true;
                     ui.Start();
-                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated, 60);
+                    // Not only the handle: until the form knows its thread, Invoke would run the action on this thread.
+                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated && ScopeHost.Host.MainForm.InvokeRequired, 60);
                 }
                 else
                 {
@@ -52,6 +53,7 @@ namespace PWR.Tests
                 }
                 if (answer == null)
                 {
+                    On(() => System.Windows.Forms.Application.ThreadException += (sender, e) => { lock (Dialogs) Dialogs.Add("exception: " + e.Exception); });
                     answer = new Thread(AnswerDialogs);
                     answer.IsBackground = true;
                     answer.Start();
@@ -76,7 +78,7 @@ namespace PWR.Tests
                 DateTime end = DateTime.Now.AddSeconds(seconds);
                 while (!done())
                 {
-                    Assert.True(DateTime.Now < end, "timed out");
+                    lock (Dialogs) Assert.True(DateTime.Now < end, "timed out; dialogs: " + string.Join(" | ", Dialogs));
                     Thread.Sleep(50);
                 }
             }
@@ -396,12 +398,24 @@ namespace PWR.Tests
             double[] found = rows();
             Assert.Equal(expected.Length, found.Length);
             for (int i = 0; i < expected.Length; i++) Near(EdgePeak(expected[i]), found[i]);
-            // Next: the cursor goes from the 14 A turn-on peak to the 14 A turn-off peak (6.525 us, 7.525 us).
+            // Next, Next: the cursor goes from the 14 A turn-on peak to the 14 A turn-off peak and then to the 12 A
+            // turn-on peak (6.525 us, 7.525 us, 2.525 us).
             GpibDevice scope = new GpibDevice(null, 0);
             Func<double> cursor = () => double.Parse(scope.getReplyForQuery("CURSOR:VBARS:POSITION1?"), CultureInfo.InvariantCulture);
             Assert.InRange(cursor(), 6.523e-6, 6.527e-6);
             Host.On(() => Host.Click((Control)Field(panel, "m_next")));
             Assert.InRange(cursor(), 7.523e-6, 7.527e-6);
+            Host.On(() => Host.Click((Control)Field(panel, "m_next")));
+            Assert.InRange(cursor(), 2.523e-6, 2.527e-6);
+            // Zoom: the zoom window is centred on the peak at 2.525 us (25.25 % of the record).
+            Host.On(() =>
+            {
+                CheckBox zoom = (CheckBox)Field(panel, "m_zoomCheck");
+                Host.Click(zoom);
+                Assert.True(zoom.Checked);
+            });
+            Assert.Equal("1", scope.getReplyForQuery("ZOOM:STATE?"));
+            Assert.Equal(25.25, double.Parse(scope.getReplyForQuery("ZOOM:HORIZONTAL:POSITION?"), CultureInfo.InvariantCulture), 2);
 
             // Next Pair: the turn-on and turn-off peaks of the 12 A period; on time 1 us, energy between them.
             Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid pair = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_cursorGrid");

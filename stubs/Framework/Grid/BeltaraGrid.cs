@@ -25,8 +25,8 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls.Grid
         public int Height { get { return m_size; } set { m_size = value; m_grid.UpdateScroll(); m_grid.Repaint(); } }
         /// <summary>true when a cell of the row is selected; setting selects or clears every cell of the row.</summary>
         public bool Select { get { return m_grid.RowCells(Index).Any(c => c.Select); } set { m_grid.SelectRow(Index, value); } }
-        /// <summary>Moves the focus to this row and scrolls it into view.</summary>
-        public void Focus() { m_grid.FocusCell(Index, Math.Max(0, m_grid.m_focusCol)); }
+        /// <summary>Moves the focus to this row and scrolls it into view; the selection leaves the other rows, as on a click.</summary>
+        public void Focus() { m_grid.Selection.Clear(); m_grid.FocusCell(Index, Math.Max(0, m_grid.m_focusCol)); }
     }
 
     /// <summary>A column of the grid.</summary>
