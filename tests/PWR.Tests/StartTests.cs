@@ -1,8 +1,4 @@
 using System;
-using System.Globalization;
-using System.IO;
-using System.Reflection;
-using System.Text;
 using System.Threading;
 using beltara.api.gpib;
 using System.Windows.Forms;
@@ -21,23 +17,13 @@ namespace PWR.Tests
 		/// <summary>A 100 kHz hard-switched device: drain voltage on CH1, drain current on CH2, 1 ns samples.</summary>
 		private static string WriteSwitchingWaveforms()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "pwr-start-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			StringBuilder v = new StringBuilder(), i = new StringBuilder();
 			const double dt = 1e-9, period = 10e-6, rise = 50e-9;
-			for (int k = 0; k < 50000; k++)
+			Func<double, double> on = t =>
 			{
-				double t = k * dt, p = t % period, on;
-				if (p < rise) on = p / rise;
-				else if (p < period / 2) on = 1;
-				else if (p < period / 2 + rise) on = 1 - (p - period / 2) / rise;
-				else on = 0;
-				v.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0:E9},{1:F6}", t, 400 * (1 - on) + 0.5 * on));
-				i.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0:E9},{1:F6}", t, 10 * on));
-			}
-			File.WriteAllText(Path.Combine(dir, "CH1.csv"), v.ToString());
-			File.WriteAllText(Path.Combine(dir, "CH2.csv"), i.ToString());
-			return dir;
+				double p = t % period;
+				return p < rise ? p / rise : p < period / 2 ? 1 : p < period / 2 + rise ? 1 - (p - period / 2) / rise : 0;
+			};
+			return Host.Waveforms(dt, 50000, t => 400 * (1 - on(t)) + 0.5 * on(t), t => 10 * on(t));
 		}
 
 		private static MenuItem Find(Menu menu, params string[] path)
@@ -68,27 +54,7 @@ namespace PWR.Tests
 			// The start's setup, on a UI thread running the host window as the program does (the other scope
 			// tests share it).
 			string dir = WriteSwitchingWaveforms();
-			if (ScopeHost.Host.MainForm == null)
-			{
-				Thread ui = new Thread(() =>
-				{
-					ScopeHost.Host.Setup(dir);
-					Application.Run(ScopeHost.Host.MainForm);
-				});
-				ui.SetApartmentState(ApartmentState.STA);
-				ui.IsBackground = true;
-				ui.Start();
-				DateTime ready = DateTime.Now.AddSeconds(60);
-				while (ScopeHost.Host.MainForm == null || !ScopeHost.Host.MainForm.IsHandleCreated || !ScopeHost.Host.MainForm.InvokeRequired)
-				{
-					Assert.True(DateTime.Now < ready, "host window not up");
-					Thread.Sleep(50);
-				}
-			}
-			else
-			{
-				SimulatedInstrument.Load(dir);
-			}
+			Host.Load(dir);
 			Form host = ScopeHost.Host.MainForm;
 			PWRBeltaraApplication app = ScopeHost.Host.Application;
 
@@ -111,8 +77,7 @@ namespace PWR.Tests
 				PWR2App.Application.Measurement.getAlgorithm(Constants.SWITCHING_LOSS).PropertyChange +=
 					delegate(object sender, PWRPropertyChangedEventArgs e) { results |= e.PropertyName == PropertyNameConstants.SWITCHING_LOSS_RESULTS; };
 				// Press Single on the control window's sequencer buttons.
-				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-					.Invoke(cw.AppSequencerControl.SingleBtnHandle, new object[] { EventArgs.Empty });
+				Host.Click(cw.AppSequencerControl.SingleBtnHandle);
 			}));
 
 			DateTime end = DateTime.Now.AddSeconds(120);
