@@ -15,6 +15,7 @@ using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.Util;
 using Xunit;
+using static PWR.Tests.Host;
 
 namespace PWR.Tests
 {
@@ -24,159 +25,10 @@ namespace PWR.Tests
     [Collection("Scope")]
     public class SoaMagneticsTests
     {
-        /// <summary>The start's setup on its own UI thread as the program runs it; dialogs the application opens are
-        /// answered with OK and their text kept.</summary>
-        static class Host
+        /// <summary>The dialogs shown, less the probe safety notice the first acquisition brings up.</summary>
+        static List<string> Errors()
         {
-            static Thread answer;
-            public static readonly List<string> Dialogs = new List<string>();
-
-            public static void Start(string dir)
-            {
-                if (ScopeHost.Host.MainForm == null)
-                {
-                    // The UI thread is ready once its message loop runs (its first Idle): before that, Invoke on the
-                    // main form may run the call on the calling thread.
-                    ManualResetEvent looping = new ManualResetEvent(false);
-                    Thread ui = new Thread(() =>
-                    {
-                        ScopeHost.Host.Setup(dir);
-                        EventHandler first = null;
-                        first = (s, e) => { System.Windows.Forms.Application.Idle -= first; looping.Set(); };
-                        System.Windows.Forms.Application.Idle += first;
-                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.IsBackground = true;
-                    ui.Start();
-                    Assert.True(looping.WaitOne(60000), "the host's UI thread did not start");
-                }
-                else
-                {
-                    SimulatedInstrument.Load(dir);
-                }
-                if (answer == null)
-                {
-                    answer = new Thread(AnswerDialogs);
-                    answer.IsBackground = true;
-                    answer.Start();
-                }
-                if (ScopeHost.Host.Application.GetControlWindow() == null)
-                {
-                    On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
-                }
-                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
-                lock (Dialogs) Dialogs.Clear();
-            }
-
-            /// <summary>The dialogs shown, less the probe safety notice the first acquisition brings up.</summary>
-            public static List<string> Errors()
-            {
-                lock (Dialogs) return Dialogs.FindAll(d => !d.StartsWith("To avoid potential shock"));
-            }
-
-            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
-
-            public static void On(Action action)
-            {
-                ScopeHost.Host.MainForm.Invoke(action);
-            }
-
-            public static void Wait(Func<bool> done, double seconds)
-            {
-                DateTime end = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    Assert.True(DateTime.Now < end, "timed out");
-                    Thread.Sleep(50);
-                }
-            }
-
-            /// <summary>Selects the measurement as the Select tab's button does, lets the caller configure it,
-            /// presses Single and waits until the sequence is over.</summary>
-            public static void Single(string measurement, Action configure)
-            {
-                On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
-                if (configure != null) On(configure);
-                On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
-                Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
-                On(() => { });
-            }
-
-            static void AnswerDialogs()
-            {
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    try
-                    {
-                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
-                        {
-                            List<Form> open = new List<Form>();
-                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
-                            foreach (Form f in open)
-                            {
-                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
-                                StringBuilder text = new StringBuilder();
-                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
-                                lock (Dialogs) Dialogs.Add(text.ToString());
-                                ((Button)f.AcceptButton).PerformClick();
-                            }
-                        }));
-                    }
-                    catch (Exception) { }
-                }
-            }
-
-            static MenuItem Menu(Menu.MenuItemCollection items, string text)
-            {
-                foreach (MenuItem item in items)
-                {
-                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            public static void Click(Control button)
-            {
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
-            }
-        }
-
-        /// <summary>Writes CHn.csv files ("time,value") of the given samples at dt into a new folder.</summary>
-        static string Waveforms(double dt, int points, params Func<int, double>[] channels)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "j3-wfm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            for (int c = 0; c < channels.Length; c++)
-            {
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0; i < points; i++)
-                {
-                    sb.Append((i * dt).ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](i).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
-                }
-                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
-            }
-            return dir;
-        }
-
-        /// <summary>A result as shown ("999.9uH", "1.25W") as a number.</summary>
-        static double Value(string shown)
-        {
-            Match m = Regex.Match(shown ?? "", @"^\s*([-+]?[0-9]*\.?[0-9]+(?:[eE][-+]?[0-9]+)?)\s*([pnumkMG]?)");
-            Assert.True(m.Success, shown);
-            return double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) * Math.Pow(1000, m.Groups[2].Length == 0 ? 0 : "pnum kMG".IndexOf(m.Groups[2].Value, StringComparison.Ordinal) - 4);
-        }
-
-        static string Remote(string variable)
-        {
-            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            lock (Host.Dialogs) return Host.Dialogs.FindAll(d => !d.StartsWith("To avoid potential shock"));
         }
 
         /// <summary>The value in row r of a results grid of the Results tab's plot panel.</summary>
@@ -222,32 +74,32 @@ namespace PWR.Tests
         [Fact]
         public void InductanceIsTheSlopeOfTheIntegratedVoltageOverTheCurrent()
         {
-            Host.Start(Waveforms(Dt, Points, Square, Triangle));
+            Host.Start(Samples(Dt, Points, Square, Triangle));
             Host.Single(Constants.INDUCTANCE, null);
 
             Assert.Equal(L, Value(Remote("indInductance")), 6);
             Assert.Equal(Remote("indInductance"), Shown("m_objInductanceResultsGrid", 1));
-            Assert.Empty(Host.Errors());
+            Assert.Empty(Errors());
         }
     
         [Fact]
         public void MagneticLossIsTheMeanOfVoltageTimesCurrentOverWholeCycles()
         {
-            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent));
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent));
             Host.Single(Constants.MAGNETIC_LOSS, null);
 
             Assert.Equal(V * V / R, Value(Remote("magLossPowerLoss")), 3);
             string shown = null;
             Host.On(() => shown = (string)((Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(Pane("m_magneticLossResultPanel"), "m_resultTable"))[1, 0].Value);
             Assert.Equal(V * V / R, Value(shown), 3);
-            Assert.Empty(Host.Errors());
+            Assert.Empty(Errors());
         }
 
         [Fact]
         public void MagneticLossWithASecondWindingAddsItsCurrent()
         {
             // The second winding (Ch3, one turn like the first) carries 0.5 A in phase: 10 V x 0.5 A = 5 W more.
-            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent, k => Square(k) / 20));
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent, k => Square(k) / 20));
             Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
             try
             {
@@ -258,7 +110,7 @@ namespace PWR.Tests
                 });
                 Assert.Equal("Ch3", core.CoreSaturationMagneticLossMWSimCurSrc2);
                 Assert.Equal(V * V / R + V * V / 20, Value(Remote("magLossPowerLoss")), 2);
-                Assert.Empty(Host.Errors());
+                Assert.Empty(Errors());
             }
             finally
             {
@@ -272,7 +124,7 @@ namespace PWR.Tests
             // 10 turns on a core of 1 cm2 and 10 cm: B = integral(v)/(N A), H = N i / l.
             const int N = 10;
             const double A = 1e-4, Len = 0.1;
-            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent));
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.MAGNETIC_PROP);
             object pane = Pane("m_objMagneticPropertyConfigPane");
             Host.On(() =>
@@ -294,13 +146,13 @@ namespace PWR.Tests
             Assert.InRange(Value(Remote("magPropIripple")), 0.69, 0.71);
             Assert.Equal(Remote("magPropBpeak"), Shown("m_objInductanceResultsGrid", 1));
             Assert.Equal(Remote("magPropHcmax"), Shown("m_objInductanceResultsGrid", 4));
-            Assert.Empty(Host.Errors());
+            Assert.Empty(Errors());
         }
 
         [Fact]
         public void MagneticPropertyKnobsKeepTurnsAndAreaPositive()
         {
-            Host.Start(Waveforms(Dt, Points, Square, LossyCurrent));
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent));
             object pane = Pane("m_objMagneticPropertyConfigPane");
             Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
             Host.On(() =>
@@ -316,7 +168,7 @@ namespace PWR.Tests
         public void IVersusIntegralVPlotsTheCurrentAgainstTheVoltSeconds()
         {
             // Started a quarter period in, so that the instrument's integral swings about zero.
-            Host.Start(Waveforms(Dt, Points, k => Square(k + Period / 4), k => Triangle(k + Period / 4)));
+            Host.Start(Samples(Dt, Points, k => Square(k + Period / 4), k => Triangle(k + Period / 4)));
             Host.Single(Constants.IvsINTEGRALV, null);
 
             Zalrotor.Scope.Applications.PWR.XYplots.XYData xy = PWR2App.Application.XYPlotController.XYPlotModel.XYData;
@@ -325,19 +177,19 @@ namespace PWR.Tests
             Assert.Equal(-0.25, xy.XdataMin, 2);
             Assert.Equal(V * Period / 2 * Dt / 2, xy.YdataMax, 5);
             Assert.Equal(-V * Period / 2 * Dt / 2, xy.YdataMin, 5);
-            Assert.Empty(Host.Errors());
+            Assert.Empty(Errors());
         }
 
         [Fact]
         public void InductanceWithTheSameChannelForVoltageAndCurrentShowsError301()
         {
-            Host.Start(Waveforms(Dt, Points, Square, Triangle));
+            Host.Start(Samples(Dt, Points, Square, Triangle));
             try
             {
                 Host.Single(Constants.INDUCTANCE, () => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch1");
-                Host.Wait(() => Host.Errors().Count > 0, 60);
+                Host.Wait(() => Errors().Count > 0, 60);
                 Assert.Equal("301", Remote("status"));
-                Assert.Contains(Host.Errors(), d => d.Contains("301"));
+                Assert.Contains(Errors(), d => d.Contains("301"));
             }
             finally
             {
@@ -382,7 +234,7 @@ namespace PWR.Tests
         [Fact]
         public void SoaPlotsTheSwitchPathAndTestsItAgainstTheMask()
         {
-            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
             object pane = Pane("m_SOAConfigPane");
             SOAMaskEditorOCW editor = (SOAMaskEditorOCW)Field(pane, "m_objSOAMaskEditor");
@@ -405,7 +257,7 @@ namespace PWR.Tests
                 // It goes above 5 A below 55 V.
                 DrawMask(editor, 150, 5);
                 Assert.Equal("Fail", MaskTest());
-                Assert.Empty(Host.Errors());
+                Assert.Empty(Errors());
             }
             finally
             {
@@ -413,44 +265,39 @@ namespace PWR.Tests
             }
         }
     
-        static string Instrument(string query)
-        {
-            return new GpibDevice(null, 0).getReplyForQuery(query);
-        }
-
         [Fact]
         public void SoaXYShowsTheVoltageAgainstTheCurrentOnTheInstrumentWhileRunning()
         {
-            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA_XY);
             Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
-            Host.Wait(() => Instrument("DISPLAY:FORMAT?") == "XY", 90);
-            Assert.Equal("TEMPERATURE", Instrument("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
+            Host.Wait(() => Query("DISPLAY:FORMAT?") == "XY", 90);
+            Assert.Equal("TEMPERATURE", Query("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
             Assert.True(PWR2App.Application.Sequencer.isSequencing());
 
             Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
             Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 90);
             // Leaving the measurement puts the display back.
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
-            Assert.Equal("YT", Instrument("DISPLAY:FORMAT?"));
-            Assert.Equal("NORMAL", Instrument("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
-            Assert.Empty(Host.Errors());
+            Assert.Equal("YT", Query("DISPLAY:FORMAT?"));
+            Assert.Equal("NORMAL", Query("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
+            Assert.Empty(Errors());
         }
 
         [Fact]
         public void SoaXYWithAChannelPairTheInstrumentCannotShowShowsError303()
         {
-            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent, SwitchCurrent));
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent, SwitchCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA_XY);
             try
             {
                 // Below 40 (the host's bandwidth feature is 10) only Ch1/Ch2 and Ch3/Ch4 can be shown as XY.
                 Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch3");
                 Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
-                Host.Wait(() => Host.Errors().Count > 0 && !PWR2App.Application.Sequencer.isSequencing(), 90);
+                Host.Wait(() => Errors().Count > 0 && !PWR2App.Application.Sequencer.isSequencing(), 90);
                 Assert.Equal("303", Remote("status"));
-                Assert.Contains(Host.Errors(), d => d.Contains("303"));
-                Assert.Equal("YT", Instrument("DISPLAY:FORMAT?"));
+                Assert.Contains(Errors(), d => d.Contains("303"));
+                Assert.Equal("YT", Query("DISPLAY:FORMAT?"));
             }
             finally
             {
@@ -461,14 +308,14 @@ namespace PWR.Tests
         [Fact]
         public void MaskEditorKeepsEachLimitAboveItsMinimum()
         {
-            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));
             SOAMaskEditorOCW editor = (SOAMaskEditorOCW)Field(Pane("m_SOAConfigPane"), "m_objSOAMaskEditor");
             Zalrotor.Scope.Applications.PWR.XYplots.Mask.XYMaskData limits = PWR2App.Application.XYPlotController.XYMaskController.XyMaskModel.XYMaskData;
             Host.On(() => { Knob(editor, "m_xMin", 10); Knob(editor, "m_xMax", 200); });
             Host.On(() => Knob(editor, "m_xMax", 5));
             Assert.Equal(200, limits.XMax);
             Assert.Equal(200, ((Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl)Field(editor, "m_xMax")).Model.Value);
-            Assert.Contains("Max should be greater than Min.", Host.Errors());
+            Assert.Contains("Max should be greater than Min.", Errors());
             Host.On(() => Knob(editor, "m_xMin", 0));
         }
 
@@ -481,7 +328,7 @@ namespace PWR.Tests
         [Fact]
         public void MaskSavedByNameAndOpenedInTheEditorTestsThePlotAsDrawn()
         {
-            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
             object pane = Pane("m_SOAConfigPane");
             SOAMaskEditorOCW editor = (SOAMaskEditorOCW)Field(pane, "m_objSOAMaskEditor");
@@ -543,8 +390,8 @@ namespace PWR.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "j3-plt-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            double[] low = SavePlot(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent), Path.Combine(dir, "low.plt"));
-            double[] high = SavePlot(Waveforms(Dt, Points, k => 2 * SwitchVoltage(k), SwitchCurrent), Path.Combine(dir, "high.plt"));
+            double[] low = SavePlot(Samples(Dt, Points, SwitchVoltage, SwitchCurrent), Path.Combine(dir, "low.plt"));
+            double[] high = SavePlot(Samples(Dt, Points, k => 2 * SwitchVoltage(k), SwitchCurrent), Path.Combine(dir, "high.plt"));
             Assert.InRange(low[0], 100, 200);
             Assert.InRange(high[0], 200, 400);
             Assert.True(low[2] > 0 && high[2] > 0);
@@ -560,7 +407,7 @@ namespace PWR.Tests
                 Assert.Contains(Path.Combine(dir, "high.plt"), model.FilePaths.Values.Cast<string>());
                 Assert.Equal(high[0], model.LimitsData.XMax);
                 Assert.Equal(Math.Min(low[1], high[1]), model.LimitsData.XMin);
-                Assert.Empty(Host.Errors());
+                Assert.Empty(Errors());
             }
             finally
             {
@@ -586,7 +433,7 @@ namespace PWR.Tests
         [Fact]
         public void SoaWithCursorGatingPlotsThePathBetweenTheCursors()
         {
-            Host.Start(Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent));
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SOA);
             object pane = Pane("m_SOAConfigPane");
             try
@@ -614,7 +461,7 @@ namespace PWR.Tests
                 Assert.InRange(vMax, 99, 101);
                 Assert.InRange(iMax, 4.9, 5.1);
                 // The one message is the prompt to place the cursors, answered with OK.
-                Assert.Equal(new[] { "Place the cursors at the appropriate region of the waveform." }, Host.Errors());
+                Assert.Equal(new[] { "Place the cursors at the appropriate region of the waveform." }, Errors());
             }
             finally
             {
