@@ -16,6 +16,7 @@ using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.Util;
 using Xunit;
+using static PWR.Tests.Host;
 
 namespace PWR.Tests
 {
@@ -28,186 +29,53 @@ namespace PWR.Tests
     {
         const double LineHz = 50;
 
-        /// <summary>The start's setup running on its own UI thread, as the program runs it; the application opened
-        /// from the host's menu as the user opens it. Message boxes are answered with OK and their text kept.</summary>
-        static class Scope
+        static int sequences;
+        static bool counting;
+
+        /// <summary>Selects the measurement as the Select tab's button does, configures it as its pane does,
+        /// presses Single once it is enabled, waits until the sequencer is back at Ready and returns the dialogs
+        /// shown meanwhile.</summary>
+        static string Single(string measurement, Action configure)
         {
-            static Thread ui;
-            static Form mainForm;
-            static PWRBeltaraApplication app;
-            static int sequences;
-
-            public static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
-
-            public static void Start(string dir)
+            if (!counting)
             {
-                if (ui == null)
-                {
-                    ui = new Thread(() =>
-                    {
-                        app = ScopeHost.Host.Setup(dir);
-                        mainForm = ScopeHost.Host.MainForm;
-                        System.Windows.Forms.Application.Run(mainForm);
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.IsBackground = true;
-                    ui.Start();
-                    // Under Mono the handle exists a moment before the form knows its thread; until then Invoke
-                    // would run the action on the calling thread and the windows it makes would belong to it.
-                    Wait(() => mainForm != null && mainForm.IsHandleCreated && mainForm.InvokeRequired, 60);
-                    On(() => Menu(mainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
-                    Assert.NotNull(Window);
-                    Sequencer sequencer = PWR2App.Application.Sequencer.SequencerInstance;
-                    sequencer.PropertyEventHandler += (o, e) => { if (sequencer.GetActiveStateName() == Sequencer.m_ready) Interlocked.Increment(ref sequences); };
-                }
-                else
-                {
-                    SimulatedInstrument.Load(dir);
-                }
+                counting = true;
+                Sequencer sequencer = PWR2App.Application.Sequencer.SequencerInstance;
+                sequencer.PropertyEventHandler += (o, e) => { if (sequencer.GetActiveStateName() == Sequencer.m_ready) Interlocked.Increment(ref sequences); };
             }
-
-            public static PWRAppCW Window { get { return (PWRAppCW)app.GetControlWindow(); } }
-
-            public static void On(Action action)
-            {
-                mainForm.Invoke(action);
-            }
-
-            static void Wait(Func<bool> done, double seconds)
-            {
-                DateTime end = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    Assert.True(DateTime.Now < end, "timed out");
-                    Thread.Sleep(50);
-                    if (mainForm != null && mainForm.IsHandleCreated) On(AnswerMessages);
-                }
-            }
-
-            static void AnswerMessages()
-            {
-                foreach (Form f in new System.Collections.ArrayList(System.Windows.Forms.Application.OpenForms))
-                {
-                    if (f.GetType().Name != "MessageForm") continue;
-                    lock (Messages) Messages.Add(Texts(f));
-                    Button ok = Find(f, "OK");
-                    if (ok != null) ok.PerformClick(); else f.Close();
-                }
-            }
-
-            static string Texts(Control c)
-            {
-                string text = c.Text;
-                foreach (Control child in c.Controls) text += " " + Texts(child);
-                return text;
-            }
-
-            static Button Find(Control c, string text)
-            {
-                foreach (Control child in c.Controls)
-                {
-                    Button found = child is Button && child.Text == text ? (Button)child : Find(child, text);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            /// <summary>The first control of the named type in the tree.</summary>
-            public static Control FindOfType(Control c, string typeName)
-            {
-                if (c.GetType().Name == typeName) return c;
-                foreach (Control child in c.Controls)
-                {
-                    Control found = FindOfType(child, typeName);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            static MenuItem Menu(Menu.MenuItemCollection items, string text)
-            {
-                foreach (MenuItem item in items)
-                {
-                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            /// <summary>Runs an action on the UI thread that ends with a message box; returns the box's text.</summary>
-            public static string Show(Action action)
-            {
-                lock (Messages) Messages.Clear();
-                mainForm.BeginInvoke(action);
-                Wait(() => { lock (Messages) return Messages.Count > 0; }, 30);
-                lock (Messages) return string.Join("\n", Messages);
-            }
-
-            /// <summary>Selects the measurement as the Select tab's button does, configures it as its pane does,
-            /// presses Single, waits until the sequence is over and returns the messages shown meanwhile.</summary>
-            public static string Single(string measurement, Action configure)
-            {
-                lock (Messages) Messages.Clear();
-                On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
-                if (configure != null) On(configure);
-                Control single = Window.AppSequencerControl.SingleBtnHandle;
-                bool enabled = false;
-                Wait(() => { On(() => enabled = single.Enabled); return enabled; }, 10);
-                int before = sequences;
-                On(() => Click(single));
-                Wait(() => sequences > before, 180);
-                Thread.Sleep(500);
-                On(AnswerMessages);
-                lock (Messages) return string.Join("\n", Messages);
-            }
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
+            if (configure != null) Host.On(configure);
+            Control single = Host.Window.AppSequencerControl.SingleBtnHandle;
+            bool enabled = false;
+            Host.Wait(() => { Host.On(() => enabled = single.Enabled); return enabled; }, 10);
+            int before = sequences;
+            Host.On(() => Click(single));
+            Host.Wait(() => sequences > before, 180);
+            Thread.Sleep(500);
+            lock (Host.Dialogs) return string.Join("\n", Host.Dialogs);
         }
 
-        static object Field(object owner, string name)
+        /// <summary>The first control of the named type in the tree.</summary>
+        static Control FindOfType(Control c, string typeName)
         {
-            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        static void Click(Control button)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>Writes CHn.csv files ("time,value") sampled at dt into a new folder.</summary>
-        static string Waveforms(double dt, int points, params Func<double, double>[] channels)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "j2-wfm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            for (int c = 0; c < channels.Length; c++)
+            if (c.GetType().Name == typeName) return c;
+            foreach (Control child in c.Controls)
             {
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0; i < points; i++)
-                {
-                    double t = i * dt;
-                    sb.Append(t.ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](t).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
-                }
-                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
+                Control found = FindOfType(child, typeName);
+                if (found != null) return found;
             }
-            return dir;
-        }
-
-        static double Sine(double amplitude, double hz, double t)
-        {
-            return amplitude * Math.Sin(2 * Math.PI * hz * t);
-        }
-
-        static string Remote(string variable)
-        {
-            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
+            return null;
         }
 
         [Fact]
         public void PowerQualityGivesRmsPowerAndFactorsOfTheWaveforms()
         {
             // 10 V at 50 Hz on Ch1; on Ch2 2 A in phase with 0.6 A 3rd and 0.4 A 5th harmonic; 10 cycles at 10 kHz.
-            Scope.Start(Waveforms(1e-4, 2000,
+            Host.Start(Waveforms(1e-4, 2000,
                 t => Sine(10, LineHz, t),
                 t => Sine(2, LineHz, t) + Sine(0.6, 3 * LineHz, t) + Sine(0.4, 5 * LineHz, t)));
-            Scope.Single(Constants_Fields.MEAS_POWER_QUALITY, null);
+            Single(Constants_Fields.MEAS_POWER_QUALITY, null);
 
             PWRQualityAlgo pq = PWR2App.Application.DataController.PowerQualityConfigInterface;
             double vrms = 10 / Math.Sqrt(2), irms = Math.Sqrt((4 + 0.36 + 0.16) / 2), ipeak = 0;
@@ -232,8 +100,8 @@ namespace PWR.Tests
         public void PowerQualityOnLessThanACycleGivesTheSampleRateError()
         {
             // 15 ms of a 50 Hz line: the instrument measures no frequency, so no sample rate is fast enough.
-            Scope.Start(Waveforms(1e-4, 150, t => Sine(10, LineHz, t), t => Sine(2, LineHz, t)));
-            string messages = Scope.Single(Constants_Fields.MEAS_POWER_QUALITY, null);
+            Host.Start(Waveforms(1e-4, 150, t => Sine(10, LineHz, t), t => Sine(2, LineHz, t)));
+            string messages = Single(Constants_Fields.MEAS_POWER_QUALITY, null);
             Assert.Contains("E203", messages);
         }
 
@@ -241,8 +109,8 @@ namespace PWR.Tests
         public void LineRippleIsThePeakToPeakOfTheSupply()
         {
             // 12 V with 100 mV at 100 Hz and 20 mV at 100 kHz, both cosines: 240 mV peak to peak.
-            Scope.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
-            Scope.Single(Constants.LINE_RIPPLE, null);
+            Host.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
+            Single(Constants.LINE_RIPPLE, null);
 
             Assert.Equal(0.24, PWR2App.Application.DataController.RippleLineConfigInterface.RippleLinePKTPKResultvalue.RealValue, 3);
             Assert.Equal("240.0mV", Remote("lineRipplePKPKRipple"));
@@ -252,9 +120,9 @@ namespace PWR.Tests
         public void SpectralAnalysisFindsTheSinesOfTheSignal()
         {
             // 1 V at 10 kHz, 0.5 V at 30 kHz, 0.25 V at 70 kHz; 10 ms at 1 MS/s (100 Hz bins).
-            Scope.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t) + Sine(0.5, 30e3, t) + Sine(0.25, 70e3, t)));
+            Host.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t) + Sine(0.5, 30e3, t) + Sine(0.25, 70e3, t)));
             SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
-            string messages = Scope.Single(Constants.SPECTRAL_ANALYSIS, () =>
+            string messages = Single(Constants.SPECTRAL_ANALYSIS, () =>
             {
                 sa.SpectralAnalysisStartFrequency = 1000;
                 sa.SpectralAnalysisStopFrequency = 100000;
@@ -268,10 +136,10 @@ namespace PWR.Tests
             Assert.Equal(0.25, peaks[2][0], 2);
 
             // The Results tab's marker starts on the highest peak; Next moves it to the next one.
-            Control panel = Scope.FindOfType(Scope.Window, "SpectralAnalysisHSPlotPanel");
+            Control panel = FindOfType(Host.Window, "SpectralAnalysisHSPlotPanel");
             BeltaraGrid marker = (BeltaraGrid)Field(panel, "m_objMarkerValueGrid");
             string before = null, after = null;
-            Scope.On(() =>
+            Host.On(() =>
             {
                 before = marker[1, 0].Value + " " + marker[1, 1].Value;
                 Click((Control)Field(panel, "m_objNextButton"));
@@ -284,9 +152,9 @@ namespace PWR.Tests
         [Fact]
         public void SpectralAnalysisRefusesAStartFrequencyAboveTheStop()
         {
-            Scope.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
+            Host.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
             SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
-            string messages = Scope.Single(Constants.SPECTRAL_ANALYSIS, () =>
+            string messages = Single(Constants.SPECTRAL_ANALYSIS, () =>
             {
                 sa.SpectralAnalysisStopFrequency = 5000;
                 sa.SpectralAnalysisStartFrequency = 20000;
@@ -311,8 +179,8 @@ namespace PWR.Tests
         [Fact]
         public void CurrentHarmonicsGivesTheHarmonicsLimitsAndDistortion()
         {
-            Scope.Start(LineWithHarmonics(5000));
-            Scope.Single(Constants.CURRENT_HARMONICS, null);
+            Host.Start(LineWithHarmonics(5000));
+            Single(Constants.CURRENT_HARMONICS, null);
 
             CurrentHarmonicsResultsInterface ch = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface;
             double[] measured = ch.CurrentHarmonicsMeasuredValuesAsArray, limits = ch.CurrentHarmonicsLimitValuesAsArray;
@@ -334,23 +202,23 @@ namespace PWR.Tests
         public void CurrentHarmonicsOnLessThanACycleGivesError204()
         {
             // 18 ms of the 50 Hz line.
-            Scope.Start(LineWithHarmonics(900));
-            Assert.Contains("E204", Scope.Single(Constants.CURRENT_HARMONICS, null));
+            Host.Start(LineWithHarmonics(900));
+            Assert.Contains("E204", Single(Constants.CURRENT_HARMONICS, null));
         }
 
         [Fact]
         public void TotalPowerQualityOnLessThanACycleGivesError204()
         {
             // 18 ms of the 50 Hz line: the power quality part, at the fixed line frequency, finds no whole cycle.
-            Scope.Start(LineWithHarmonics(900));
-            Assert.Contains("E204", Scope.Single(Constants.TOTAL_POWER_QUALITY, null));
+            Host.Start(LineWithHarmonics(900));
+            Assert.Contains("E204", Single(Constants.TOTAL_POWER_QUALITY, null));
         }
 
         [Fact]
         public void SwitchingRippleIsThePeakToPeakOfTheSupply()
         {
-            Scope.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
-            Scope.Single(Constants.SWITCHING_RIPPLE, null);
+            Host.Start(Waveforms(1e-6, 20000, t => 12 + 0.1 * Math.Cos(2 * Math.PI * 100 * t) + 0.02 * Math.Cos(2 * Math.PI * 1e5 * t)));
+            Single(Constants.SWITCHING_RIPPLE, null);
 
             Assert.Equal(0.24, PWR2App.Application.DataController.RippleConfigInterface.getRipplePKTPKResultvalue().RealValue, 3);
             Assert.Equal("240.0mV", Remote("switchRipplePKPKRipple"));
@@ -359,8 +227,8 @@ namespace PWR.Tests
         [Fact]
         public void TotalPowerQualityGivesPowerQualityAndHarmonics()
         {
-            Scope.Start(LineWithHarmonics(5000));
-            Scope.Single(Constants.TOTAL_POWER_QUALITY, null);
+            Host.Start(LineWithHarmonics(5000));
+            Single(Constants.TOTAL_POWER_QUALITY, null);
 
             PowerQualityResultsInterface pq = PWR2App.Application.ResultController.TotalPowerQualityPowerQualityResultsInterface;
             double irms = Math.Sqrt((4 + 0.36 + 0.16) / 2), thd = 100 * Math.Sqrt(0.36 + 0.16) / 2;
@@ -379,15 +247,15 @@ namespace PWR.Tests
         public void CurrentHarmonicsUsesTheLimitTableAsEditedForTheNextRun()
         {
             // The harmonic table editor's OK: the 3rd harmonic limit lowered to 0.3 A, below the 0.42 A measured.
-            Scope.Start(LineWithHarmonics(5000));
+            Host.Start(LineWithHarmonics(5000));
             CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
             double[] original = (double[])inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray.Clone();
             double[] edited = (double[])original.Clone();
             edited[2] = 0.3;
             try
             {
-                Scope.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(edited));
-                Scope.Single(Constants.CURRENT_HARMONICS, null);
+                Host.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(edited));
+                Single(Constants.CURRENT_HARMONICS, null);
 
                 CurrentHarmonicsResultsInterface ch = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface;
                 Assert.Equal(DbMicroAmps(0.3 * Math.Sqrt(2)), ch.CurrentHarmonicsLimitValuesAsArray[2], 1);
@@ -396,20 +264,20 @@ namespace PWR.Tests
             }
             finally
             {
-                Scope.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(original));
+                Host.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(original));
             }
         }
 
         [Fact]
         public void CurrentHarmonicsResultsAreSavedAsCsv()
         {
-            Scope.Start(LineWithHarmonics(5000));
-            Scope.Single(Constants.CURRENT_HARMONICS, null);
+            Host.Start(LineWithHarmonics(5000));
+            Single(Constants.CURRENT_HARMONICS, null);
             string file = Path.Combine(Path.GetTempPath(), "j2-csv-" + Guid.NewGuid().ToString("N"), "harmonics.csv");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
 
             // What the results window's Save does with the file chosen in its dialog.
-            Assert.Contains("Results logged successfully.", Scope.Show(() => PWR2App.Application.CHResultLogger.logResults(Constants_Fields.MEAS_CURRENT_HARMONICS, file, null)));
+            Assert.Contains("Results logged successfully.", Host.Show(() => PWR2App.Application.CHResultLogger.logResults(Constants_Fields.MEAS_CURRENT_HARMONICS, file, null)));
             string[] third = Array.Find(File.ReadAllLines(file), l => l.StartsWith("3,")).Split(',');
             Assert.Equal(DbMicroAmps(0.6), double.Parse(third[1], CultureInfo.InvariantCulture), 1);
             Assert.Equal(DbMicroAmps(2.30 * Math.Sqrt(2)), double.Parse(third[2], CultureInfo.InvariantCulture), 1);
@@ -420,19 +288,19 @@ namespace PWR.Tests
         public void CurrentHarmonicsScalesTheHarmonicsByTheEditedImpedanceTable()
         {
             // "Use Impedance Table" on, the impedance table editor's OK with a ratio of 2 at the 3rd harmonic.
-            Scope.Start(LineWithHarmonics(5000));
+            Host.Start(LineWithHarmonics(5000));
             CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
             double[] original = (double[])inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray.Clone();
             double[] edited = (double[])original.Clone();
             edited[2] = 2;
             try
             {
-                Scope.On(() =>
+                Host.On(() =>
                 {
                     inputs.CurrentHarmonicsIProbeTableEnabled = true;
                     inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(edited);
                 });
-                Scope.Single(Constants.CURRENT_HARMONICS, null);
+                Single(Constants.CURRENT_HARMONICS, null);
 
                 double[] measured = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface.CurrentHarmonicsMeasuredValuesAsArray;
                 Assert.Equal(DbMicroAmps(2 * 0.6), measured[2], 1);
@@ -440,7 +308,7 @@ namespace PWR.Tests
             }
             finally
             {
-                Scope.On(() =>
+                Host.On(() =>
                 {
                     inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(original);
                     inputs.CurrentHarmonicsIProbeTableEnabled = false;
