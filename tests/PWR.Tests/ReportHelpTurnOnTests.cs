@@ -12,6 +12,7 @@ using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
 using Xunit;
+using static PWR.Tests.Host;
 
 namespace PWR.Tests
 {
@@ -19,151 +20,11 @@ namespace PWR.Tests
     [Collection("Scope")]
     public class ReportHelpTurnOnTests
     {
-        /// <summary>The start's setup on its own UI thread as the program runs it; the dialogs the application
-        /// opens are answered with OK and their text kept.</summary>
-        static class Scope
+        /// <summary>The start's setup on the waveform files, with no channel deskew left from an earlier job.</summary>
+        static void Start(string dir)
         {
-            static bool answering;
-            public static readonly List<string> Dialogs = new List<string>();
-
-            public static void Start(string dir)
-            {
-                if (ScopeHost.Host.MainForm == null)
-                {
-                    Thread ui = new Thread(() =>
-                    {
-                        ScopeHost.Host.Setup(dir);
-                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.IsBackground = true;
-                    ui.Start();
-                    // Under Mono the handle exists a moment before the form knows its thread; until then Invoke would
-                    // run the action on the calling thread.
-                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated && ScopeHost.Host.MainForm.InvokeRequired, 60);
-                }
-                else
-                {
-                    SimulatedInstrument.Load(dir);
-                }
-                // No channel deskew left from an earlier job.
-                foreach (string ch in new string[] { "CH1", "CH2", "CH3", "CH4" }) SimulatedInstrument.Write(ch + ":DESKEW 0");
-                if (!answering)
-                {
-                    answering = true;
-                    Thread answer = new Thread(AnswerDialogs);
-                    answer.IsBackground = true;
-                    answer.Start();
-                }
-                if (ScopeHost.Host.Application.GetControlWindow() == null)
-                {
-                    On(() => Menu("&Power Analysis").PerformClick());
-                }
-                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
-                lock (Dialogs) Dialogs.Clear();
-            }
-
-            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
-
-            public static void On(Action action)
-            {
-                ScopeHost.Host.MainForm.Invoke(action);
-            }
-
-            public static void Wait(Func<bool> done, double seconds)
-            {
-                DateTime end = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    Assert.True(DateTime.Now < end, "timed out");
-                    Thread.Sleep(50);
-                }
-            }
-
-            /// <summary>Presses Single and waits until the sequence it starts is over.</summary>
-            public static void Single()
-            {
-                lock (Dialogs) Dialogs.Clear();
-                On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
-                Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
-                On(() => { });
-            }
-
-            static void AnswerDialogs()
-            {
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    try
-                    {
-                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
-                        {
-                            List<Form> open = new List<Form>();
-                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
-                            foreach (Form f in open)
-                            {
-                                if (!f.Visible) continue;
-                                if (f.GetType().Name == "MessageBoxForm")
-                                {
-                                    // The platform's own message box (Mono's help viewer reports through one).
-                                    lock (Dialogs) Dialogs.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                                    f.DialogResult = DialogResult.OK;
-                                    continue;
-                                }
-                                if (f.GetType().Name != "MessageForm") continue;
-                                StringBuilder text = new StringBuilder();
-                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
-                                lock (Dialogs) Dialogs.Add(text.ToString());
-                                ((Button)f.AcceptButton).PerformClick();
-                            }
-                        }));
-                    }
-                    catch (Exception) { }
-                }
-            }
-
-            public static MenuItem Menu(string text)
-            {
-                return Find(ScopeHost.Host.MainForm.Menu.MenuItems, text);
-            }
-
-            static MenuItem Find(Menu.MenuItemCollection items, string text)
-            {
-                foreach (MenuItem item in items)
-                {
-                    MenuItem found = item.Text == text ? item : Find(item.MenuItems, text);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            public static void Click(Control button)
-            {
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
-            }
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        /// <summary>Writes CHn.csv files ("time,value") sampled at dt into a new folder.</summary>
-        static string Waveforms(double dt, int points, params Func<double, double>[] channels)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "j6-wfm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            for (int c = 0; c < channels.Length; c++)
-            {
-                StringBuilder sb = new StringBuilder("time,value\n");
-                for (int i = 0; i < points; i++)
-                {
-                    double t = i * dt;
-                    sb.Append(t.ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](t).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
-                }
-                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
-            }
-            return dir;
+            Host.Start(dir);
+            foreach (string ch in new string[] { "CH1", "CH2", "CH3", "CH4" }) SimulatedInstrument.Write(ch + ":DESKEW 0");
         }
 
         /// <summary>A ramp from 0 at t0 to top at t1, flat afterwards.</summary>
@@ -199,13 +60,13 @@ namespace PWR.Tests
         /// drop-downs do, presses Single and returns what the Results panel's rows show.</summary>
         static string[] RunTurnOnTime(string lineSource, double trigger, double maxTime, params object[] outputs)
         {
-            Scope.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.TURN_ON_TIME);
-            Scope.On(() =>
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.TURN_ON_TIME);
+            Host.On(() =>
             {
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = lineSource;
                 PWR2App.Application.DataController.ACturnOnConfigInterface.ACTurnOnTimeConverterType = "AC-DC";
-                object pane = Field<object>(Scope.Window, "m_objTurnOnTimeConfigPane");
+                object pane = Field<object>(Host.Window, "m_objTurnOnTimeConfigPane");
                 Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(pane, "m_objTriggerLevelBeltaraDisplay").Model.Value = trigger;
                 Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(pane, "m_objMaxTurnOnTimeBeltaraDisplay").Model.Value = maxTime;
                 var cfg = PWR2App.Application.DataController.ACturnOnConfigInterface;
@@ -218,11 +79,12 @@ namespace PWR.Tests
                     if (i == 2) { cfg.ACTurnOnTimeOutput3state = state; if (on) { cfg.ACTurnOnTimeOutput3Channel = (string)outputs[4]; cfg.ACTurnOnTimeOutput3Voltage = (double)outputs[5]; } }
                 }
             });
-            Scope.Single();
-            ACTurnOnTimeResultPanel panel = Field<ACTurnOnTimeResultPanel>(Scope.Window, "m_ACTurnOnTimeResultPanel");
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+            Host.Single(null, null);
+            ACTurnOnTimeResultPanel panel = Field<ACTurnOnTimeResultPanel>(Host.Window, "m_ACTurnOnTimeResultPanel");
             var grid = Field<Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid>(panel, "m_resultsGrid");
             string[] rows = new string[3];
-            Scope.On(() => { for (int r = 0; r < 3; r++) rows[r] = (string)grid[r + 1, 1].Value; });
+            Host.On(() => { for (int r = 0; r < 3; r++) rows[r] = (string)grid[r + 1, 1].Value; });
             return rows;
         }
 
@@ -231,14 +93,14 @@ namespace PWR.Tests
         {
             // 100 ms at 10 us. Ch4: the 230 V line switched on at 20 ms. Ch1: 12 V output ramping from 30 to
             // 50 ms; Ch2: 5 V output ramping from 30 to 40 ms; Ch3: 15 V output ramping from 40 to 90 ms.
-            Scope.Start(Waveforms(1e-5, 10000,
+            Start(Waveforms(1e-5, 10000,
                 t => Ramp(t, 0.030, 0.050, 12),
                 t => Ramp(t, 0.030, 0.040, 5),
                 t => Ramp(t, 0.040, 0.090, 15),
                 Line));
             // Outputs: Ch1 at 10 V, Ch2 at 6 V (never reached), Ch3 at 12 V (after the 50 ms maximum).
             string[] rows = RunTurnOnTime("Ch4", 100, 0.05, "Ch1", 10.0, "Ch2", 6.0, "Ch3", 12.0);
-            lock (Scope.Dialogs) Assert.Empty(Scope.Dialogs);
+            lock (Host.Dialogs) Assert.Empty(Host.Dialogs);
 
             double line = LineReaches(100);
             Assert.Equal(0.030 + 0.020 * 10 / 12 - line, Seconds(rows[0]), 4);
@@ -253,7 +115,7 @@ namespace PWR.Tests
         public void NegativeOutputIsOnWhenItFallsToItsVoltage()
         {
             // Ch1: the line switched on at 20 ms; Ch2: a -12 V rail falling from 30 to 60 ms.
-            Scope.Start(Waveforms(1e-5, 10000, Line, t => Ramp(t, 0.030, 0.060, -12)));
+            Start(Waveforms(1e-5, 10000, Line, t => Ramp(t, 0.030, 0.060, -12)));
             string[] rows = RunTurnOnTime("Ch1", 100, 0.2, "Ch2", -9.0);
             Assert.Equal(0.030 + 0.030 * 9 / 12 - LineReaches(100), Seconds(rows[0]), 4);
             Assert.Equal("Off", rows[1]);
@@ -262,12 +124,12 @@ namespace PWR.Tests
         [Fact]
         public void LineThatNeverReachesTheTriggerLevelCannotTrigger()
         {
-            Scope.Start(Waveforms(1e-5, 10000, Line, t => Ramp(t, 0.030, 0.060, 12)));
+            Start(Waveforms(1e-5, 10000, Line, t => Ramp(t, 0.030, 0.060, 12)));
             RunTurnOnTime("Ch1", 400, 0.2, "Ch2", 10.0);
-            lock (Scope.Dialogs)
+            lock (Host.Dialogs)
             {
-                Assert.Single(Scope.Dialogs);
-                Assert.Contains("Failed to acquire the signal.", Scope.Dialogs[0]);
+                Assert.Single(Host.Dialogs);
+                Assert.Contains("Failed to acquire the signal.", Host.Dialogs[0]);
             }
         }
 
@@ -292,43 +154,43 @@ namespace PWR.Tests
         [Fact]
         public void AboutShowsTheVersionAndClosesAndF1ShowsItsTopic()
         {
-            Scope.Start(Sines());
+            Start(Sines());
             // The menu item opens the dialog modally: click it without waiting, then find the dialog.
-            ScopeHost.Host.MainForm.BeginInvoke((Action)(() => Scope.Menu("About &DPOPWR").PerformClick()));
+            ScopeHost.Host.MainForm.BeginInvoke((Action)(() => Host.Menu("About &DPOPWR").PerformClick()));
             PWRAboutDialogOCW about = null;
-            Scope.Wait(() =>
+            Host.Wait(() =>
             {
-                Scope.On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) if (f is PWRAboutDialogOCW && f.Visible) about = (PWRAboutDialogOCW)f; });
+                Host.On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) if (f is PWRAboutDialogOCW && f.Visible) about = (PWRAboutDialogOCW)f; });
                 return about != null;
             }, 30);
             string version = null;
-            Scope.On(() => { version = Field<Label>(about, "m_appName").Text; Assert.True(PressF1(about)); });
+            Host.On(() => { version = Field<Label>(about, "m_appName").Text; Assert.True(PressF1(about)); });
             Assert.Equal(BeltaraISWDMgr.getVersion("DPOPWR"), version);
             Assert.Equal(new string[] { HelpFile, "TDSPWR2\\Welcome.htm" }, HelpAsked());
 
-            Scope.On(() => Scope.Click(Field<Control>(about, "m_okButton")));
-            Scope.Wait(() => { bool open = true; Scope.On(() => open = about.Visible); return !open; }, 10);
+            Host.On(() => Host.Click(Field<Control>(about, "m_okButton")));
+            Host.Wait(() => { bool open = true; Host.On(() => open = about.Visible); return !open; }, 10);
             Assert.Equal(ContextSensitiveHelpController.SELECT, PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType);
         }
 
         [Fact]
         public void HelpMenuAndF1WithoutTheHelpFileLeaveTheApplicationRunning()
         {
-            Scope.Start(Sines());
+            Start(Sines());
             // The help file is absent: the platform's help viewer says so in its own message, and the application
             // goes on once it is answered.
-            Scope.On(() => Scope.Menu("Help on &Power Analysis").PerformClick());
+            Host.On(() => Host.Menu("Help on &Power Analysis").PerformClick());
 
             // F1 on the Configure tab with Turn On Time selected asks for that measurement's configuration topic,
             // on the Results tab for its results topic.
-            Scope.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.TURN_ON_TIME);
-            Scope.On(() => { Scope.Menu("&Configure").PerformClick(); Assert.True(PressF1(Scope.Window)); });
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.TURN_ON_TIME);
+            Host.On(() => { Host.Menu("&Configure").PerformClick(); Assert.True(PressF1(Host.Window)); });
             Assert.Equal(new string[] { HelpFile, "AC_Turn_on_Time\\Selecting_and_Configuring_Measurements_AC.htm" }, HelpAsked());
-            Scope.On(() => { Scope.Menu("&Results").PerformClick(); Assert.True(PressF1(Scope.Window)); });
+            Host.On(() => { Host.Menu("&Results").PerformClick(); Assert.True(PressF1(Host.Window)); });
             Assert.Equal(new string[] { HelpFile, "AC_Turn_on_Time\\Viewing_Results_AC.htm" }, HelpAsked());
 
             // A measurement still runs.
-            Scope.On(() =>
+            Host.On(() =>
             {
                 PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.POWER_QUALITY;
                 var sources = PWR2App.Application.DataController.CommonInputsConfigInterface;
@@ -336,20 +198,20 @@ namespace PWR.Tests
                 sources.CommonConfigVoltageSource = "Ch1";
                 sources.CommonConfigCurrentSource = "Ch2";
             });
-            Scope.Single();
+            Host.Single(null, null);
             Assert.Equal(10 / Math.Sqrt(2), ((PWRQualityAlgo)PWR2App.Application.Measurement.getAlgorithm(Constants.POWER_QUALITY)).PowerQualityVRms.RealValue, 2);
         }
 
         [Fact]
         public void LoadReportBeforeAnyReportWasGeneratedGivesTheCodesMessage()
         {
-            Scope.Start(Sines());
-            Scope.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.FREQUENCY);
-            var rg = Field<Zalrotor.Scope.Applications.UI.CommonControls.BeltaraReportGenerator>(Field<ReportNavigationBasePane>(Scope.Window, "m_ReportNavigationBasePane"), "beltaraReportGenerator1");
-            lock (Scope.Dialogs) Scope.Dialogs.Clear();
-            Scope.On(() => Scope.Click(FindButton(rg, "Load")));
-            Scope.Wait(() => { lock (Scope.Dialogs) return Scope.Dialogs.Count > 0; }, 10);
-            lock (Scope.Dialogs) Assert.StartsWith("Report Generator is not currently installed.", Scope.Dialogs[0]);
+            Start(Sines());
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.FREQUENCY);
+            var rg = Field<Zalrotor.Scope.Applications.UI.CommonControls.BeltaraReportGenerator>(Field<ReportNavigationBasePane>(Host.Window, "m_ReportNavigationBasePane"), "beltaraReportGenerator1");
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+            Host.On(() => Host.Click(FindButton(rg, "Load")));
+            Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Count > 0; }, 10);
+            lock (Host.Dialogs) Assert.StartsWith("Report Generator is not currently installed.", Host.Dialogs[0]);
         }
 
         static Button FindButton(Control root, string text)
@@ -367,18 +229,18 @@ namespace PWR.Tests
         [Fact]
         public void GenerateReportWritesTheMeasurementsResultsAndLoadShowsThem()
         {
-            Scope.Start(Waveforms(1e-5, 10000,
+            Start(Waveforms(1e-5, 10000,
                 t => Ramp(t, 0.030, 0.050, 12),
                 t => Ramp(t, 0.030, 0.040, 5),
                 t => Ramp(t, 0.040, 0.090, 15),
                 Line));
             string[] rows = RunTurnOnTime("Ch4", 100, 0.05, "Ch1", 10.0, "Ch2", 6.0, "Ch3", 12.0);
 
-            Scope.On(() => Scope.Menu("Re&port").PerformClick());
-            var rg = Field<Zalrotor.Scope.Applications.UI.CommonControls.BeltaraReportGenerator>(Field<ReportNavigationBasePane>(Scope.Window, "m_ReportNavigationBasePane"), "beltaraReportGenerator1");
+            Host.On(() => Host.Menu("Re&port").PerformClick());
+            var rg = Field<Zalrotor.Scope.Applications.UI.CommonControls.BeltaraReportGenerator>(Field<ReportNavigationBasePane>(Host.Window, "m_ReportNavigationBasePane"), "beltaraReportGenerator1");
             string template = null;
             DateTime before = DateTime.Now.AddSeconds(-1);
-            Scope.On(() => { template = rg.GenerateReportHandler.ReportFilePath; Scope.Click(FindButton(rg, "Generate")); });
+            Host.On(() => { template = rg.GenerateReportHandler.ReportFilePath; Host.Click(FindButton(rg, "Generate")); });
             Assert.EndsWith("Turn_On_Time.rgt", template);
 
             // The report is the file the generator has just written; the template stays as it was.
@@ -395,9 +257,9 @@ namespace PWR.Tests
             Assert.Contains(rows[2] + "\tA\t171", text);
 
             // Load shows the report.
-            Scope.On(() => Scope.Click(FindButton(rg, "Load")));
+            Host.On(() => Host.Click(FindButton(rg, "Load")));
             bool shown = false;
-            Scope.On(() =>
+            Host.On(() =>
             {
                 List<Form> open = new List<Form>();
                 foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
@@ -406,7 +268,7 @@ namespace PWR.Tests
                         if (c is TextBox && c.Text.Contains(rows[0] + "\tA\t169")) { shown = true; f.Close(); }
             });
             Assert.True(shown);
-            lock (Scope.Dialogs) Assert.Empty(Scope.Dialogs);
+            lock (Host.Dialogs) Assert.Empty(Host.Dialogs);
         }
 
     }
