@@ -15,6 +15,7 @@ using Zalrotor.Scope.Applications.PWR.View;
 using Zalrotor.Scope.Applications.UI.CommonControls;
 using Zalrotor.Scope.Applications.Util;
 using Xunit;
+using static PWR.Tests.Host;
 
 namespace PWR.Tests
 {
@@ -24,156 +25,10 @@ namespace PWR.Tests
     [Collection("Scope")]
     public class PowerDeviceTests
     {
-        /// <summary>The start's setup on its own UI thread as the program runs it; dialogs the application opens are
-        /// answered with OK and their text kept.</summary>
-        static class Host
-        {
-            static Thread answer;
-            public static readonly List<string> Dialogs = new List<string>();
-
-            public static void Start(string dir)
-            {
-                if (ScopeHost.Host.MainForm == null)
-                {
-                    PWR2App.RunningOnPC = true;
-                    Thread ui = new Thread(() =>
-                    {
-                        ScopeHost.Host.Setup(dir);
-                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.IsBackground = true;
-                    ui.Start();
-                    // Not only the handle: until the form knows its thread, Invoke would run the action on this thread.
-                    Wait(() => ScopeHost.Host.MainForm != null && ScopeHost.Host.MainForm.IsHandleCreated && ScopeHost.Host.MainForm.InvokeRequired, 60);
-                }
-                else
-                {
-                    SimulatedInstrument.Load(dir);
-                }
-                if (answer == null)
-                {
-                    On(() => System.Windows.Forms.Application.ThreadException += (sender, e) => { lock (Dialogs) Dialogs.Add("exception: " + e.Exception); });
-                    answer = new Thread(AnswerDialogs);
-                    answer.IsBackground = true;
-                    answer.Start();
-                }
-                if (ScopeHost.Host.Application.GetControlWindow() == null)
-                {
-                    On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
-                }
-                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
-                lock (Dialogs) Dialogs.Clear();
-            }
-
-            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
-
-            public static void On(Action action)
-            {
-                ScopeHost.Host.MainForm.Invoke(action);
-            }
-
-            public static void Wait(Func<bool> done, double seconds)
-            {
-                DateTime end = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    lock (Dialogs) Assert.True(DateTime.Now < end, "timed out; dialogs: " + string.Join(" | ", Dialogs));
-                    Thread.Sleep(50);
-                }
-            }
-
-            /// <summary>Selects the measurement as the Select tab's button does, lets the caller configure it,
-            /// presses Single and waits until the sequence is over.</summary>
-            public static void Single(string measurement, Action configure)
-            {
-                On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
-                if (configure != null) On(configure);
-                On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
-                Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
-                On(() => { });
-            }
-
-            static void AnswerDialogs()
-            {
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    try
-                    {
-                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
-                        {
-                            List<Form> open = new List<Form>();
-                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
-                            foreach (Form f in open)
-                            {
-                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
-                                StringBuilder text = new StringBuilder();
-                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
-                                lock (Dialogs) Dialogs.Add(text.ToString());
-                                ((Button)f.AcceptButton).PerformClick();
-                            }
-                        }));
-                    }
-                    catch (Exception) { }
-                }
-            }
-
-            static MenuItem Menu(Menu.MenuItemCollection items, string text)
-            {
-                foreach (MenuItem item in items)
-                {
-                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            public static void Click(Control button)
-            {
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
-            }
-        }
-
-        /// <summary>Writes CHn.csv files ("time,value") of the given samples at dt into a new folder.</summary>
-        static string Waveforms(double dt, int points, params Func<int, double>[] channels)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "j1-wfm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            for (int c = 0; c < channels.Length; c++)
-            {
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0; i < points; i++)
-                {
-                    sb.Append((i * dt).ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](i).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
-                }
-                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
-            }
-            return dir;
-        }
-
-        /// <summary>A result as shown ("13.2W", "8.40uJ", "-1.5kV/s") as a number.</summary>
-        static double Value(string shown)
-        {
-            Match m = Regex.Match(shown, @"^\s*([-+]?[0-9]*\.?[0-9]+(?:[eE][-+]?[0-9]+)?)\s*([pnumkMG]?)");
-            Assert.True(m.Success, shown);
-            return double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) * Math.Pow(1000, m.Groups[2].Length == 0 ? 0 : "pnum kMG".IndexOf(m.Groups[2].Value, StringComparison.Ordinal) - 4);
-        }
-
         /// <summary>Equal within 1 % (results are shown with 3 digits).</summary>
         static void Near(double expected, double actual)
         {
             Assert.InRange(actual, expected - 0.01 * Math.Abs(expected), expected + 0.01 * Math.Abs(expected));
-        }
-
-        static string Remote(string variable)
-        {
-            return AILRemoteVariableDispatcher.RemoteDispatcher.GetValue(variable);
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         // ------------------------------------------------------------------ switching loss
@@ -195,7 +50,7 @@ namespace PWR.Tests
         /// <summary>100 V off, 10 A through 0.1 ohm on, 50 ns edges at 500 kHz on Ch1 (V) and Ch2 (I).</summary>
         static string SwitchingWaveforms()
         {
-            return Waveforms(Dt, Points, SwitchVoltage, SwitchCurrent);
+            return Samples(Dt, Points, SwitchVoltage, SwitchCurrent);
         }
 
         static SwitchingLossAdvancedAlgorithm SwitchingLoss
@@ -298,7 +153,7 @@ namespace PWR.Tests
 
         static string TrapezoidWaveforms()
         {
-            return Waveforms(Dt, Points, k => 10 * Trapezoid(k), k => 2 * Trapezoid(k));
+            return Samples(Dt, Points, k => 10 * Trapezoid(k), k => 2 * Trapezoid(k));
         }
 
         /// <summary>Sets the result panel's edge number and high/low levels (in %) and presses its Update.</summary>
@@ -382,7 +237,7 @@ namespace PWR.Tests
         public void HiPowerFinderListsTheSwitchingPeaksByPowerAndSearchesARange()
         {
             // The switching waveforms with 10, 12, 8, 14 and 6 A in the five periods.
-            Host.Start(Waveforms(Dt, Points, k => VOff * (1 - On(k)) + CycleCurrent[k / Period] * On(k) * ROn, k => CycleCurrent[k / Period] * On(k)));
+            Host.Start(Samples(Dt, Points, k => VOff * (1 - On(k)) + CycleCurrent[k / Period] * On(k) * ROn, k => CycleCurrent[k / Period] * On(k)));
             Host.Single(Constants.HI_POWER_FINDER, null);
             Control panel = (Control)Field(Host.Window, "m_highPowerFinderResultPanel");
             Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid peaks = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_peakValueGrid");
