@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
 using Zalrotor.Scope.Applications.PWR;
