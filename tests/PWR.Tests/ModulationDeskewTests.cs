@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
-using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
 using Xunit;
+using static PWR.Tests.Host;
 using Zalrotor.Scope.Applications.PWR;
 using Zalrotor.Scope.Applications.PWR.util;
 using Zalrotor.Scope.Applications.PWR.View;
@@ -29,60 +27,20 @@ namespace PWR.Tests
         /// <summary>Writes CHn.csv files ("time,value", 10 ns samples, 100 us) into a new folder.</summary>
         static string Waveforms(params Func<int, double>[] channels)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "j4-wfm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            for (int c = 0; c < channels.Length; c++)
-            {
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0; i < Points; i++)
-                {
-                    sb.Append((i * Dt).ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](i).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
-                }
-                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
-            }
-            return dir;
+            return Samples(Dt, Points, channels);
         }
 
         static readonly List<string> Notices = new List<string>();
-        static Thread answer;
+        static bool noticing;
 
-        /// <summary>The start's setup on its own UI thread as the program runs it, the control window opened from the
-        /// menu; the notices the model gives the window to show (error texts, deskew done) are kept, and the dialogs
-        /// showing them are answered with their default button.</summary>
+        /// <summary>The start's setup with the control window opened from the menu (see Host.Start); the notices the
+        /// model gives the window to show (error texts, deskew done) are kept.</summary>
         static void Start(string dir)
         {
-            if (ScopeHost.Host.MainForm == null)
+            Host.Start(dir);
+            if (!noticing)
             {
-                // Waits for the message loop: a handle seen half made would let Invoke run on the calling thread.
-                bool running = false;
-                Thread ui = new Thread(() =>
-                {
-                    ScopeHost.Host.Setup(dir);
-                    System.Windows.Forms.Application.Idle += delegate { running = true; };
-                    System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
-                });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.IsBackground = true;
-                ui.Start();
-                Wait(() => running, 60);
-            }
-            else
-            {
-                SimulatedInstrument.Load(dir);
-            }
-            bool first = answer == null;
-            if (first)
-            {
-                answer = new Thread(AnswerDialogs);
-                answer.IsBackground = true;
-                answer.Start();
-            }
-            if (ScopeHost.Host.Application.GetControlWindow() == null)
-            {
-                On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
-            }
-            if (first)
-            {
+                noticing = true;
                 ErrorNotifier.Notifier.NotifierPropertyChange += (s, e) =>
                 {
                     lock (Notices) Notices.Add(e.PropertyName == ErrorNotifier.ErrorPropertyChange ? (string)e.NewValue : e.PropertyName);
@@ -91,69 +49,6 @@ namespace PWR.Tests
             // A user at the window: not the remote (stress) mode an earlier remote-variable test may have left on.
             On(() => PWR2App.Application.StressMode = false);
             lock (Notices) Notices.Clear();
-        }
-
-        /// <summary>Answers the dialogs the application opens with their default button.</summary>
-        static void AnswerDialogs()
-        {
-            while (true)
-            {
-                Thread.Sleep(100);
-                try
-                {
-                    ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
-                    {
-                        List<Form> open = new List<Form>();
-                        foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
-                        foreach (Form f in open)
-                        {
-                            if (f.GetType().Name == "MessageForm" && f.Visible) ((Button)f.AcceptButton).PerformClick();
-                        }
-                    }));
-                }
-                catch (Exception) { }
-            }
-        }
-
-        static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
-
-        static void On(Action action) { ScopeHost.Host.MainForm.Invoke(action); }
-
-        static void Wait(Func<bool> done, double seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Thread.Sleep(50);
-            }
-        }
-
-        static MenuItem Menu(Menu.MenuItemCollection items, string text)
-        {
-            foreach (MenuItem item in items)
-            {
-                MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        static void Click(Control button)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>Selects the measurement as the Select tab does, lets the caller configure it, presses Single and
-        /// waits until the sequence is over.</summary>
-        static void Single(string measurement, Action configure)
-        {
-            On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = measurement);
-            if (configure != null) On(configure);
-            On(() => Click(Window.AppSequencerControl.SingleBtnHandle));
-            Thread.Sleep(200);
-            Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 120);
-            On(() => { });
         }
 
         /// <summary>PWM on Ch1, 0 V / 1 V: 10 us period with 3 us pulses (30 %) for the first 50 us, then 20 us period
@@ -189,13 +84,6 @@ namespace PWR.Tests
             object pane = Field(Window, "m_modulationResultPanel");
             return ((Control)Field(pane, "beltaraLabel2")).Text;
         }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static string Query(string q) { return new GpibDevice(null, 0).getReplyForQuery(q); }
 
         /// <summary>The notices so far: error messages and the names of the other notices.</summary>
         static List<string> Shown()
@@ -341,7 +229,7 @@ namespace PWR.Tests
         /// <summary>Opens Deskew from the menu as the user does, configures it and presses Single.</summary>
         static void Deskew(Action configure)
         {
-            On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Deskew").PerformClick());
+            On(() => Menu("&Deskew").PerformClick());
             Assert.Equal("Deskew", PWR2App.Application.PWRMeasurementController.MeasurementName);
             On(() =>
             {
@@ -380,7 +268,7 @@ namespace PWR.Tests
             // Ch2 is Ch1's edge 50 ns later; Deskew is chosen from the Results tab, where a run leaves the user.
             Start(Waveforms(Edge(0), Edge(5)));
             On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = "Period");
-            On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Results").PerformClick());
+            On(() => Menu("&Results").PerformClick());
             Deskew(() =>
             {
                 DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
