@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
@@ -24,191 +23,61 @@ namespace PWR.Tests
     {
         const double LineHz = 50;
 
-        /// <summary>The start's setup on its own UI thread as the program runs it; dialogs the application opens are
-        /// answered with OK and their text kept.</summary>
-        static class Host
+        /// <summary>The shared harness's start, then what other tests may have left put back: Power Quality on live
+        /// Ch1 (V) and Ch2 (I) with a current probe, its math on Math1/Math2, no channel deskew, messages shown (a
+        /// remote write leaves them off).</summary>
+        static void Start(string dir)
         {
-            static Thread ui, answer;
-            public static readonly List<string> Dialogs = new List<string>();
-
-            public static void Start(string dir)
+            Host.Start(dir);
+            GpibDevice scope = new GpibDevice(null, 0);
+            for (int ch = 1; ch <= 4; ch++) scope.send("CH" + ch + ":DESKEW 0");
+            Host.On(() =>
             {
-                if (ScopeHost.Host.MainForm == null)
-                {
-                    // The window's message loop runs on this thread; the tests go on once it is idle (its handle and
-                    // owner thread are then set, so calls from the tests are marshalled to it).
-                    ManualResetEvent running = new ManualResetEvent(false);
-                    ui = new Thread(() =>
-                    {
-                        ScopeHost.Host.Setup(dir);
-                        EventHandler idle = null;
-                        idle = (o, e) => { System.Windows.Forms.Application.Idle -= idle; running.Set(); };
-                        System.Windows.Forms.Application.Idle += idle;
-                        System.Windows.Forms.Application.Run(ScopeHost.Host.MainForm);
-                    });
-                    ui.SetApartmentState(ApartmentState.STA);
-                    ui.IsBackground = true;
-                    ui.Start();
-                    Assert.True(running.WaitOne(60000), "the host did not start");
-                }
-                else
-                {
-                    SimulatedInstrument.Load(dir);
-                }
-                if (answer == null)
-                {
-                    answer = new Thread(AnswerDialogs);
-                    answer.IsBackground = true;
-                    answer.Start();
-                }
-                if (ScopeHost.Host.Application.GetControlWindow() == null)
-                {
-                    On(() => Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Power Analysis").PerformClick());
-                }
-                Assert.NotNull(ScopeHost.Host.Application.GetControlWindow());
-                On(() => Assert.False(Window.InvokeRequired, "the window belongs to another thread than the host's"));
-                // What other tests may have left: Power Quality on live Ch1 (V) and Ch2 (I) with a current probe,
-                // its math on Math1/Math2, no channel deskew.
-                GpibDevice scope = new GpibDevice(null, 0);
-                for (int ch = 1; ch <= 4; ch++) scope.send("CH" + ch + ":DESKEW 0");
-                On(() =>
-                {
-                    var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
-                    ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
-                    PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
-                    ci.CommonConfigVoltageSource = "Ch1";
-                    ci.CommonConfigCurrentSource = "Ch2";
-                    ci.CommonConfigIProbeType = Constants_Fields.COMMON_CONFIG_IPROBE_TEKPROBE;
-                    PowerQuality.PowerQualityPowerWaveformDestination = "Math1";
-                    PowerQuality.PowerQualityEnergyWaveformDestination = "Math2";
-                });
-                lock (Dialogs) Dialogs.Clear();
+                var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+                ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE;
+                PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
+                ci.CommonConfigVoltageSource = "Ch1";
+                ci.CommonConfigCurrentSource = "Ch2";
+                ci.CommonConfigIProbeType = Constants_Fields.COMMON_CONFIG_IPROBE_TEKPROBE;
+                PowerQuality.PowerQualityPowerWaveformDestination = "Math1";
+                PowerQuality.PowerQualityEnergyWaveformDestination = "Math2";
+                PWR2App.Application.StressMode = false;
+            });
+            lock (Host.Dialogs) Host.Dialogs.Clear();
+        }
+
+        /// <summary>Presses a sequencer button and waits until the sequence it starts is over.</summary>
+        static void Press(Func<Control> button)
+        {
+            Press(button, () => { });
+        }
+
+        /// <summary>Presses a sequencer button, does the rest while the sequence runs and waits until the window
+        /// has seen the sequencer back at Ready (it then reports sequencerState Stop).</summary>
+        static void Press(Func<Control> button, Action whileRunning)
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Action<string, string, string> onVariable = (name, old, value) => { if (name == "sequencerState" && value == "Stop") ready.Set(); };
+            AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onVariable;
+            try
+            {
+                Host.On(() => Host.Click(button()));
+                whileRunning();
+                WaitFor(ready);
+                Host.On(() => { });
             }
-
-            public static PWRAppCW Window { get { return (PWRAppCW)ScopeHost.Host.Application.GetControlWindow(); } }
-
-            public static void On(Action action)
+            finally
             {
-                ScopeHost.Host.MainForm.Invoke(action);
-            }
-
-            public static void Wait(Func<bool> done, double seconds)
-            {
-                DateTime end = DateTime.Now.AddSeconds(seconds);
-                while (!done())
-                {
-                    Assert.True(DateTime.Now < end, "timed out");
-                    Thread.Sleep(50);
-                }
-            }
-
-            /// <summary>Presses a sequencer button and waits until the sequence it starts is over.</summary>
-            public static void Press(Func<Control> button)
-            {
-                Press(button, () => { });
-            }
-
-            /// <summary>Presses a sequencer button, does the rest while the sequence runs and waits until the window
-            /// has seen the sequencer back at Ready (it then reports sequencerState Stop).</summary>
-            public static void Press(Func<Control> button, Action whileRunning)
-            {
-                ManualResetEvent ready = new ManualResetEvent(false);
-                Action<string, string, string> onVariable = (name, old, value) => { if (name == "sequencerState" && value == "Stop") ready.Set(); };
-                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onVariable;
-                try
-                {
-                    On(() => Click(button()));
-                    whileRunning();
-                    WaitFor(ready);
-                    On(() => { });
-                }
-                finally
-                {
-                    AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable;
-                }
-            }
-
-            public static void WaitFor(WaitHandle done)
-            {
-                if (!done.WaitOne(120000)) Assert.True(false, Diagnose());
-            }
-
-            public static string Diagnose()
-            {
-                string open = "";
-                On(() => { foreach (Form f in System.Windows.Forms.Application.OpenForms) open += f.GetType().Name + ":" + f.Text + ":" + f.Visible + "; "; });
-                var seq = PWR2App.Application.Sequencer;
-                return "sequence did not end; state " + seq.SequencerInstance.GetActiveStateName() + " mode " + seq.getSequencingMode() + " exc " + seq.ExceptionThrown + " " + seq.Exception
-                    + "; remote state " + AILRemoteVariableDispatcher.RemoteDispatcher.GetValue("sequencerState") + "; forms " + open + "; dialogs " + string.Join(" | ", Dialogs);
-            }
-
-            static void AnswerDialogs()
-            {
-                while (true)
-                {
-                    Thread.Sleep(100);
-                    try
-                    {
-                        ScopeHost.Host.MainForm.BeginInvoke((Action)(() =>
-                        {
-                            List<Form> open = new List<Form>();
-                            foreach (Form f in System.Windows.Forms.Application.OpenForms) open.Add(f);
-                            foreach (Form f in open)
-                            {
-                                if (f.GetType().Name != "MessageForm" || !f.Visible) continue;
-                                StringBuilder text = new StringBuilder();
-                                foreach (Control c in f.Controls) if (c is Label) text.Append(c.Text);
-                                lock (Dialogs) Dialogs.Add(text.ToString());
-                                ((Button)f.AcceptButton).PerformClick();
-                            }
-                        }));
-                    }
-                    catch (Exception) { }
-                }
-            }
-
-            public static MenuItem Menu(Menu.MenuItemCollection items, string text)
-            {
-                foreach (MenuItem item in items)
-                {
-                    MenuItem found = item.Text == text ? item : Menu(item.MenuItems, text);
-                    if (found != null) return found;
-                }
-                return null;
-            }
-
-            public static void Click(Control button)
-            {
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onVariable;
             }
         }
 
-        /// <summary>Writes CHn.csv files ("time,value") sampled at dt into a new folder.</summary>
-        static string Waveforms(double dt, int points, params Func<double, double>[] channels)
+        static void WaitFor(WaitHandle done)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "j5-wfm-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            for (int c = 0; c < channels.Length; c++)
-            {
-                StringBuilder sb = new StringBuilder();
-                for (int i = 0; i < points; i++)
-                {
-                    double t = i * dt;
-                    sb.Append(t.ToString("R", CultureInfo.InvariantCulture)).Append(',').Append(channels[c](t).ToString("R", CultureInfo.InvariantCulture)).Append('\n');
-                }
-                File.WriteAllText(Path.Combine(dir, "CH" + (c + 1) + ".csv"), sb.ToString());
-            }
-            return dir;
-        }
-
-        static double Sine(double amplitude, double hz, double t)
-        {
-            return amplitude * Math.Sin(2 * Math.PI * hz * t);
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            if (done.WaitOne(120000)) return;
+            var seq = PWR2App.Application.Sequencer;
+            lock (Host.Dialogs) Assert.True(false, "sequence did not end; state " + seq.SequencerInstance.GetActiveStateName() + ", exception " + seq.Exception
+                + ", sequencerState " + Remote("sequencerState") + ", dialogs " + string.Join(" | ", Host.Dialogs));
         }
 
         static string Remote(string variable)
@@ -224,15 +93,15 @@ namespace PWR.Tests
         /// <summary>10 V on Ch1, 2 A in phase on Ch2, 5 V on Ch3, 1 A on Ch4; 50 Hz, 10 cycles at 10 kHz.</summary>
         static string FourSines()
         {
-            return Waveforms(1e-4, 2000, t => Sine(10, LineHz, t), t => Sine(2, LineHz, t), t => Sine(5, LineHz, t), t => Sine(1, LineHz, t));
+            return Host.Waveforms(1e-4, 2000, t => Host.Sine(10, LineHz, t), t => Host.Sine(2, LineHz, t), t => Host.Sine(5, LineHz, t), t => Host.Sine(1, LineHz, t));
         }
 
         [Fact]
         public void SourcesChosenInTheSourceConfigurationAreTheOnesMeasured()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY);
-            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
             Assert.Equal(10 / Math.Sqrt(2), PowerQuality.PowerQualityVRms.RealValue, 2);
             Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
 
@@ -240,12 +109,12 @@ namespace PWR.Tests
             Host.On(() =>
             {
                 Host.Window.ShowSourceConfigOCW(1, 1);
-                Form sources = (Form)Field(Host.Window, "m_sourceConfigurationOCW");
+                Form sources = (Form)Host.Field(Host.Window, "m_sourceConfigurationOCW");
                 Assert.True(sources.Visible);
-                ((BeltaraInputSelector)Field(sources, "m_voltageInputSelector")).CurrentButton = "Ch3";
-                ((BeltaraInputSelector)Field(sources, "m_currentInputSelector")).CurrentButton = "Ch4";
+                ((BeltaraInputSelector)Host.Field(sources, "m_voltageInputSelector")).CurrentButton = "Ch3";
+                ((BeltaraInputSelector)Host.Field(sources, "m_currentInputSelector")).CurrentButton = "Ch4";
                 // The current comes through a 0.5 ohm shunt.
-                Host.Click((Control)Field(sources, "m_shuntButton"));
+                Host.Click((Control)Host.Field(sources, "m_shuntButton"));
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CurrentShuntTransferImpedance = 0.5;
                 sources.GetType().GetMethod("OKButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sources, new object[] { null, EventArgs.Empty });
                 Assert.False(sources.Visible);
@@ -254,7 +123,7 @@ namespace PWR.Tests
             Assert.Equal("Ch4", Remote(RGPIBPropertyNames_Fields.RGPIB_COMMON_CONFIG_CURRENT_SOURCE));
             Host.On(() => Assert.Equal(PWR2App.Application.DataController.CommonInputsConfigInterface.ConstructDescriptiveSourceNames(), Host.Window.m_measSourcesTable[1, 1].Value));
             Assert.Contains("Ch3", PWR2App.Application.DataController.CommonInputsConfigInterface.ConstructDescriptiveSourceNames());
-            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
             Assert.Equal(5 / Math.Sqrt(2), PowerQuality.PowerQualityVRms.RealValue, 2);
             Assert.Equal(1 / Math.Sqrt(2), PowerQuality.PowerQualityIRms.RealValue, 2);
             Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
@@ -269,7 +138,7 @@ namespace PWR.Tests
         [Fact]
         public void SavedSetupComesBackAfterTheDefaultSetup()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             string setup = Path.Combine(Path.GetTempPath(), "j5-setup-" + Guid.NewGuid().ToString("N"), "bench");
             Directory.CreateDirectory(Path.GetDirectoryName(setup));
             var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
@@ -287,7 +156,7 @@ namespace PWR.Tests
             });
             Assert.True(File.Exists(setup + "_" + PWR2App.Application.Name + ".xml"));
 
-            Host.On(() => Host.Menu(ScopeHost.Host.MainForm.Menu.MenuItems, "&Default Setup").PerformClick());
+            Host.On(() => Host.Menu("&Default Setup").PerformClick());
             Assert.Equal(Constants.SWITCHING_LOSS, PWR2App.Application.PWRMeasurementController.MeasurementName);
             Assert.Equal("Ch1", ci.CommonConfigVoltageSource);
             Assert.Equal("Ch2", ci.CommonConfigCurrentSource);
@@ -310,15 +179,15 @@ namespace PWR.Tests
             // Visible in the window: the measurement/sources table and the measurement's configuration pane.
             Host.On(() =>
             {
-                object pane = ((System.Collections.Hashtable)Field(Host.Window, "m_configHashtable"))[Constants_Fields.MEAS_POWER_QUALITY];
-                BeltaraDropDown power = (BeltaraDropDown)Field(pane, "m_objPowerWfmDestDropDown");
+                object pane = ((System.Collections.Hashtable)Host.Field(Host.Window, "m_configHashtable"))[Constants_Fields.MEAS_POWER_QUALITY];
+                BeltaraDropDown power = (BeltaraDropDown)Host.Field(pane, "m_objPowerWfmDestDropDown");
                 Assert.Equal("Math3", power.Items[power.SelectedIndex]);
                 Assert.Equal(PWR2App.Application.PWRMeasurementController.GetDescriptiveMeasurementName(Constants_Fields.MEAS_POWER_QUALITY), Host.Window.m_measSourcesTable[1, 0].Value);
                 Assert.Equal(ci.ConstructDescriptiveSourceNames(), Host.Window.m_measSourcesTable[1, 1].Value);
             });
 
             // The recalled probe setting is applied at the next run.
-            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
             Assert.Equal(4.0, double.Parse(new GpibDevice(null, 0).getReplyForQuery("CH4:PROBEFUNC:EXTATTEN?"), CultureInfo.InvariantCulture));
             Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
             Host.On(() => ScopeHost.Host.DefaultSetup());
@@ -350,7 +219,7 @@ namespace PWR.Tests
         [Fact]
         public void RemoteClientSelectsConfiguresAndRunsAMeasurement()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "line ripple");
             Assert.Equal(Constants.LINE_RIPPLE, PWR2App.Application.PWRMeasurementController.MeasurementName);
             SetRemote(RGPIBPropertyNames_Fields.RGPIB_MEAS_SELECT, "power quality");
@@ -368,7 +237,7 @@ namespace PWR.Tests
             try
             {
                 SetRemote("sequencerState", "single");
-                Host.WaitFor(stopped);
+                WaitFor(stopped);
             }
             finally
             {
@@ -389,7 +258,7 @@ namespace PWR.Tests
         [Fact]
         public void RecallingASetupThatDoesNotExistKeepsTheSettings()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch3");
             string missing = Path.Combine(Path.GetTempPath(), "j5-no-such-setup-" + Guid.NewGuid().ToString("N") + ".set");
             string error = null;
@@ -403,7 +272,7 @@ namespace PWR.Tests
         [Fact]
         public void RemoteFileNamesLandInTheApplicationsFolders()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             string mask = Path.Combine(DefaultValues_Fields.DEFAULT_SOA_MASK_DIRECTORY.Replace('\\', Path.DirectorySeparatorChar), "j5mask.msk");
             File.Delete(mask);
             SetRemote(RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_FILENAME, "j5mask");
@@ -421,19 +290,19 @@ namespace PWR.Tests
         [Fact]
         public void RecalcReusesTheAcquiredDataRunRepeatsUntilStop()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             Host.On(() =>
             {
                 PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch1";
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigCurrentSource = "Ch2";
             });
-            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
             string acquired = NumAcq();
             Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
 
             // Recalc: same result from the same record, no acquisition.
-            Host.Press(() => Host.Window.AppSequencerControl.RecalcBtnHandle);
+            Press(() => Host.Window.AppSequencerControl.RecalcBtnHandle);
             Assert.Equal(acquired, NumAcq());
             Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
 
@@ -443,7 +312,7 @@ namespace PWR.Tests
             AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += onResult;
             try
             {
-                Host.Press(() => Host.Window.AppSequencerControl.RunBtnHandle, () =>
+                Press(() => Host.Window.AppSequencerControl.RunBtnHandle, () =>
                 {
                     Host.Wait(() => passes >= 2, 120);
                     Assert.True(PWR2App.Application.Sequencer.isSequencing());
@@ -459,14 +328,14 @@ namespace PWR.Tests
             Thread.Sleep(1500);
             Assert.Equal(stoppedAt, passes);
             Assert.True(int.Parse(NumAcq()) >= int.Parse(acquired) + 2);
-            Host.On(() => Assert.Equal("Run", Host.Window.AppSequencerControl.RunBtnHandle.ButtonText));
+            Host.Wait(() => { string text = null; Host.On(() => text = Host.Window.AppSequencerControl.RunBtnHandle.ButtonText); return text == "Run"; }, 10);
             Assert.Equal(10.0, PowerQuality.PowerQualityTruePower.RealValue, 1);
         }
 
         [Fact]
         public void RefSourceIsRefusedWhileTheSourceTypeIsLive()
         {
-            Host.Start(FourSines());
+            Start(FourSines());
             var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
             Host.On(() => ci.CommonConfigSourceType = Constants_Fields.SOURCE_TYPE_LIVE);
             Host.On(() => ci.GateSource = "Ch3");
@@ -480,7 +349,7 @@ namespace PWR.Tests
         {
             string dir = FourSines();
             File.Copy(Path.Combine(dir, "CH1.csv"), Path.Combine(dir, "REF1.csv"));
-            Host.Start(dir);
+            Start(dir);
             Host.On(() =>
             {
                 PWR2App.Application.PWRMeasurementController.MeasurementName = Constants_Fields.MEAS_POWER_QUALITY;
@@ -494,7 +363,7 @@ namespace PWR.Tests
                 ci.CommonConfigVoltageSource = "Math3";
             });
             lock (Host.Dialogs) Host.Dialogs.Clear();
-            Host.Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
+            Press(() => Host.Window.AppSequencerControl.SingleBtnHandle);
             Host.Wait(() => { lock (Host.Dialogs) return Host.Dialogs.Exists(d => d.StartsWith("Error: E115")); }, 10);
             Assert.Equal("115", Remote(RGPIBPropertyNames_Fields.RGPIB_ERROR_STATUS));
             Host.On(() => PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigVoltageSource = "Ch1");
