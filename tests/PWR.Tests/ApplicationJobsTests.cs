@@ -243,7 +243,7 @@ namespace PWR.Tests
             {
                 AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= onState;
             }
-            // 5 V and 1 A rms-wise 3.54 V, 0.707 A, 2.5 W, as the remote variables carry them.
+            // 5 V and 1 A peak: 3.536 V rms and 2.5 W, as the remote variables carry them.
             Assert.Equal("3.536V", Remote(RGPIBPropertyNames_Fields.RGPIB_PQ_VRMS));
             Assert.Equal(2.5, PowerQuality.PowerQualityTruePower.RealValue, 1);
             Assert.Equal("Math3", Remote(RGPIBPropertyNames_Fields.RGPIB_PQ_POWER_WAVEFORM_DESTINATION));
