@@ -82,7 +82,8 @@ namespace Zalrotor.Scope.UI.Error
             };
             // An owner that is not on screen (the callers' "new Form()") owns nothing.
             bool bOwnerShown = objOwner != null && objOwner.Visible;
-            if (p_bModal)
+            // A confirmation asks the user before the caller goes on, so it is always modal.
+            if (p_bModal || p_eType == ErrorDialogType.ConfirmationWithOKCancel)
             {
                 if (bOwnerShown) objForm.ShowDialog(p_objOwner);
                 else objForm.ShowDialog();
