@@ -24,7 +24,8 @@ namespace PWR.Tests
         static Thread answer;
         public static readonly List<string> Dialogs = new List<string>();
 
-        /// <summary>Starts the host on the waveform files (the first time) or loads them into its instrument.</summary>
+        /// <summary>Starts the host on the waveform files (the first time) or loads them into its instrument, and answers
+        /// the dialogs from now on.</summary>
         public static void Load(string dir)
         {
             if (ScopeHost.Host.MainForm == null)
@@ -50,13 +51,6 @@ namespace PWR.Tests
             {
                 SimulatedInstrument.Load(dir);
             }
-        }
-
-        /// <summary>Loads the waveform files, answers the dialogs from now on, opens the control window from the
-        /// host's menu if it is not open yet and forgets the dialogs shown so far.</summary>
-        public static void Start(string dir)
-        {
-            Load(dir);
             if (answer == null)
             {
                 On(() => System.Windows.Forms.Application.ThreadException += (sender, e) => { lock (Dialogs) Dialogs.Add("exception: " + e.Exception); });
@@ -64,6 +58,13 @@ namespace PWR.Tests
                 answer.IsBackground = true;
                 answer.Start();
             }
+        }
+
+        /// <summary>Loads the waveform files (see Load), opens the control window from the
+        /// host's menu if it is not open yet and forgets the dialogs shown so far.</summary>
+        public static void Start(string dir)
+        {
+            Load(dir);
             if (ScopeHost.Host.Application.GetControlWindow() == null)
             {
                 On(() => Menu("&Power Analysis").PerformClick());
