@@ -140,6 +140,10 @@ namespace PWR.Tests
             // Peak current 0.25 + 0.1 A: Hmax = 35 A/m; the current swings 0.7 A.
             Assert.InRange(Value(Remote("magPropHcmax")), 34.5, 35.5);
             Assert.InRange(Value(Remote("magPropIripple")), 0.69, 0.71);
+            // The plot's H axis spans the loop, -35 .. 35 A/m.
+            Zalrotor.Scope.Applications.PWR.XYplots.XYData xy = PWR2App.Application.XYPlotController.XYPlotModel.XYData;
+            Assert.InRange(xy.XdataMax, 34.5, 35.5);
+            Assert.InRange(xy.XdataMin, -35.5, -34.5);
             Assert.Equal(Remote("magPropBpeak"), Shown("m_objInductanceResultsGrid", 1));
             Assert.Equal(Remote("magPropHcmax"), Shown("m_objInductanceResultsGrid", 4));
             Assert.Empty(Errors());

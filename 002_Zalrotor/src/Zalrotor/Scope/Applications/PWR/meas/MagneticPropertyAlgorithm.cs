@@ -491,7 +491,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// into flux and an offset correction (bfactor) is added. Both waveforms are then rewritten
         /// in place as B and H, each cycle scaled to its own MAX_DLS span. Needs numberOfCycles+1
         /// valid peak indices, which findingCompleteCycles provides. The last sample of each cycle
-        /// is restored afterwards, because it is also the first sample of the next cycle.
+        /// but the last is restored afterwards, because it is also the first sample of the next cycle.
         /// </summary>
         private void  calculateBH()
         {
@@ -806,8 +806,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 // largest peak flux.
                 statisticsCalculation.calculateAvg(aVolWfm, peakIndexArray[cycleIndex], peakIndexArray[cycleIndex + 1], bScaleOffset[cycleIndex][0], bScaleOffset[cycleIndex][1]);
                 cycleBmaxValue[cycleIndex] = statisticsCalculation.MaxValue;
-                aVolWfm.data[peakIndexArray[cycleIndex + 1]] = volue;
-                aCurWfm.data[peakIndexArray[cycleIndex + 1]] = curvalue;
+                if (cycleIndex + 1 < numberOfCycles)
+                {
+                    aVolWfm.data[peakIndexArray[cycleIndex + 1]] = volue;
+                    aCurWfm.data[peakIndexArray[cycleIndex + 1]] = curvalue;
+                }
             }
             // Must run after every cycle is rewritten, since it reads the B/H data and per-cycle
             // scales.
