@@ -377,6 +377,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			m_SOA_BH_HSPlotPanel = new SOA_BH_HSPlotPanel();
 			m_SOA_BH_HSPlotPanel.XYModel = PWR2App.Application.XYPlotController.XYPlotModel;
 			m_SpectralAnalysisHSPlotPanel = new SpectralAnalysisHSPlotPanel();
+			m_SOADPOResultPanel = new SOADPOResultPanel();
 			m_rippleResultPanel = new RippleResultPanel();
 			m_ACTurnOnTimeResultPanel = new ACTurnOnTimeResultPanel();
 			m_spectralResultPanel = new SpectralResultPanel();
@@ -1012,6 +1013,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				{
 					SetTab3Panel(m_SOA_BH_HSPlotPanel);
 				}
+			}
+			else if(measName.Equals(Constants.SOA_XY))
+			{
+				SetTab3Panel(m_SOADPOResultPanel);
 			}
 			else if(measName.Equals(Constants.SWITCHING_RIPPLE))
 			{

@@ -274,6 +274,10 @@ namespace PWR.Tests
             Host.Wait(() => Query("DISPLAY:FORMAT?") == "XY", 90);
             Assert.Equal("TEMPERATURE", Query("DISPLAY:COLOR:PALETTE:RECORDVIEW?"));
             Assert.True(PWR2App.Application.Sequencer.isSequencing());
+            // The Results tab shows the SOA X-Y panel.
+            Control panel = (Control)Pane("m_SOADPOResultPanel");
+            Host.Wait(() => panel != null && panel.Parent != null, 90);
+            Assert.Equal("NAVIGATION_PANEL3", Host.Window.ActiveNavigationState);
 
             Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
             Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 90);

@@ -158,6 +158,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		{
             //These actions will be taken care by the threesource & 2source algo
 		}
+
+		public override void  resultsReady()
+		{
+			PWRPropertyChangedEventArgs pwrChangedEvent = new PWRPropertyChangedEventArgs(PropertyNameConstants.SOA_FREE_RUN_RESULTS);
+			
+			OnPropertyChange(pwrChangedEvent);
+		}
 		/*
 		 * Basically take care of chunking and other algorithms here
 		 */
