@@ -1194,10 +1194,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 							if (val>=0)
 							{
 								// Scaling by deltaX1 / deltaX shrinks or stretches the file's
-								// columns into the view. For example, if the file spans half the
-								// view's range, column 100 lands on pixel 50.
-								intX = (int) Math.Round((j * deltaX1) / deltaX);
-								intY = (int) Math.Round((k * deltaY1) / deltaY);
+								// columns into the view, from the file's minimum on. For example, if the
+								// file spans half the view's range from the same minimum, column 100 lands on pixel 50.
+								intX = (int) Math.Round((minX - minXLimit + j * deltaX1) / deltaX);
+								intY = (int) Math.Round((minY - minYLimit + k * deltaY1) / deltaY);
 								// Y is flipped with HEIGHT - intY because bitmap rows grow
 								// downward while current grows upward.
 								m_objBmpGraphics.DrawRectangle(pen,intX,XYPlotConstants_Fields.HEIGHT - intY,1,1);

@@ -387,7 +387,7 @@ namespace PWR.Tests
             string dir = Path.Combine(Path.GetTempPath(), "j3-plt-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             double[] low = SavePlot(Samples(Dt, Points, SwitchVoltage, SwitchCurrent), Path.Combine(dir, "low.plt"));
-            double[] high = SavePlot(Samples(Dt, Points, k => 2 * SwitchVoltage(k), SwitchCurrent), Path.Combine(dir, "high.plt"));
+            double[] high = SavePlot(Samples(Dt, Points, k => 2 * SwitchVoltage(k), k => SwitchCurrent(k) / 2), Path.Combine(dir, "high.plt"));
             Assert.InRange(low[0], 100, 200);
             Assert.InRange(high[0], 200, 400);
             Assert.True(low[2] > 0 && high[2] > 0);
@@ -403,6 +403,24 @@ namespace PWR.Tests
                 Assert.Contains(Path.Combine(dir, "high.plt"), model.FilePaths.Values.Cast<string>());
                 Assert.Equal(high[0], model.LimitsData.XMax);
                 Assert.Equal(Math.Min(low[1], high[1]), model.LimitsData.XMin);
+                // Each plot is drawn at its own path: low 10 ... 100 V and 0 ... 10 A, high 20 ... 200 V and 0 ... 5 A.
+                Zalrotor.Scope.Applications.PWR.XYplots.Mask.XYMaskData view = model.LimitsData;
+                foreach (System.Collections.DictionaryEntry plot in model.FilePaths)
+                {
+                    if ((string)plot.Value == "") continue;
+                    double scale = ((string)plot.Value).EndsWith("high.plt") ? 2 : 1;
+                    int color = ((System.Drawing.Color[])Field(overlay, "colors"))[(int)plot.Key + 1].ToArgb(), left = 570, right = 0, top = 570, bottom = 0;
+                    Host.On(() =>
+                    {
+                        System.Drawing.Bitmap shown = (System.Drawing.Bitmap)Field(overlay, "m_BmpPlot");
+                        for (int x = 0; x < 570; x++) for (int y = 0; y < 570; y++)
+                            if (shown.GetPixel(x, y).ToArgb() == color) { left = Math.Min(left, x); right = Math.Max(right, x); top = Math.Min(top, y); bottom = Math.Max(bottom, y); }
+                    });
+                    Assert.InRange(view.XMin + left * (view.XMax - view.XMin) / 570, 10 * scale - 1, 10 * scale + 1);
+                    Assert.InRange(view.XMin + right * (view.XMax - view.XMin) / 570, 100 * scale - 1, 100 * scale + 1);
+                    Assert.InRange(view.YMin + (570 - bottom) * (view.YMax - view.YMin) / 570, -0.1, 0.1);
+                    Assert.InRange(view.YMin + (570 - top) * (view.YMax - view.YMin) / 570, 10 / scale - 0.1, 10 / scale + 0.1);
+                }
                 Assert.Empty(Errors());
             }
             finally
