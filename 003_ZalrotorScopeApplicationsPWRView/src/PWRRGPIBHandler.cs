@@ -1552,8 +1552,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 						// pushed to the instrument with an empty old value, so the instrument
 						// reflects the name in effect after a recall. Values other than
 						// soasave/soarecall only trigger this echo.
-						sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_FILENAME, PWR2App.Application.XYPlotController.XYMaskController.XyMaskModel.MaskFilename, "");
-						sendRGPIBCommand(VariableName, NewValue, "");
+						sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_FILENAME, "", PWR2App.Application.XYPlotController.XYMaskController.XyMaskModel.MaskFilename);
+						sendRGPIBCommand(VariableName, "", NewValue);
 
 					}
 					else if(VariableName.Equals(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_SOA_MASK_ENABLE))

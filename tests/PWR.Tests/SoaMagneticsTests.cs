@@ -336,6 +336,8 @@ namespace PWR.Tests
                 DrawMask(editor, 150, 5);
                 RemoteWrite("soaMaskTypeFileName", "j3mask");
                 RemoteWrite("soaMaskSetup", "soasave");
+                Assert.Equal(file, Remote("soaMaskTypeFileName"));
+                Assert.Equal("soasave", Remote("soaMaskSetup"));
                 // Log flag, point count, then the points: the click, its left-edge start and the four closing corners.
                 using (BinaryReader saved = new BinaryReader(File.OpenRead(file)))
                 {
