@@ -920,7 +920,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
             m_buttonClear.Enabled = true;
 
-            if (System.IO.File.Exists(p_MaskFilePath) == false)
+            if (p_MaskFilePath == "" || System.IO.File.Exists(new System.IO.FileInfo(p_MaskFilePath).FullName) == false)
                 return;
 
             // Setting the spin controls below raises their value-changed handlers. This flag keeps

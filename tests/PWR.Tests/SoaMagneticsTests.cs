@@ -353,6 +353,11 @@ namespace PWR.Tests
                 Assert.Equal(6, mask.XYMaskData.FailPolygonLength);
                 Assert.Equal(200, mask.XYMaskData.XMax);
                 Assert.Equal(20, mask.XYMaskData.YMax);
+                // Opened by name, as a remote client does: the editor holds it again, and the run is tested against it.
+                Host.On(() => Host.Click((Control)Field(editor, "m_buttonClear")));
+                RemoteWrite("soaMaskSetup", "soarecall");
+                Assert.True(mask.XYMaskData.MaskDefined);
+                Assert.Equal(6, (int)Field(editor, "m_MaskArrayLength"));
 
                 PWR2App.Application.StressMode = false;
                 Host.On(() => Host.Click((Control)Field(pane, "m_objEnableButton")));
