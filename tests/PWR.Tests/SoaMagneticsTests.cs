@@ -429,6 +429,13 @@ namespace PWR.Tests
                     Assert.InRange(view.YMin + (570 - top) * (view.YMax - view.YMin) / 570, 10 / scale - 0.1, 10 / scale + 0.1);
                 }
                 Assert.Empty(Errors());
+
+                // Opened from the menu it is modal; closed, the application goes on.
+                Host.On(() => overlay.Visible = false);
+                ScopeHost.Host.MainForm.BeginInvoke((Action)(() => Host.Menu("S&OA Overlay").PerformClick()));
+                Host.Wait(() => { bool modal = false; Host.On(() => modal = overlay.Modal); return modal; }, 30);
+                Host.On(() => Host.Click((Control)Field(overlay, "m_objOCWCloseButton")));
+                Host.On(() => Assert.True(Host.Window.Enabled));
             }
             finally
             {
