@@ -734,6 +734,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		protected override void OnCloseButtonClick(object p_objCloseButton, EventArgs p_objEventArg)
 		{
 			this.Visible = false;
+			// Opened with ShowDialog (the menu), this ends the dialog; under Mono hiding alone leaves the windows behind disabled.
+			base.DialogResult = DialogResult.Cancel;
 			PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType = ContextSensitiveHelpController.CONFIG;
 		}
 		protected override void DrawAxisAnnotation()
@@ -1194,10 +1196,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 							if (val>=0)
 							{
 								// Scaling by deltaX1 / deltaX shrinks or stretches the file's
-								// columns into the view. For example, if the file spans half the
-								// view's range, column 100 lands on pixel 50.
-								intX = (int) Math.Round((j * deltaX1) / deltaX);
-								intY = (int) Math.Round((k * deltaY1) / deltaY);
+								// columns into the view, from the file's minimum on. For example, if the
+								// file spans half the view's range from the same minimum, column 100 lands on pixel 50.
+								intX = (int) Math.Round((minX - minXLimit + j * deltaX1) / deltaX);
+								intY = (int) Math.Round((minY - minYLimit + k * deltaY1) / deltaY);
 								// Y is flipped with HEIGHT - intY because bitmap rows grow
 								// downward while current grows upward.
 								m_objBmpGraphics.DrawRectangle(pen,intX,XYPlotConstants_Fields.HEIGHT - intY,1,1);
