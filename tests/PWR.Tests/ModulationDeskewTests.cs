@@ -132,6 +132,8 @@ namespace PWR.Tests
             Assert.Empty(Shown());
             Near(3e-6, RefAt("REF2", 23.5e-6));
             Near(12e-6, RefAt("REF2", 78e-6));
+            // Between the last 3 us and the first 12 us result the trend ramps from one to the other.
+            Assert.InRange(RefAt("REF2", 48.5e-6), 7e-6, 8e-6);
             Assert.Equal("Please see Ref2 for post analysis.", ResultText());
         }
 

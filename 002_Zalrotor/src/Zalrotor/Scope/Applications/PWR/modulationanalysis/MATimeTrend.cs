@@ -643,6 +643,7 @@ namespace Zalrotor.Scope.Applications.PWR.modulationanalysis
 							{
 								exporter[waveformIndex] =  (short) (((stepValue - offset)*axisScale));
 							}
+							stepValue += stepSlope;
 							waveformIndex++;
 							if (waveformIndex == segmentLen)
 								return ;
