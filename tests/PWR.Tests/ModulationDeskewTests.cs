@@ -250,6 +250,9 @@ namespace PWR.Tests
             Start(Waveforms(Edge(0), Edge(0)));
             StaticDeskewModel model = PWR2App.Application.StaticDeskewModel;
             Assert.Contains("TCPA300 w/ TCP303", model.ProbeTypeList);
+            // The pane's probe drop-down shows the probe the model applies.
+            Zalrotor.Scope.UI.CommonControls.BeltaraDropDown toProbe = (Zalrotor.Scope.UI.CommonControls.BeltaraDropDown)Field(Field(Window, "m_objDeskewConfigPane"), "m_staticToProbeDropDown");
+            Assert.Equal(model.SelectedToProbeType, toProbe.Items[toProbe.SelectedIndex]);
             Deskew(() =>
             {
                 PWR2App.Application.DataController.DeskewConfigInterface.DeskewType = "Static";

@@ -52,9 +52,17 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 			m_staticToSourceDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 
 			// Both probe dropdowns are given the same list from the model, replacing the items set
-			// in the designer.
+			// in the designer, and select the model's probe types.
 			m_staticFromProbeDropDown.Items = PWR2App.Application.StaticDeskewModel.ProbeTypeList;
 			m_staticToProbeDropDown.Items = PWR2App.Application.StaticDeskewModel.ProbeTypeList;
+
+			strSource = PWR2App.Application.StaticDeskewModel.SelectedFromProbeType;
+			intIndex = FindItemInDropDown(m_staticFromProbeDropDown, strSource);
+			m_staticFromProbeDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
+
+			strSource = PWR2App.Application.StaticDeskewModel.SelectedToProbeType;
+			intIndex = FindItemInDropDown(m_staticToProbeDropDown, strSource);
+			m_staticToProbeDropDown.SelectedIndex = (intIndex > -1) ? intIndex : 0;
 
 			strSource = DefaultValues_Fields.DEFAULT_DESKEW_FROM_SOURCE;
 			intIndex = FindItemInDropDown(m_realTimeFromDropDown, strSource);
