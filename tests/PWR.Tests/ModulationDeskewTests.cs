@@ -65,7 +65,7 @@ namespace PWR.Tests
             return i => Math.Max(0.0, Math.Min(1.0, (i - 3000 - delay) / 20.0));
         }
 
-        /// <summary>The value the Ref holds at time t, read back from the instrument.</summary>
+        /// <summary>The value the Ref (or channel, with its deskew) holds at time t, read back from the instrument.</summary>
         static double RefAt(string reference, double t)
         {
             SimulatedInstrument.Waveform w = SimulatedInstrument.GetWaveform(reference);
@@ -246,8 +246,9 @@ namespace PWR.Tests
         [Fact]
         public void StaticDeskewAppliesTheProbeDelayDifference()
         {
-            // The probe table the model writes on a PC: P6139A 6.3 ns, TCPA300 w/ TCP303 53.0 ns.
-            Start(Waveforms(Edge(0), Edge(0)));
+            // The probe table the model writes on a PC: P6139A 6.3 ns, TCPA300 w/ TCP303 53.0 ns; Ch2's slower probe shows
+            // the edge about 50 ns later.
+            Start(Waveforms(Edge(0), Edge(5)));
             StaticDeskewModel model = PWR2App.Application.StaticDeskewModel;
             Assert.Contains("TCPA300 w/ TCP303", model.ProbeTypeList);
             // The pane's probe drop-down shows the probe the model applies.
@@ -265,6 +266,8 @@ namespace PWR.Tests
             Assert.Equal(ErrorNotifier.DeskewPropertyChange, Shown()[0]);
             Assert.Equal(-46.7e-9, double.Parse(Query("CH1:DESKEW?"), CultureInfo.InvariantCulture), 12);
             Assert.Equal(0.0, double.Parse(Query("CH2:DESKEW?"), CultureInfo.InvariantCulture));
+            // The channels now line up (within a sample): Ch1 is shown 46.7 ns later.
+            Assert.Equal(RefAt("CH2", 30.1e-6), RefAt("CH1", 30.1e-6), 2);
         }
 
         [Fact]
@@ -286,6 +289,7 @@ namespace PWR.Tests
             Wait(() => Shown().Contains(ErrorNotifier.DeskewPropertyChange), 10);
             Assert.Equal(-50e-9, double.Parse(Query("CH1:DESKEW?"), CultureInfo.InvariantCulture), 12);
             Assert.Equal(0.0, double.Parse(Query("CH2:DESKEW?"), CultureInfo.InvariantCulture));
+            Assert.Equal(RefAt("CH2", 30.1e-6), RefAt("CH1", 30.1e-6), 2);
 
             object pane = Field(Window, "m_objDeskewConfigPane");
             On(() => Click((Control)Field(pane, "m_backButton")));

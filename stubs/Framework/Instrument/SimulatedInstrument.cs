@@ -539,9 +539,9 @@ namespace beltara.api.gpib
 			}
 			if (!records.TryGetValue(s, out w)) return null;
 			if (!s.StartsWith("CH")) return w;
-			double deskew = Number(s + ":DESKEW", 0);   // a positive deskew shows the channel later
+			double deskew = Number(s + ":DESKEW", 0);   // a positive deskew shows the channel earlier (takes that delay off it)
 			string unit = Unquote(Setting(s + ":PROBEFUNC:EXTUNITS"));
-			return new Waveform(w.Y, w.Dt, w.T0 + deskew, unit, w.XUnit);
+			return new Waveform(w.Y, w.Dt, w.T0 - deskew, unit, w.XUnit);
 		}
 
 		/// <summary>Stores a copy of w as source dest (a reference or, from MWDM, any id).</summary>
