@@ -81,6 +81,10 @@ namespace PWR.Tests
             Near(period * 500e3, Value(avgLoss.Substring(11)));
             Near(period, Value(Remote("switchLossTotalEnergy")));
             Assert.Equal(Value(SwitchingLoss.Results[2]), Value(Remote("switchLossAvgTonLoss")));
+            // An I-Level above 10 % takes the edges from that level on: 25 % leaves out the first quarter of the rise.
+            Host.Single(null, () => SwitchingLoss.SwitchingLossPercentageILevel = 25);
+            Host.On(() => tonEnergy = Value((string)grid[1, 5].Value));
+            Assert.InRange(tonEnergy, 0.8 * edge, 0.9 * edge);
         }
 
         [Fact]

@@ -921,14 +921,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             if (SLVnILevelType.Equals(PowerEnergyConfigInterface_Fields.SWITCHING_LOSS_VNI_LEVEL_PERCENTAGE))
             {
                 // Percentages of 10 or less are replaced by a fixed 10 % of the maximum current.
-                // Later per-cycle levels then use the factor 0.1, while values above 10 are used
-                // as raw percentages.
+                // Later per-cycle levels then use the factor 0.1, or the chosen fraction above 10.
                 if (SLpercentageILevel > 10)
                 {
                     vigLevel = maxScopeSwitchCurrent * (SLpercentageILevel / 100.0);
-                    // This keeps the raw percentage, for example 25, and not 0.25. Later per-cycle
-                    // levels multiply the local maximum by it directly.
-                    currentSignalLevelPerc = SLpercentageILevel;
+                    currentSignalLevelPerc = SLpercentageILevel / 100.0;
                 }
                 else
                 {
