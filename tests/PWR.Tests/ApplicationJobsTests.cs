@@ -113,7 +113,11 @@ namespace PWR.Tests
                 Assert.True(sources.Visible);
                 ((BeltaraInputSelector)Host.Field(sources, "m_voltageInputSelector")).CurrentButton = "Ch3";
                 ((BeltaraInputSelector)Host.Field(sources, "m_currentInputSelector")).CurrentButton = "Ch4";
-                // The current comes through a 0.5 ohm shunt.
+                // The current comes through a 0.5 ohm shunt, chosen in the I-probe settings; OK and the probe types lie
+                // within the window's panel.
+                Host.Click((Control)Host.Field(sources, "m_iProbeSettingsButton"));
+                foreach (Control button in new[] { Host.Field<Control>(sources, "m_okButton"), Host.Field<Control>(sources, "m_shuntButton") })
+                    Assert.True(button.Parent.ClientRectangle.Contains(button.Bounds), button.Name + " at " + button.Bounds);
                 Host.Click((Control)Host.Field(sources, "m_shuntButton"));
                 PWR2App.Application.DataController.CommonInputsConfigInterface.CurrentShuntTransferImpedance = 0.5;
                 sources.GetType().GetMethod("OKButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sources, new object[] { null, EventArgs.Empty });

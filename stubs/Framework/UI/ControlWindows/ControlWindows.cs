@@ -1,6 +1,7 @@
 // Stand-in for the oscilloscope host's control windows (Zalrotor.Scope.UI.ControlWindows): the
 // overlay window that applications derive their pop-up windows from, and the captioned frame panel.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Zalrotor.Scope.UI.CommonControls;
@@ -125,10 +126,33 @@ namespace Zalrotor.Scope.UI.ControlWindows
         string m_strCaption = string.Empty;
         CaptionBarWidthEnum m_eCaptionBarWidth;
         bool m_bShowDropShadow;
+        // Each child's distance to the bottom. Mono's layout leaves a hidden child where it is when the panel is resized
+        // (.NET moves it too), then measures its distance from there: a bottom-anchored child shown later is out of place
+        // (the source configuration's probe-type buttons). The panel places the hidden ones itself.
+        readonly Dictionary<Control, int> m_objBottomDistance = new Dictionary<Control, int>();
 
         public ControlWindowPanel()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            EventHandler measure = delegate(object sender, EventArgs a)
+            {
+                m_objBottomDistance[(Control)sender] = ClientSize.Height - ((Control)sender).Bottom;
+            };
+            e.Control.LocationChanged += measure;
+            e.Control.SizeChanged += measure;
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            foreach (Control c in Controls)
+                if (!c.Visible && (c.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == AnchorStyles.Bottom && m_objBottomDistance.ContainsKey(c))
+                    c.Top = ClientSize.Height - m_objBottomDistance[c] - c.Height;
+            base.OnLayout(e);
         }
 
         public string Caption
