@@ -1,11 +1,13 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
 using Zalrotor.Scope.Applications.AILClassLibrary;
 using Zalrotor.Scope.Applications.PWR;
+using Zalrotor.Scope.Applications.PWR.interfaces.config;
 using Zalrotor.Scope.Applications.PWR.interfaces.constants;
 using Zalrotor.Scope.Applications.PWR.interfaces.results;
 using Zalrotor.Scope.Applications.PWR.currentharmonics;
@@ -178,6 +180,20 @@ namespace PWR.Tests
         public void CurrentHarmonicsGivesTheHarmonicsLimitsAndDistortion()
         {
             Host.Start(LineWithHarmonics(5000));
+            // The Configure pane's standard changed to MIL 1399 and back: its Line Frequency pad shows that standard's two frequencies.
+            Control pad = Field<Control>(Host.Window, "m_CurrentHarmonicsConfigPane").Controls.Find("m_objLineFrequencyButtonPad", true)[0];
+            CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
+            string mil = null, iec = null;
+            Func<string> frequencies = () => string.Join("|", pad.Controls.Cast<Zalrotor.Scope.UI.CommonControls.BeltaraRadioButton>().Select(b => b.ButtonText));
+            Host.On(() =>
+            {
+                inputs.CurrentHarmonicsStandard = CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_STANDARD_MIL;
+                mil = frequencies();
+                inputs.CurrentHarmonicsStandard = CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_STANDARD_IEC;
+                iec = frequencies();
+            });
+            Assert.Equal("60Hz |400Hz", mil);
+            Assert.Equal("50Hz|60Hz", iec);
             Single(Constants.CURRENT_HARMONICS, null);
 
             CurrentHarmonicsResultsInterface ch = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface;

@@ -107,6 +107,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
       // The frequency choices follow the model's current standard, which can differ from the
       // default standard just selected on the pad.
       bool bIsMilStd = GetModel().CurrentHarmonicsStandard.Equals(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_STANDARD_MIL);
+      m_objLineFrequencyButtonPad.ButtonTextArray.Clear();
       if (bIsMilStd)
       {
         m_objLineFrequencyButtonPad.ButtonTextArray.AddRange(new Zalrotor.Scope.UI.CommonControls.ButtonTextItem[] {
@@ -1108,10 +1109,9 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
     {
       String strStandard = GetModel().CurrentHarmonicsStandard;
       bool bIsMilStd = strStandard.Equals(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_STANDARD_MIL);
+      m_objLineFrequencyButtonPad.ButtonTextArray.Clear();
       if (bIsMilStd)
       {
-        // AddRange appends to ButtonTextArray and nothing here clears it first. Each change of
-        // standard therefore adds two more frequency items on top of those already present.
         m_objLineFrequencyButtonPad.ButtonTextArray.AddRange(new Zalrotor.Scope.UI.CommonControls.ButtonTextItem[] {
 			        new Zalrotor.Scope.UI.CommonControls.ButtonTextItem(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_MIL_60HZ_FREQUENCY, new System.Drawing.Point(0, 0), true, ""),
 			        new Zalrotor.Scope.UI.CommonControls.ButtonTextItem(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_MIL_400HZ_FREQUENCY, new System.Drawing.Point(0, 0), true, "")});

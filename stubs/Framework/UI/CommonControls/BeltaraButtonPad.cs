@@ -218,6 +218,12 @@ namespace Zalrotor.Scope.UI.CommonControls
                 m_objPad.Rebuild();
             }
 
+            public void Clear()
+            {
+                m_objList.Clear();
+                m_objPad.Rebuild();
+            }
+
             public IEnumerator GetEnumerator()
             {
                 return m_objList.GetEnumerator();
