@@ -85,8 +85,8 @@ namespace Zalrotor.Scope.UI.CommonControls
     }
 
     /// <summary>
-    /// A latching button. A click checks it and unchecks the other radio buttons of the same
-    /// parent (a button pad or a panel of choices), then raises Click.
+    /// A latching button. Checking it, by a click or by code, unchecks the other radio buttons of
+    /// the same parent (a button pad or a panel of choices); a click then raises Click.
     /// </summary>
     public class BeltaraRadioButton : Control
     {
@@ -126,6 +126,14 @@ namespace Zalrotor.Scope.UI.CommonControls
                 if (m_bChecked == value) return;
                 m_bChecked = value;
                 Invalidate();
+                if (value && Parent != null)
+                {
+                    foreach (Control c in Parent.Controls)
+                    {
+                        BeltaraRadioButton objOther = c as BeltaraRadioButton;
+                        if (objOther != null && objOther != this) objOther.Checked = false;
+                    }
+                }
                 if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
             }
         }
@@ -151,14 +159,6 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         protected override void OnClick(EventArgs e)
         {
-            if (Parent != null)
-            {
-                foreach (Control c in Parent.Controls)
-                {
-                    BeltaraRadioButton objOther = c as BeltaraRadioButton;
-                    if (objOther != null && objOther != this) objOther.Checked = false;
-                }
-            }
             Checked = true;
             base.OnClick(e);
         }
