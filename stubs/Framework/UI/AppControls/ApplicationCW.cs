@@ -332,7 +332,7 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
             m_objShownPane = objPane;
             if (objPane != null)
             {
-                objPane.Location = Point.Empty;
+                objPane.Bounds = new Rectangle(0, 0, PANE_W, CONTENT_H);
                 m_objCWWithTitleControl.Controls.Add(objPane);
                 objPane.SendToBack();
                 objPane.Visible = true;
