@@ -1,6 +1,6 @@
 // Stand-in for the oscilloscope host's UI widget library (Zalrotor.Scope.UI.CommonControls): the
 // push button, the latching radio button and the multi-select check button. Text holds the host's
-// control id; the face shows Caption and ButtonText.
+// control id; the face shows Caption (a push button's as ButtonLabelOption says) and ButtonText.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -79,7 +79,8 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            ButtonFace.Paint(e.Graphics, ClientRectangle, Font, m_strCaption, m_strButtonText, m_objImage,
+            bool bLabel = ButtonLabel == 0 && m_strButtonText.Length == 0;
+            ButtonFace.Paint(e.Graphics, ClientRectangle, Font, bLabel ? m_strCaption : string.Empty, m_strButtonText, m_objImage,
                 m_strVectorImageSource, m_bPressed, false, Enabled, ContentAlignment.MiddleCenter);
         }
     }

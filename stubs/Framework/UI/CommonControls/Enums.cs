@@ -19,10 +19,12 @@ namespace Zalrotor.Scope.UI.CommonControls
         NONE = 2, Flat, KeypadButton, ButtonAdvanced, Horizontal_104x48, Small_Label, Time
     }
 
-    /// <summary>Whether and where a button shows its label.</summary>
+    /// <summary>Whether and where a button shows its label (its caption): Text, Inline and LabelTop outside its face,
+    /// above or beside it (the stand-in draws none there), None not at all. 0 is the host's default, on a button the
+    /// designer sets no option on: its face shows one line, the button text or, where there is none, the caption.</summary>
     public enum ButtonLabelOption
     {
-        None = 0, ButtonLabelNone = None, IsNotLabelButton = None, LabelOff = None, NOTVISIBLE = None, NoLabel = None,
+        None = 4, ButtonLabelNone = None, IsNotLabelButton = None, LabelOff = None, NOTVISIBLE = None, NoLabel = None,
         No_Label = None, OFF = None, etNoLabel = None,
         Text = 1, ButtonText = Text, LABEL_ON = Text, ShowButtonLabel = Text, UseTranslatedText = Text,
         Inline = 2, LABEL_BESIDE = Inline, Left = Inline,
