@@ -1,6 +1,6 @@
 // Stand-in for the oscilloscope host's UI widget library (Zalrotor.Scope.UI.CommonControls): the
 // push button, the latching radio button and the multi-select check button. Text holds the host's
-// control id; the face shows Caption and ButtonText.
+// control id; the face shows Caption (a push button's as ButtonLabelOption says) and ButtonText.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -79,14 +79,15 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            ButtonFace.Paint(e.Graphics, ClientRectangle, Font, m_strCaption, m_strButtonText, m_objImage,
+            bool bLabel = ButtonLabel == 0 && m_strButtonText.Length == 0;
+            ButtonFace.Paint(e.Graphics, ClientRectangle, Font, bLabel ? m_strCaption : string.Empty, m_strButtonText, m_objImage,
                 m_strVectorImageSource, m_bPressed, false, Enabled, ContentAlignment.MiddleCenter);
         }
     }
 
     /// <summary>
-    /// A latching button. A click checks it and unchecks the other radio buttons of the same
-    /// parent (a button pad or a panel of choices), then raises Click.
+    /// A latching button. Checking it, by a click or by code, unchecks the other radio buttons of
+    /// the same parent (a button pad or a panel of choices); a click then raises Click.
     /// </summary>
     public class BeltaraRadioButton : Control
     {
@@ -126,6 +127,14 @@ namespace Zalrotor.Scope.UI.CommonControls
                 if (m_bChecked == value) return;
                 m_bChecked = value;
                 Invalidate();
+                if (value && Parent != null)
+                {
+                    foreach (Control c in Parent.Controls)
+                    {
+                        BeltaraRadioButton objOther = c as BeltaraRadioButton;
+                        if (objOther != null && objOther != this) objOther.Checked = false;
+                    }
+                }
                 if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
             }
         }
@@ -151,14 +160,6 @@ namespace Zalrotor.Scope.UI.CommonControls
 
         protected override void OnClick(EventArgs e)
         {
-            if (Parent != null)
-            {
-                foreach (Control c in Parent.Controls)
-                {
-                    BeltaraRadioButton objOther = c as BeltaraRadioButton;
-                    if (objOther != null && objOther != this) objOther.Checked = false;
-                }
-            }
             Checked = true;
             base.OnClick(e);
         }
