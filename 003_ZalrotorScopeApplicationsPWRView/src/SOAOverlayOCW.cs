@@ -734,8 +734,6 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		protected override void OnCloseButtonClick(object p_objCloseButton, EventArgs p_objEventArg)
 		{
 			this.Visible = false;
-			// Opened with ShowDialog (the menu), this ends the dialog; under Mono hiding alone leaves the windows behind disabled.
-			base.DialogResult = DialogResult.Cancel;
 			PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType = ContextSensitiveHelpController.CONFIG;
 		}
 		protected override void DrawAxisAnnotation()

@@ -168,6 +168,7 @@ namespace PWR.Tests
 
             Host.On(() => Host.Click(Field<Control>(about, "m_okButton")));
             Host.Wait(() => { bool open = true; Host.On(() => open = about.Visible); return !open; }, 10);
+            Host.On(() => Assert.True(ScopeHost.Host.MainForm.Enabled, "the host window is left disabled"));
             Assert.Equal(ContextSensitiveHelpController.SELECT, PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType);
         }
 

@@ -78,6 +78,14 @@ namespace Zalrotor.Scope.UI.ControlWindows
             base.OnLoad(e);
         }
 
+        /// <summary>Hiding a modal window ends its dialog, as on Windows; Mono ends it so but leaves the windows behind
+        /// disabled until the close events, which setting DialogResult raises.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Modal && DialogResult == DialogResult.None) DialogResult = DialogResult.Cancel;
+        }
+
         void CloseButton_Click(object sender, EventArgs e)
         {
             OnCloseButtonClick(sender, e);
