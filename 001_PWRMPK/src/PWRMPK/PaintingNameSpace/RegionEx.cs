@@ -290,9 +290,9 @@ namespace PWRMPK.PaintingNameSpace
 						int top=array[8+i*4+1];
 						int right=array[8+i*4+2];
 						int bottom=array[8+i*4+3];
-						// Width adds 1 to right minus left, so right and bottom are taken as
-						// inclusive.
-						scandata[i]=new Rectangle(left,top,right-left+1,bottom-top+1);
+						// Width is right minus left, so right and bottom are taken as
+						// exclusive.
+						scandata[i]=new Rectangle(left,top,right-left,bottom-top);
 					}
 				}
 			}
