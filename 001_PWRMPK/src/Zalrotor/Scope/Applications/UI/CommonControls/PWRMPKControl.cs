@@ -269,9 +269,9 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
 				s = BeltaraDisplayEdit.Text;
 				if(s != null && s.Length > 0)
 				{
-					// Text that does not start with a digit, including a leading '-' or '.', is
+					// Text that does not start with a digit or '-', including a leading '.', is
 					// rejected and the old value kept.
-					if(!char.IsDigit(s[0]))
+					if(!char.IsDigit(s[0]) && s[0] != '-')
 						return oldValue;
 					double result;
 					try
