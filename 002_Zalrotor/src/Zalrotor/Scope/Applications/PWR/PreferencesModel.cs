@@ -48,6 +48,12 @@ namespace Zalrotor.Scope.Applications.PWR
 			SupportClass.WriteStackTrace(exception, Console.Out);
 		}
 
+		private static bool ParseFlag(string text, bool currentValue)
+		{
+			bool result;
+			return System.Boolean.TryParse(text, out result) ? result : currentValue;
+		}
+
 		
 		/// <summary> Gets invoked with intial settings when a object of this class is instantiated
 		/// </summary>
@@ -62,8 +68,8 @@ namespace Zalrotor.Scope.Applications.PWR
 		
 		/// <summary>
 		/// The expected layout is a "[Preferences]" header line followed by three values in order:
-		/// warning message, last recalled settings and SOA frame mode. Any value other than exactly
-		/// "true" counts as false.
+		/// warning message, last recalled settings and SOA frame mode. Any value other than
+		/// "true", in any letter case, counts as false.
 		/// </summary>
 		public virtual void recallFromReader(System.IO.StreamReader aReader)
 		{
@@ -91,7 +97,7 @@ namespace Zalrotor.Scope.Applications.PWR
 				{
 					//settings
 				    lineTmp = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				    if (lineTmp.Equals("true"))
+				    if (lineTmp.Equals("true", StringComparison.OrdinalIgnoreCase))
 				    {
 				        PWR2App.Application.PreferencesModel.setDisplayWarningMessage(true);
 				    }
@@ -102,7 +108,7 @@ namespace Zalrotor.Scope.Applications.PWR
 
 				    //Last Recalled Settings
                     lineTmp = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-                    if (lineTmp.Equals("true"))
+                    if (lineTmp.Equals("true", StringComparison.OrdinalIgnoreCase))
                     {
                         PWR2App.Application.PreferencesModel.setLastRecalledSettings(true);
                     }
@@ -113,7 +119,7 @@ namespace Zalrotor.Scope.Applications.PWR
 
                     //SOA Default Frame Mode
                     lineTmp = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-                    if (lineTmp.Equals("true"))
+                    if (lineTmp.Equals("true", StringComparison.OrdinalIgnoreCase))
                     {
                         PWR2App.Application.PreferencesModel.SoaDefaultFrameMode = true;
                     }
@@ -175,9 +181,9 @@ namespace Zalrotor.Scope.Applications.PWR
 			if (recXmlElement != null)
 			{
 				string temp = SaveRecallXmlUtility.GetValue(recXmlElement, "Acquisition alert message");
-				// Boolean.Parse throws on a missing or malformed value. Nothing here catches it,
-				// and the preferences that follow stay unchanged.
-				if (System.Boolean.Parse(temp))
+				// A missing or malformed value keeps the current setting, and the preferences
+				// that follow are still loaded.
+				if (ParseFlag(temp, PWR2App.Application.PreferencesModel.isDisplayWarningMessage()))
 				{
 					PWR2App.Application.PreferencesModel.setDisplayWarningMessage(true);
 				}
@@ -187,7 +193,7 @@ namespace Zalrotor.Scope.Applications.PWR
 				}
 
 				temp = SaveRecallXmlUtility.GetValue(recXmlElement, "Last Recalled Settings");
-				if (System.Boolean.Parse(temp))
+				if (ParseFlag(temp, PWR2App.Application.PreferencesModel.LastRecalledSettings))
 				{
 					PWR2App.Application.PreferencesModel.setLastRecalledSettings(true);
 				}
@@ -197,7 +203,7 @@ namespace Zalrotor.Scope.Applications.PWR
 				}
 
                 temp = SaveRecallXmlUtility.GetValue(recXmlElement, "SOA Default Frame Mode");
-			    if (bool.Parse(temp))
+			    if (ParseFlag(temp, PWR2App.Application.PreferencesModel.SoaDefaultFrameMode))
 			    {
                     PWR2App.Application.PreferencesModel.SoaDefaultFrameMode = true;
 			    }
