@@ -317,6 +317,13 @@ namespace Zalrotor.Scope.Applications.PWR
 				//to the given file name by default
 				else 
 				{
+					if (beltaraCommonFileValidation.hasInvalidChar(value))
+					{
+						fieldSaveName = prevSaveName;
+						firePropertyChange(SaveRecallInterface_Fields.INVALID_CHARACTERS, null, Constants_Fields.INVALID_CHARACTERS);
+						firePropertyChange("saveName", null, fieldSaveName);
+						return;
+					}
 					// append .ini and check for length less then 50
 					fieldSaveName = beltaraCommonFileValidation.fileWithExtension(fieldSaveName, ".ini");
 					if (beltaraCommonFileValidation.isFileNameLengthValid(fieldSaveName, 50))
@@ -845,6 +852,7 @@ namespace Zalrotor.Scope.Applications.PWR
             }
 
 			srdOperation = true;
+			startRecall = true;
 			string directory = "";
 			string newFileName = "";
 			ScopeProxyRegistry.Registry.EventDispatcherProxy.setInitialState(true);
@@ -895,7 +903,12 @@ namespace Zalrotor.Scope.Applications.PWR
 						{
 							// Reading Reader performs the checksum test; a null result means the
 							// checksum failed and the recall is skipped.
-							startRecall = Reader != null;
+							StreamReader checkReader = Reader;
+							startRecall = checkReader != null;
+							if (checkReader != null)
+							{
+								checkReader.Close();
+							}
 						}
 						catch (System.Exception exception)
 						{
