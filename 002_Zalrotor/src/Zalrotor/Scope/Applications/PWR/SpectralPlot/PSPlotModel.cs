@@ -689,9 +689,9 @@ namespace Zalrotor.Scope.Applications.PWR.SpectralPlot
 		
 		private void  InitBlock()
 		{
-			yHalfScreenPlotArray = new int[PSPlotConstants_Fields.HALF_SCREEN_HEIGHT];
+			yHalfScreenPlotArray = new int[PSPlotConstants_Fields.HALF_SCREEN_WIDTH];
 			xHalfScreenPlotArray = new int[PSPlotConstants_Fields.HALF_SCREEN_WIDTH];
-			yPlotArray = new int[PSPlotConstants_Fields.HEIGHT];
+			yPlotArray = new int[PSPlotConstants_Fields.WIDTH];
 			xPlotArray = new int[PSPlotConstants_Fields.WIDTH];
 			markerPlotIndex = new int[2];
 			resultUnits = SpectralAnalysisResultsInterface_Fields.UNITS_VOLTS;
