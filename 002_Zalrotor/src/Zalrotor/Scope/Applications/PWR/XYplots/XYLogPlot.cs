@@ -564,6 +564,7 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots
                 yOriginalArray_reference = xyd.YOriginalData;
                 short xC = 0;
                 short yC = 0;
+                resetCurrentZoomPointers();
                 int[][] currentPoints = currentPointersForZoom;
                 for (int i = xMin; i < xMax; i++)
                 {
@@ -601,9 +602,9 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots
                         }
                         {
                             currentPoints[xC][yC] = pointer;
-                            // Cells are grouped 2x2 here, which differs from the 3x3 grouping used
-                            // when zooming in.
-                            previousFirstQuadrantPointers[xC / 2][yC / 2] = pointer;
+                            // Cells are grouped 3x3 here, matching the grouping used when zooming
+                            // in.
+                            previousFirstQuadrantPointers[xC / 3][yC / 3] = pointer;
                             plotCount++;
                         }
                     }
