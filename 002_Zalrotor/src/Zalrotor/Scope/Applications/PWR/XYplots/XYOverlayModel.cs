@@ -93,9 +93,9 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots
 
             if (p_FilePath.ToLower().EndsWith(XYPlotConstants_Fields.PLT_EXTENSION))
             {
-                // The extension test is case-insensitive but this lookup is case-sensitive, so an
-                // upper-case extension is not found here.
-                endIndex = p_FilePath.LastIndexOf(XYPlotConstants_Fields.PLT_EXTENSION);
+                // The lookup uses the same lower-cased path as the extension test, so an
+                // upper-case extension is found here too.
+                endIndex = p_FilePath.ToLower().LastIndexOf(XYPlotConstants_Fields.PLT_EXTENSION);
             }
             else
             {
