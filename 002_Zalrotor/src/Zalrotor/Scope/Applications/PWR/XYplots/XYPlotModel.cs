@@ -564,22 +564,22 @@ namespace Zalrotor.Scope.Applications.PWR.XYplots
 			{
                 // Integer division truncates, so going from full to half screen and back loses
                 // precision: X1=301 becomes 100 and then 300.
-                x1 /= 3;
+                if (x1 >= 0) x1 /= 3;
                 if ((x1 >= 0) && (x1 < XYPlotConstants_Fields.HALF_SCREEN_WIDTH))
                 {
                     xYCursorData.X1 = x1;
                 }
-                y1 /= 3;
+                if (y1 >= 0) y1 /= 3;
                 if ((y1 >= 0) && (y1 < XYPlotConstants_Fields.HALF_SCREEN_HEIGHT))
                 {
                     xYCursorData.Y1 = y1;
                 }
-                x2 /= 3;
+                if (x2 >= 0) x2 /= 3;
                 if ((x2 >= 0) && (x2 < XYPlotConstants_Fields.HALF_SCREEN_WIDTH))
                 {
                     xYCursorData.X2 = x2;
                 }
-                y2 /= 3;
+                if (y2 >= 0) y2 /= 3;
                 if ((y2 >= 0) && (y2 < XYPlotConstants_Fields.HALF_SCREEN_HEIGHT))
                 {
                     xYCursorData.Y2 = y2;
