@@ -539,7 +539,7 @@ namespace Zalrotor.Scope.Applications.PWR.cam
 				
 				
 				case PAIRED_PERCENTAGE:  // Sets the Paired cursor position in percentage.
-					aCursorProxy.PairedPosition2AsPercent = position;
+					aCursorProxy.PairedPosition1AsPercent = position;
 					break;
 				
 				
