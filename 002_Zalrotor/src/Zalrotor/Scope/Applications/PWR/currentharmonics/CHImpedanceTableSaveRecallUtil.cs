@@ -62,8 +62,8 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 		/// <summary>Class constructor</summary>
 		public CHImpedanceTableSaveRecallUtil()
 		{
-			// Constructing this object overwrites every table file, 1 to MAX_TABLES, with unity
-			// defaults. Any previously saved tables are replaced.
+			// Constructing this object creates any missing table file, 1 to MAX_TABLES, with unity
+			// defaults. Previously saved tables are kept.
 			initialize();
 		}
 		
@@ -79,13 +79,17 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 			return lineFrequencyFromFile;
 		}
 		
-		/// <summary>Intitializes all tables with unity impedance data</summary>
+		/// <summary>Intitializes missing tables with unity impedance data</summary>
 		private void initialize()
 		{
 			// Table numbers start at 1 and include MAX_TABLES.
 			for (int i = 1; i <= Constants.MAX_TABLES; i++)
 			{
-				saveDataToFile(i);
+				string existingName = DefaultValues.DEFAULT_CUR_HARMONICS_DIRECTORY_PHX + Constants.FILE_SEPARATOR + "ImpedanceTable" + i + ".imp";
+				if (!new System.IO.FileInfo(existingName).Exists)
+				{
+					saveDataToFile(i);
+				}
 			}
 		}
 		
