@@ -145,9 +145,9 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 			System.String tabName = getTabName();
 			double[] dataArray = new double[Constants_Fields.TABLE_SIZE];
 			double pwrFactor = DefaultValues_Fields.DEFAULT_CURRENT_HARMONICS_POWER_FACTOR;
-			// Input power is reset to its default on the manager itself as well as locally, so a
-			// value set earlier with setInputPwr is lost.
-			double inputPwr = this.inputPwr = DefaultValues_Fields.DEFAULT_CURRENT_HARMONICS_INPUT_POWER;
+			// Input power starts at its default locally; a value set earlier with setInputPwr is
+			// used when auto is off.
+			double inputPwr = DefaultValues_Fields.DEFAULT_CURRENT_HARMONICS_INPUT_POWER;
 			setLimitTableNumber(tabName);
 			int limitTableNo = getLimitTableNumber();
 			
