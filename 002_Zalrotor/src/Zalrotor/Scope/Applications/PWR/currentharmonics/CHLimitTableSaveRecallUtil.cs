@@ -77,8 +77,8 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
         private double powerFactorFromFile = 0.0d;
 
         /// <summary>
-        /// Every construction rewrites tables 1 through MAX_TABLES with the class A defaults, so
-        /// tables stored earlier are replaced.
+        /// Every construction writes the class A defaults for each of tables 1 through MAX_TABLES
+        /// that has no file yet, so tables stored earlier are kept.
         /// </summary>
         public CHLimitTableSaveRecallUtil()
         {
@@ -94,7 +94,12 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
         {
             for (int i = 1; i <= Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.MAX_TABLES; i++)
             {
-                saveDataToFile(i);
+                string fileName = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_CUR_HARMONICS_DIRECTORY_PHX + Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.FILE_SEPARATOR;
+                fileName += "LimitTable" + i + ".lmt";
+                if (!File.Exists(fileName))
+                {
+                    saveDataToFile(i);
+                }
             }
         }
 
