@@ -702,11 +702,12 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 			set
 			{
 				string oldIProbeTable = iProbeTable;
-				// Only the name is stored. The impedance manager is not switched until
-				// CurrentHarmonicsSelectedIProbeTableStructure is read.
+				// The impedance manager is switched to the new table and the cached impedance
+				// values are reloaded from it.
 				if (oldIProbeTable != value)
 				{
 					iProbeTable = value;
+					ArrayOfImpedance = this.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray;
 					//Modified for Amd14 changes
 					PWRPropertyChangedEventArgs aPropertyChangeEvt = new PWRPropertyChangedEventArgs(PropertyNameConstants.CURRENT_HARMONICS_IPROBE_TABLE, oldIProbeTable, value);
 					OnPropertyChange(aPropertyChangeEvt);
