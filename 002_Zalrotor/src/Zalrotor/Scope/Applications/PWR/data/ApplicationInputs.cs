@@ -849,10 +849,10 @@ namespace Zalrotor.Scope.Applications.PWR.data
 					{
 						if (versionNumber.Length >= 1)
 						{
-							// Major version is the first character. A major of 2 or less falls
-							// through to the text after index 2, so "2.21" compares 21 > 2.1 and
-							// sets the flag. A non-numeric character makes Double.Parse throw out
-							// of queryScope.
+							// Major version is the first character. Only a major of exactly 2 falls
+							// through to the text after index 2, so "2.2.2" compares 2.2 > 2.1 and
+							// sets the flag, while a major below 2 never sets it. A non-numeric
+							// character makes Double.Parse throw out of queryScope.
 							firstValue = versionNumber.Substring(0, 1);
 							first = (double) System.Double.Parse(firstValue);
 							ver = first;
@@ -860,7 +860,7 @@ namespace Zalrotor.Scope.Applications.PWR.data
 							{
 								isVersionAbove221 = true;
 							}
-							else
+							else if (ver == 2)
 							{
 							    if (versionNumber.Length >= 3)
 							    {
