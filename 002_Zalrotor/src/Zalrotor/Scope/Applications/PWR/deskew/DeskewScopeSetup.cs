@@ -74,7 +74,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
 			
 			// Triggering follows the to source, so its edge anchors the 20 ns per division window
 			// that both channels are compared in.
-			myDevice.send("TRIGGER:MAIN:MODE " + toSource);
+			myDevice.send("TRIGGER:MAIN:EDGE:SOURCE " + toSource);
 			myDevice.send("TRIGGER:MAIN SETLEVEL");
 			
 			m_objHorizProxy.TriggerPosition = 10;
@@ -118,7 +118,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
 			m_obVertProxy.setScaleForChannel(fromSource, fromSourceSetScale);
 			m_obVertProxy.setScaleForChannel(toSource, toSourceSetScale);
 			
-			myDevice.send("TRIGGER:MAIN:MODE " + toSource);
+			myDevice.send("TRIGGER:MAIN:EDGE:SOURCE " + toSource);
 			myDevice.send("TRIGGER:MAIN SETLEVEL");
 			
 			m_objHorizProxy.TriggerPosition = 40;
@@ -245,7 +245,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
 			m_obVertProxy.setScaleForChannel(fromSource, fromSourceSetScale);
 			m_obVertProxy.setScaleForChannel(toSource, toSourceSetScale);
 			
-			myDevice.send("TRIGGER:MAIN:MODE " + toSource);
+			myDevice.send("TRIGGER:MAIN:EDGE:SOURCE " + toSource);
 			myDevice.send("TRIGGER:MAIN SETLEVEL");
 			
 			m_objHorizProxy.TriggerPosition = 50;
