@@ -236,7 +236,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
             Pwr2SaveRecallDispatcher saveRecallDispatcher = PWR2App.Application.SaveRecallDispatcher;
             try
             {
-                data = aReader.ReadLine();
+                data = aReader.ReadLine() ?? "";
             }
             catch (IOException)
             {
