@@ -350,7 +350,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 			}
 			if ((newscaleForProbe > AbstractRippleConfigInterface_Fields.V2_SCALE & newscaleForProbe <= AbstractRippleConfigInterface_Fields.V3_SCALE))
 			{
-				offsetForZoomIn = AbstractRippleConfigInterface_Fields.V3_SCALE;
+				offsetForZoomIn = AbstractRippleConfigInterface_Fields.V3_OFFSET;
 				newScaleForZoomIn = AbstractRippleConfigInterface_Fields.V3_SCALE;
 			}
 			//common zoomin point
@@ -363,7 +363,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 			// returns the requested scale as it came in, before any band checks.
 			if (fiftyohm && scaleohmtz)
 			{
-				return vx * proattenextatten;
+				return vx;
 			}
 			
 			// If the mean fits within the requested scale times the available divisions from the
@@ -380,9 +380,9 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 				return (((voffset < newscaleForProbe)?newscaleForProbe:voffset) * proattenextatten);
 			}
 			
-			// This fallback is in probe-tip units, unlike the other returns, which multiply back
-			// by the attenuation.
-			return curScaleForProbe;
+			// This fallback returns the current scale in channel units, like the other returns,
+			// which multiply back by the attenuation.
+			return curscale;
 		}
 		
 		/*------------------------------
@@ -768,11 +768,10 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 		public virtual void  doRippleSetup()
 		{
 			
-			m_verticalProxy.setCouplingForChannel(channelSource, coupling);
-			
-			// Coupling above is applied to the channel held before this refresh. Bandwidth and
-			// trigger source use the refreshed voltage source.
+			// Coupling, bandwidth and trigger source use the refreshed voltage source.
 			ChannelSource = aInput.CommonConfigVoltageSource;
+			
+			m_verticalProxy.setCouplingForChannel(channelSource, coupling);
 			
 			m_verticalProxy.setBandwidthForChannel(channelSource, bandWidthLimit);
 			m_acqProxy.AcquisitionMode = acqMode;
@@ -1599,6 +1598,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 			do
 			{
 				pkpkvalue = m_measProxy.ImmediateValue;
+				status = 0;
 				
 				while (PWR2App.Application.DataController.CommonInputsConfigInterface.Error)
 				{
@@ -1613,9 +1613,11 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 					timedelay(500);
 					//*******************************************************
 				}
+				else
+					break;
 			}
 			while (loop < 30);
-			if (loop > 30)
+			if (loop >= 30)
 			{
 				throw new PWRException("101");
 			}
