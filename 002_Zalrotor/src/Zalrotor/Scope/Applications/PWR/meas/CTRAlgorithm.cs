@@ -367,7 +367,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                record = aReader.ReadLine();
+                record = aReader.ReadLine() ?? "";
             }
             catch (System.IO.IOException e)
             {
