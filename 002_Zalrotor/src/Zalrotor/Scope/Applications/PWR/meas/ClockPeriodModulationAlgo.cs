@@ -540,8 +540,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				value = SaveRecallDispatcher.getDispatcher().getDoubleFromReader(aReader);
 				ClockPeriodAbsoluteHysteresisReflevel = (value);
 				oneLine = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-                // Any value except the exact text "true" turns gating off.
-                if (oneLine.Equals("true"))
+                // Any value except the text "true", in any letter case, turns gating off.
+                if (oneLine.Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     IsClockPeriodGatedEnabled = true;
                 }
