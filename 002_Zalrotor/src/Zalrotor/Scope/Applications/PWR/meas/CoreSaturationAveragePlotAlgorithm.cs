@@ -470,8 +470,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
 
             
-            // Despite the field name, this loop keeps the largest spacing between consecutive
-            // cycle starts. The first spacing only seeds the comparison.
+            // This loop keeps the smallest spacing between consecutive cycle starts, so every
+            // cycle holds that many samples. The first spacing only seeds the comparison.
             minNumberofDataPoints = maxEdgeIndexBuffer[1] - maxEdgeIndexBuffer[0];
             j = 0;
             
@@ -479,7 +479,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // start index comes within 2 samples of the last edge. Each step counts one cycle.
             while ((maxEdgeIndexBuffer[j] < lastEdgeValue - 2) && (maxEdgeIndexBuffer[j + 1] != 0))
             {
-                if (minNumberofDataPoints < (maxEdgeIndexBuffer[j + 1] - maxEdgeIndexBuffer[j]))
+                if (minNumberofDataPoints > (maxEdgeIndexBuffer[j + 1] - maxEdgeIndexBuffer[j]))
                     minNumberofDataPoints = maxEdgeIndexBuffer[j + 1] - maxEdgeIndexBuffer[j];
                 numCycles++;
                 zeroCrossList += 2;
