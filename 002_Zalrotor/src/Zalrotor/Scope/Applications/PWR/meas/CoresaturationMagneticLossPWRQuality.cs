@@ -401,10 +401,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             WfmController aWfmController = PWR2App.Application.WfmController;
             this.coupling = aVertProxy.getCouplingForChannel(ChannelSource);
             resetall();
-			// Sends the commands with no space between the header and the argument, exactly as
-			// written.
-			myDevice.send("TRIGGER:MAIN:MODEAUTO");
-            myDevice.send("TRIGGER:MAIN:TYPEEDGE");
+			// Sends the commands with a space between the header and the argument.
+			myDevice.send("TRIGGER:MAIN:MODE " + AUTOMODE);
+            myDevice.send("TRIGGER:MAIN:TYPE " + EDGETYPE);
             // Caps the record length at the application maximum so the scope accepts it.
             if (ActualrecordLength > PWR2App.Application.ApplicationInpts.getMaxRecordlength())
             {
@@ -705,8 +704,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		/// </summary>
 		public virtual void  doRippleSetup()
 		{
-            // No space is inserted before the mode, for example "TRIGGER:MAIN:MODEAUTO".
-            myDevice.send("TRIGGER:MAIN:MODE" + triggerMode);
+            // A space is inserted before the mode, for example "TRIGGER:MAIN:MODE AUTO".
+            myDevice.send("TRIGGER:MAIN:MODE " + triggerMode);
             anEdgeTriggerProxy.setSource(MAINTRIGGER, channelSource);
             timedelay(2000);
 		}
