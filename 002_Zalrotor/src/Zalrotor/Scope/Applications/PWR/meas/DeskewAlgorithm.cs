@@ -965,13 +965,17 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 // The buffers and lengths are read back through the properties, exactly as the
                 // edge search stored them.
                 edgeBufFrom = Voledge;
-                fromBufLenght = VolBufflen;
+                fromBufLenght = CurBufflen;
                 edgeBufTo = Curedges;
-                toBufLenght = CurBufflen;
+                toBufLenght = VolBufflen;
 
                 // The to-source waveform supplies the time base for the record-boundary trimming
                 // in execute.
                 wfm = wfmController.SourceTwoWfm;
+            }
+            catch (PWRException)
+            {
+                throw;
             }
             catch (System.Exception)
             {
