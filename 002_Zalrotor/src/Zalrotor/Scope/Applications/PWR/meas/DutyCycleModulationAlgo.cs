@@ -665,9 +665,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     if (null != (System.Object)newValue)
                     {
                         // Only the exact lowercase strings "true" and "false" are accepted. The
-                        // text recall uses the same spelling, while saveToStream writes
-                        // bool.ToString, which gives "True", and the setting would be recalled as
-                        // false.
+                        // text recall ignores case, since saveToStream writes bool.ToString,
+                        // which gives "True".
                         if (newValue.Equals("true"))
                             IsDutyCycleGatedEnabled = true;
                         else if (newValue.Equals("false"))
@@ -830,8 +829,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			DutyCycleEdge = temp;
 			
 			temp = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-			// Anything other than the exact text "true" turns gating off.
-			if (temp.Equals("true"))
+			// Anything other than the text "true", in any case, turns gating off.
+			if (temp.Equals("true", StringComparison.OrdinalIgnoreCase))
 			{
                 IsDutyCycleGatedEnabled = true;
 			}
