@@ -222,15 +222,15 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 delay();
                 int numAcq = m_objAcqProxy.NumAcq;
                 int iteractionCount = 0;
-                // Each pass sleeps one second. E101 is raised once the count has stayed at
-                // entryCount for more than 100 passes (about 100 seconds). E454 is raised as soon
+                // Each pass sleeps one second. E101 is raised once the count has stayed below
+                // entryCount + 3 for more than 100 passes (about 100 seconds). E454 is raised as soon
                 // as the count falls below entryCount.
                 while (numAcq < entryCount + 3)
                 {
                     numAcq = m_objAcqProxy.NumAcq;
                     delay();
 
-                    if (numAcq == entryCount && iteractionCount > 100)
+                    if (numAcq < entryCount + 3 && iteractionCount > 100)
                     {
 						resultsThroughCursor = false;
                         errorCode = 101; //No acq_data
@@ -757,7 +757,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         /// </summary>
         private void resetStatistics()
         {
-            String cmd="MEASUrement:STATIstics:COUNt";
+            String cmd="MEASUrement:STATIstics:COUNt RESET";
             ScopeProxyRegistry.Registry.getGpibDevice().send(cmd);
             delay();
         }
