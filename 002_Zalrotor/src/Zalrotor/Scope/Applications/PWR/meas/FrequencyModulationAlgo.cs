@@ -226,7 +226,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             if ( null != isRecallInprogress)
             {
                 beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(this);
-                intializeRGPIBCommands();
             }
 
             // A failure in initialize is written to the error stream and not rethrown, so the
@@ -238,6 +237,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             catch (Exception exception)
             {
                 SupportClass.WriteStackTrace (exception, Console.Error);
+            }
+
+            if (null != isRecallInprogress)
+            {
+                intializeRGPIBCommands();
             }
         }
 
@@ -718,8 +722,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
 
                 fieldValue = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-                // Any gating text other than exactly "true" disables gating.
-                if (fieldValue.Equals("true"))
+                // Any gating text other than "true", in any letter case, disables gating.
+                if (fieldValue.Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     this.IsFrequencyGatedEnabled = true;
                 }
