@@ -55,9 +55,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			settingString.Append("Power Voltage Channel=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_TL_PL_LIVE_VOLTAGE_SOURCE).Append(PWR.interfaces.constants.Constants_Fields.CRLF);
 			settingString.Append("Power Current Channel=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_TL_PL_LIVE_CURRENT_SOURCE).Append(PWR.interfaces.constants.Constants_Fields.CRLF);
 			settingString.Append("Power Probe Type=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_TL_PL_IPROBE_TYPE).Append(PWR.interfaces.constants.Constants_Fields.CRLF);
-			// Two CRLFs follow the probe range, so this section contains a blank line in its
-			// middle.
-			settingString.Append("Power Probe Range=").Append("Not Applicable").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
+			// One CRLF follows the probe range, so the section continues on the next line.
+			settingString.Append("Power Probe Range=").Append("Not Applicable").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			// "Average Plot Source" takes the average-plot current-source default.
 			settingString.Append("Average Plot Source=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_TL_AP_LIVE_CURRENT_SOURCE).Append(PWR.interfaces.constants.Constants_Fields.CRLF);
 			settingString.Append("Average Plot Voltage Channel=").Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_TL_AP_LIVE_VOLTAGE_SOURCE).Append(PWR.interfaces.constants.Constants_Fields.CRLF);
@@ -172,10 +171,16 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 							powerProbeRangeStr = "Not Applicable";
 						}
 					}
+				}
 					
-					// The average-plot fields are read only inside the non-default power probe
-					// branch. With the default probe type, reading stops after the power probe
-					// range line.
+					// The average-plot fields are read after the power probe fields, whatever
+					// the power probe type, starting with the average plot source.
+					System.String averagePlotSourceStr = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
+					if (averagePlotSourceStr.Equals("invalid"))
+					{
+						averagePlotSourceStr = DefaultValues_Fields.DEFAULT_TL_AP_LIVE_CURRENT_SOURCE;
+					}
+					
 					System.String averagePlotVoltageChannelStr = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 					if (averagePlotVoltageChannelStr.Equals("invalid"))
 					{
@@ -240,9 +245,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 								averagePlotProbeRangeStr = "Not Applicable";
 							}
 						}
+					}
 						
-						// The two math destinations and the trailing blank line are consumed only
-						// when both probe types are non-default.
+						// The two math destinations and the trailing blank line are always
+						// consumed.
 						System.String currentMathDestinationStr = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 						if (currentMathDestinationStr.Equals("invalid"))
 						{
@@ -264,8 +270,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						catch (System.IO.IOException e)
 						{
 						}
-					}
-				}
 			}
 		}
 		
