@@ -889,9 +889,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // Peak Finder Config Parameters
             // Peak Finder Signal Condition Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            // Only the exact lowercase text "true" enables the option; any other text, including
-            // "invalid" or "True", leaves it disabled.
-            if (str.Equals("true"))
+            // The text "true" in any letter case enables the option; any other text, including
+            // "invalid", leaves it disabled.
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossSignalConditionEnabled = true;
             }
@@ -902,7 +902,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Peak Finder Cursor Gating Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossCursorGatingEnabled = true;
             }
@@ -914,7 +914,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             //****** PFC Configurations ******** 
             // Peak Finder PFC Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossPFCEnabled = true;
             }
@@ -940,7 +940,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Peak Finder RDS on Value
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossrdsOnValueEnabled = true;
             }
@@ -963,7 +963,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             //Peak Finder Gate Voltage Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossGateVoltage = true;
             }
@@ -999,7 +999,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Peak Finder Filter Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossFilterEnabled = true;
             }
@@ -1042,7 +1042,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Peak Finder SwitchON Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aPeakFinderAlgorithm.SwitchingLossswitchOnEnabled = true;
             }
@@ -1058,7 +1058,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             // Switching Loss Config Parameters
             //Switching Loss Signal Condition Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossSignalConditionEnabled = true;
             }
@@ -1069,7 +1069,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Switching Loss Cursor Gating Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossCursorGatingEnabled = true;
             }
@@ -1081,7 +1081,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             //****** PFC Configurations ********
             // Switching Loss PFC Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossPFCEnabled = true;
             }
@@ -1104,7 +1104,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Switching Loss RDS on Value
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossrdsOnValueEnabled = true;
             }
@@ -1127,7 +1127,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             //Switching Loss Gate Voltage Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossGateVoltage = true;
             }
@@ -1162,7 +1162,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Switching Loss Filter Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossFilterEnabled = true;
             }
@@ -1205,7 +1205,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             // Switching Loss SwitchON Enabled
             str = TU.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-            if (str.Equals("true"))
+            if (str.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 aSwitchingLossAlgorithm.SwitchingLossswitchOnEnabled = true;
             }
