@@ -90,7 +90,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		[NonSerialized]
 		public double[] edgeBuffer10CurrentTimeValues = null;
 		
-		bool tempFlagForPreviousMinMaxAndAverage = false;
+		bool tempFlagForPreviousMinMaxAndAverage = true;
 		
 		// This holds the value of the Min. Power Loss for all cycles in aquisiotion
 		double minPowerLossValueForAllAcqusitions = 0.0;
@@ -1237,11 +1237,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			minPowerLossValue = 0.0;
 			firstslope=0.0;
 			tempAccumulatedAveragePowerLossValue = 0.0;
+			// resetall clears the cumulative min and max, so the next acquisition seeds them in
+			// every mode.
+			tempFlagForPreviousMinMaxAndAverage = true;
 			
 			if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants_Fields.SEQ_MODE_STRING_FREE_RUN))
 			{
 				//0 will be checked when using min instead of average
-				tempFlagForPreviousMinMaxAndAverage = true;
 				tempFlagForPreviousMinMaxAndAveragetON = true;
 				tempFlagForPreviousMinMaxAndAveragetOFF = true;
 			}
