@@ -864,8 +864,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				tempDouble = beltara.util.SaveRecallDispatcher.getDispatcher().getDoubleFromReader(aReader);
 				PulseWidthAbsoluteHysteresisReflevel = tempDouble;
 				tempString = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				// Any value other than "true" disables gating.
-				if (tempString.Equals("true"))
+				// Any value other than "true", in any letter case, disables gating.
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					IsPulseWidthModulationGatedEnabled = true;
 				}
@@ -1024,8 +1024,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			stringBuilder.Append("Percentage Hysteresis Value=").Append(PulseWidthHysteresisReflevel).Append(Constants_Fields.CRLF);
 			stringBuilder.Append("Absolute Hysteresis Value=").Append(PulseWidthAbsoluteHysteresisReflevel).Append(Constants_Fields.CRLF);
 			// The boolean is written as "True" or "False" with a capital first letter.
-			// recallFromReader compares against lowercase "true", so a saved true is recalled as
-			// false.
+			// recallFromReader compares against "true" ignoring case, so a saved true is recalled
+			// as true.
 			stringBuilder.Append("PW Gated Meas=").Append(PulseWidthModulationGatedEnabled).Append(Constants_Fields.CRLF);
 			// The trailing extra CRLF is the blank line that recallFromReader skips.
 			stringBuilder.Append("Polarity=").Append(PulseWidthPolarity).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
