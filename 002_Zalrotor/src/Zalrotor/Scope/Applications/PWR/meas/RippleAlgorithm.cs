@@ -63,9 +63,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 					//fire the property change
 					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_ACQUISATION_MODE, old, value);
 					OnPropertyChange(pce);
-					// The remote side is sent the display names (old and value), not the short
-					// token held in rgpibAcqMode.
-					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_ACQUISATION_MODE, old, value);
+					// The remote side is sent the short tokens (old and new) held in rgpibAcqMode.
+					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_ACQUISATION_MODE, oldRGPIBAcqMode, rgpibAcqMode);
 				}
 			}
 			
@@ -119,7 +118,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 					//fire the property change
 					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_BANDWIDTH, old, value);
 					OnPropertyChange(pce);
-					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_BANDWIDTH, old, value);
+					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_BANDWIDTH, oldRGPIBBandWidth, rgpibBandWidth);
 				}
 			}
 			
@@ -159,7 +158,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 					//fire the property change
 					PWRPropertyChangedEventArgs pce = new PWRPropertyChangedEventArgs(Zalrotor.Scope.Applications.PWR.interfaces.constants.PropertyNameConstants.RIPPLE_COUPLING_TYPE, old, value);
 					OnPropertyChange(pce);
-					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_COUPLING_TYPE, old, value);
+					sendRGPIBCommand(Zalrotor.Scope.Applications.PWR.interfaces.constants.RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_COUPLING_TYPE, oldRGPIBCoupling, rgpibCoupling);
 				}
 			}
 			
@@ -224,7 +223,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 			}
 			
 			// The header may appear anywhere in the line, so extra text around it still matches.
-			recString = s1.IndexOf("[Ripple-Switching]");
+			recString = (null == s1) ? -1 : s1.IndexOf("[Ripple-Switching]");
 			
 			if (- 1 == recString)
 				return ;
