@@ -563,23 +563,31 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					newValue = (System.String) anEvt.NewValue;
 					if (null != newValue)
 					{
-						// Model-specific bandwidth tokens are applied first. The generic check
-						// below then still runs, so "150", "250" or "100" also fires the
-						// empty-value reply after being accepted.
+						// Model-specific bandwidth tokens are applied first and end handling, so
+						// the generic check below runs only for other values.
 						if (applicationModel.Equals(ApplicationInputsInterface_Fields.TDS_5000))
 						{
 							if (newValue.Equals("150"))
+							{
 								RippleLineBandWidthLimit = RippleLineConfigInterface_Fields.RIPPLE_LINE_BANDWIDTH_150MHZ;
+								return ;
+							}
 						}
 						else if (applicationModel.Equals(ApplicationInputsInterface_Fields.TDS_7000))
 						{
 							if (newValue.Equals("250"))
+							{
 								RippleLineBandWidthLimit = RippleLineConfigInterface_Fields.RIPPLE_LINE_BANDWIDTH_250MHZ;
+								return ;
+							}
 						}
 						else if (applicationModel.Equals(ApplicationInputsInterface_Fields.CSA_7000) || applicationModel.Equals(ApplicationInputsInterface_Fields.TDS_6000) || applicationModel.Equals(ApplicationInputsInterface_Fields.TDS_7000_BUFFY))
 						{
 							if (newValue.Equals("100"))
+							{
 								RippleLineBandWidthLimit = RippleLineConfigInterface_Fields.RIPPLE_LINE_BANDWIDTH_100MHZ;
+								return ;
+							}
 						}
 						if (newValue.Equals("20"))
 							RippleLineBandWidthLimit = RippleLineConfigInterface_Fields.RIPPLE_LINE_BANDWIDTH_20MHZ;
