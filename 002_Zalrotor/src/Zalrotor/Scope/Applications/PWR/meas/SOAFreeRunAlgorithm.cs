@@ -243,8 +243,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             //display:mode and display:format RESET have no effect...have to re-send the command after seting the record length to 100000 in
             //finalize method
             myDevice.send("DISPLAY:MODE NORM");
-            // The display is switched back to YT and the normal palette before the record length
-            // is restored, as the comment above requires.
+            // The display is switched back to YT and the normal palette here, and sent again after
+            // the record length is restored, as the comment above requires.
             myDevice.send("DISPLAY:FORMAT YT");
             this.myDevice.send("DISplay:COLOr:PALEtte:RECORDView NORMAL");
             Zalrotor.Scope.Applications.PWR.interfaces.config.CommonInputsConfigInterface commonInputs = PWR2App.Application.DataController.CommonInputsConfigInterface;
@@ -260,6 +260,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     m_objHoriProxy.Resolution = oldRecord_Length;
                 }
             }
+            myDevice.send("DISPLAY:MODE NORM");
+            myDevice.send("DISPLAY:FORMAT YT");
+            this.myDevice.send("DISplay:COLOr:PALEtte:RECORDView NORMAL");
 		}
 		
 		public override void  finalizeSequencer()
