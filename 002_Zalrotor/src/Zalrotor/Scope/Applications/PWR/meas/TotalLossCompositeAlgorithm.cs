@@ -794,10 +794,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				}
 				MathDestinationForPowerLoss = tempString;
 
-				// Boolean fields are true only for the exact text "true". Any other text,
-				// including "True" or "invalid", gives false.
+				// Boolean fields are true for the text "true" in any letter case. Any other text,
+				// including "invalid", gives false.
 				tempString = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if (tempString.Equals("true"))
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					SignalConditioning = true;
 				}
@@ -816,7 +816,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				RdsONvalue = tempDouble;
 				
 				tempString = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if (tempString.Equals("true"))
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					RdsOnValueEnabled = true;
 				}
@@ -848,7 +848,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				PercentageHysterisis = tempDouble;
 				
 				tempString = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if (tempString.Equals("true"))
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					FilterCurrent = true;
 				}
@@ -884,7 +884,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				NpChannel = tempString;
 				
 				tempString = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if (tempString.Equals("true"))
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					setcursorGating(true);
 				}
