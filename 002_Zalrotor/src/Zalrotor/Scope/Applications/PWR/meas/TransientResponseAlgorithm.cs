@@ -519,6 +519,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// and computeResults reads them afterwards.
 			isStartIndexFound = true;
 			isStopIndexFound = true;
+			if (edgeNumber > edgeCounter)
+			{
+				error = 801;
+				throw new PWRException("E801");
+			}
 			// The vertical scale and offset are loaded here because the search methods use the
 			// fields rather than reading them from Wfm.
 			vertOffset = Wfm.VerticalOffset;
