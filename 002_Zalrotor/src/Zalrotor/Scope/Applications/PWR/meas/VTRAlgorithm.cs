@@ -323,7 +323,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			base.importDataBetnCursors();
 			aController = PWR2App.Application.WfmController;
 			//To get the Current Channel //
-			object sourceChannelObj = this.WMFCMmodule.EnumerationObject.GetEnumerator().Current;
+			var sourceEnumerator = this.WMFCMmodule.EnumerationObject.GetEnumerator();
+			object sourceChannelObj = sourceEnumerator.MoveNext() ? sourceEnumerator.Current : null;
 			aController.SourceOne = sourceChannel;
 			try
 			{
@@ -367,7 +368,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			}
 			// An IOException on the header line gives an empty string, so the section is skipped
 			// and nothing is changed.
-			index = readStr.IndexOf("[dv/dt]");
+			index = (readStr == null) ? - 1 : readStr.IndexOf("[dv/dt]");
 			if (index != - 1)
 			{
 				// Values are read in the exact order saveToStream and defaultSettingString write
