@@ -233,7 +233,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 
 				double min = waveform.data[startIndex];
 				minIndex = startIndex;
-				for(int index =startIndex ;index < stopIndex;index++)
+				for(int index =startIndex ;index <= stopIndex;index++)
 				{
 						if (min > waveform.data[index])
 						{
@@ -350,9 +350,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				double verticalOffsetYAxis = yAxisWfm.VerticalOffset;
 				double verticalScaleXAxis = xAxisWfm.VerticalScale;
 				double verticalOffsetXAxis = xAxisWfm.VerticalOffset;
-				// n is taken from the start and stop indices, not from the number of samples
-				// actually summed, so the closed form only holds when the two counts match.
-				int counter = stopIndex - startIndex +1;
+				// n is the number of samples actually summed by the two passes below.
+				int counter = Math.Max(0, startIndex - minIndex + 1) + Math.Max(0, maxIndex - stopIndex + 1);
 
 				//lets do sigma X , sigma Y , sigma xy , sigma x2
 				for(int index = startIndex ;index >= minIndex ;index --)
@@ -491,7 +490,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				aWfmdataI = aWfm.data[startIndex]*verticalScale - verticalOffset;
 				aWfmdataIm1 = aWfm.data[startIndex+1]*verticalScale - verticalOffset;
 
-				integratedValue = ((aWfmdataI+aWfmdataIm1)*horizontalScale)/2;
+				integratedValue = 0.0;
 
 				//Storing max value
 				maxValue = integratedValue;
@@ -528,17 +527,18 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 
 				short val =(short)((integratedValue + yOffSet)/yWfmScale);
 
+				aWfmdataI = aWfm.data[startIndex]*verticalScale - verticalOffset;
 				aWfm.data[startIndex] = val;
 
-				// data[index-1] is overwritten only after it has been read as the previous sample,
+				// The previous raw sample is kept in aWfmdataIm1 before data[index] is overwritten,
 				// so each read still sees raw data.
-				for(int index = startIndex + 2;index <= stopIndex;index++)
+				for(int index = startIndex + 1;index <= stopIndex;index++)
 				{
+						aWfmdataIm1 = aWfmdataI;
 						aWfmdataI = aWfm.data[index]*verticalScale - verticalOffset;
-						aWfmdataIm1 = aWfm.data[index-1]*verticalScale - verticalOffset;
 
 						integratedValue += ((aWfmdataI+aWfmdataIm1)*horizontalScale)/2;
-						aWfm.data[index-1] = (short)((integratedValue + yOffSet)/yWfmScale);
+						aWfm.data[index] = (short)((integratedValue + yOffSet)/yWfmScale);
 
 				}
 				return factor;
@@ -570,8 +570,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				double aWfm1dataIm1 = 0;
 				double aWfm2dataIm1 = 0;
 
-				// Stops before stopIndex, so the interval ending at stopIndex is not summed.
-				for (int index = startIndex+1; index < stopIndex; index++)
+				// Runs through stopIndex, so the interval ending at stopIndex is summed.
+				for (int index = startIndex+1; index <= stopIndex; index++)
 				{
 						aWfm1dataI = aWfm1.data[index]*verticalScaleWfm1 - verticalOffsetWfm1;
 						aWfm2dataI = aWfm2.data[index]*verticalScaleWfm2 - verticalOffsetWfm2;
@@ -692,11 +692,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				double yWfmMinValue = this.MinValue;
 				// The shift from the y minimum is stored back into the offset2 parameter. Every y
 				// value below adds it.
-				offset2 = yWfmMinValue - offset2;
+				offset2 = -(yWfmMinValue + offset2);
 
 
 				//calculate the area lower than top value
-				for (int index = MinIndex; index <= MaxIndex; index++)
+				for (int index = Math.Max(MinIndex, 1); index <= MaxIndex; index++)
 				{
 						xIData = xWfm.data[index]*scaleWfm1 - offsetWfm1;
 						yIData = yWfm.data[index]*scaleWfm2 + offset2;
