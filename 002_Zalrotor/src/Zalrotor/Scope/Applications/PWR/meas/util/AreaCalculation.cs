@@ -103,20 +103,19 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				// later point.
 				short val =(short)((integratedValue + yOffSet)/yWfmScale);
 
+				aWfmdataI = aWfm.data[startIndex]*verticalScale - verticalOffset;
 				aWfm.data[startIndex] = val;
 
-				// The rewrite runs in place. At index i the code reads data[i] and data[i-1], then
-				// overwrites data[i-1]. Because data[i-1] is read before it is written, every read
-				// in the loop still sees a raw sample. The loop starts at startIndex+2, so the
-				// first trapezoid is never added, and the value written to data[i-1] is the
-				// integral up to i. stopIndex itself keeps its raw sample.
-				for(int index = startIndex + 2;index <= stopIndex;index++)
+				// The rewrite runs in place. At index i the raw data[i] is read before data[i] is
+				// overwritten, and the previous raw sample is carried in aWfmdataIm1, so every
+				// trapezoid uses raw samples. The value written to data[i] is the integral up to i.
+				for(int index = startIndex + 1;index <= stopIndex;index++)
 				{
+						aWfmdataIm1 = aWfmdataI;
 						aWfmdataI = aWfm.data[index]*verticalScale - verticalOffset;
-						aWfmdataIm1 = aWfm.data[index-1]*verticalScale - verticalOffset;
 
 						integratedValue += ((aWfmdataI+aWfmdataIm1)*horizontalScale)/2;
-						aWfm.data[index-1] = (short)((integratedValue + yOffSet)/yWfmScale);
+						aWfm.data[index] = (short)((integratedValue + yOffSet)/yWfmScale);
 
 				}
 				return factor;
@@ -142,9 +141,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				double horizontalScale = aWfm.HorizontalScale;
 				double horizontalOffset = aWfm.HorizontalOffset;
 
-				// This loop reads data[index-1], so it touches one sample before startIndex.
-				// startIndex must be at least 1. The interval ending at stopIndex is not summed.
-				for(int index = startIndex;index < stopIndex;index++)
+				// This loop reads data[index-1], so data[startIndex] is only read as the previous
+				// sample. The interval ending at stopIndex is summed.
+				for(int index = startIndex + 1;index <= stopIndex;index++)
 				{
 						aWfmdataI = aWfm.data[index]*verticalScale - verticalOffset;
 						aWfmdataIm1 = aWfm.data[index-1]*verticalScale - verticalOffset;
@@ -236,7 +235,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 
 
 				//calculate the area lower than top value
-				for (int index = MinIndex; index <= MaxIndex; index++)
+				for (int index = Math.Max(MinIndex, startIndex + 1); index <= MaxIndex; index++)
 				{
 						xIData = xWfm.data[index]*scaleWfm1 - offsetWfm1;
 						yIData = yWfm.data[index]*scaleWfm2 + offsetWfm2;
