@@ -75,9 +75,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 			double yOffset = yAxisWfm.VerticalOffset;
 			double xScale = xAxisWfm.VerticalScale;
 			double xOffset = xAxisWfm.VerticalOffset;
-			// The count is stopIndex - startIndex + 1, whatever number of points the loops
+			// The count is the number of points the two loops
 			// actually visit.
-			int totalPts = stopIndex - startIndex + 1;
+			int totalPts = (startIndex - minIndex + 1) + (maxIndex - stopIndex + 1);
 			
 			// Walks down from startIndex to minIndex, then from maxIndex down to stopIndex.
 			for (int i = startIndex; i >= minIndex; i--)
