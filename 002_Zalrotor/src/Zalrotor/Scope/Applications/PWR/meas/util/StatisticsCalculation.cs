@@ -293,8 +293,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 					minIndex = i;
 				}
 			}
-			// The minimum is returned as the raw count, without the scale and offset conversion.
-			return tempMin;
+			// The minimum is found on raw counts, then converted with raw×scale-offset.
+			return tempMin*scale - offset;
 		}
 	}
 }
