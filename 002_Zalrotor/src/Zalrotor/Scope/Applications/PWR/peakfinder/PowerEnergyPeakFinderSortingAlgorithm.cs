@@ -61,6 +61,10 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 		/// The copyIndex.
 		/// </summary>
 		private int[] copyIndex = null;
+		/// <summary>
+		/// The start of copytable within powerValues and arrayValues.
+		/// </summary>
+		private int copyStart = 0;
 
 		/// <summary>
 		/// The copytable.
@@ -242,10 +246,10 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 					{
 						peakindex++;
 					}
-					// If the indices have crossed, len is zero or negative. A negative len makes
-					// Array.Copy throw ArgumentOutOfRangeException, which the
-					// IndexOutOfRangeException handler below does not catch.
-					int len=(peakindexTwo-peakindex+1);
+					// If the indices have crossed, len is clamped to zero, which leaves copytable
+					// empty.
+					int len=Math.Max(0,peakindexTwo-peakindex+1);
+					copyStart=peakindex;
 					copytable=new double[len]; 
 					copyIndex=new int[len];
 
@@ -1248,17 +1252,18 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 				// their entries stay matched.
 				for(i=lo0;i<hi0;i++)
 				{
-					if(arrayValues[i]>arrayValues[i+1])
+					int p=i+copyStart;
+					if(arrayValues[p]>arrayValues[p+1])
 					{
-						temp=arrayValues[i];
+						temp=arrayValues[p];
 						string temp1=copytableAsObjArray[i];
-						tempp=powerValues[i];
-						arrayValues[i]=arrayValues[i+1];
+						tempp=powerValues[p];
+						arrayValues[p]=arrayValues[p+1];
 						copytableAsObjArray[i]=copytableAsObjArray[i+1];
-						powerValues[i]=powerValues[i+1];
-						arrayValues[i+1]=temp;
+						powerValues[p]=powerValues[p+1];
+						arrayValues[p+1]=temp;
 						copytableAsObjArray[i+1]=temp1;
-						powerValues[i+1]=tempp;
+						powerValues[p+1]=tempp;
 						flag=true;
 					}
 				}
@@ -1274,8 +1279,9 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 			int lastind=0;
 			int firstind=0;
 			// Runs of equal formatted strings are reordered by time index, along with powerValues
-			// and arrayValues, starting at index 0. This assumes copytableAsObjArray lines up with
-			// the start of those arrays.
+			// and arrayValues. copytableAsObjArray is first rebuilt from the current copytable, so
+			// it begins at copyStart in those arrays, by which sortIndexValue shifts.
+			copytableAsObjArray = SortedPowerValuesList;
 			for(int j=0,k=0;j<copytableAsObjArray.Length-1;j++)
 			{
 				if(copytableAsObjArray[j].Equals(copytableAsObjArray[j+1]))
