@@ -92,7 +92,7 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 			{
 				att = "";
 			}
-			inx = (int)att.IndexOf("[TotalPowerQualityCurrentHarmonicsConfigInputs]");
+			inx = (null == att) ? -1 : (int)att.IndexOf("[TotalPowerQualityCurrentHarmonicsConfigInputs]");
 			if (-1 == inx)
 			{
 				// cannot find the section; the current values are kept
@@ -139,10 +139,10 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 				}
 				this.CurrentHarmonicsAmendment14HarmonicTable = tempString;
 
-				// Only the exact text "true" turns the filter on. Any other text, including
-				// "True", turns it off.
+				// The text "true" in any letter case turns the filter on. Any other text turns it
+				// off.
 				tempString = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if (tempString.Equals("true"))
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 					CurrentHarmonicsAmendment14FilterEnabled = true;
 				else
 				{
@@ -156,9 +156,9 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 				}
 				this.CurrentHarmonicsMILSignalType = tempString;
 
-				// Any text other than the exact "true" turns the current-probe table off.
+				// Any text other than "true", in any letter case, turns the current-probe table off.
 				tempString = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if (tempString.Equals("true"))
+				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					CurrentHarmonicsIProbeTableEnabled = true;
 				}
