@@ -30,9 +30,9 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
         public virtual void writeDoubleToByteStream(System.Double fVal, MemoryStream bAry)
         {
-            // The input value is never used; eight zero bytes are always written.
+            // The eight bytes of the double are written, lowest byte first.
             double nVal = (double)fVal;
-            long val = 0L;
+            long val = BitConverter.DoubleToInt64Bits(nVal);
             long byteVal = val;
             bAry.WriteByte((byte) byteVal);
             long val2 = SupportClass.URShift(val, 8);
