@@ -145,7 +145,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                                 if (((string)currentProbeType).Equals((string)Constants_Fields.COMMON_CONFIG_IPROBE_AM503S))
                                 {
                                     string range = PWR2App.Application.DataController.CommonInputsConfigInterface.AM503SProbeRangeAsString;
-                                    p_arrayRGData[index, 0] = "";
+                                    p_arrayRGData[index, 0] = range;
                                     p_arrayRGData[index, 1] = "A";
                                     p_arrayRGData[index++, 2] = CoreSaturationFidList[i].ToString();
                                 }
@@ -656,7 +656,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                                 {
                                     p_arrayRGData[index, 0] = "Absolute";
                                 }
-                                p_arrayRGData[index, 1] = "N";
+                                p_arrayRGData[index, 1] = "A";
                                 p_arrayRGData[index++, 2] = CoreSaturationFidList[i].ToString();
                             }
                             else
