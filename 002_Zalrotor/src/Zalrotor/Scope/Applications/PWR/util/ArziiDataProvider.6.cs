@@ -786,9 +786,8 @@ namespace Zalrotor.Scope.Applications.PWR.util
                         {
                             double percentageValueDPoint = 0.0;
                             string percentageValueDString = null;
-                            // In percentage mode the reference level is read from
-                            // SwitchingLossConfigInterface; in absolute mode it is read from
-                            // HiPowerConfigInterface, as written.
+                            // In both percentage and absolute mode the reference level is read
+                            // from SwitchingLossConfigInterface.
                             if (SwitchingLossConfigInterface.SwitchingLossEdgeLevelType.Equals(PowerEnergyConfigInterface_Fields.SWITCHING_LOSS_EDGE_LEVEL_PERCENTAGE))
                             {
                                 percentageValueDPoint = SwitchingLossConfigInterface.SwitchingLossPercentageRefLevel;
@@ -797,7 +796,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             }
                             else
                             {
-                                percentageValueDPoint = HiPowerConfigInterface.SwitchingLossAbsoluteRefLevel;
+                                percentageValueDPoint = SwitchingLossConfigInterface.SwitchingLossAbsoluteRefLevel;
                                 percentageValueDString = percentageValueDPoint.ToString() + "V";
                                 p_arrayRGData[index, 0] = percentageValueDString;
                             }
@@ -816,9 +815,9 @@ namespace Zalrotor.Scope.Applications.PWR.util
                         {
                             double percenatgeValueDPoint = 0.0;
                             string percenatgeValueDString = null;
-                            // The hysteresis row uses the same source split as field 494: the
-                            // percentage value comes from SwitchingLossConfigInterface and the
-                            // absolute value from HiPowerConfigInterface.
+                            // The hysteresis row uses the same source as field 494: both the
+                            // percentage and the absolute value come from
+                            // SwitchingLossConfigInterface.
                             if (SwitchingLossConfigInterface.SwitchingLossEdgeLevelType.Equals(PowerEnergyConfigInterface_Fields.SWITCHING_LOSS_EDGE_LEVEL_PERCENTAGE))
                             {
                                 percenatgeValueDPoint = SwitchingLossConfigInterface.SwitchingLossPercentageHystLevel;
@@ -827,7 +826,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             }
                             else
                             {
-                                percenatgeValueDPoint = HiPowerConfigInterface.SwitchingLossAbsoluteHystLevel;
+                                percenatgeValueDPoint = SwitchingLossConfigInterface.SwitchingLossAbsoluteHystLevel;
                                 percenatgeValueDString = percenatgeValueDPoint.ToString() + "V";
                                 p_arrayRGData[index, 0] = percenatgeValueDString;
                             }
