@@ -334,9 +334,9 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     fileName = Directory + Constants_Fields.FILE_SEPARATOR + DestinationName;
                 else
                 {
-                    fileName = strFileName;
                     Directory = ExtractFileDirectory(strFileName);
                     DestinationName = ExtractFileName(strFileName);
+                    fileName = Directory + Constants_Fields.FILE_SEPARATOR + DestinationName;
                 }
                 tempInterface = PWR2App.Application.ResultController.CurrentHarmonicsResultsInterface;
             }
@@ -346,9 +346,9 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     fileName = TPQDirectory + Constants_Fields.FILE_SEPARATOR + TPQDestinationName;
                 else
                 {
-                    fileName = strFileName;
                     TPQDirectory = ExtractFileDirectory(strFileName);
                     TPQDestinationName = ExtractFileName(strFileName);
+                    fileName = TPQDirectory + Constants_Fields.FILE_SEPARATOR + TPQDestinationName;
                 }
                 tempInterface = PWR2App.Application.ResultController.TotalPowerQualityCurrentHarmonicsResultsInterface;
             }
