@@ -241,11 +241,13 @@ namespace Zalrotor.Scope.Applications.PWR.util
             // A short timeout is used while probing. Every return path restores the original
             // value, so new exits must do the same.
             hGpibDevice.Timeout = 16;
+            try
+            {
             do
             {
 
-                // Loops while *OPC? answers 0; a non-numeric reply throws FormatException before
-                // the try block and leaves the short timeout in place.
+                // Loops while *OPC? answers 0; a non-numeric reply throws FormatException, after
+                // which the original timeout is restored.
                 queryReply = hGpibDevice.getReplyForQuery("*OPC?");
 
             }
@@ -269,6 +271,12 @@ namespace Zalrotor.Scope.Applications.PWR.util
                 queryReply = hGpibDevice.getReplyForQuery("*OPC?");
             }
             while (System.Int32.Parse(queryReply) == 0);
+            }
+            catch (System.Exception)
+            {
+                hGpibDevice.Timeout = gpibTimeout;
+                throw;
+            }
 
             //// Request scope maximum value
             try
