@@ -421,7 +421,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                                                string.Empty, -1, null, true);
             }
             PWR2App.Application.ContextSensitiveHelpController.ContextSensitiveHelpType = ContextSensitiveHelpController.RESULT;
-            m_objNonUIThread.Abort();
+            Thread.CurrentThread.Abort();
         }
 
 		/// <summary> Allows IncomingScpiDispatcher to submit error names to this object.</summary>
@@ -542,7 +542,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
 		public void ShowSpecAnalysisConfirmerMessage(string message)
 		{
-			PWRPropertyChangedEventArgs tEvent = new PWRPropertyChangedEventArgs(CHLimitsDtoAPropertyChange, null, message);
+			PWRPropertyChangedEventArgs tEvent = new PWRPropertyChangedEventArgs(SpecAnalysisPropertyChange, null, message);
 			OnNotifierPropertyChanged(tEvent);
 		}
 
