@@ -56,6 +56,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
         public virtual bool showOpenOption(System.IO.FileInfo dirName)
         {
             fileChooser.Title = "Recall File";
+            fileChooser.CheckFileExists = true;
             // The dialog opens on the given path; a null argument throws here.
             fileChooser.FileName = dirName.FullName;
             int returnVal = (int)fileChooser.ShowDialog();
@@ -68,11 +69,12 @@ namespace Zalrotor.Scope.Applications.PWR.util
         }
 
         /// <summary>
-        /// A single OpenFileDialog serves for both save and recall, so only the title changes.
+        /// A single OpenFileDialog serves for both save and recall, so only the title and the existing-file check change.
         /// </summary>
         public virtual bool showSaveOption(FileInfo dirPath)
         {
             fileChooser.Title = "Save File";
+            fileChooser.CheckFileExists = false;
             fileChooser.FileName = dirPath.FullName;
             int returnVal = (int)fileChooser.ShowDialog();
             selectedSaveFilePathName = new FileInfo(fileChooser.FileName);  //Get File position
