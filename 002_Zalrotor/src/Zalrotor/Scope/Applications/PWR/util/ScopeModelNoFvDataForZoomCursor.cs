@@ -68,13 +68,13 @@ namespace Zalrotor.Scope.Applications.PWR.util {
                     //Reading the key set up for the file till it ends with '$'
                     readFileChar = inputData.Read();
                     // This reads one character at a time until '$'. BinaryWriter.Write(string)
-                    // puts a length prefix before the text, so that prefix character becomes part
-                    // of the key.
+                    // puts a length prefix before the text, so that prefix character is dropped
+                    // from the key below.
                     key = key + (char) readFileChar;
                     if (key.EndsWith("$"))
                     {
-                        //Removing the '$' sign character
-                        key = key.Substring(0, key.Length - 1);
+                        //Removing the length prefix and the '$' sign character
+                        key = key.Substring(1, key.Length - 2);
                         
                         // A 4-byte little-endian model number, matching BinaryWriter.Write(int) in
                         // writeModelAndFv.
@@ -92,7 +92,7 @@ namespace Zalrotor.Scope.Applications.PWR.util {
                             //Removing the '&' sign character
                             if (value_Renamed.EndsWith("&"))
                             {
-                                value_Renamed = value_Renamed.Substring(0, value_Renamed.Length - 1);
+                                value_Renamed = value_Renamed.Substring(1, value_Renamed.Length - 2);
                                 // The key is the family and model joined without a separator, for
                                 // example "TDS" and 7054 give a key ending in "7054". A duplicate
                                 // entry overwrites the earlier one.
