@@ -87,7 +87,7 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
                 String val = userDefinition;
                 String mathSource = MathSource;
                 // set on scope
-                if ((mathSource.Equals(Constants_Fields.MATH1) || mathSource.Equals(Constants_Fields.MATH2) 
+                if (null != mathSource && (mathSource.Equals(Constants_Fields.MATH1) || mathSource.Equals(Constants_Fields.MATH2) 
                     ||mathSource.Equals(Constants_Fields.MATH3) || mathSource.Equals(Constants_Fields.MATH4)))
                 {
 
