@@ -631,7 +631,7 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
 		
         /// <summary>
         /// Fills dataC over the span from the sourceTwo field, which is rewritten to the reference
-        /// name when the source is live. The math branches test sourceOne, not sourceTwo.
+        /// name when the source is live. The math branches map Math1-Math4 to Ref1-Ref4.
         /// </summary>
         public virtual unsafe void processSourceTwoWaveform(WaveformSpan aSpan)
 		{
@@ -665,22 +665,22 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
 						refDestination = "Ref4";
 					}
 					
-					else if (sourceOne.Equals("Math1"))
+					else if (sourceTwo.Equals("Math1"))
 					{
 						refDestination = "Ref1";
 					}
 					
-					else if (sourceOne.Equals("Math2"))
+					else if (sourceTwo.Equals("Math2"))
 					{
 						refDestination = "Ref2";
 					}
 					
-					else if (sourceOne.Equals("Math3"))
+					else if (sourceTwo.Equals("Math3"))
 					{
 						refDestination = "Ref3";
 					}
 					
-					else if (sourceOne.Equals("Math4"))
+					else if (sourceTwo.Equals("Math4"))
 					{
 						refDestination = "Ref4";
 					}
@@ -851,17 +851,18 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
                     fedgeIndex++;
                 }
 
-                // Even slots continue from 2 when rising came first. When falling came first,
-                // every rising edge starts at slot 2.
-                leftPoint += 2;
+                // Rising edges take the even slots from 2 when rising came first, else the odd
+                // slots from 1.
+                leftPoint = risingEdgeFirst ? 2 : 1;
                 for (; redgeIndex < numRedges; redgeIndex++)
                 {
                     edgeIndices[leftPoint] = (int)Math.Round(rising_edges_index[redgeIndex]);
                     leftPoint += 2;
                 }
 
-                // Falling edges fill the odd slots, starting at 1.
-                leftPoint = 1;
+                // Falling edges take the odd slots from 1 when rising came first, else the even
+                // slots from 2.
+                leftPoint = risingEdgeFirst ? 1 : 2;
                 for (; fedgeIndex < numFedges; fedgeIndex++)
                 {
                     edgeIndices[leftPoint] = (int)Math.Round(falling_edges_index[fedgeIndex]);
