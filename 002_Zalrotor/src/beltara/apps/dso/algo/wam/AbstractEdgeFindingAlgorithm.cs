@@ -101,9 +101,8 @@ namespace beltara.apps.dso.algo.wam
                         maximumDL = (short) ((StaticAllocatedIntWaveform) AbstractMandatoryInputs.Waveform).data[i];
                     }
                 }
-                // The range is truncated to short here, unlike the short branch, which passes an
-                // int range.
-                range = (short) (maximumDL - minimumDL);
+                // As in the short branch, the range is passed as an int.
+                range = maximumDL - minimumDL;
                 setPkpkVoltageInDL(range);
                 minimum = minimumDL;
                 MinLevelIDL = minimum;
