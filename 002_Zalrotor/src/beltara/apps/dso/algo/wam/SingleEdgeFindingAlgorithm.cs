@@ -348,13 +348,12 @@ namespace beltara.apps.dso.algo.wam
                         //Update start index for next chunk check
                         Startindex = WaveformIndex;
                     }
-                    else if (WaveformIndex <= 0 && getCarryoverFlag())
+                    else if (WaveformIndex <= 0 && getCarryoverFlag() && previousCarryIndex() >= 0)
                     {
                         findEdgeFlag = true;
-                        // This is the edge on the first sample read from the carryover buffer. The
-                        // index StartCarryLength - 1 is valid only when StartCarryLength is at
-                        // least 1.
-                        fRatio = (carryOverBuffer[StartCarryLength - 1] - getHysteresislevelOneMinus()) / (carryOverBuffer[StartCarryLength - 1] - tempData);
+                        // This is an edge at or just after the carried samples. The previous
+                        // sample comes from the carryover buffer at previousCarryIndex().
+                        fRatio = (carryOverBuffer[previousCarryIndex()] - getHysteresislevelOneMinus()) / (carryOverBuffer[previousCarryIndex()] - tempData);
 
                         // The time is placed before the chunk start. The negative offset grows
                         // with the number of carried samples still to read.
@@ -423,12 +422,12 @@ namespace beltara.apps.dso.algo.wam
                         //Update startindex for next chunk check
                         Startindex = WaveformIndex;
                     }
-                    else if (WaveformIndex <= 0 && getCarryoverFlag())
+                    else if (WaveformIndex <= 0 && getCarryoverFlag() && previousCarryIndex() >= 0)
                     {
                         findEdgeFlag = true;
                         // The difference is done in double, so a short difference of zero gives
                         // infinity rather than an exception.
-                        fRatio = (double)((LevelOneHigh) - carryOverBuffer[StartCarryLength - 1]) / ((double)(tempData) - (double)(carryOverBuffer[StartCarryLength - 1]));
+                        fRatio = (double)((LevelOneHigh) - carryOverBuffer[previousCarryIndex()]) / ((double)(tempData) - (double)(carryOverBuffer[previousCarryIndex()]));
                         edgeTime = (double)((fRatio - CarryoverLength) - 1) * HorizScale + HorizOffset;
                     }
 
@@ -658,6 +657,14 @@ namespace beltara.apps.dso.algo.wam
             }
         }
 	
+        // Index of the sample before the current one in the carryover buffer, or -1 if none.
+        private int previousCarryIndex()
+        {
+            if (CarryoverLength > 0)
+                return StartCarryLength - 1;
+            return WfmChunkInfo.getWfmChunkInfo(AbstractExpectedInputs.Channel).CarryOverSize - 1;
+        }
+
        public void updateCarryoverIndex()
         {       
             sbyte ch = AbstractExpectedInputs.Channel;
