@@ -54,9 +54,9 @@ namespace beltara.apps.dso.algo.wam.interfaces {
         public const sbyte EDGE_TWO = 12;
         public const sbyte EDGE_THREE = 13;
         /// <summary>
-        /// Error has the same value, 13, as EDGE_THREE, so the two cannot be told apart by value.
+        /// Error lies outside every ID range, so it cannot be confused with an edge ID.
         /// </summary>
-        public const sbyte Error = 13;
+        public const sbyte Error = sbyte.MinValue;
         // The carryover must be no less than hysteresis in sample points/2.
         // The value 5 is the theoretical min, but experiments show  
         // that numbers of 3 or less produce artifacts in some cases.
