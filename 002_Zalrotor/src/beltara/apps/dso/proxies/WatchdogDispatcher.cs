@@ -50,9 +50,14 @@ namespace beltara.apps.dso.proxies {
 				return;
 			}
 
-			// Enumerating a synchronized ArrayList is not locked; adding or removing a watchdog
-			// from inside execute makes MoveNext throw InvalidOperationException.
-			IEnumerator it = Watchdogs.GetEnumerator();
+			// Enumerating a synchronized ArrayList is not locked, so a copy is taken under its
+			// SyncRoot and the copy is enumerated instead.
+			ArrayList list = Watchdogs;
+			ArrayList snapshot;
+			lock (list.SyncRoot) {
+				snapshot = new ArrayList(list);
+			}
+			IEnumerator it = snapshot.GetEnumerator();
 			while (it.MoveNext()) {
 				Watchdog aWatchdog = (Watchdog) it.Current;
 				aWatchdog.execute();
