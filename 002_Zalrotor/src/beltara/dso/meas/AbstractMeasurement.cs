@@ -22,7 +22,7 @@ namespace beltara.dso.meas
 			}
 		}
 		/// <summary>
-		/// The backing field is static, so every measurement instance shares one table. It is
+		/// Each measurement instance has its own table. It is
 		/// created lazily and wrapped as synchronized.
 		/// </summary>
 		virtual public Hashtable AvailableAlgorithms
@@ -78,7 +78,7 @@ namespace beltara.dso.meas
 		}
 		public const string EVENT_NAME = "MeasChanged";
 		public delegate void ValueChangedDelegate(string p_eventName, string p_oldValue, string p_newValue);
-		private static Hashtable availableAlgorithms = null;
+		private Hashtable availableAlgorithms = null;
 
 		private ValueChangedDelegate ba;
 
@@ -106,7 +106,7 @@ namespace beltara.dso.meas
 		protected internal virtual void addAlgorithm(MeasurementAlgorithm anAlgorithm)
 		{
 			// Keyed by algorithm name. Adding a second algorithm with the same name replaces the
-			// first one in the shared table.
+			// first one in this measurement's table.
 			AvailableAlgorithms[anAlgorithm.Name] = anAlgorithm;
 		}
 		
