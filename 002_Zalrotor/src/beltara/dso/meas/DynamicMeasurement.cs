@@ -50,8 +50,9 @@ namespace beltara.dso.meas
 					setAlgorithm(newMeasurement);
 					setAlgorithmName(anAlgorithmName);
 				}
-				catch (System.Exception)
+				catch (System.Exception e)
 				{
+					throw new System.ArgumentException("Algorithm could not be created: " + anAlgorithmName, "anAlgorithmName", e);
 				}
 			}
 		}
