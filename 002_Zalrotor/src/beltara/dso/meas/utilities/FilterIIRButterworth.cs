@@ -129,8 +129,8 @@ public class FilterIIRButterworth:FilterIIRBesselThompson
 		double n = FilterOrder;
 
 		// Each pass runs the whole cascade inside IIRBiquadCononicalFilter, so the filter is
-		// applied N/2 times over.
-		for (f = 0; f < n; f = f + 2)
+		// applied once.
+		for (f = 0; f < n && f < 2; f = f + 2)
 		{
 			x = IIRBiquadCononicalFilter(x);
 		}
