@@ -112,9 +112,8 @@ namespace beltara.dso.meas.utilities
 			real /= (double) len; // Normalize values, max value/2
 			imag /= (double) len;
 			magnitude = System.Math.Sqrt(real * real + imag * imag);
-			// Atan of imag/real loses the quadrant, so the result stays in -π/2..π/2; if real is
-			// 0, the division gives ±Infinity or NaN.
-			phase = System.Math.Atan((imag / real));
+			// Atan2 of imag and real keeps the quadrant, so the result lies in -π..π.
+			phase = System.Math.Atan2(imag, real);
 			return aWfm2;
 		}
 		
