@@ -254,7 +254,7 @@ namespace beltara.dso.meas.utilities {
                 return;
             }
             try {
-                line = aReader.ReadLine();
+                line = aReader.ReadLine() ?? "";
             }
             catch (IOException exc) {
  
