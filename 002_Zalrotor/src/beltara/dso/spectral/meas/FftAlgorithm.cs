@@ -223,9 +223,8 @@ namespace beltara.dso.spectral.meas
 			processing step that really doesn't need to be there.
 			*/
 			int i = - 1;
-			// If every entry is too small, i reaches the last index and the next step reads past
-			// the end, which throws IndexOutOfRangeException.
-			while ((i < validLengths.Length) && (valid < aNumber) && (valid < mfl))
+			// If every entry is too small, i stops at the last index and that entry is returned.
+			while ((i < validLengths.Length - 1) && (valid < aNumber) && (valid < mfl))
 			{
 				i++;
 				valid = validLengths[i];
@@ -284,7 +283,7 @@ namespace beltara.dso.spectral.meas
 		public virtual double computeRBW()
 		{
 			// Example: 2.4 bins * 1.0 / 1.0 gives 2.4; the value is stored unchanged.
-			double rbw = SpectralWindow.RbwInBins * GateWidth / SampleRate;
+			double rbw = SpectralWindow.RbwInBins * SampleRate / GateWidth;
 			return rbw;
 		}
 		
@@ -601,9 +600,9 @@ namespace beltara.dso.spectral.meas
 			WindowObjectsHashtable = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
 			int maxFFTLength = 500;
 			
-			// The key "Retangular" is spelled differently from "Rectangular", so a lookup with the
-			// correct spelling returns null.
+			// The rectangular window is also kept under the older key "Retangular".
 			WindowObjectsHashtable[(System.Object) "Retangular"] = new WindowRectangular("Rectangular", maxFFTLength);
+			WindowObjectsHashtable[(System.Object) "Rectangular"] = new WindowRectangular("Rectangular", maxFFTLength);
 			WindowObjectsHashtable[(System.Object) "Hamming"] = new WindowCosineSeries("Hamming", maxFFTLength);
 			WindowObjectsHashtable[(System.Object) "Hanning"] = new WindowCosineSeries("Hanning", maxFFTLength);
 			WindowObjectsHashtable[(System.Object) "KaiserBessel"] = new WindowCosineSeries("KaiserBessel", maxFFTLength);
