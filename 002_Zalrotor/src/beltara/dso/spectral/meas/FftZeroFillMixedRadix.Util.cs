@@ -124,6 +124,7 @@ namespace beltara.dso.spectral.meas
 		
 		public override void  execute(double[] data, WindowSelector w)
 		{
+			aWindow = w;
 			base.execute(data, w);
 			if (getComplexBasisFlag())
 			{
