@@ -61,7 +61,7 @@ namespace beltara.dso.spectral.meas
 			
 			// The start is recomputed from the clipped span, so it need not be the zero chosen
 			// above.
-			startIdx = fftLength * (CenterFreq / SampleRate) - xs / 2;
+			startIdx = Math.Max(0, Math.Min(fftLength * (CenterFreq / SampleRate) - xs / 2, fftLength / 2 - xs));
 			
 			OutputIndex = (int) startIdx;
 		}
