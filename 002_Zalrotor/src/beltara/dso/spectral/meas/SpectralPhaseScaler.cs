@@ -202,7 +202,7 @@ namespace beltara.dso.spectral.meas
         	}
         	else
         	{
-        		if (ValueUnits.Equals("Degrees") || ValueUnits.Equals("Group Delay"))
+        		if (ValueUnits.Equals("Deg") || ValueUnits.Equals("Degrees") || ValueUnits.Equals("Group Delay"))
         		{
         			// Converts radians to degrees, since 360/2π is about 57.2958.
         			k = 360.0 / twoPi;
@@ -356,13 +356,13 @@ namespace beltara.dso.spectral.meas
         	// The running offset nn2 grows by ±2πk wherever adjacent samples jump by more than πk,
         	// which keeps the unwrapped phase continuous.
         	double nn1 = phase[0];
-        	double nn2 = phase[0];
+        	double nn2 = 0.0;
         	double delta = 0;
         	int end = length - 1;
         	int jy = 0;
         	double twoPiKilos = twoPi * k;
         	double piKilos = pi * k;
-        	for (jy = 1; jy < length - 1; jy++)
+        	for (jy = 0; jy < length - 1; jy++)
         	{
         		if (end == 0)
         		{
@@ -383,7 +383,7 @@ namespace beltara.dso.spectral.meas
         		}
         		// Writes lag one sample behind the reads so that the current sample's raw value is
         		// still available for the next difference.
-        		phase[jy - 1] = (float) nn1;
+        		phase[jy] = (float) nn1;
         		nn1 = (double) (nn2 + phase[jy + 1]);
         	}
         	phase[jy] = (float) nn1;
