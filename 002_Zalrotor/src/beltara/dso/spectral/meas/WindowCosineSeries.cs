@@ -26,8 +26,8 @@ public class WindowCosineSeries:Window
 	}
 	
 	/// <summary>
-	/// aW must hold at least length elements. Flattop2 adds onto the existing contents of aW,
-	/// whereas the other types overwrite each element.
+	/// aW must hold at least length elements. Every type, Flattop2 included, overwrites
+	/// each element.
 	/// </summary>
 	public virtual float[] cosSeriesWindow(System.String type, int length, float[] aW)
 	{
@@ -42,6 +42,7 @@ public class WindowCosineSeries:Window
 		{
 			for (i = 0; i < M; i++)
 			{
+				aW[i] = 0;
 				for (j = 0; j < (System.Int32) A.Length; j++)
 				{
 					// Flattop2 uses harmonic indices -4 through 4 and starts at sample 0. The
