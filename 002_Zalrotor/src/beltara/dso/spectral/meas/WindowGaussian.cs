@@ -88,9 +88,8 @@ namespace beltara.dso.spectral.meas {
 			}
 			else
 			{
-				// This loop stops before x reaches middle, so aW[0] is never written here and
-				// keeps the value it had in the input.
-				for (int x = 0; x < middle; x++)
+				// This loop runs until x reaches middle, so it writes aW[middle] down to aW[0].
+				for (int x = 0; x <= middle; x++)
 				{
 					aW[middle - x] = (float) (W0 * System.Math.Exp(exponentFactor * x * x));
 				}
