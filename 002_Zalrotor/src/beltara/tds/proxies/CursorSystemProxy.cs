@@ -66,13 +66,13 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:HBARS:POSITION1?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
 			set
 			{
-				Device.send("CURSOR:HBARS:POSITION1 " + value);
+				Device.send("CURSOR:HBARS:POSITION1 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -173,9 +173,9 @@ namespace beltara.tds.proxies
 		{
 			get
 			{
-				// The getter converts with the horizontal-bar formula, but the setter uses the
-				// vertical one, so a value written and read back does not round-trip.
-				return getHPositionAsPercentage(PairedPosition1);
+				// The getter and the setter both convert with the vertical-bar formula, so a
+				// value written and read back round-trips.
+				return getVPositionAsPercentage(PairedPosition1);
 			}
 			
 			set
@@ -205,7 +205,7 @@ namespace beltara.tds.proxies
 		{
 			get
 			{
-				return getHPositionAsPercentage(PairedPosition2);
+				return getVPositionAsPercentage(PairedPosition2);
 			}
 			
 			set
