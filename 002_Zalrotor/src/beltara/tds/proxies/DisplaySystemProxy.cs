@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using beltara.apps.dso.proxies;
 using beltara.api.gpib;
@@ -197,13 +198,13 @@ namespace beltara.tds.proxies
             }
 
         /// <summary>
-        /// Double.Parse uses the current culture, so in a locale that uses a comma as the decimal
-        /// separator a reply such as "1.5" is read differently.
+        /// Double.Parse uses the invariant culture, so a reply such as "1.5" is read the same in
+        /// every locale.
         /// </summary>
         public virtual double getMapPercentageValue(int anIndex)
             {
             String reply = Device.getReplyForQuery("DISPLAY:INSTAVU:PERCENT:P" + anIndex + "?");
-            double doubleReply = Double.Parse(reply);
+            double doubleReply = Double.Parse(reply, CultureInfo.InvariantCulture);
             return doubleReply;
             }
 
@@ -247,12 +248,12 @@ namespace beltara.tds.proxies
             }
 
         /// <summary>
-        /// aValue is converted with the current culture. With a comma decimal separator, 1.5 would
-        /// be sent as "1,5", which the command parser would read as two arguments.
+        /// aValue is converted with the invariant culture, so 1.5 is sent as "1.5" in every
+        /// locale.
         /// </summary>
         public virtual void setMapPercentageValue(int anIndex, double aValue)
             {
-            Device.send("DISPLAY:INSTAVU:PERCENT:P" + anIndex + " " + aValue);
+            Device.send("DISPLAY:INSTAVU:PERCENT:P" + anIndex + " " + aValue.ToString(CultureInfo.InvariantCulture));
             }
 
         /// <summary>
@@ -686,8 +687,8 @@ namespace beltara.tds.proxies
                 }
             }
         /// <summary>
-        /// Setting and reading go through the current culture, with the same decimal-separator
-        /// effect as setMapPercentageValue.
+        /// Setting and reading go through the current culture, so a comma decimal separator
+        /// changes how values are sent and read.
         /// </summary>
         public virtual double DPOBrightness
             {
