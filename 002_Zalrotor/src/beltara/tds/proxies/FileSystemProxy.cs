@@ -513,6 +513,8 @@ namespace beltara.tds.proxies
 			lock (Device)
 			{
 				Device.lock_Renamed();
+				try
+				{
 				// End-of-transmission is turned off for the header so the data block that follows
 				// continues the same message.
 				Device.EotMode = 0;
@@ -531,10 +533,13 @@ namespace beltara.tds.proxies
 					ToSByteArray(data.ToArray()), (int)
 					data.Length);
 
-				// Restored before unlock; if writeDataBytes throws, neither the mode nor the
-				// device lock is restored.
+				}
+				finally
+				{
+				// Restored before unlock, also when writeDataBytes throws.
 				Device.GpibBus.EotMode = 1;
 				Device.unlock();
+				}
 			}
 
 			try
