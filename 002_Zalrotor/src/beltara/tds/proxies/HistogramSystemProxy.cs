@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using beltara.api.gpib;
 using beltara.apps.dso.proxies;
 
@@ -30,7 +31,7 @@ namespace beltara.tds.proxies
 				while (tk.HasMoreTokens())
 				{
 					String tkn = tk.NextToken();
-					rvBox[count++] = Double.Parse(tkn);
+					rvBox[count++] = Double.Parse(tkn, CultureInfo.InvariantCulture);
 				}
 				
 				return rvBox;
@@ -38,9 +39,9 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				// Needs at least four values; the numbers are written with the current culture's
+				// Needs at least four values; the numbers are written with invariant culture
 				// formatting.
-				Device.send("HIST:BOX " + value[0] + "," + value[1] + "," + value[2] + "," + value[3]);
+				Device.send("HIST:BOX " + value[0].ToString(CultureInfo.InvariantCulture) + "," + value[1].ToString(CultureInfo.InvariantCulture) + "," + value[2].ToString(CultureInfo.InvariantCulture) + "," + value[3].ToString(CultureInfo.InvariantCulture));
 			}
 		}
 		
@@ -66,7 +67,7 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				Device.send("HIST:BOXPcnt " + value[0] + "," + value[1] + "," + value[2] + "," + value[3]);
+				Device.send("HIST:BOXPcnt " + value[0].ToString(CultureInfo.InvariantCulture) + "," + value[1].ToString(CultureInfo.InvariantCulture) + "," + value[2].ToString(CultureInfo.InvariantCulture) + "," + value[3].ToString(CultureInfo.InvariantCulture));
 			}
 		}
 		
@@ -106,14 +107,14 @@ namespace beltara.tds.proxies
 			{
 				String reply = Device.getReplyForQuery("HIST:SIZE?");
 				// Throws if the reply is not a number.
-				double rvSize = Double.Parse(reply);
+				double rvSize = Double.Parse(reply, CultureInfo.InvariantCulture);
                 
 				return rvSize;
 			}
 			
 			set
 			{
-				Device.send("HIST:SIZE " + value);
+				Device.send("HIST:SIZE " + value.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 		
