@@ -325,9 +325,9 @@ namespace beltara.tds.proxies
                 // The shortened header "POSIT" queries the same setting that the setter writes as
                 // "POSITION".
                 string valueStr = Device.getReplyForQuery("HORIZ:TRIGGER:POSIT?");
-                // Int32.Parse fails on a fractional reply such as "50.0"; getTriggerPos parses the
-                // same query as a double instead.
-                int returnVal = System.Int32.Parse(valueStr);
+                // The reply may be fractional, such as "50.0", so it is parsed as a double and
+                // rounded to the nearest integer.
+                int returnVal = (int) System.Math.Round(System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture));
                 return (returnVal);
             }
             set
