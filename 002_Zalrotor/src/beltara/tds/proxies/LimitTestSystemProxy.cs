@@ -97,16 +97,15 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String answer = Device.getReplyForQuery("LIMIT:TEMPLATE:TOLERANCE:HORIZONTAL?");
-				// Double.Parse uses the current culture, so a reply with a period decimal may fail
-				// or misparse under a comma-decimal locale. The setter also formats with the
-				// current culture.
-				double answerDouble = System.Double.Parse(answer);
+				// The reply uses a period decimal, so it is parsed with the invariant culture.
+				// The setter also formats with the invariant culture.
+				double answerDouble = System.Double.Parse(answer, System.Globalization.CultureInfo.InvariantCulture);
 				return answerDouble;
 			}
 			
 			set
 			{
-				Device.send("LIMIT:TEMPLATE:TOLERANCE:HORIZONTAL " + value);
+				Device.send("LIMIT:TEMPLATE:TOLERANCE:HORIZONTAL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 		
