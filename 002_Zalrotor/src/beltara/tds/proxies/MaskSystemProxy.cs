@@ -186,9 +186,9 @@ namespace beltara.tds.proxies
 			set
 			{
 				
-				// This setter sends MASK:PASSFAIL:WAVEFORMS while the getter queries
-				// MASK:PASSFAIL:WAVEFORM, so the two do not use the same command text.
-				Device.send("MASK:PASSFAIL:WAVEFORMS " + value);
+				// This setter sends MASK:PASSFAIL:WAVEFORM, the same header the getter
+				// queries.
+				Device.send("MASK:PASSFAIL:WAVEFORM " + value);
 			}
 			
 		}
