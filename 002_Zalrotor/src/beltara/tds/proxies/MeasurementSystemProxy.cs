@@ -96,9 +96,9 @@ namespace beltara.tds.proxies {
 		virtual public double ImmediateValue {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:IMMED:VALUE?");
-				// Double.Parse uses the current culture, so a decimal-comma locale would misread
-				// replies such as "1.5".
-				System.Double result = System.Double.Parse(astring);
+				// Double.Parse uses the invariant culture, so replies such as "1.5" read the same
+				// in any locale.
+				System.Double result = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return result;
 			}
 			
@@ -117,50 +117,50 @@ namespace beltara.tds.proxies {
 		virtual public double ReflevelAbsoluteHigh {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:ABSOLUTE:HIGH?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				// The double is formatted with the current culture as well, so the sent text can
-				// contain a comma separator.
-				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:HIGH " + value);
+				// The double is formatted with the invariant culture as well, so the sent text
+				// always uses a dot separator.
+				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:HIGH " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
 		virtual public double ReflevelAbsoluteLow {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:ABSOLUTE:LOW?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:LOW " + value);
+				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:LOW " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
 		virtual public double ReflevelAbsoluteMid {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:ABSOLUTE:MID?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:MID " + value);
+				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:MID " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
 		virtual public double ReflevelAbsoluteMid2 {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:ABSOLUTE:MID2?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:MID2 " + value);
+				Device.send("MEASUREMENT:REFLEVEL:ABSOLUTE:MID2 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -178,48 +178,48 @@ namespace beltara.tds.proxies {
 		virtual public double ReflevelPercentHigh {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:PERCENT:HIGH?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:PERCENT:HIGH " + value);
+				Device.send("MEASUREMENT:REFLEVEL:PERCENT:HIGH " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
 		virtual public double ReflevelPercentLow {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:PERCENT:LOW?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:PERCENT:LOW " + value);
+				Device.send("MEASUREMENT:REFLEVEL:PERCENT:LOW " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
 		virtual public double ReflevelPercentMid {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:PERCENT:MID?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:PERCENT:MID " + value);
+				Device.send("MEASUREMENT:REFLEVEL:PERCENT:MID " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
 		virtual public double ReflevelPercentMid2 {
 			get {
 				System.String astring = Device.getReplyForQuery("MEASUREMENT:REFLEVEL:PERCENT:MID2?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return value;
 			}
 			
 			set {
-				Device.send("MEASUREMENT:REFLEVEL:PERCENT:MID2 " + value);
+				Device.send("MEASUREMENT:REFLEVEL:PERCENT:MID2 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -276,7 +276,7 @@ namespace beltara.tds.proxies {
 			// The measurement name is put into the command as is, for example "MEAS1" gives
 			// "MEASUREMENT:MEAS1:COUNT?".
 			System.String astring = Device.getReplyForQuery("MEASUREMENT:" + measurement + ":COUNT?");
-			System.Double value = System.Double.Parse(astring);
+			System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return value;
 		}
@@ -298,20 +298,20 @@ namespace beltara.tds.proxies {
 		
 		public virtual double getMaximum(System.String measurement) {
 			System.String astring = Device.getReplyForQuery("MEASUREMENT:" + measurement + ":MAXIMUM?");
-			System.Double value = System.Double.Parse(astring);
+			System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 			return value;
 		}
 		
 		public virtual double getMean(System.String measurement) {
 			System.String astring = Device.getReplyForQuery("MEASUREMENT:" + measurement + ":MEAN?");
-			System.Double value = System.Double.Parse(astring);
+			System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return value;
 		}
 		
 		public virtual double getMinimum(System.String measurement) {
 			System.String astring = Device.getReplyForQuery("MEASUREMENT:" + measurement + ":MINIMUM?");
-			System.Double value = System.Double.Parse(astring);
+			System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return value;
 		}
@@ -333,7 +333,7 @@ namespace beltara.tds.proxies {
 		
 		public virtual double getStddev(System.String measurement) {
 			System.String astring = Device.getReplyForQuery("MEASUREMENT:" + measurement + ":STDDEV?");
-			System.Double value = System.Double.Parse(astring);
+			System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return value;
 		}
@@ -352,7 +352,7 @@ namespace beltara.tds.proxies {
 		
 		public virtual double getValue(System.String measurement) {
 			System.String astring = Device.getReplyForQuery("MEASUREMENT:" + measurement + ":VALUE?");
-			System.Double value = System.Double.Parse(astring);
+			System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return value;
 		}
