@@ -212,6 +212,7 @@ namespace beltara.tds.proxies {
 			Device.send("CLEARMENU");
 			Device.send("MESSAGE:CLEAR");
 			Device.send("MESSAGE:STATE OFF");
+			Active = false;
 			Device.send("APPLICATION:GPKNOB:ACTIVE OFF");
 			Device.send("APPMENU:TITLE 'Application\nMenu'");
 			
