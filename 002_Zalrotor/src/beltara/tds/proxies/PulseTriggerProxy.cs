@@ -42,9 +42,9 @@ namespace beltara.tds.proxies
 			string result;
 			string command = "TRIGGER:" + aTrigger + ":PULSE:GLITCH:WIDTH?";
 			result = Device.getReplyForQuery(command);
-			// The reply is parsed with the current culture. A non-numeric reply throws
+			// The reply is parsed with the invariant culture. A non-numeric reply throws
 			// FormatException to the caller.
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -79,7 +79,7 @@ namespace beltara.tds.proxies
 			// before the query mark.
 			string command = "TRIGGER:" + aTrigger + ":PULSE:RUNT:THRESHOLD:" + aLevel + "?";
 			result = Device.getReplyForQuery(command);
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -96,7 +96,7 @@ namespace beltara.tds.proxies
 			string result;
 			string command = "TRIGGER:" + aTrigger + ":PULSE:RUNT:WIDTH?";
 			result = Device.getReplyForQuery(command);
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -105,7 +105,7 @@ namespace beltara.tds.proxies
 			string result;
 			string command = "TRIGGER:" + aTrigger + ":PULSE:SLEWRATE:DELTATIME?";
 			result = Device.getReplyForQuery(command);
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -122,7 +122,7 @@ namespace beltara.tds.proxies
 			string result;
 			string command = "TRIGGER:" + aTrigger + ":PULSE:SLEWRATE:THRESHOLD:" + aLevel + "?";
 			result = Device.getReplyForQuery(command);
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -147,7 +147,7 @@ namespace beltara.tds.proxies
 			string result;
 			string command = "TRIGGER:" + aTrigger + ":PULSE:TIMEOUT:TIME?";
 			result = Device.getReplyForQuery(command);
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -158,7 +158,7 @@ namespace beltara.tds.proxies
 			// "TRIGGER:MAIN:PULSE:WIDTH:LOWLIMIT?".
 			string command = "TRIGGER:" + aTrigger + ":PULSE:WIDTH:" + aLimit + "?";
 			result = Device.getReplyForQuery(command);
-			double num = System.Double.Parse(result);
+			double num = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 			return num;
 		}
 		
@@ -192,9 +192,9 @@ namespace beltara.tds.proxies
 		
 		public virtual void  setGlitchWidth(string aTrigger, double aTimeInSeconds)
 		{
-			// aTimeInSeconds is formatted with the current culture. For example, 1.234 is sent as
+			// aTimeInSeconds is formatted with the invariant culture. For example, 1.234 is sent as
 			// "TRIGGER:MAIN:PULSE:GLITCH:WIDTH 1.234".
-			string command = "TRIGGER:" + aTrigger + ":PULSE:GLITCH:WIDTH " + aTimeInSeconds;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:GLITCH:WIDTH " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -220,7 +220,7 @@ namespace beltara.tds.proxies
 		{
 			// The level segment and the value are separated by a single space. For example, LOW
 			// and 1.012 give "...RUNT:THRESHOLD:LOW 1.012".
-			string command = "TRIGGER:" + aTrigger + ":PULSE:RUNT:THRESHOLD:" + aLevel + " " + aVoltage;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:RUNT:THRESHOLD:" + aLevel + " " + aVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -240,13 +240,13 @@ namespace beltara.tds.proxies
 		
 		public virtual void  setRuntWidth(string aTrigger, double aTimeInSeconds)
 		{
-			string command = "TRIGGER:" + aTrigger + ":PULSE:RUNT:WIDTH " + aTimeInSeconds;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:RUNT:WIDTH " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
 		public virtual void  setSlewrateDeltaTime(string aTrigger, double aTimeInSeconds)
 		{
-			string command = "TRIGGER:" + aTrigger + ":PULSE:SLEWRATE:DELTATIME " + aTimeInSeconds;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:SLEWRATE:DELTATIME " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -258,7 +258,7 @@ namespace beltara.tds.proxies
 		
 		public virtual void  setSlewrateThreshold(string aTrigger, string aLevel, double aVoltage)
 		{
-			string command = "TRIGGER:" + aTrigger + ":PULSE:SLEWRATE:THRESHOLD:" + aLevel + " " + aVoltage;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:SLEWRATE:THRESHOLD:" + aLevel + " " + aVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -282,13 +282,13 @@ namespace beltara.tds.proxies
 		
 		public virtual void  setTimeoutTime(string aTrigger, double aTimeInSeconds)
 		{
-			string command = "TRIGGER:" + aTrigger + ":PULSE:TIMEOUT:TIME " + aTimeInSeconds;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:TIMEOUT:TIME " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
 		public virtual void  setWidthLimit(string aTrigger, string aLimit, double aTimeInSeconds)
 		{
-			string command = "TRIGGER:" + aTrigger + ":PULSE:WIDTH:" + aLimit + " " + aTimeInSeconds;
+			string command = "TRIGGER:" + aTrigger + ":PULSE:WIDTH:" + aLimit + " " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
