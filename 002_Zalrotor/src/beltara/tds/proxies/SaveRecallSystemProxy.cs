@@ -95,7 +95,7 @@ namespace beltara.tds.proxies
 		
 		public virtual void deleteSetup(int setupNumber)
 		{
-			Device.send(":DELETE:SETUP: " + setupNumber);
+			Device.send(":DELETE:SETUP " + setupNumber);
 			checkErrors();
 		}
 		/// <summary>
