@@ -26,18 +26,18 @@ namespace beltara.tds.proxies
 		{
 			set
 			{
-				// The double is turned into text with the current culture, so a comma decimal
-				// separator would reach the instrument.
-				Device.send("TRIGGER:DELAY:LEVEL " + value);
+				// The double is turned into text with the invariant culture, so a dot decimal
+				// separator always reaches the instrument.
+				Device.send("TRIGGER:DELAY:LEVEL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 			get
 			{
 				double doubleResult;
 				System.String stringResult = Device.getReplyForQuery("TRIGGER:DELAY:LEVEL?");
-                // Double.Parse uses the current culture and throws on a reply that is empty or not
+                // Double.Parse uses the invariant culture and throws on a reply that is empty or not
                 // numeric.
-                doubleResult = System.Double.Parse(stringResult);
+                doubleResult = System.Double.Parse(stringResult, System.Globalization.CultureInfo.InvariantCulture);
 				return doubleResult;
 			}
 		}
