@@ -126,9 +126,9 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":DESKEW? ");
-			// The reply must be a bare number in the current culture's format, or Parse throws
+			// The reply must be a bare number in the invariant (point) format, or Parse throws
 			// FormatException.
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -311,9 +311,9 @@ namespace beltara.tds.proxies
 		
 		public virtual void setDeskewForChannel(System.String aChName, double deskew)
 		{
-			// The double is converted with the current culture. In cultures that use a decimal
-			// comma the command text changes.
-			Device.send(aChName + ":DESKEW " + deskew);
+			// The double is converted with the invariant culture, so the command text always
+			// uses a decimal point.
+			Device.send(aChName + ":DESKEW " + deskew.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		public virtual void setImpedanceForChannel(System.String aChName, System.String impedance)
