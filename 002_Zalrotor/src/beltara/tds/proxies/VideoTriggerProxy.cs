@@ -1,5 +1,6 @@
 using beltara.apps.dso.proxies;
 using beltara.api.gpib;
+using System.Globalization;
 
 namespace beltara.tds.proxies
 {
@@ -36,9 +37,8 @@ namespace beltara.tds.proxies
 			string cmdStr = "TRIGGER:" + aTrigger + ":VIDEO:FLEXFORMAT:FIELDRATE?";
 			string reply  = Device.getReplyForQuery(cmdStr);
 
-			// double.Parse uses the current culture, so the decimal separator must match the
-			// culture's.
-			double reso = double.Parse(reply);
+			// double.Parse uses the invariant culture, so the decimal separator is a dot.
+			double reso = double.Parse(reply, CultureInfo.InvariantCulture);
 			return reso;
 		}
 		public virtual int getFlexFormatFields(string aTrigger)
@@ -64,7 +64,7 @@ namespace beltara.tds.proxies
 			string cmdStr = "TRIGGER:" + aTrigger + ":VIDEO:FLEXFORMAT:" + aTimeName + "?";
 			string reply  = Device.getReplyForQuery(cmdStr);
 
-			double time   = double.Parse(reply);
+			double time   = double.Parse(reply, CultureInfo.InvariantCulture);
 			return time;
 		}
 		public virtual int getHdtvRate(string aTrigger)
@@ -120,7 +120,7 @@ namespace beltara.tds.proxies
 		}
 		public virtual void  setField(string aTrigger, int aCount)
 		{
-			// Values are appended after a single space. Numbers are formatted with the current
+			// Values are appended after a single space. Integers are formatted with the current
 			// culture.
 			string sIn = "TRIGGER:" + aTrigger + ":VIDEO:FIELD " + aCount;
 			Device.send(sIn);
@@ -132,7 +132,7 @@ namespace beltara.tds.proxies
 		}
 		public virtual void  setFlexFormatFieldRate(string aTrigger, double aRate)
 		{
-			string sIn = "TRIGGER:" + aTrigger +":VIDEO:FLEXFORMAT:FIELDRATE " + aRate;
+			string sIn = "TRIGGER:" + aTrigger +":VIDEO:FLEXFORMAT:FIELDRATE " + aRate.ToString(CultureInfo.InvariantCulture);
 			Device.send(sIn);
 		}
 		public virtual void  setFlexFormatFields(string aTrigger, int aCount)
@@ -147,8 +147,8 @@ namespace beltara.tds.proxies
 		}
 		public virtual void setFlexFormatTime(string aTrigger, string aTimeName, double aDuration)
 		{
-			// aDuration is written with the current culture's default double formatting.
-			string sIn = "TRIGGER:" + aTrigger + ":VIDEO:FLEXFORMAT:" + aTimeName + " " + aDuration;
+			// aDuration is written with the invariant culture's default double formatting.
+			string sIn = "TRIGGER:" + aTrigger + ":VIDEO:FLEXFORMAT:" + aTimeName + " " + aDuration.ToString(CultureInfo.InvariantCulture);
 			Device.send(sIn);
 		}
 		public virtual void setHdtvRate(string aTrigger, int aFrameRate)
