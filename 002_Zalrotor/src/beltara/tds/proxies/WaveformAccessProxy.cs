@@ -198,6 +198,7 @@ namespace beltara.tds.proxies
 
 				//ALLOCATE:WAVEFORM <wfm>? response from TDS is 'ALLOCATE:WAVEFORM <wfm>,ascii [real point length]'
 
+				try {
 				stringSize = gpib.getReplyForQuery("ALLOCATE:WAVEFORM:"+dest+"?");
 				// The reply holds the name and the length separated by a space. Only the text
 				// after the first space is parsed, so a reply with no space is parsed whole.
@@ -278,7 +279,7 @@ namespace beltara.tds.proxies
 				//ENCoding - RIBIN is binary integer,  
 				gpib.send(response+"PT_OFF "+ locPtOff +";XZERO "+locXZero+";XINCR "+wvfm.HorizontalScale+";XUNIT \""+wvfm.HorizontalUnits+"\";YMULT "+wvfm.VerticalScale+
 								";YZERO "+(-wvfm.VerticalOffset)+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
-								";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+(exportLength - startIndex)+";BYT_NR 2");//;BIN-RI format
+								";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+wvfm.Length+";BYT_NR 2");//;BIN-RI format
 
 				gpib.EotMode = 0;
 
@@ -302,9 +303,10 @@ namespace beltara.tds.proxies
 					case DOUBLE: 
 						gpib.GpibBus.writeDataShorts(((DoubleWaveform) wvfm).Data, wvfm.Length); break;
 				} //END SWITCH
-				// The device lock is released only on the normal path. An exception thrown by a
-				// bus write leaves lock_Renamed held.
+				} finally {
+				// The device lock is released on the normal path and when a bus write throws.
 				gpib.unlock();
+				}
 			}// END LOCK GpibDevice
 		}//end exportWaveformFor
 
@@ -335,6 +337,7 @@ namespace beltara.tds.proxies
 
 				//ALLOCATE:WAVEFORM <wfm>? response from TDS is 'ALLOCATE:WAVEFORM <wfm>,ascii [real point length]'
 
+				try {
 				stringSize = gpib.getReplyForQuery("ALLOCATE:WAVEFORM:"+dest+"?");
 				length = int.Parse(stringSize.Substring(stringSize.IndexOf(' ')+1));//i.e. 500
 
@@ -398,7 +401,7 @@ namespace beltara.tds.proxies
 
 				//ENCoding - RIBIN is binary integer,  
 				gpib.send(response+"PT_OFF "+ locPtOff +";XZERO "+locXZero+";XINCR "+wvfm.HorizontalScale+";XUNIT \""+wvfm.HorizontalUnits+"\";YMULT "+wvfm.VerticalScale+
-								";YZERO "+wvfm.VerticalOffset+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
+								";YZERO "+(-wvfm.VerticalOffset)+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
 								";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+wvfm.Length+";BYT_NR 2");
 
 				gpib.EotMode = 0;
@@ -423,7 +426,9 @@ namespace beltara.tds.proxies
 					case DOUBLE: 
 						gpib.GpibBus.writeDataShorts(((DoubleWaveform) wvfm).Data, wvfm.Length); break;
 				} //END SWITCH
+				} finally {
 				gpib.unlock();
+				}
 			}// END LOCK GpibDevice
 		}//end exportWaveformFor
 
@@ -555,9 +560,10 @@ namespace beltara.tds.proxies
 
 						// Floating-point data is rescaled to integers spanning 38400 steps between
 						// the measured minimum and maximum, centred on their midpoint. A flat
-						// trace (max equal to min) makes yMult 0, and 1/yMult infinite.
+						// trace (max equal to min) uses the preamble YMULT instead.
 						int range = 38400;//10 vert div * 128 steps/div * 30 -- adc dac bit width effective 
 						yMult = (yMax-yMin)/range;
+						if (0 == yMult) yMult = wfmpreSystem.getYmult();
 						yOffset = -(yMax+yMin)/2;
 
 						wfmpreSystem.Width = 4;
@@ -654,6 +660,10 @@ namespace beltara.tds.proxies
 					Console.Error.WriteLine("GpibTimeoutException occurred... no wfm transfered");
 					caught = true;
 				}
+				catch (WaveformImportException wie)
+				{
+					caught = true;
+				}
 
 				try
 				{
@@ -691,9 +701,9 @@ namespace beltara.tds.proxies
 
 			recordLength = Device.getReplyForQuery("ALLOCATE:WAVEFORM:"+aRefName+"?");
 
-			// Here the reply is parsed as a bare number. A reply of the form "name length", as
-			// handled in the export, would fail to parse.
-			length = int.Parse(recordLength);
+			// Only the text after the first space is parsed, so both a bare number and a
+			// reply of the form "name length", as handled in the export, are accepted.
+			length = int.Parse(recordLength.Substring(recordLength.IndexOf(' ')+1));
 
 			if (0 == length)
 			{
