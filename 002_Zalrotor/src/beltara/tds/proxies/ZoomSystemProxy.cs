@@ -77,17 +77,17 @@ namespace beltara.tds.proxies
 			{
 				double retVal;
 				string result = Device.getReplyForQuery("ZOOM:HORIZONTAL:POSITION?");
-				// Double.Parse uses the current culture, so the reply must use that culture's
+				// Double.Parse uses the invariant culture, so the reply must use a dot as the
 				// decimal separator. A reply that is not numeric throws FormatException.
-				retVal = System.Double.Parse(result);
+				retVal = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 				return retVal;
 			}
 			
 			set
 			{
-				// The double is appended using the current culture's formatting. For example, 12.5
-				// becomes "ZOOM:HORIZONTAL:POSITION 12.5" under an invariant-style culture.
-				Device.send("ZOOM:HORIZONTAL:POSITION " + value);
+				// The double is appended using the invariant culture's formatting. For example, 12.5
+				// becomes "ZOOM:HORIZONTAL:POSITION 12.5" under any culture.
+				Device.send("ZOOM:HORIZONTAL:POSITION " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
