@@ -254,7 +254,7 @@ public class TDSDisplayController:beltara.util.SaveRecallObject, beltara.util.Pr
 		// read first line - should be header...
 		try
 		{
-			aString = aReader.ReadLine();
+			aString = aReader.ReadLine() ?? "";
 		}
 		catch (System.IO.IOException exc)
 		{
@@ -269,7 +269,7 @@ public class TDSDisplayController:beltara.util.SaveRecallObject, beltara.util.Pr
 		{
 			try
 			{
-				aString = aReader.ReadLine();
+				aString = aReader.ReadLine() ?? "=Opaque";
 			}
 			catch (System.IO.IOException exc)
 			{
@@ -282,7 +282,7 @@ public class TDSDisplayController:beltara.util.SaveRecallObject, beltara.util.Pr
 			
 			try
 			{
-				aString = aReader.ReadLine();
+				aString = aReader.ReadLine() ?? "=Right";
 			}
 			catch (System.IO.IOException exc)
 			{
@@ -294,7 +294,7 @@ public class TDSDisplayController:beltara.util.SaveRecallObject, beltara.util.Pr
 			
 			try
 			{
-				aString = aReader.ReadLine();
+				aString = aReader.ReadLine() ?? "=On";
 			}
 			catch (System.IO.IOException exc)
 			{
@@ -306,7 +306,7 @@ public class TDSDisplayController:beltara.util.SaveRecallObject, beltara.util.Pr
 			
 			try
 			{
-				aString = aReader.ReadLine();
+				aString = aReader.ReadLine() ?? "=TDS Default";
 			}
 			catch (System.IO.IOException exc)
 			{
