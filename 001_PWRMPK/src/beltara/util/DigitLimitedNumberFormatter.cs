@@ -49,7 +49,7 @@ namespace beltara.util {
        // "1.23456789E-05" with 6 digits keeps "1.2" + "E-05".
        if (!(- 1 == idx)) {
 	 string exponent = pString.Substring (idx);
-	 string numeral = pString.Substring (0, idx - diff);
+	 string numeral = pString.Substring (0, System.Math.Max (0, idx - diff));
 	 s = numeral + exponent;
        } else {
 	 s = pString.Substring (0, pString.Length - diff);
