@@ -133,9 +133,9 @@ namespace beltara.util {
 		
 		/// <summary> Test for 7000 emulation.</summary>
 		private bool is7000() {
-			// This throws if the OS environment variable is not set, because
-			// GetEnvironmentVariable then returns null.
-			if (System.Environment.GetEnvironmentVariable("OS").IndexOf("Windows") >= 0) {
+			// GetEnvironmentVariable returns null when the OS environment variable is not set.
+			System.String os = System.Environment.GetEnvironmentVariable("OS");
+			if (os != null && os.IndexOf("Windows") >= 0) {
 				return true;
 			}
 			return false;
