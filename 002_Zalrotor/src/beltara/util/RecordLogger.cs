@@ -39,6 +39,8 @@ namespace beltara.util
 		{
 		}
 		
+		private int recordsWritten = 0;
+		
 		/// <summary> 
 		/// Appends each record as a comma-separated line to the destination file.
 		/// 
@@ -99,9 +101,14 @@ namespace beltara.util
 		/// </summary>
 		protected internal override void  processResultEvent(System.Object event_sender, SupportClass.PropertyChangingEventArgs anEvt)
 		{
-			// The whole record list is appended on every event, so earlier records are written
-			// again each time.
-			addRecordsToFile(this.RecordProvider.ResultRecords);
+			// Only the records added since the last event are appended.
+			System.Collections.ArrayList records = this.RecordProvider.ResultRecords;
+			if (recordsWritten > records.Count)
+			{
+				recordsWritten = 0;
+			}
+			addRecordsToFile(records.GetRange(recordsWritten, records.Count - recordsWritten));
+			recordsWritten = records.Count;
 		}
 		
 		/// <summary> 
