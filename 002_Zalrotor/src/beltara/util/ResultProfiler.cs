@@ -713,9 +713,9 @@ namespace beltara.util
 			double maxValue = getMaxValue();
 			double minValue = getMinValue();
 
-			// Seed both bounds with the first value when nothing is recorded yet and both bounds
-			// are still zero. The if/else below then cannot set both in one call.
-			if (CurrentIndex == 0 && 0 == maxValue && 0 == minValue)
+			// Seed both bounds with the first value when nothing is recorded yet and the bounds
+			// are still zero or inverted. The if/else below then cannot set both in one call.
+			if (CurrentIndex == 0 && ((0 == maxValue && 0 == minValue) || maxValue < minValue))
 			{
 				setMaxValue(value);
 				setMinValue(value);
@@ -949,6 +949,10 @@ namespace beltara.util
 				DestinationName = settingStr;
 
 				settingStr = SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
+				if (settingStr.Equals("invalid"))
+				{
+					settingStr = "500";
+				}
 				// The recalled length is assigned directly and is not snapped to the allowed
 				// lengths the way newLength does.
 				int recalledLength = System.Int32.Parse(settingStr);
