@@ -325,7 +325,7 @@ namespace beltara.util
 
         try
         {
-            In_Str = aReader.ReadLine();
+            In_Str = aReader.ReadLine() ?? "";
         }
         catch (System.IO.IOException)
         {
