@@ -18,8 +18,8 @@ namespace beltara.util
 		{
 			try
 			{
-				// The log name is passed to start, but start never opens it, so logfile stays null
-				// here and later writes go to the catch handler.
+				// The log name is passed to start, which opens it and sends console output
+				// there.
 				start("log.txt");
 				Console.Out.WriteLine("Here's is some stuff to stdout.");
 				Console.Error.WriteLine("Here's is some stuff to stderr.");
@@ -53,10 +53,13 @@ namespace beltara.util
 			st2.AutoFlush = true;
 			oldStderr = st2;
 			
-			// These two writers are built but not stored anywhere, so they go out of scope when
-			// start returns.
-			StreamWriter st3 = new StreamWriter(Console.OpenStandardOutput(), Console.Out.Encoding);
+			// The first of these writers goes to the log file and takes both console streams; the
+			// second is built but not stored anywhere, so it goes out of scope when start returns.
+			logfile = new FileStream(f, FileMode.Create, FileAccess.Write);
+			StreamWriter st3 = new StreamWriter(logfile, Console.Out.Encoding);
 			st3.AutoFlush = true;
+			Console.SetOut(st3);
+			Console.SetError(st3);
 			
 			StreamWriter st4 = new StreamWriter(Console.OpenStandardError(), Console.Error.Encoding);
 			st4.AutoFlush = true;
