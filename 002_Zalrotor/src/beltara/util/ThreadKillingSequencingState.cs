@@ -189,10 +189,15 @@ namespace beltara.util {
 			if (executionThreadNotRunning())
 			{
 				//Perform thread clean up
+				bool threadRunning = ExecutionThread != null;
+				setProcessData(false);
 				ExecutionThread = null;
 				
 				//Go to the nextstate(s) will activate the Ready state
-				Parent.activateState("Ready");
+				if (!threadRunning)
+				{
+					Parent.activateState("Ready");
+				}
 			}
 			
 			//Else do nothing, since both execution and thread will be halted naturally/temporarily
