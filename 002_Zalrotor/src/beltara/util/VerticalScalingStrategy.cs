@@ -267,7 +267,7 @@ namespace beltara.util
 				System.Console.Error.WriteLine("Failed to mark Reader in VerticalScalingStrategy recallFromReader \n");
 				return ;
 			}
-			// ReadLine returns null at end of stream, and the IndexOf below would then throw.
+			// ReadLine returns null at end of stream, in which case there is nothing to recall.
 			try
 			{
 				//
@@ -284,6 +284,10 @@ namespace beltara.util
 			//
 			// is this our section ?
 			//
+			if (null == tmpStr)
+			{
+				return ;
+			}
 			ndx = tmpStr.IndexOf(HeadingName);
 			if (- 1 == ndx)
 			{
