@@ -176,7 +176,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 m_objEditTable.FixedRows = 1;
                 //**********************************************************************
 
-                m_objEditTable.Selection.SelectionMode = GridSelectionMode.Column;
+                m_objEditTable.Selection.SelectionMode = GridSelectionMode.Row;
                 m_objEditTable.Selection.EnableMultiSelection = false;
 
                 m_objEditTable.Selection.SelectionChange += new Zalrotor.Scope.Applications.UI.CommonControls.Grid.SelectionChangeEventHandler(Selection_SelectionChange);
@@ -546,7 +546,8 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
 
         protected override void OnCloseButtonClick(object p_objCloseButton, EventArgs p_objEventArg)
         {
-            // The close button also just hides, without restoring the backup.
+            // The close button only hides: knob edits already pushed to the model stay, as
+            // after OK (the Source Configuration window's close button also keeps the edits).
             Hide();
         }
 
@@ -555,10 +556,9 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             bool wasKeyProcessed = false;
             if (keyData == Keys.Escape)
             {
-                // Escape only hides the dialog. Unlike Cancel it does not restore
-                // m_limitDataArrayBackUp, so knob edits already pushed to the model stay in place.
-                Visible = false;
-                DialogResult = DialogResult.Cancel;
+                // Escape behaves like Cancel and restores m_limitDataArrayBackUp, so knob edits
+                // already pushed to the model are rolled back.
+                m_cancelButton_Click(this, EventArgs.Empty);
                 wasKeyProcessed = true;
             }
             else if (keyData == Keys.F1)
