@@ -590,8 +590,12 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             // If Esc key pressed then return.
             if (keyData == Keys.Escape)
             {
-                // Escape hides the window and reports Cancel but does not run
-                // m_cancelButton_Click, so the backup is not written back here.
+                // Escape writes the backup back through m_cancelButton_Click, then hides
+                // the window and reports Cancel.
+                if (m_limitDataArrayBackUp != null)
+                {
+                    m_cancelButton_Click(this, EventArgs.Empty);
+                }
                 this.Visible = false;
                 this.DialogResult = DialogResult.Cancel;
 
