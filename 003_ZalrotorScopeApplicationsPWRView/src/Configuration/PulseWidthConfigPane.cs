@@ -39,6 +39,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         {
             if (disposing)
             {
+                PWR2App.Application.DataController.PulseWidthConfigInterface.PropertyChange -= new PWRPropertyChangedEventHandler(Configuration_PropertyChange);
                 if (components != null)
                 {
                     components.Dispose();
@@ -68,8 +69,8 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         #region Method : InitConnections
         protected override void InitConnections()
         {
-            // Only this subscription keeps the controls in step with the settings. Nothing here
-            // removes it, so the pane stays subscribed for as long as the settings object lives.
+            // Only this subscription keeps the controls in step with the settings. It is removed
+            // again in Dispose, so a disposed pane no longer receives settings changes.
             PWR2App.Application.DataController.PulseWidthConfigInterface.PropertyChange += new PWRPropertyChangedEventHandler(Configuration_PropertyChange);
         }
         #endregion
