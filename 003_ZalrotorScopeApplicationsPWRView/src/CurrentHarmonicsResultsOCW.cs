@@ -145,14 +145,15 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
             // getAlgorithm's result is cast and used without a null check. Only the selected
             // algorithm it points to is checked below.
-            m_algorithm = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants_Fields.MEAS_CURRENT_HARMONICS) as CurrentHarmonics;
+            CurrentHarmonics objMeasAlgo = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants_Fields.MEAS_CURRENT_HARMONICS) as CurrentHarmonics;
             m_bFilterEnabled = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface.CurrentHarmonicsAmendment14FilterEnabled;
 
             // m_algorithm ends up as the selected algorithm. When it is null, the window keeps its
             // earlier state and nothing is refreshed.
-            m_algorithm = m_algorithm.CurrentHarmonicsSelectedAlgo as CurrentHarmonics;
-            if( m_algorithm != null ) 
+            CurrentHarmonics objSelectedAlgo = objMeasAlgo.CurrentHarmonicsSelectedAlgo as CurrentHarmonics;
+            if( objSelectedAlgo != null ) 
             {
+                m_algorithm = objSelectedAlgo;
                 ResetUIToDefault();
                 m_XYPlotCWPanel.Caption = "Current Harmonics Results (" + m_strStandard + ", " + m_algorithm.CurrentHarmonicsEquipClassType + ")";
 
@@ -2291,7 +2292,13 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
             else
             {
-                //Add the default items and reset the controls size and location.
+                //Remove the Mask item, add the default items if missing and reset the controls size and location.
+                if (m_nMaskButtonIndex == 2)
+                {
+                    m_view.ButtonTextArray.RemoveAt(m_nMaskButtonIndex);
+                    m_nMaskButtonIndex = -1;
+                }
+                if (m_view.ButtonTextArray.Count == 0)
                 m_view.ButtonTextArray.AddRange(new Zalrotor.Scope.UI.CommonControls.ButtonTextItem[] {
                 new Zalrotor.Scope.UI.CommonControls.ButtonTextItem("Table", new System.Drawing.Point(0, 0), true, ""),
                 new Zalrotor.Scope.UI.CommonControls.ButtonTextItem("Graph", new System.Drawing.Point(0, 0), true, "")});

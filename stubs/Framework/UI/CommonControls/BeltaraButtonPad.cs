@@ -224,6 +224,11 @@ namespace Zalrotor.Scope.UI.CommonControls
                 m_objPad.Rebuild();
             }
 
+            public int Count
+            {
+                get { return m_objList.Count; }
+            }
+
             public IEnumerator GetEnumerator()
             {
                 return m_objList.GetEnumerator();
