@@ -241,9 +241,11 @@ namespace Zalrotor.Scope.Applications.PWR.View
             strCurrentSelection = m_strLinkButtonClick;
 
             ClickArgCursorsLinkageControl args = new ClickArgCursorsLinkageControl(strCurrentSelection);
-            // The event field is invoked without a null check, so a click before any handler is
-            // attached throws NullReferenceException; subscribe during setup.
-            m_CursorLinkageControlClick(sender, args);
+            // The event field is checked for null, so a click before any handler is
+            // attached raises nothing.
+            CursorLinkageControlClick handler = m_CursorLinkageControlClick;
+            if (handler != null)
+                handler(sender, args);
         }
         private void m_PrevButton_Click(object sender, System.EventArgs e)
         {
@@ -251,14 +253,18 @@ namespace Zalrotor.Scope.Applications.PWR.View
             strCurrentSelection = m_strPrevButtonClick;
 
             ClickArgCursorsLinkageControl args = new ClickArgCursorsLinkageControl(strCurrentSelection);
-            m_CursorLinkageControlClick(sender, args);
+            CursorLinkageControlClick handler = m_CursorLinkageControlClick;
+            if (handler != null)
+                handler(sender, args);
         }
         private void m_NextButton_Click(object sender, System.EventArgs e)
         {
             strCurrentSelection = m_strNextButtonClick;
 
             ClickArgCursorsLinkageControl args = new ClickArgCursorsLinkageControl(strCurrentSelection);
-            m_CursorLinkageControlClick(sender, args);
+            CursorLinkageControlClick handler = m_CursorLinkageControlClick;
+            if (handler != null)
+                handler(sender, args);
         }
         #endregion
     }
