@@ -640,10 +640,9 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 // Falls back to index 0 ("Percentage") when the new type string is not one of the
                 // drop-down items, so SelectedIndex is never set to -1.
                 m_edgeSourceUnitsDropDown.SelectedIndex = (long)(index > -1 ? index : 0);
-                // The limits are chosen from m_strComboUnit, which holds the type last read in
-                // InitBeltaraDisplayObjects or UpdateBeltaraDisplayObjects, not from e.NewValue. If
-                // neither of those has run since the type changed, the previous unit's limits are
-                // applied.
+                // The limits are chosen from m_strComboUnit, which is set here to the new type
+                // taken from e.NewValue.
+                m_strComboUnit = result;
                 if (m_strComboUnit.Equals(CTRResultsInterface_Fields.CURRENT_TRANSIENT_RESPONSE_REF_LEVEL_PERCENTAGE))
                 {
                     // Percentage Limits
