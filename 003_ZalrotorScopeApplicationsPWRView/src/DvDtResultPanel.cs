@@ -52,9 +52,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
 			InitializeComponent();
 
-			// The handler is attached to a long-lived application object and is not detached in
-			// Dispose, so the controller keeps a reference to this panel for as long as the
-			// subscription stays.
+			// The handler is attached to a long-lived application object and is detached in
+			// Dispose, so the controller keeps a reference to this panel only until then.
 			PWR2App.Application.DataController.VTRConfigInterface.PropertyChange += new Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler(DvDtResultPanel_PropertyChange);
 			// The order matters: the display models must be set up before InitResultsData
 			// refreshes them, and InitResultGrid must create cell [1, 0] before InitResultsData
@@ -71,6 +70,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		{
 			if( disposing )
 			{
+				PWR2App.Application.DataController.VTRConfigInterface.PropertyChange -= new Zalrotor.Scope.Applications.PWR.PWRPropertyChangedEventHandler(DvDtResultPanel_PropertyChange);
 				if(components != null)
 					components.Dispose();
 			}
