@@ -940,7 +940,18 @@ namespace Zalrotor.Scope.Applications.PWR.View
             m_peakValueGrid.ResetText();
             // The end value is passed before the start value, matching the other callers of
             // findPeakBetweenRanges.
-            m_aInterface.findPeakBetweenRanges(end, start, m_aInterface.getPowerValues());
+            try
+            {
+                m_aInterface.findPeakBetweenRanges(end, start, m_aInterface.getPowerValues());
+                m_aInterface.sortPowerStringValues();
+            }
+            catch (PWRException ex) //CR417952 - Range Finding issue
+            {
+                this.Cursor = Cursors.Default;
+                //CR109500 - Displays error message as notification
+                ErrorNotifier.Notifier.reportError(ex.Message);
+                return;
+            }
             
             int retSortedArrayValues = m_aInterface.SortedPowerValuesListAsObjArray.Length;
             
@@ -1114,6 +1125,11 @@ namespace Zalrotor.Scope.Applications.PWR.View
             m_next.Enabled = true;
             GetSelectedRowIndex();
             
+            if (m_nCurrentItemIndex <= 0)
+            {
+                this.Cursor = Cursors.Default;
+                return;
+            }
             m_nCurrentItemIndex--;
             m_peakValueGrid.Rows[m_nCurrentItemIndex].Focus();
             m_peakValueGrid.Rows[m_nCurrentItemIndex].Select = true;
