@@ -945,6 +945,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 {
                     throw new InvalidDataException("Mask file point count is out of range.");
                 }
+                m_MaskArray = new Point[m_MaskArray.Length];
                 m_MaskArrayLength = iPointCount;
 
                 //Recall m_MaskArray
