@@ -38,7 +38,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		private System.ComponentModel.Container components = null;
 		/// <summary>
 		/// The algorithm is looked up once, when the field is initialized. UpdateResults returns
-		/// early when it is null, but the scale handler uses it without checking.
+		/// early when it is null, and the scale handler then changes nothing.
 		/// </summary>
 		SpectralAnalysisAlgorithm objSpectralAnalysisAlgo = PWR2App.Application.PWRMeasurementController.Measurement.getAlgorithm(Constants.SPECTRAL_ANALYSIS) as SpectralAnalysisAlgorithm;
 		private NumberToScientificFormatter m_objFormatter = new NumberToScientificFormatter(4);
@@ -472,8 +472,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
 
 				// DrawReversibleLine inverts the screen pixels, so drawing the same cross twice at
-				// one spot erases it. The grid is refreshed before this call on a marker change,
-				// so each cross is drawn on a clean surface. The coordinates are in screen space,
+				// one spot erases it. The grid is invalidated on a marker change, so the following
+				// repaint draws each cross on a clean surface. The coordinates are in screen space,
 				// which is why each point goes through PointToScreen first.
 				ControlPaint.DrawReversibleLine(m_pCursorCross1, m_pCursorCross2, Color.Red);	
 				ControlPaint.DrawReversibleLine(m_pCursorCross3, m_pCursorCross4, Color.Red);
@@ -551,7 +551,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
 			// The old readout area is filled white before the new text is drawn, so earlier text
 			// is not left underneath it.
-			m_PlotPanel.CreateGraphics().FillRectangle(Brushes.White,400,8,300,30);
+			Graphics objMouseGraphics = m_PlotPanel.CreateGraphics();
+			objMouseGraphics.FillRectangle(Brushes.White,400,8,300,30);
 			Font font = new Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			// Pixels map linearly to data values. For example, with WIDTH 500, frequencies 0..1000
 			// and X 250, the result is 500. Y is flipped because screen y grows downward.
@@ -560,7 +561,9 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
 			string sX = "X: " + m_objFormatter.stringForValue(X) + PSPlotModel.PSModel.Xunits;
 			string sY = "Y: " +  m_objFormatter.stringForValue(Y) + PSPlotModel.PSModel.Yunits;
-			m_PlotPanel.CreateGraphics().DrawString(sX +", " + sY, font, System.Drawing.Brushes.Black, 450, 10);
+			objMouseGraphics.DrawString(sX +", " + sY, font, System.Drawing.Brushes.Black, 450, 10);
+			font.Dispose();
+			objMouseGraphics.Dispose();
 			
 
 		}
@@ -804,13 +807,18 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		private void PSModel_PropertyChange(object sender, PWRPropertyChangedEventArgs e)
 		{
 			String propertyName = e.PropertyName;
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new PWRPropertyChangedEventHandler(this.PSModel_PropertyChange),new object[]{sender, e});
+				return;
+			}
 			UpdateResults();
 
 			try
 			{
 				// BeginInvoke re-enters this same handler on the UI thread with the same
 				// arguments. Plotting and showing the window then happen only on the UI thread.
-				// UpdateResults above has already run on the calling thread before this check.
+				// UpdateResults above runs only on the UI thread, after any such re-entry.
 				if (propertyName.Equals(PSPropertyNames_Fields.UPDATE_PLOT))
 				{
 					/// if the call is from Spectral Analysis algorithm thread the invoke the asy invocation
@@ -838,7 +846,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				}
 				else if (propertyName.Equals(PSPropertyNames_Fields.CHANGE_MARKER))
 				{
-					m_XYPlotGrid.Refresh();		
+					m_XYPlotGrid.Invalidate();
 					DrawMarker();
 				}
 			
@@ -910,9 +918,9 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		{
 			// The index follows the Items order dB, dBm, dBu, RMS, Peak. The algorithm and the
 			// plot model are always given the same scale, so they stay in step. Any index outside
-			// 0..4 changes nothing.
+			// 0..4, or any index while the algorithm is null, changes nothing.
 			long scaleType	=  m_objVerScaleDropDown.SelectedIndex;	
-			if(scaleType >= 0 && scaleType <= 4 )
+			if(scaleType >= 0 && scaleType <= 4 && objSpectralAnalysisAlgo != null)
 			{
 				switch(scaleType) 
 				{
