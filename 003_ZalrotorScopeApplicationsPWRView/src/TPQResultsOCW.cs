@@ -2452,9 +2452,9 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				}
 				else
 				{
-					// Removal assumes the Mask button was added as the third item, at index 2,
-					// after Table and Graph.
-					if (m_nMaskButtonIndex == 2)
+					// Removal takes out the Mask button at the index recorded when it was
+					// added.
+					if (m_nMaskButtonIndex != -1)
 					{
 						m_view.ButtonTextArray.RemoveAt(m_nMaskButtonIndex );
 						m_nMaskButtonIndex = -1;
@@ -2465,8 +2465,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			}
 			else
 			{
-				// For non-IEC standards, Table and Graph are appended to whatever the pad already
-				// holds, and nothing is removed first. Each call therefore adds two more items.
+				// For non-IEC standards, the pad is cleared and rebuilt with only Table and
+				// Graph.
+				m_view.ButtonTextArray.Clear();
+				m_nMaskButtonIndex = -1;
 				m_view.ButtonTextArray.AddRange(new Zalrotor.Scope.UI.CommonControls.ButtonTextItem[] {
 		            new Zalrotor.Scope.UI.CommonControls.ButtonTextItem("Table", new System.Drawing.Point(0, 0), true, ""),
 		            new Zalrotor.Scope.UI.CommonControls.ButtonTextItem("Graph", new System.Drawing.Point(0, 0), true, "")});
