@@ -335,9 +335,9 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				(XYModel.XYLinearPlot as XYPlot).zoomOut();
 				m_arrayPlotPtrs = (XYModel.XYLinearPlot as XYPlot).PlotPointers;
 			}
-			// This draws to the screen Graphics, not to m_BmpPlot, so the next Paint shows
-			// whatever the bitmap holds.
-			Plot(m_XYPlotGrid.CreateGraphics(), m_arrayPlotPtrs);
+			// This draws into m_BmpPlot, and Refresh then copies it to the screen through Paint.
+			Plot(m_objBmpGraphics, m_arrayPlotPtrs);
+			m_XYPlotGrid.Refresh();
 			XYModel.ZoomIn = false;
 		}
 		
@@ -751,16 +751,33 @@ namespace Zalrotor.Scope.Applications.PWR.View
 					}
 					writer.Flush();
 					fileStream1.Close();
+					// The path is recorded on the model only when writing succeeded.
+					XYModel.SaveDataPath = newPlotDataPath;
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					Console.WriteLine("SaveData : " + ex);
+					if(fileStream1 != null)
+					{
+						try
+						{
+							fileStream1.Close();
+							tempFile.Delete();
+						}
+						catch (Exception)
+						{
+						}
+					}
+					if(!PWR2App.Application.InStressMode)
+					{
+						BeltaraMessageNotifier notifier = BeltaraMessageNotifier.GetNotifier;
+						notifier.ShowMessage(this.Owner, ErrorDialogType.OkDialog, "Plot data could not be saved", null, ErrorIcons.WarningIcon, string.Empty, string.Empty, -1, null, true);
+					}
                 }
 				finally
 				{
 					try
 					{
-						// The path is recorded on the model even when writing failed.
-						XYModel.SaveDataPath = newPlotDataPath;
 						fileStream1.Close();
 					}	
 					catch (Exception)
@@ -1143,15 +1160,19 @@ namespace Zalrotor.Scope.Applications.PWR.View
         protected virtual void m_XYPlotGrid_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             m_bXYPlotGridClick = false;
+            if(XYModel == null)
+            {
+                return;
+            }
             if(XYModel.XYPlot.ZoomInCount == 0 ) 
             {
                 // At the unzoomed view, the zoom factors start as the full axis spans.
                 m_dXZoomFactor = XYModel.XYPlot.Incr_xAxis_MaxValue - XYModel.XYPlot.Incr_xAxis_MinValue;
                 m_dYZoomFactor = XYModel.XYPlot.Incr_yAxis_MaxValue - XYModel.XYPlot.Incr_yAxis_MinValue;
             }
-            // When either factor is above 10000, the box is dropped without zooming and the grid
-            // is repainted.
-            if (m_dXZoomFactor > 10000 || m_dYZoomFactor > 10000)
+            // Once zoomed in, when either factor is above 10000, the box is dropped without
+            // zooming and the grid is repainted.
+            if (XYModel.XYPlot.ZoomInCount != 0 && (m_dXZoomFactor > 10000 || m_dYZoomFactor > 10000))
             {
                 m_iZoomBox1X = m_iZoomBox2X;
                 m_iZoomBox1Y = m_iZoomBox2Y;
