@@ -131,13 +131,14 @@ namespace PWR.Tests
             }
         }
 
-        /// <summary>Typed text: an SI prefix counts just before the units; text not starting with a digit is refused.</summary>
+        /// <summary>Typed text: an SI prefix counts just before the units; a negative value is taken within the range;
+        /// text not starting with a digit or '-' is refused.</summary>
         [Theory]
         [InlineData("12mV", 0.012)]
         [InlineData("3.3kV", 3300)]
         [InlineData("4.7uV", 4.7e-6)]
         [InlineData("2.5", 2.5)]
-        [InlineData("-2mV", 0.5)]
+        [InlineData("-2mV", -0.002)]
         [InlineData("volts", 0.5)]
         public void TypedPrefixes(string typed, double expected)
         {
