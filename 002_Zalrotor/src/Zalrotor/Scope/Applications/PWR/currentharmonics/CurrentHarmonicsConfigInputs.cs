@@ -868,9 +868,9 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 			Pwr2SaveRecallDispatcher aRecallDispatcher = PWR2App.Application.SaveRecallDispatcher;
 			try
 			{
-				// If the read fails, the line becomes empty, IndexOf returns -1 and the method
-				// returns without changing any setting.
-				aString = aReader.ReadLine();
+				// If the read fails or the reader is at its end, the line becomes empty, IndexOf
+				// returns -1 and the method returns without changing any setting.
+				aString = aReader.ReadLine() ?? "";
 			}
 			catch (IOException e)
 			{
