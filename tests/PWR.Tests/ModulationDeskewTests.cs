@@ -297,6 +297,38 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void DeskewScopeSetupsTriggerOnTheToSource()
+        {
+            // The instrument set-ups the deskew job makes for its internal source (hound-dog, stingray, 7000 series),
+            // Ch1 to Ch2: each triggers on the to-source and leaves the trigger mode as it was.
+            Start(Waveforms(Edge(0), Edge(5)));
+            GpibDevice device = new GpibDevice(null, 0);
+            string saved = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "deskew-" + Guid.NewGuid().ToString("N") + ".set");
+            device.send("SAVE:SETUP \"" + saved + "\"");
+            try
+            {
+                DeskewConfigInputs inputs = PWR2App.Application.DataController.DeskewConfigInterface;
+                On(() =>
+                {
+                    inputs.FromSource = "Ch1";
+                    inputs.ToSource = "Ch2";
+                });
+                DeskewScopeSetup setup = new DeskewScopeSetup(inputs);
+                foreach (Action run in new Action[] { setup.hounddogsetup, setup.StingraySetup, setup.tds7000setup })
+                {
+                    device.send("TRIGGER:A:EDGE:SOURCE CH1");
+                    run();
+                    Assert.Equal("CH2", Query("TRIGGER:A:EDGE:SOURCE?"));
+                    Assert.Equal("AUTO", Query("TRIGGER:A:MODE?"));
+                }
+            }
+            finally
+            {
+                device.send("RECALL:SETUP \"" + saved + "\"");
+            }
+        }
+
+        [Fact]
         public void SameSourceFromAndToGivesE301()
         {
             Start(Waveforms(Edge(0), Edge(5)));
