@@ -283,6 +283,41 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void EditedLimitAndImpedanceTablesAreKeptWhenTheApplicationStartsAgain()
+        {
+            // The harmonic and impedance table editors' OK, then the tables' store made afresh as the next start of
+            // the application makes it: the tables read back are the edited ones.
+            Host.Start(LineWithHarmonics(5000));
+            CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
+            double[] limits = (double[])inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray.Clone();
+            double[] impedances = (double[])inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray.Clone();
+            double[] editedLimits = (double[])limits.Clone();
+            editedLimits[2] = 0.3;
+            double[] editedImpedances = (double[])impedances.Clone();
+            editedImpedances[2] = 2;
+            try
+            {
+                Host.On(() =>
+                {
+                    inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(editedLimits);
+                    inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(editedImpedances);
+                    new CHLimitTableSaveRecallUtil();
+                    new CHImpedanceTableSaveRecallUtil();
+                });
+                Assert.Equal(0.3, inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray[2]);
+                Assert.Equal(2.0, inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray[2]);
+            }
+            finally
+            {
+                Host.On(() =>
+                {
+                    inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(limits);
+                    inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(impedances);
+                });
+            }
+        }
+
+        [Fact]
         public void CurrentHarmonicsResultsAreSavedAsCsv()
         {
             Host.Start(LineWithHarmonics(5000));
