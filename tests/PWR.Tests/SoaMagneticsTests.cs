@@ -438,6 +438,14 @@ namespace PWR.Tests
                 }
                 Assert.Empty(Errors());
 
+                // Chosen by hand, a plot file whose extension is in upper case loads as well.
+                string upper = Path.Combine(dir, "LOW.PLT");
+                File.Copy(Path.Combine(dir, "low.plt"), upper);
+                Host.On(() => model.LoadPlots(new[] { upper }));
+                Assert.Equal(1, model.PlotSize);
+                Assert.Equal(upper, (string)model.FilePaths[0]);
+                Assert.EndsWith("LOW", (string)model.FileNames[0]);
+
                 // Opened from the menu it is modal; closed, the application goes on.
                 Host.On(() => overlay.Visible = false);
                 ScopeHost.Host.MainForm.BeginInvoke((Action)(() => Host.Menu("S&OA Overlay").PerformClick()));
