@@ -197,6 +197,33 @@ namespace PWR.Tests
             Host.On(() => ScopeHost.Host.DefaultSetup());
         }
 
+        [Fact]
+        public void SetupLackingAPreferenceStillRecallsTheOtherSettings()
+        {
+            // A setup whose preferences lack one key, as an older file may: the settings saved after them come back.
+            Start(FourSines());
+            string setup = Path.Combine(Path.GetTempPath(), "j5-setup-" + Guid.NewGuid().ToString("N"), "older");
+            Directory.CreateDirectory(Path.GetDirectoryName(setup));
+            var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+            Host.On(() =>
+            {
+                ci.CommonConfigVoltageSource = "Ch3";
+                ScopeHost.Host.SaveSetup(setup + ".set");
+            });
+            string file = setup + "_" + PWR2App.Application.Name + ".xml";
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.Load(file);
+            System.Xml.XmlNode key = document.SelectSingleNode("//Section[@Name='Preferences']/Value[@Key='SOA Default Frame Mode']");
+            Assert.NotNull(key);
+            key.ParentNode.RemoveChild(key);
+            document.Save(file);
+
+            Host.On(() => ci.CommonConfigVoltageSource = "Ch1");
+            Host.On(() => Assert.Null(ScopeHost.Host.RecallSetup(setup + ".set")));
+            Assert.Equal("Ch3", ci.CommonConfigVoltageSource);
+            Host.On(() => ScopeHost.Host.DefaultSetup());
+        }
+
         /// <summary>A remote client writes the application's variable through the host.</summary>
         static void SetRemote(string variable, string value)
         {
