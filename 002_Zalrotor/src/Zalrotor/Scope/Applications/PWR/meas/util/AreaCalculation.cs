@@ -47,13 +47,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				double horizontalScale = aWfm.HorizontalScale;
 				double horizontalOffset = aWfm.HorizontalOffset;
 
-				// The first trapezoid, over startIndex and startIndex+1, only seeds max and min.
-				// The loop below adds that same interval again, so the extremes come from a sum
-				// that counts it twice.
+				// The integral is zero at startIndex; max and min start from there.
 				aWfmdataI = aWfm.data[startIndex]*verticalScale - verticalOffset;
 				aWfmdataIm1 = aWfm.data[startIndex+1]*verticalScale - verticalOffset;
 
-				integratedValue = ((aWfmdataI+aWfmdataIm1)*horizontalScale)/2;
+				integratedValue = 0.0;
 
 				//Storing max value
 				maxValue = integratedValue;
