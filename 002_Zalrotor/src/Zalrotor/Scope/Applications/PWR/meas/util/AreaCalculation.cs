@@ -227,9 +227,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 				int yWfmMaxIndex = stats.MaxIndex;
 				int yWfmMinIndex = stats.MinIndex;
 				double yWfmMinValue =   stats.MinValue;
-				// The minimum of y, minus offset2, becomes an additive shift. y samples below then
-				// use + instead of -.
-				offsetWfm2 = yWfmMinValue - offset2;
+				// The minimum of y, plus offset2, becomes a shift that y samples below add with +,
+				// so each y is its real value minus the minimum.
+				offsetWfm2 = -(yWfmMinValue + offset2);
 
 
 				//calculate the area lower than top value
