@@ -241,7 +241,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas.util
 								minIndex = index;
 						}
 				}
-				return min;
+				return (min*verticalScale-verticalOffset);
 		}
 
 		/// <summary>
