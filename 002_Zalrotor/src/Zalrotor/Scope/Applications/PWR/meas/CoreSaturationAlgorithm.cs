@@ -1893,9 +1893,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				CoreSaturationmagneticPropertyNumberofTurns = ivalue1;
 
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				// Booleans are matched against lower-case "true" only. Any other text, including
-				// "True", reads as false.
-				if( line2.Equals("true"))
+				// Booleans are matched against "true" in any letter case, so the "True" that
+				// saveToStream writes reads back as true. Any other text reads as false.
+				if( line2.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					CoreSaturationmagneticPropertyPFCReqd = true;
 				}
@@ -1905,7 +1905,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				}
 
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if(line2.Equals("true"))
+				if(line2.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					CoreSaturationmagneticPropertyCursorGatingEnabled = true;
 				}
@@ -1915,7 +1915,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				}
 
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if(line2.Equals("true"))
+				if(line2.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					CoreSaturationmagneticPropertyMWEnabled = true;
 				}
@@ -1925,7 +1925,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				}
 
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if(line2.Equals("true"))
+				if(line2.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					CoreSaturationmagneticPropertyMWPrompt = true;
 				}
@@ -1962,7 +1962,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				CoreSaturationmagneticPropertyMWMagCurrentDestn = line2;
 
 				line2 = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
-				if(line2.Equals("true"))
+				if(line2.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{
 					CoreSaturationMagneticLossCursorGatingEnabled = true;
 				}
