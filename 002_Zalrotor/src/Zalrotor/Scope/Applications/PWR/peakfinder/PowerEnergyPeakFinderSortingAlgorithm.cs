@@ -587,7 +587,7 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 						{
 							int firstDataYAxisArs=0;
 							int secondFirstDataYAxisArs=0;
-							int sampleOne = arrayValues[value];
+							int sampleOne = arrayValues[value+copyStart];
 							// BinarySearch needs switchArrayValue to be in ascending time order.
 							// sampleOne comes from the same peak set, so a match is expected here.
 							int prev_idx = Array.BinarySearch(switchArrayValue,sampleOne);
@@ -615,7 +615,7 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 							zoomFactor = (int)Math.Round(zoomMultiplicationRatio * zoomFactor);
 						}
 						PWR2App.Application.CommonConfigController.scopeGatingOff();
-                        int cursorValue1 = arrayValues[value];
+                        int cursorValue1 = arrayValues[value+copyStart];
 						anIn.reset();
                         anIn.setCursorMode(CAMConstants_Fields.CURSOR_MODE_INDEPENDENT);
 						anIn.setNumberOfCursors(1);
@@ -650,7 +650,7 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
 						{
 							int firstDataYAxisArs=0;
 							int secondFirstDataYAxisArs=0;
-							int sampleOne = arrayValues[value];
+							int sampleOne = arrayValues[value+copyStart];
 							int prev_idx = Array.BinarySearch(switchArrayValue,sampleOne);
 							
 							if(prev_idx == 0)
@@ -670,7 +670,7 @@ namespace Zalrotor.Scope.Applications.PWR.peakfinder
                             zoomFactor = (int)Math.Round(zoomMultiplicationRatio * zoomFactor);
 						}
 						PWR2App.Application.CommonConfigController.scopeGatingOff();
-						int cursorValue1 = arrayValues[value];
+						int cursorValue1 = arrayValues[value+copyStart];
 						anIn.reset();
                         anIn.setCursorMode(CAMConstants_Fields.CURSOR_MODE_INDEPENDENT);
 						anIn.setNumberOfCursors(1);
