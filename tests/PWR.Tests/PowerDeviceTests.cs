@@ -296,6 +296,10 @@ namespace PWR.Tests
             Assert.Equal(4, found.Length);
             Near(EdgePeak(10), found[1]);
             Near(EdgePeak(8), found[2]);
+            // The cursor goes to the first row, the 10 A turn-on peak (0.525 us); Next to the 10 A turn-off peak (1.525 us).
+            Assert.InRange(cursor(), 0.523e-6, 0.527e-6);
+            Host.On(() => Host.Click((Control)Field(panel, "m_next")));
+            Assert.InRange(cursor(), 1.523e-6, 1.527e-6);
         }
     }
 }
