@@ -133,8 +133,11 @@ namespace PWR.Tests
 
             // The volt-seconds swing 10 V x 50 us = 0.5 mVs peak to peak: Bpeak = 0.25 mVs / (N A) = 0.25 T.
             Assert.Equal(V * Period / 2 * Dt / 2 / (N * A), Value(Remote("magPropBpeak")), 3);
-            // H = 0: the inductor's current is -0.1 A, its flux L x 0.1 A: Br = 0.1 T.
-            Assert.InRange(Value(Remote("magPropBr")), 0.095, 0.105);
+            // H = 0: the inductor's current is 0.1 A or -0.1 A, its flux L x 0.1 A: Br = 0.1 T and -0.1 T; Br is the
+            // one of the larger size (the loop is symmetric, so which one is a matter of a sample).
+            Assert.InRange(Value(Remote("magPropBrPlus")), 0.095, 0.105);
+            Assert.InRange(Value(Remote("magPropBrMinus")), -0.105, -0.095);
+            Assert.Equal(Math.Max(Math.Abs(Value(Remote("magPropBrPlus"))), Math.Abs(Value(Remote("magPropBrMinus")))), Math.Abs(Value(Remote("magPropBr"))));
             // B = 0: the inductor's current is 0, the resistor's 0.1 A: Hc = 10 A/m.
             Assert.InRange(Value(Remote("magPropHc")), 9.5, 10.5);
             // Peak current 0.25 + 0.1 A: Hmax = 35 A/m; the current swings 0.7 A.
