@@ -331,6 +331,12 @@ namespace PWR.Tests
             Assert.Equal(DbMicroAmps(0.6), double.Parse(third[1], CultureInfo.InvariantCulture), 1);
             Assert.Equal(DbMicroAmps(2.30 * Math.Sqrt(2)), double.Parse(third[2], CultureInfo.InvariantCulture), 1);
             Assert.Equal("Pass", third[4]);
+
+            // Saved again over a longer file, named "harmonics.CSV": the file is written afresh, nothing of the old one stays.
+            File.AppendAllText(file, new string('~', 100000));
+            Assert.Contains("Results logged successfully.", Host.Show(() => PWR2App.Application.CHResultLogger.logResults(Constants_Fields.MEAS_CURRENT_HARMONICS, Path.ChangeExtension(file, ".CSV"), null)));
+            Assert.DoesNotContain("~", File.ReadAllText(file));
+            Assert.Equal("Pass", Array.Find(File.ReadAllLines(file), l => l.StartsWith("3,")).Split(',')[4]);
         }
 
         [Fact]
