@@ -74,6 +74,43 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void SingleEdgeFindingCarriesOverIntoTheNextChunk()
+        {
+            // Two chunks of the square wave, the second one straight after the first: it starts with a fall at
+            // its first sample, right after the samples carried over from the first chunk.
+            StaticAllocatedShortWaveform first = Record(i => (i / 250) % 2 == 0 ? -1.0 : 1.0);
+            StaticAllocatedShortWaveform second = Record(i => (i / 250) % 2 == 0 ? -1.0 : 1.0);
+            second.HorizontalOffset = Points * Dt;
+            ConstructionWAMInterface wam = WAMController.getConstructionWAMController(WAMConstants_Fields.SEFA);
+            Prepare(wam, WAMConstants_Fields.CH1, first);
+            double[] times = new double[10];
+            int[] indices = new int[10];
+            wam.setEdgeBuffer(times);
+            wam.EdgeIndexBuffer = indices;
+            wam.isEdgeIndexrequired(true);
+            wam.setRefLevelID(WAMConstants_Fields.MID_EDGE);
+            wam.setRefLevel(50);
+            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE);
+            WAMController.ExecuteWAMController.executeEdgeFinding();
+            ResultWAMInterface result = WAMController.ResultWAMController;
+            Assert.Equal(3, result.NumEdgesInBufferOne);
+
+            // The next chunk, as the chunked measurements feed it: carry-over kept, counts reset.
+            result.resetForChunk();
+            wam.Waveform = second;
+            WAMController.ExecuteWAMController.executeEdgeFinding();
+
+            Assert.Equal(4, result.NumEdgesInBufferOne);
+            Assert.Equal(WAMConstants_Fields.FALL_SLOPE, result.FirstEdgeOneType);
+            Assert.Equal(new[] { 0, 250, 500, 750 }, new[] { indices[0], indices[1], indices[2], indices[3] });
+            // The fall is timed from the last carried sample, one sample before the chunk.
+            for (int e = 0; e < 4; e++)
+            {
+                Assert.InRange(times[e], (999.55 + 250 * e - 0.001) * Dt, (999.55 + 250 * e + 0.001) * Dt);
+            }
+        }
+
+        [Fact]
         public void TripleEdgeFindingGivesTheEdgesAtThreeLevels()
         {
             // -1 V, rising over 10 samples from 200, +1 V, falling from 500, -1 V, rising again from 800.
@@ -108,14 +145,9 @@ namespace PWR.Tests
             Assert.InRange(low[1], 500 * Dt, 510 * Dt);
         }
 
-        [Fact]
-        public void WindowedFftPeaksAtTheSineFrequency()
+        /// <summary>The window as FftHandler sets it up.</summary>
+        static WindowSelector Window(string type)
         {
-            // 0.5 V at 50 kHz, sampled at 1 MS/s: 50 periods in the record.
-            StaticAllocatedShortWaveform wfm = Record(i => 0.5 * Math.Sin(2 * Math.PI * 50e3 * i * Dt));
-
-            // Set up as FftHandler does, run as SpectralAnalysisAlgorithm does.
-            FftZeroFillMixedRadix fft = new FftZeroFillMixedRadix("Myalgo", Points, 100, 2, 10);
             WindowSelector window = new WindowSelector("Rectangular", Points);
             window.setRectangle(new WindowRectangular("aRectWindow", Points));
             window.setGaussian(new WindowGaussian("aGaussWindow", Points));
@@ -124,11 +156,70 @@ namespace PWR.Tests
             window.Length = Points;
             Array.Clear(window.Data, 0, Points);
             window.Type = "";
-            window.Type = "Hanning";
+            window.Type = type;
+            return window;
+        }
+
+        /// <summary>The FFT as FftHandler sets it up.</summary>
+        static FftZeroFillMixedRadix Fft()
+        {
+            FftZeroFillMixedRadix fft = new FftZeroFillMixedRadix("Myalgo", Points, 100, 2, 10);
             fft.setFftLength(Points);
             fft.SampleRate = 1 / Dt;
-            fft.execute(wfm, window);
+            return fft;
+        }
 
+        [Fact]
+        public void WindowedFftPeaksAtTheSineFrequency()
+        {
+            // 0.5 V at 50 kHz, sampled at 1 MS/s: 50 periods in the record.
+            StaticAllocatedShortWaveform wfm = Record(i => 0.5 * Math.Sin(2 * Math.PI * 50e3 * i * Dt));
+
+            // Set up as FftHandler does, run as SpectralAnalysisAlgorithm does.
+            FftZeroFillMixedRadix fft = Fft();
+            WindowSelector window = Window("Hanning");
+            fft.execute(wfm, window);
+            AssertPeak(fft, 50e3, 0.5);
+
+            // The same sine handed over as samples in volts, on an FFT that has not run on a waveform before.
+            double[] volts = new double[Points];
+            for (int i = 0; i < Points; i++)
+            {
+                volts[i] = 0.5 * Math.Sin(2 * Math.PI * 50e3 * i * Dt);
+            }
+            fft = Fft();
+            fft.execute(volts, Window("Hanning"));
+            AssertPeak(fft, 50e3, 0.5);
+        }
+
+        [Fact]
+        public void WindowsDoNotDependOnWhatTheirDataHeldBefore()
+        {
+            // Flat top chosen after another window has filled the shared data: the same as computed afresh.
+            WindowSelector window = Window("Hanning");
+            window.execute();
+            window.Type = "Flattop2";
+            window.execute();
+            float[] fresh = new WindowCosineSeries("Flattop2", Points).execute(Points, new float[Points]);
+            for (int i = 0; i < Points; i++)
+            {
+                Assert.Equal(fresh[i], window.Data[i], 4);
+            }
+
+            // A Gaussian window of odd length: symmetric, rising to its middle, whatever the data held.
+            float[] gauss = new float[5];
+            for (int i = 0; i < gauss.Length; i++)
+            {
+                gauss[i] = 7f;
+            }
+            new WindowGaussian("aGaussWindow", 5).execute(5, gauss);
+            Assert.Equal(gauss[0], gauss[4]);
+            Assert.Equal(gauss[1], gauss[3]);
+            Assert.True(0 < gauss[0] && gauss[0] < gauss[1] && gauss[1] < gauss[2]);
+        }
+
+        static void AssertPeak(FftZeroFillMixedRadix fft, double frequency, double amplitude)
+        {
             int peak = 0;
             double peakVolts = 0;
             for (int i = 1; i <= Points / 2; i++)
@@ -140,8 +231,8 @@ namespace PWR.Tests
                     peakVolts = volts;
                 }
             }
-            Assert.Equal(50e3, peak * fft.FrequencyInterval, 6);
-            Assert.InRange(peakVolts, 0.49, 0.51);
+            Assert.Equal(frequency, peak * fft.FrequencyInterval, 6);
+            Assert.InRange(peakVolts, amplitude - 0.01, amplitude + 0.01);
         }
     }
 }
