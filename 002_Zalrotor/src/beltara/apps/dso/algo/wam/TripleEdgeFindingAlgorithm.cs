@@ -323,13 +323,13 @@ namespace beltara.apps.dso.algo.wam
 
                         }
                         else if (WaveformIndex <= 0 &&
-                             carryoverFlag == true)
+                             carryoverFlag == true && previousCarryIndex() >= 0)
                         {
                             edgeOneFound = true;
                             // The last consumed carryover sample stands in for the previous sample
                             // across the chunk boundary.
-                            fraction = (carryOverBuffer[startCarryLength - 1] - getHysteresislevelOneMinus()) /
-                                           (carryOverBuffer[startCarryLength - 1] - Data);
+                            fraction = (carryOverBuffer[previousCarryIndex()] - getHysteresislevelOneMinus()) /
+                                           (carryOverBuffer[previousCarryIndex()] - Data);
                             // This crossing is timed from the carryover buffer, so it is placed
                             // before the chunk start, offset by the carryover samples still
                             // pending. With fraction 0.5 and CarryoverLength 3, the time is
@@ -377,12 +377,12 @@ namespace beltara.apps.dso.algo.wam
 
                         }
                         else if (WaveformIndex <= 0 &&
-                             carryoverFlag == true)
+                             carryoverFlag == true && previousCarryIndex() >= 0)
                         {
                             edgeTwoFound = true;
                             fraction =
-                                (carryOverBuffer[startCarryLength - 1] - getHysteresislevelTwoMinus()) /
-                                            (carryOverBuffer[startCarryLength - 1] - Data);
+                                (carryOverBuffer[previousCarryIndex()] - getHysteresislevelTwoMinus()) /
+                                            (carryOverBuffer[previousCarryIndex()] - Data);
                             edgetime = (fraction - CarryoverLength - 1) * HorizScale + HorizOffset;
                         }
                         setEdgeTwoState(-1);
@@ -423,12 +423,12 @@ namespace beltara.apps.dso.algo.wam
                             carryoverStartIndex = WaveformIndex;
                         }
                         else if (WaveformIndex <= 0 &&
-                             carryoverFlag == true)
+                             carryoverFlag == true && previousCarryIndex() >= 0)
                         {
                             edgeThreeFound = true;
                             fraction =
-                                (carryOverBuffer[startCarryLength - 1] - getHysteresislevelThreeMinus()) /
-                                            (carryOverBuffer[startCarryLength - 1] - Data);
+                                (carryOverBuffer[previousCarryIndex()] - getHysteresislevelThreeMinus()) /
+                                            (carryOverBuffer[previousCarryIndex()] - Data);
                             edgetime = (fraction - CarryoverLength - 1) * HorizScale + HorizOffset;
                         }
                         setEdgeThreeState(-1);
@@ -474,12 +474,12 @@ namespace beltara.apps.dso.algo.wam
                             //new finding start index - it is used for waveform chuck carryover later.
                             carryoverStartIndex = WaveformIndex;
                         }
-                        else if (WaveformIndex <= 0 && carryoverFlag == true)
+                        else if (WaveformIndex <= 0 && carryoverFlag == true && previousCarryIndex() >= 0)
                         {
                             edgeOneFound = true;
                             fraction =
-                                (getHysteresislevelOnePlus() - carryOverBuffer[startCarryLength - 1]) /
-                                            (Data - carryOverBuffer[startCarryLength - 1]);
+                                (getHysteresislevelOnePlus() - carryOverBuffer[previousCarryIndex()]) /
+                                            (Data - carryOverBuffer[previousCarryIndex()]);
                             // Same pre-chunk timing as the falling case, measured back from the
                             // chunk start by the pending carryover length.
                             Edgetime = (fraction - CarryoverLength - 1) * HorizScale + HorizOffset;
@@ -521,12 +521,12 @@ namespace beltara.apps.dso.algo.wam
                             //new finding start index - it is used for waveform chuck carryover later.
                             carryoverStartIndex = WaveformIndex;
                         }
-                        else if (WaveformIndex <= 0 && carryoverFlag == true)
+                        else if (WaveformIndex <= 0 && carryoverFlag == true && previousCarryIndex() >= 0)
                         {
                             edgeTwoFound = true;
                             fraction =
-                                (getHysteresislevelTwoPlus() - carryOverBuffer[startCarryLength - 1]) /
-                                            (Data - carryOverBuffer[startCarryLength - 1]);
+                                (getHysteresislevelTwoPlus() - carryOverBuffer[previousCarryIndex()]) /
+                                            (Data - carryOverBuffer[previousCarryIndex()]);
                             Edgetime = (fraction - CarryoverLength - 1) * HorizScale + HorizOffset;
                         }
                         setEdgeTwoState(1);
@@ -568,12 +568,12 @@ namespace beltara.apps.dso.algo.wam
                             //new finding start index - it is used for waveform chuck carryover later.
                             carryoverStartIndex = WaveformIndex;
                         }
-                        else if (WaveformIndex <= 0 && carryoverFlag == true)
+                        else if (WaveformIndex <= 0 && carryoverFlag == true && previousCarryIndex() >= 0)
                         {
                             edgeThreeFound = true;
                             fraction =
-                                (getHysteresislevelThreePlus() - carryOverBuffer[startCarryLength - 1]) /
-                                            (Data - carryOverBuffer[startCarryLength - 1]);
+                                (getHysteresislevelThreePlus() - carryOverBuffer[previousCarryIndex()]) /
+                                            (Data - carryOverBuffer[previousCarryIndex()]);
                             Edgetime = (fraction - CarryoverLength - 1) * HorizScale + HorizOffset;
                         }
                         setEdgeThreeState(1);
@@ -945,6 +945,14 @@ namespace beltara.apps.dso.algo.wam
         public void setNumEdgesInBufferTwo(int newNumEdgesInBufferTwo)
         {
             numEdgesInBuffer[1] = newNumEdgesInBufferTwo;
+        }
+
+        // Index of the sample before the current one in the carryover buffer, or -1 if none.
+        private int previousCarryIndex()
+        {
+            if (CarryoverLength > 0)
+                return StartCarryLength - 1;
+            return WfmChunkInfo.getWfmChunkInfo(AbstractExpectedInputs.Channel).CarryOverSize - 1;
         }
 
         /// <summary>
