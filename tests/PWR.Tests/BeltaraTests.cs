@@ -145,6 +145,39 @@ namespace PWR.Tests
             Assert.InRange(low[1], 500 * Dt, 510 * Dt);
         }
 
+        [Fact]
+        public void TripleEdgeFindingCarriesOverIntoTheNextChunk()
+        {
+            // Two chunks, the second one straight after the first: +1 V at the end of the first, a step down to
+            // -1 V at the first sample of the second, then a ramp up from 200.
+            StaticAllocatedShortWaveform first = Record(i => i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) : 1.0);
+            StaticAllocatedShortWaveform second = Record(i => i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) : 1.0);
+            second.HorizontalOffset = Points * Dt;
+            WAMController wam = new WAMController(WAMConstants_Fields.TEFA);
+            Prepare(wam, WAMConstants_Fields.CH2, first);
+            double[] low = new double[10], mid = new double[10], high = new double[10];
+            wam.setEdgeBuffer(low, mid, high);
+            wam.setRefLevelID(WAMConstants_Fields.LOW_EDGE, WAMConstants_Fields.MID_EDGE, WAMConstants_Fields.HIGH_EDGE);
+            wam.setRefLevel(10, 50, 90);
+            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.BOTH_SLOPE);
+            wam.executeEdgeFinding();
+            Assert.Equal(1, wam.NumEdgesInBufferTwo);
+
+            wam.resetForChunk();
+            wam.Waveform = second;
+            wam.executeEdgeFinding();
+
+            Assert.Equal(2, wam.NumEdgesInBufferOne);
+            Assert.Equal(2, wam.NumEdgesInBufferTwo);
+            Assert.Equal(2, wam.NumEdgesInBufferThree);
+            // The step down, timed from the last carried sample: between it and the first sample, the high level
+            // first.
+            Assert.InRange(high[0], 999 * Dt, 1000 * Dt);
+            Assert.True(high[0] < mid[0] && mid[0] < low[0]);
+            Assert.InRange(low[0], 999 * Dt, 1000 * Dt);
+            Assert.InRange(mid[1], 1200 * Dt, 1210 * Dt);
+        }
+
         /// <summary>The window as FftHandler sets it up.</summary>
         static WindowSelector Window(string type)
         {
