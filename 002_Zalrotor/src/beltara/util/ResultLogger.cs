@@ -495,15 +495,15 @@ public class ResultLogger:beltara.util.SaveRecallObject, beltara.util.Programmab
 		// read first line - should be header...
 		try
 		{
-			txt = aReader.ReadLine();
+			txt = aReader.ReadLine() ?? "";
 		}
 		catch (System.IO.IOException e)
 		{
 			txt = "";
 		}
 		
-		// A null line from ReadLine at end of stream throws here. Only the header is checked, and
-		// nothing is consumed if it is missing.
+		// At end of stream the line is empty. Only the header is checked, and nothing is consumed
+		// if it is missing.
 		charPos = txt.IndexOf("Result Logger");
 		if (-1 != charPos)
 		{

@@ -229,7 +229,7 @@ namespace Zalrotor.Scope.Applications.PWR {
 				dispatch = PWR2App.Application.SaveRecallDispatcher;
 
 				try {
-					recallString = aReader.ReadLine();
+					recallString = aReader.ReadLine() ?? "";
 				}
 				catch (System.IO.IOException e) {
 					// If the read fails, an empty string is used, so IndexOf returns -1 and the

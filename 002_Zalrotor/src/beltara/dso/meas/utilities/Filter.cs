@@ -553,7 +553,7 @@ namespace beltara.dso.meas.utilities {
                 return;
             }
             try {
-                line = aReader.ReadLine();
+                line = aReader.ReadLine() ?? "";
             }
             catch (IOException exc) {
  

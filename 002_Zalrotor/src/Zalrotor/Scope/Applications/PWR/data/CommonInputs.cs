@@ -476,7 +476,7 @@ using System;using System.Collections;using System.Text;using System.Xml;
 
             try
             {
-                read_line = aReader.ReadLine();
+                read_line = aReader.ReadLine() ?? "";
             }
             catch (System.IO.IOException e)
             {

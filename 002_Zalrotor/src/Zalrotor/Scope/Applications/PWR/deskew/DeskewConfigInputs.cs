@@ -336,13 +336,12 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
             try
             {
                 //Expected to be [Real Time Deskew]
-                tRealTimeDeskewSectionTag = aReader.ReadLine();
+                tRealTimeDeskewSectionTag = aReader.ReadLine() ?? "";
             }
             catch (System.IO.IOException)
             {
-                // If the first read fails, an empty tag makes the section check below fail, so
-                // nothing is recalled. If the reader is already at the end, ReadLine returns null
-                // and the IndexOf call throws.
+                // If the first read fails, or the reader is already at the end, an empty tag makes
+                // the section check below fail, so nothing is recalled.
                 tRealTimeDeskewSectionTag = "";
             }
             // The tag may appear anywhere on the line, so leading or trailing text is accepted.

@@ -1785,7 +1785,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			// read the section title
 			try
 			{
-				line = aReader.ReadLine();
+				line = aReader.ReadLine() ?? "";
 			}
 			catch (System.IO.IOException e)
 			{

@@ -771,7 +771,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
 
         try
         {
-            aString = aReader.ReadLine();
+            aString = aReader.ReadLine() ?? "";
         }
         catch (System.IO.IOException ex)
         {

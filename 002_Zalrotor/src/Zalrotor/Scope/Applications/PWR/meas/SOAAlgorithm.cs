@@ -356,7 +356,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			
 			try
 			{
-				aString = aReader.ReadLine();
+				aString = aReader.ReadLine() ?? "";
 			}
 			catch (System.IO.IOException)
 			{

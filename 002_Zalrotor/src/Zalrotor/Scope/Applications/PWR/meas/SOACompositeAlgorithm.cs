@@ -398,7 +398,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                restOfLine = aReader.ReadLine();
+                restOfLine = aReader.ReadLine() ?? "";
             }
             catch (System.IO.IOException e)
             {

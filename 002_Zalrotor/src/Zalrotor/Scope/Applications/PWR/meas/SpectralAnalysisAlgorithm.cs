@@ -1345,7 +1345,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             Pwr2SaveRecallDispatcher dispat =PWR2App.Application.SaveRecallDispatcher;
             try
             {
-                line = aReader.ReadLine();
+                line = aReader.ReadLine() ?? "";
             }
             catch (System.IO.IOException ee)
             {

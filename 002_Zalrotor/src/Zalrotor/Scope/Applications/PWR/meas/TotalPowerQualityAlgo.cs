@@ -220,7 +220,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                readitem = aReader.ReadLine();
+                readitem = aReader.ReadLine() ?? "";
             }
             catch (IOException e1)
             {
