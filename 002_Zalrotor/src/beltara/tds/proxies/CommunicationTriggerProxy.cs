@@ -62,12 +62,12 @@ namespace beltara.tds.proxies
 			String state;
 			String commandString = "TRIGGER:" + aTrigger + ":COMMUNICATION:AMI:THRESHOLD:" + aLevel + "?";
 			state = Device.getReplyForQuery(commandString);
-			level = System.Double.Parse(state);
+			level = System.Double.Parse(state, System.Globalization.CultureInfo.InvariantCulture);
 			return level;
 		  }
 
 	  /// <summary>
-	  /// The reply is parsed with the current culture; a reply that is not a number throws.
+	  /// The reply is parsed with the invariant culture; a reply that is not a number throws.
 	  /// </summary>
 	  public virtual double getBitRate(String aTrigger)
 		  {
@@ -75,7 +75,7 @@ namespace beltara.tds.proxies
 			String query = ("TRIGGER:" + aTrigger + ":COMMUNICATION:BITRATE?");
 			
 			String rate = Device.getReplyForQuery(query);
-			  rateVal = double.Parse(rate);
+			  rateVal = double.Parse(rate, System.Globalization.CultureInfo.InvariantCulture);
 			return rateVal;
 		  }
 
@@ -124,18 +124,18 @@ namespace beltara.tds.proxies
 	  }
 
 	  /// <summary>
-	  /// aVoltage is formatted with the current culture, so a comma-decimal locale would change how
-	  /// the command is parsed.
+	  /// aVoltage is formatted with the invariant culture, so the command has a dot decimal in
+	  /// every locale.
 	  /// </summary>
 	  public virtual void setAmiThreshold(String aTrigger, String aLevel, double aVoltage)
 		  {
-			String commandString = "TRIGGER:" + aTrigger + ":COMMUNICATION:AMI:THRESHOLD:" + aLevel + " " + aVoltage;
+			String commandString = "TRIGGER:" + aTrigger + ":COMMUNICATION:AMI:THRESHOLD:" + aLevel + " " + aVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(commandString);
 	  }
 
 	  public virtual void setBitRate(String aTrigger, double aRate)
 		  {
-			String commandString = "TRIGGER:" + aTrigger + ":COMMUNICATION:BITRATE "+ aRate;
+			String commandString = "TRIGGER:" + aTrigger + ":COMMUNICATION:BITRATE "+ aRate.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(commandString);
 	  }
 

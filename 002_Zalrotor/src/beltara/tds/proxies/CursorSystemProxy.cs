@@ -86,7 +86,7 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				Device.send("CURSOR:HBARS:POSITION1 " + getHPercentAsPosition(value));
+				Device.send("CURSOR:HBARS:POSITION1 " + getHPercentAsPosition(value).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -96,13 +96,13 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:HBARS:POSITION2?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
 			set
 			{
-				Device.send("CURSOR:HBARS:POSITION2 " + value);
+				Device.send("CURSOR:HBARS:POSITION2 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -116,7 +116,7 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				Device.send("CURSOR:HBARS:POSITION2 " + getHPercentAsPosition(value));
+				Device.send("CURSOR:HBARS:POSITION2 " + getHPercentAsPosition(value).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -136,7 +136,7 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:PAIRED:HPOS1?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
@@ -147,7 +147,7 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:PAIRED:HPOS2?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
@@ -158,13 +158,13 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:PAIRED:POSITION1?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
 			set
 			{
-				Device.send("CURSOR:PAIRED:POSITION1 " + value);
+				Device.send("CURSOR:PAIRED:POSITION1 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -180,7 +180,7 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				Device.send("CURSOR:PAIRED:POSITION1 " + getVPercentAsPosition(value));
+				Device.send("CURSOR:PAIRED:POSITION1 " + getVPercentAsPosition(value).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -190,13 +190,13 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:PAIRED:POSITION2?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
 			set
 			{
-				Device.send("CURSOR:PAIRED:POSITION2 " + value);
+				Device.send("CURSOR:PAIRED:POSITION2 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -210,7 +210,7 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				Device.send("CURSOR:PAIRED:POSITION2 " + getVPercentAsPosition(value));
+				Device.send("CURSOR:PAIRED:POSITION2 " + getVPercentAsPosition(value).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -230,7 +230,7 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String returnedString = Device.getReplyForQuery("CURSOR:PAIRED:VDELTA?");
-				double newValue = System.Double.Parse(returnedString);
+				double newValue = System.Double.Parse(returnedString, System.Globalization.CultureInfo.InvariantCulture);
 				return newValue;
 			}
 			
@@ -409,12 +409,12 @@ namespace beltara.tds.proxies
 		{
 			get
 			{
-				return System.Double.Parse(Device.getReplyForQuery("CURSOR:VBARS:POSITION1?"));
+				return System.Double.Parse(Device.getReplyForQuery("CURSOR:VBARS:POSITION1?"), System.Globalization.CultureInfo.InvariantCulture);
 			}
 			
 			set
 			{
-				Device.send("CURSOR:VBARS:POSITION1 " + value);
+				Device.send("CURSOR:VBARS:POSITION1 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -437,12 +437,12 @@ namespace beltara.tds.proxies
 		{
 			get
 			{
-				return System.Double.Parse(Device.getReplyForQuery("CURSOR:VBARS:POSITION2?"));
+				return System.Double.Parse(Device.getReplyForQuery("CURSOR:VBARS:POSITION2?"), System.Globalization.CultureInfo.InvariantCulture);
 			}
 			
 			set
 			{
-				Device.send("CURSOR:VBARS:POSITION2 " + value);
+				Device.send("CURSOR:VBARS:POSITION2 " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}

@@ -687,20 +687,20 @@ namespace beltara.tds.proxies
                 }
             }
         /// <summary>
-        /// Setting and reading go through the current culture, so a comma decimal separator
-        /// changes how values are sent and read.
+        /// Setting and reading go through the invariant culture, so values are sent and read
+        /// with a dot decimal in every locale.
         /// </summary>
         public virtual double DPOBrightness
             {
             get
                 {
                 string s = Device.getReplyForQuery("DISPLAY:INSTAVU:BRIGHTNESS?");
-                double d = double.Parse(s);
+                double d = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
                 return d;
                 }
             set
                 {
-                Device.send("DISPLAY:INSTAVU:BRIGHTNESS " + value);
+                Device.send("DISPLAY:INSTAVU:BRIGHTNESS " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
         public virtual String DPOColorMapping
@@ -720,12 +720,12 @@ namespace beltara.tds.proxies
             get
                 {
                 String reply = Device.getReplyForQuery("DISPLAY:INSTAVU:CONTRAST?");
-                Double doubleReply = Double.Parse(reply);
+                Double doubleReply = Double.Parse(reply, System.Globalization.CultureInfo.InvariantCulture);
                 return doubleReply;
                 }
             set
                 {
-                Device.send("DISPLAY:INSTAVU:CONTRAST " + value);
+                Device.send("DISPLAY:INSTAVU:CONTRAST " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
         public virtual String DPOPersistence
@@ -757,12 +757,12 @@ namespace beltara.tds.proxies
             get
                 {
                 string s = Device.getReplyForQuery("DISPLAY:INSTAVU:VARPERSIST?");
-                double d = Double.Parse(s);
+                double d = Double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
                 return d;
                 }
             set
                 {
-                Device.send("DISPLAY:INSTAVU:VARPERSIST " + value);
+                Device.send("DISPLAY:INSTAVU:VARPERSIST " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
         public virtual String Filter
@@ -818,12 +818,12 @@ namespace beltara.tds.proxies
             get
                 {
                 string s = Device.getReplyForQuery("DISPLAY:PERSISTENCE?");
-                double d = Double.Parse(s);
+                double d = Double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
                 return d;
                 }
             set
                 {
-                Device.send("DISPLAY:PERSISTENCE " + value);
+                Device.send("DISPLAY:PERSISTENCE " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
         public virtual String Style

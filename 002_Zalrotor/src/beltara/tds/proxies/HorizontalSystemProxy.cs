@@ -14,10 +14,9 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZ:ACQDURATION?");
-                // Double.Parse uses the current culture, so a reply like "1.0E-3" can fail on a
-                // system whose decimal separator is a comma. A non-numeric reply throws
-                // FormatException to the caller.
-                double returnVal = System.Double.Parse(valueStr);
+                // Double.Parse uses the invariant culture, so a reply like "1.0E-3" reads the
+                // same in every locale. A non-numeric reply throws FormatException to the caller.
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
         }
@@ -54,14 +53,14 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZ:DELAY:SCALE?");
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
-                // The number is formatted with the current culture, which may write a comma
-                // decimal separator into the command.
-                Device.send("HORIZONTAL:DELAY:SCALE " + value);
+                // The number is formatted with the invariant culture, so the command always has
+                // a dot decimal separator.
+                Device.send("HORIZONTAL:DELAY:SCALE " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual double DelayTime
@@ -69,12 +68,12 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZ:DELAY:TIME?");
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
-                Device.send("HORIZONTAL:DELAY:TIME " + value);
+                Device.send("HORIZONTAL:DELAY:TIME " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual double DelayTimeRunsAfter
@@ -82,13 +81,13 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZ:DELAY:TIME:RUNSAFTER?");
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
 
-                Device.send("HORIZONTAL:DELAY:TIME:RUNSAFTER " + value);
+                Device.send("HORIZONTAL:DELAY:TIME:RUNSAFTER " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual double DelayTimeTrigAfter
@@ -96,13 +95,13 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZ:DELAY:TIME:TRIGAFTER?");
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
 
-                Device.send("HORIZONTAL:DELAY:TIME:TRIGAFTER " + value);
+                Device.send("HORIZONTAL:DELAY:TIME:TRIGAFTER " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual string ExtdAcqState
@@ -271,12 +270,12 @@ namespace beltara.tds.proxies
             {
                 string valueStr = Device.getReplyForQuery("HORIZONTAL:MAIN:SCALE?");
                 
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
-                Device.send("HORIZONTAL:MAIN:SCALE " + value);
+                Device.send("HORIZONTAL:MAIN:SCALE " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual double Position
@@ -284,12 +283,12 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZONTAL:POSITION?");
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
-                Device.send("HORIZONTAL:POSITION " + value);
+                Device.send("HORIZONTAL:POSITION " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual int RecordLength
@@ -310,12 +309,12 @@ namespace beltara.tds.proxies
             get
             {
                 string valueStr = Device.getReplyForQuery("HORIZONTAL:RECORDSTART?");
-                double returnVal = System.Double.Parse(valueStr);
+                double returnVal = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return (returnVal);
             }
             set
             {
-                Device.send("HORIZONTAL:RECORDSTART " + value);
+                Device.send("HORIZONTAL:RECORDSTART " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
         }
         public virtual int TriggerPosition
@@ -382,7 +381,7 @@ namespace beltara.tds.proxies
             string valueStr = Device.getReplyForQuery("HORIZ:TRIGGER:POSIT?");
             try 
             {
-                double triggerPos = System.Double.Parse(valueStr);
+                double triggerPos = System.Double.Parse(valueStr, System.Globalization.CultureInfo.InvariantCulture);
                 return triggerPos;
             } 
             catch (System.FormatException ex)
@@ -399,7 +398,7 @@ namespace beltara.tds.proxies
         /// </summary>
         public virtual void setTriggerPos(double aValue)
         {
-            Device.send("HORIZ:TRIGGER:POSITION " + aValue);
+            Device.send("HORIZ:TRIGGER:POSITION " + aValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         public virtual void setTriggerPos(int aValue)
         {

@@ -114,13 +114,13 @@ namespace beltara.tds.proxies
 			get
 			{
 				System.String answer = Device.getReplyForQuery("LIMIT:TEMPLATE:TOLERANCE:VERTICAL?");
-				double answerDouble = System.Double.Parse(answer);
+				double answerDouble = System.Double.Parse(answer, System.Globalization.CultureInfo.InvariantCulture);
 				return answerDouble;
 			}
 			
 			set
 			{
-				Device.send("LIMIT:TEMPLATE:TOLERANCE:VERTICAL " + value);
+				Device.send("LIMIT:TEMPLATE:TOLERANCE:VERTICAL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 		

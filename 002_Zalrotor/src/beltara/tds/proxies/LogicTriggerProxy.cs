@@ -82,9 +82,9 @@ namespace beltara.tds.proxies
 		public virtual double getLogicThreshold(System.String aTrigger, System.String aChannel)
 		{
 			System.String response = Device.getReplyForQuery("TRIGGER:" + aTrigger + ":LOGIC:" + "THRESHOLD:" + aChannel + "?");
-			// The reply is parsed with the current culture. A reply that is not a number makes
+			// The reply is parsed with the invariant culture. A reply that is not a number makes
 			// Double.Parse throw FormatException.
-			double value_Renamed = System.Double.Parse(response);
+			double value_Renamed = System.Double.Parse(response, System.Globalization.CultureInfo.InvariantCulture);
 			return value_Renamed;
 		}
 		
@@ -130,9 +130,9 @@ namespace beltara.tds.proxies
 		public virtual double getPatternWhenLimit(System.String aTrigger, System.String aLimit)
 		{
 			System.String response = Device.getReplyForQuery("TRIGGER:" + aTrigger + ":LOGIC:" + "PATTERN:" + "WHEN:" + aLimit + "?");
-			// The reply is parsed with the current culture, and a non-numeric reply throws
+			// The reply is parsed with the invariant culture, and a non-numeric reply throws
 			// FormatException.
-			double value_Renamed = System.Double.Parse(response);
+			double value_Renamed = System.Double.Parse(response, System.Globalization.CultureInfo.InvariantCulture);
 			return value_Renamed;
 		}
 		
@@ -163,7 +163,7 @@ namespace beltara.tds.proxies
 			// aSource fills the node before ":LEVEL?". For example, "CLOCK" gives
 			// "TRIGGER:MAIN:LOGIC:SETHOLD:CLOCK:LEVEL?".
 			System.String response = Device.getReplyForQuery("TRIGGER:" + aTrigger + ":LOGIC:" + "SETHOLD:" + aSource + ":LEVEL?");
-			double value_Renamed = System.Double.Parse(response);
+			double value_Renamed = System.Double.Parse(response, System.Globalization.CultureInfo.InvariantCulture);
 			return value_Renamed;
 		}
 		
@@ -196,9 +196,9 @@ namespace beltara.tds.proxies
 			// Unlike the level and source queries, the attribute is the last node, so "HOLDTIME"
 			// gives "...:SETHOLD:HOLDTIME?".
 			System.String response = Device.getReplyForQuery("TRIGGER:" + aTrigger + ":LOGIC:" + "SETHOLD:" + anAttribute + "?");
-			// The reply is parsed with the current culture, and a non-numeric reply throws
+			// The reply is parsed with the invariant culture, and a non-numeric reply throws
 			// FormatException.
-			double value_Renamed = System.Double.Parse(response);
+			double value_Renamed = System.Double.Parse(response, System.Globalization.CultureInfo.InvariantCulture);
 			return value_Renamed;
 		}
 		
@@ -282,9 +282,8 @@ namespace beltara.tds.proxies
 		/// </param>
 		public virtual void  setLogicThreshold(System.String aTrigger, System.String aChannel, double aVoltage)
 		{
-			// The voltage is turned into text with the default double-to-string conversion, which
-			// follows the current culture.
-			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "THRESHOLD:" + aChannel + " " + aVoltage;
+			// The voltage is turned into text with the invariant culture.
+			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "THRESHOLD:" + aChannel + " " + aVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -327,10 +326,9 @@ namespace beltara.tds.proxies
 		/// </param>
 		public virtual void  setPatternWhenLimit(System.String aTrigger, System.String aLimit, double aTimeInSeconds)
 		{
-			// The time is turned into text with the default double-to-string conversion. For
-			// example, 0.0123 is sent as "0.0123" under a culture that uses "." as the decimal
-			// separator.
-			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "PATTERN:" + "WHEN:" + aLimit + " " + aTimeInSeconds;
+			// The time is turned into text with the invariant culture. For example, 0.0123 is
+			// sent as "0.0123" in every locale.
+			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "PATTERN:" + "WHEN:" + aLimit + " " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -358,8 +356,8 @@ namespace beltara.tds.proxies
 		/// </param>
 		public virtual void  setSetupAndHoldLevel(System.String aTrigger, System.String aSource, double aVoltage)
 		{
-			// The voltage is formatted with the current culture when it is concatenated.
-			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "SETHOLD:" + aSource + ":LEVEL " + aVoltage;
+			// The voltage is formatted with the invariant culture when it is concatenated.
+			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "SETHOLD:" + aSource + ":LEVEL " + aVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		
@@ -411,8 +409,8 @@ namespace beltara.tds.proxies
 		public virtual void  setSetupAndHoldTime(System.String aTrigger, System.String anAttribute, double aTimeInSeconds)
 		{
 			// The attribute is the last header node, followed by the time formatted with the
-			// current culture.
-			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "SETHOLD:" + anAttribute + " " + aTimeInSeconds;
+			// invariant culture.
+			System.String command = "TRIGGER:" + aTrigger + ":LOGIC:" + "SETHOLD:" + anAttribute + " " + aTimeInSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			Device.send(command);
 		}
 		

@@ -54,7 +54,7 @@ namespace beltara.tds.proxies
 				replyString = Device.getReplyForQuery("MASK:COUNt:TOTal?");
 				// The reply is parsed as a double and then truncated toward zero, so a reply such
 				// as "12.0" or "1.2E1" gives 12; a non-numeric reply throws from Double.Parse.
-				double replyNum = System.Double.Parse(replyString);
+				double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 				int intNum = (int) replyNum;
 				return intNum;
 			}
@@ -68,7 +68,7 @@ namespace beltara.tds.proxies
 				string replyString;
 				
 				replyString = Device.getReplyForQuery("MASK:COUNt:WAVEFORMS?");
-				double replyNum = System.Double.Parse(replyString);
+				double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 				int intNum = (int) replyNum;
 				return intNum;
 			}
@@ -82,14 +82,14 @@ namespace beltara.tds.proxies
 				string replyString;
 				
 				replyString = Device.getReplyForQuery("MASK:MARGIN:PERCENT?");
-				double replyNum = System.Double.Parse(replyString);
+				double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 				return replyNum;
 			}
 			
 			set
 			{
 				
-				Device.send("MASK:MARGIN:PERCENT " + value);
+				Device.send("MASK:MARGIN:PERCENT " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -156,7 +156,7 @@ namespace beltara.tds.proxies
 				
 				
 				replyString = Device.getReplyForQuery("MASK:PASSFAIL:THRESHOLD?");
-				double replyNum = System.Double.Parse(replyString);
+				double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 				int intNum = (int) replyNum;
 				return intNum;
 			}
@@ -177,7 +177,7 @@ namespace beltara.tds.proxies
 				string replyString;
 				
 				replyString = Device.getReplyForQuery("MASK:PASSFAIL:WAVEFORM?");
-				double replyNum = System.Double.Parse(replyString);
+				double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 				
 				int intNum = (int) replyNum;
 				return intNum;
@@ -227,14 +227,14 @@ namespace beltara.tds.proxies
 				// throws.
 				int end = newreply.IndexOf(";");
                 newreply = newreply.Substring(0, end - 0);
-				double theNum = System.Double.Parse(newreply);
+				double theNum = System.Double.Parse(newreply, System.Globalization.CultureInfo.InvariantCulture);
 				return theNum;
 			}
 			
 			set
 			{
 				
-				Device.send("MASK:TBPOSITION " + value);
+				Device.send("MASK:TBPOSITION " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -463,7 +463,7 @@ namespace beltara.tds.proxies
 			// maskIndex is spliced into the header, so index 2 gives "MASK:MASK2:COUNT?"; no range
 			// check is made here.
 			replyString = Device.getReplyForQuery("MASK:MASK" + maskIndex + ":COUNT?");
-			double replyNum = System.Double.Parse(replyString);
+			double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 			int intNum = (int) replyNum;
 			return intNum;
 		}
@@ -488,7 +488,7 @@ namespace beltara.tds.proxies
 			string replyString;
 			
 			replyString = Device.getReplyForQuery("MASK:MASK" + maskIndex + ":NR_PT?");
-			double replyNum = System.Double.Parse(replyString);
+			double replyNum = System.Double.Parse(replyString, System.Globalization.CultureInfo.InvariantCulture);
 			int intNum = (int) replyNum;
 			return intNum;
 		}

@@ -43,7 +43,7 @@ namespace beltara.tds.proxies {
 				System.String astring = Device.getReplyForQuery("DESE?");
 				// The reply is parsed as a double and then cast, so a reply like "16.0" still
 				// yields 16; a reply with a header prefix makes Parse throw.
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) value;
 			}
 			
@@ -55,7 +55,7 @@ namespace beltara.tds.proxies {
 		virtual public int Ese {
 			get {
 				System.String astring = Device.getReplyForQuery("*ESE?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) value;
 			}
 			
@@ -67,7 +67,7 @@ namespace beltara.tds.proxies {
 		virtual public int Esr {
 			get {
 				System.String astring = Device.getReplyForQuery("*ESR?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) value;
 			}
 			
@@ -75,7 +75,7 @@ namespace beltara.tds.proxies {
 		virtual public int Event {
 			get {
 				System.String astring = Device.getReplyForQuery("Event?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) value;
 			}
 			
@@ -90,7 +90,7 @@ namespace beltara.tds.proxies {
 		virtual public int Sre {
 			get {
 				System.String astring = Device.getReplyForQuery("*SRE?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) value;
 			}
 			
@@ -102,7 +102,7 @@ namespace beltara.tds.proxies {
 		virtual public int Stb {
 			get {
 				System.String astring = Device.getReplyForQuery("*STB?");
-				System.Double value = System.Double.Parse(astring);
+				System.Double value = System.Double.Parse(astring, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) value;
 			}
 			

@@ -46,14 +46,14 @@ namespace beltara.tds.proxies
 		{
 			set
 			{
-				Device.send("TRIGGER:DELAY:TIME " + value);
+				Device.send("TRIGGER:DELAY:TIME " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 			get
 			{
 				double doubleResult;
 				System.String stringResult = Device.getReplyForQuery("TRIGGER:DELAY:TIME?");
-                doubleResult = System.Double.Parse(stringResult);
+                doubleResult = System.Double.Parse(stringResult, System.Globalization.CultureInfo.InvariantCulture);
 				return doubleResult;
 			}
 		}
@@ -62,7 +62,7 @@ namespace beltara.tds.proxies
 		{
 			set
 			{
-				System.String command = "TRIGGER:MAIN:HOLDOFF " + value;
+				System.String command = "TRIGGER:MAIN:HOLDOFF " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				Device.send(command);
 			}
 			
@@ -70,7 +70,7 @@ namespace beltara.tds.proxies
 			{
 				double doubleResult;
 				System.String stringResult = Device.getReplyForQuery("TRIGGER:MAIN:HOLDOFF?");
-                doubleResult = System.Double.Parse(stringResult);
+                doubleResult = System.Double.Parse(stringResult, System.Globalization.CultureInfo.InvariantCulture);
 				return doubleResult;
 			}
 		}
@@ -79,14 +79,14 @@ namespace beltara.tds.proxies
 		{
 			set
 			{
-				Device.send("TRIGGER:MAIN:LEVEL " + value);
+				Device.send("TRIGGER:MAIN:LEVEL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 			get
 			{
 				double doubleResult;
 				System.String stringResult = Device.getReplyForQuery("TRIGGER:MAIN:LEVEL?");
-                doubleResult = System.Double.Parse(stringResult);
+                doubleResult = System.Double.Parse(stringResult, System.Globalization.CultureInfo.InvariantCulture);
 				return doubleResult;
 			}
 		}

@@ -165,7 +165,7 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":OFFSET? ");
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -174,7 +174,7 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":POSITION? ");
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -189,7 +189,7 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":PROBE? ");
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -198,7 +198,7 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":PROBEFUNC:EXTATTEN? ");
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -207,7 +207,7 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":PROBEFUNC:EXTDBATTEN? ");
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -222,7 +222,7 @@ namespace beltara.tds.proxies
 		{
 			double aValue;
 			System.String valueString = Device.getReplyForQuery(aChName + ":SCALE? ");
-			aValue = System.Double.Parse(valueString);
+			aValue = System.Double.Parse(valueString, System.Globalization.CultureInfo.InvariantCulture);
 			
 			return aValue;
 		}
@@ -333,22 +333,22 @@ namespace beltara.tds.proxies
 		
 		public virtual void setOffsetForChannel(System.String aChName, double aValue)
 		{
-			Device.send(aChName + ":OFFSET " + aValue);
+			Device.send(aChName + ":OFFSET " + aValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		public virtual void setPositionForChannel(System.String aChName, double aValue)
 		{
-			Device.send(aChName + ":POSITION " + aValue);
+			Device.send(aChName + ":POSITION " + aValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		public virtual void setProbefuncExtattenForChannel(System.String aChName, double atten)
 		{
-			Device.send(aChName + ":PROBEFUNC:EXTATTEN " + atten);
+			Device.send(aChName + ":PROBEFUNC:EXTATTEN " + atten.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		public virtual void setProbefuncExtdbattenForChannel(System.String aChName, double atten)
 		{
-			Device.send(aChName + ":PROBEFUNC:EXTDBATTEN " + atten);
+			Device.send(aChName + ":PROBEFUNC:EXTDBATTEN " + atten.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		public virtual void setProcessingForMath(System.String aMathName, System.String mode)
@@ -359,7 +359,7 @@ namespace beltara.tds.proxies
 		
 		public virtual void setScaleForChannel(System.String aChName, double aValue)
 		{
-			Device.send(aChName + ":SCALE " + aValue);
+			Device.send(aChName + ":SCALE " + aValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		
 		public virtual void setSelectedStateForWaveform(System.String waveform, System.String state)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using beltara.apps.dso.proxies;
 using beltara.api;
@@ -241,7 +242,7 @@ namespace beltara.tds.proxies
 					// XZERO is the time of the rounded-up point offset, so XZERO and PT_OFF
 					// describe one and the same time axis.
 					double allocXZero = wvfm.HorizontalOffset + allocPtOff * wvfm.HorizontalScale; //add 1 since sending +1 to points
-					gpib.send("WFMINPRE:PT_OFF "+ allocPtOff +";XZERO "+allocXZero+";PT_FMT "+wvfm.PointFormat+
+					gpib.send("WFMINPRE:PT_OFF "+ allocPtOff +";XZERO "+allocXZero.ToString(CultureInfo.InvariantCulture)+";PT_FMT "+wvfm.PointFormat+
 										";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+exportLength+";BYT_NR 2");//;BIN-RI format
 					gpib.EotMode = 0;
 					// A one-point, two-byte block: "#1" is one length digit, and "2" is the byte
@@ -277,8 +278,8 @@ namespace beltara.tds.proxies
 				double locXZero = wvfm.HorizontalOffset + locPtOff * wvfm.HorizontalScale;
 
 				//ENCoding - RIBIN is binary integer,  
-				gpib.send(response+"PT_OFF "+ locPtOff +";XZERO "+locXZero+";XINCR "+wvfm.HorizontalScale+";XUNIT \""+wvfm.HorizontalUnits+"\";YMULT "+wvfm.VerticalScale+
-								";YZERO "+(-wvfm.VerticalOffset)+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
+				gpib.send(response+"PT_OFF "+ locPtOff +";XZERO "+locXZero.ToString(CultureInfo.InvariantCulture)+";XINCR "+wvfm.HorizontalScale.ToString(CultureInfo.InvariantCulture)+";XUNIT \""+wvfm.HorizontalUnits+"\";YMULT "+wvfm.VerticalScale.ToString(CultureInfo.InvariantCulture)+
+								";YZERO "+(-wvfm.VerticalOffset).ToString(CultureInfo.InvariantCulture)+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
 								";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+wvfm.Length+";BYT_NR 2");//;BIN-RI format
 
 				gpib.EotMode = 0;
@@ -368,7 +369,7 @@ namespace beltara.tds.proxies
 
 					int allocPtOff = (int) Math.Ceiling( (-wvfm.HorizontalOffset/wvfm.HorizontalScale) ) - startIndex + 1;
 					double allocXZero = wvfm.HorizontalOffset + allocPtOff * wvfm.HorizontalScale; //add 1 since sending +1 to points
-					gpib.send("WFMINPRE:PT_OFF "+ allocPtOff +";XZERO "+allocXZero+";PT_FMT "+wvfm.PointFormat+
+					gpib.send("WFMINPRE:PT_OFF "+ allocPtOff +";XZERO "+allocXZero.ToString(CultureInfo.InvariantCulture)+";PT_FMT "+wvfm.PointFormat+
 										";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+exportLength+";BYT_NR 2");
 					gpib.EotMode = 0;
 					gpib.send("CURVE #12");
@@ -400,8 +401,8 @@ namespace beltara.tds.proxies
 				double locXZero = wvfm.HorizontalOffset + locPtOff * wvfm.HorizontalScale;
 
 				//ENCoding - RIBIN is binary integer,  
-				gpib.send(response+"PT_OFF "+ locPtOff +";XZERO "+locXZero+";XINCR "+wvfm.HorizontalScale+";XUNIT \""+wvfm.HorizontalUnits+"\";YMULT "+wvfm.VerticalScale+
-								";YZERO "+(-wvfm.VerticalOffset)+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
+				gpib.send(response+"PT_OFF "+ locPtOff +";XZERO "+locXZero.ToString(CultureInfo.InvariantCulture)+";XINCR "+wvfm.HorizontalScale.ToString(CultureInfo.InvariantCulture)+";XUNIT \""+wvfm.HorizontalUnits+"\";YMULT "+wvfm.VerticalScale.ToString(CultureInfo.InvariantCulture)+
+								";YZERO "+(-wvfm.VerticalOffset).ToString(CultureInfo.InvariantCulture)+";YOFF 0;YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
 								";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT "+wvfm.Length+";BYT_NR 2");
 
 				gpib.EotMode = 0;
@@ -862,8 +863,8 @@ namespace beltara.tds.proxies
 				gpib.send("DATA:DESTINATION "+dest+";START "+exportLength);
 				int locPtOff = (int) Math.Ceiling( (-wvfm.HorizontalOffset/wvfm.HorizontalScale) ) - startIndex+1;
 				double locXZero = wvfm.HorizontalOffset + locPtOff * wvfm.HorizontalScale;
-				response = "WFMINPRE:PT_OFF 0;XZERO 0;XINCR "+wvfm.HorizontalScale+";XUNIT \""+
-					wvfm.HorizontalUnits+ "\";YZERO 0.0;YOFF 0;YMULT "+wvfm.VerticalScale+
+				response = "WFMINPRE:PT_OFF 0;XZERO 0;XINCR "+wvfm.HorizontalScale.ToString(CultureInfo.InvariantCulture)+";XUNIT \""+
+					wvfm.HorizontalUnits+ "\";YZERO 0.0;YOFF 0;YMULT "+wvfm.VerticalScale.ToString(CultureInfo.InvariantCulture)+
 					";YUNIT \""+wvfm.VerticalUnits+"\";PT_FMT "+wvfm.PointFormat+
 					";ENCDG BIN;BN_FMT RI;BYT_OR MSB;NR_PT 1;BYT_NR 2";//;BIN-RI format
 				gpib.send(response);

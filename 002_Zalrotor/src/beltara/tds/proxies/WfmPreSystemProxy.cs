@@ -36,7 +36,7 @@ namespace beltara.tds.proxies
 				string aString = Device.getReplyForQuery("DATA:START?");
 				try
 				{
-					return (int) System.Double.Parse(aString);
+					return (int) System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch (System.FormatException e)
 				{
@@ -71,7 +71,7 @@ namespace beltara.tds.proxies
 				string aString = Device.getReplyForQuery("DATA:STOP?");
 				try
 				{
-					return (int) System.Double.Parse(aString);
+					return (int) System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch (System.FormatException e)
 				{
@@ -351,7 +351,7 @@ namespace beltara.tds.proxies
 		public virtual double getXincr()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:XINCR?");
-            return System.Double.Parse(aString);
+            return System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
         }
 		
 		public virtual double getXincr(string aWfm)
@@ -362,7 +362,7 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:XINCR?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			return System.Double.Parse(aString);
+			return System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
 		/// <summary>
@@ -389,7 +389,7 @@ namespace beltara.tds.proxies
 		public virtual double getXzero()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:XZERO?");
-			double anXzero = System.Double.Parse(aString);
+			double anXzero = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anXzero;
 		}
 		
@@ -413,7 +413,7 @@ namespace beltara.tds.proxies
 		public virtual double getYmult()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:YMULT?");
-			double YMult = System.Double.Parse(aString);
+			double YMult = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return System.Math.Abs(YMult);
 		}
 		
@@ -425,14 +425,14 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:YMULT?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			double YMult = System.Double.Parse(aString);
+			double YMult = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return System.Math.Abs(YMult);
 		}
 		
 		public virtual double getYoff()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:YOFF?");
-			double YOff = System.Double.Parse(aString);
+			double YOff = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return YOff;
 		}
 		
@@ -444,7 +444,7 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:YOFF?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			double YOff = System.Double.Parse(aString);
+			double YOff = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return YOff;
 		}
 		
@@ -468,7 +468,7 @@ namespace beltara.tds.proxies
 		public virtual double getYzero()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:YZERO?");
-			double anYzero = System.Double.Parse(aString);
+			double anYzero = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anYzero;
 		}
 		
@@ -480,14 +480,14 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:YZERO?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			double anYzero = System.Double.Parse(aString);
+			double anYzero = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anYzero;
 		}
 		
 		public virtual double getZmult()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:ZMULT?");
-			double anZmult = System.Double.Parse(aString);
+			double anZmult = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anZmult;
 		}
 		
@@ -499,14 +499,14 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:ZMULT?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			double anZmult = System.Double.Parse(aString);
+			double anZmult = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anZmult;
 		}
 		
 		public virtual double getZoff()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:ZOFF?");
-			double anZoff = System.Double.Parse(aString);
+			double anZoff = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anZoff;
 		}
 		
@@ -518,7 +518,7 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:ZOFF?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			double anZoff = System.Double.Parse(aString);
+			double anZoff = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anZoff;
 		}
 		
@@ -547,7 +547,7 @@ namespace beltara.tds.proxies
 		public virtual double getZzero()
 		{
 			string aString = Device.getReplyForQuery("WFMOUTPRE:ZZERO?");
-			double anZzero = System.Double.Parse(aString);
+			double anZzero = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anZzero;
 		}
 		
@@ -559,7 +559,7 @@ namespace beltara.tds.proxies
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = aWfm;
 			aString = Device.getReplyForQuery("WFMOUTPRE:ZZERO?");
 			if (!aWfm.ToUpper().Equals(oldSource.ToUpper())) Source = oldSource;
-			double anZzero = System.Double.Parse(aString);
+			double anZzero = System.Double.Parse(aString, System.Globalization.CultureInfo.InvariantCulture);
 			return anZzero;
 		}
 		

@@ -98,13 +98,13 @@ namespace beltara.tds.proxies
 			{
 				double retVal;
 				string result = Device.getReplyForQuery("ZOOM:HORIZONTAL:SCALE?");
-				retVal = System.Double.Parse(result);
+				retVal = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 				return retVal;
 			}
 			
 			set
 			{
-				Device.send("ZOOM:HORIZONTAL:SCALE " + value);
+				Device.send("ZOOM:HORIZONTAL:SCALE " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -129,13 +129,13 @@ namespace beltara.tds.proxies
 			{
 				double retVal;
 				string result = Device.getReplyForQuery("ZOOM:VERTICAL:POSITION?");
-				retVal = System.Double.Parse(result);
+				retVal = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 				return retVal;
 			}
 			
 			set
 			{
-				Device.send("ZOOM:VERTICAL:POSITION " + value);
+				Device.send("ZOOM:VERTICAL:POSITION " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
@@ -146,13 +146,13 @@ namespace beltara.tds.proxies
 			{
 				double retVal;
 				string result = Device.getReplyForQuery("ZOOM:VERTICAL:SCALE?");
-				retVal = System.Double.Parse(result);
+				retVal = System.Double.Parse(result, System.Globalization.CultureInfo.InvariantCulture);
 				return retVal;
 			}
 			
 			set
 			{
-				Device.send("ZOOM:VERTICAL:SCALE " + value);
+				Device.send("ZOOM:VERTICAL:SCALE " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			
 		}
