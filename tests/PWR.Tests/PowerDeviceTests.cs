@@ -270,6 +270,26 @@ namespace PWR.Tests
             });
             Assert.Equal("1", scope.getReplyForQuery("ZOOM:STATE?"));
             Assert.Equal(25.25, double.Parse(scope.getReplyForQuery("ZOOM:HORIZONTAL:POSITION?"), CultureInfo.InvariantCulture), 2);
+            // The same on a PC whose culture writes a decimal comma (de-DE): zoom off and on again places the cursor and
+            // the zoom window as before.
+            Host.On(() =>
+            {
+                CultureInfo own = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    CheckBox zoom = (CheckBox)Field(panel, "m_zoomCheck");
+                    Host.Click(zoom);
+                    Host.Click(zoom);
+                    Assert.True(zoom.Checked);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = own;
+                }
+            });
+            Assert.InRange(cursor(), 2.523e-6, 2.527e-6);
+            Assert.Equal(25.25, double.Parse(scope.getReplyForQuery("ZOOM:HORIZONTAL:POSITION?"), CultureInfo.InvariantCulture), 2);
 
             // Next Pair: the turn-on and turn-off peaks of the 12 A period; on time 1 us, energy between them.
             Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid pair = (Zalrotor.Scope.Applications.UI.CommonControls.Grid.BeltaraGrid)Field(panel, "m_cursorGrid");
