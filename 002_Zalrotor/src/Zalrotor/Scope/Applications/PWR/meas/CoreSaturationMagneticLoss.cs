@@ -89,13 +89,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
         public void Set_Trigger_Level(double level)
         {
-            myDevice.send("TRIGGER:MAIN:LEVEL " + level);
+            myDevice.send("TRIGGER:MAIN:LEVEL " + level.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public double Get_Trigger_Level()
         {
             string triggerlevel = myDevice.getReplyForQuery("TRIGGER:MAIN:LEVEL?");
-            double retVal = Double.Parse(triggerlevel);
+            double retVal = Double.Parse(triggerlevel, System.Globalization.CultureInfo.InvariantCulture);
             return retVal;
         }
 

@@ -865,9 +865,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 double tempholdOffset = m_objHorizProxy.Position;
 
                 string tempholdTriggerLevel = aDevice.getReplyForQuery("TRIGGER:MAIN:LEVEL?");
-                // Double.Parse uses the current culture, so a reply in a different decimal format
-                // throws here.
-                double currenttriggerLevel = System.Double.Parse(tempholdTriggerLevel);
+                // Double.Parse uses the invariant culture, the instrument's decimal format.
+                double currenttriggerLevel = System.Double.Parse(tempholdTriggerLevel, System.Globalization.CultureInfo.InvariantCulture);
 
                 String currenttriggerSource = TriggerSource.ToUpper();
 
@@ -2714,7 +2713,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 triggerPosition = m_objHorizProxy.Position;
 
                 string tempholdTriggerLevel = aDevice.getReplyForQuery("TRIGGER:MAIN:LEVEL?");
-                triggerLevel = System.Double.Parse(tempholdTriggerLevel);
+                triggerLevel = System.Double.Parse(tempholdTriggerLevel, System.Globalization.CultureInfo.InvariantCulture);
 
                 recordlength = aWfmChunkingModuleInterface.getRecordLength(Volsource);
             }

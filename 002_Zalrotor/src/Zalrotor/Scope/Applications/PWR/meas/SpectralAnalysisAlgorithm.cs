@@ -123,7 +123,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             get
             {
                 string myReply = myDevice.getReplyForQuery("HORIZONTAL:RESOLUTION?");
-                double resolution = Double.Parse(myReply);
+                double resolution = Double.Parse(myReply, System.Globalization.CultureInfo.InvariantCulture);
                 return resolution;
             }
             set
@@ -131,7 +131,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 double reso = HorizontalResolution;
                 if (Math.Abs(value - reso) > 1)
                 {
-                    string cmd = "Horizontal:Resolution " + value;
+                    string cmd = "Horizontal:Resolution " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     myDevice.send(cmd);
                     delay(500);
                 }
@@ -147,7 +147,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             get
             {
                 string myReply = myDevice.getReplyForQuery("HORIZONTAL:MAIN:SAMPLERATE?");
-                double sampleRate = Double.Parse(myReply);
+                double sampleRate = Double.Parse(myReply, System.Globalization.CultureInfo.InvariantCulture);
                 return sampleRate;
             }
             set
@@ -155,7 +155,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 double smapRate = HorizontalSampleRate;
                 if (Math.Abs(value - smapRate) > 1)
                 {
-                    string cmd = "Horizontal:Main:SampleRate " + value;
+                    string cmd = "Horizontal:Main:SampleRate " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     myDevice.send(cmd);
                     delay(500);
                 }
