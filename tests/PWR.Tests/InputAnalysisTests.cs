@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using beltara.api.gpib;
@@ -314,6 +315,60 @@ namespace PWR.Tests
                     inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(limits);
                     inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(impedances);
                 });
+            }
+        }
+
+        [Fact]
+        public void CurrentHarmonicsTableEditorsEscapeRestoreTheTables()
+        {
+            // The Configure pane's harmonic table editor: the 3rd harmonic's row clicked, its limit turned down
+            // with the knob (each turn goes to the model at once), then Escape: the table is as before.
+            Host.Start(LineWithHarmonics(5000));
+            Host.On(() => PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.CURRENT_HARMONICS);
+            CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
+            double[] original = (double[])inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray.Clone();
+            try
+            {
+                Host.On(() =>
+                {
+                    Control pane = Field<Control>(Window, "m_CurrentHarmonicsConfigPane");
+                    Form editor = Field<Form>(pane, "m_objHarmonicTableEditorOCW");
+                    typeof(Zalrotor.Scope.Applications.PWR.View.Configuration.AbstractInputAnalysisConfigPane).GetMethod("InvokeHarmonicTableEditor", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, null);
+                    Control grid = Field<Control>(editor, "m_objEditTable");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 3 * 20 + 10, 0) });
+                    Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(editor, "m_objAmperesBeltaraDisplay").Model.Value = original[2] / 2;
+                    Assert.NotEqual(original[2], inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray[2]);
+                    typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { Keys.Escape });
+                    Assert.False(editor.Visible);
+                });
+                Assert.Equal(original, inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray);
+            }
+            finally
+            {
+                Host.On(() => inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(original));
+            }
+
+            // The same with the impedance table editor: the 3rd harmonic's ratio turned up, then Escape.
+            double[] ratios = (double[])inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray.Clone();
+            try
+            {
+                Host.On(() =>
+                {
+                    Control pane = Field<Control>(Window, "m_CurrentHarmonicsConfigPane");
+                    Form editor = Field<Form>(pane, "m_objImpedanceTableEditorOCW");
+                    typeof(Zalrotor.Scope.Applications.PWR.View.Configuration.AbstractInputAnalysisConfigPane).GetMethod("InvokeImpedanceTableEditor", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, null);
+                    Control grid = Field<Control>(editor, "m_objEditTable");
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 3 * 20 + 10, 0) });
+                    Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(editor, "m_objRatioBeltaraDisplay").Model.Value = ratios[2] * 2;
+                    Assert.NotEqual(ratios[2], inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray[2]);
+                    typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { Keys.Escape });
+                    Assert.False(editor.Visible);
+                });
+                Assert.Equal(ratios, inputs.CurrentHarmonicsSelectedIProbeTableStructure.ImpedanceDataArray);
+            }
+            finally
+            {
+                Host.On(() => inputs.CurrentHarmonicsUpdateImpedenceValuesInSelectedIprobeTable(ratios));
             }
         }
 
