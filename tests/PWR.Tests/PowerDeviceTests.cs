@@ -320,6 +320,16 @@ namespace PWR.Tests
             Assert.InRange(cursor(), 0.523e-6, 0.527e-6);
             Host.On(() => Host.Click((Control)Field(panel, "m_next")));
             Assert.InRange(cursor(), 1.523e-6, 1.527e-6);
+
+            // A click on the grid that leaves no row selected enables Prev; Prev then leaves the cursor where it is.
+            double before = cursor();
+            Host.On(() =>
+            {
+                peaks.Selection.Clear();
+                Host.Click(peaks);
+                Host.Click((Control)Field(panel, "m_prev"));
+            });
+            Assert.Equal(before, cursor());
         }
     }
 }
