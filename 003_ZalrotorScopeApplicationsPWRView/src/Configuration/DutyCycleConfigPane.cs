@@ -37,6 +37,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         {
             if (disposing)
             {
+                ((MeasurementAlgorithm)PWR2App.Application.DataController.DutyCycleConfigInterface).PropertyChange -= Configuration_PropertyChange;
                 if (components != null)
                 {
                     components.Dispose();

@@ -30,6 +30,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         {
             if (disposing)
             {
+                PWR2App.Application.DataController.FrequencyConfigInterface.PropertyChange -= new PWRPropertyChangedEventHandler(Configuration_PropertyChange);
                 if (components != null)
                 {
                     components.Dispose();

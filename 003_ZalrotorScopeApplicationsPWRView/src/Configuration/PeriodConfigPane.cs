@@ -21,6 +21,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
         {
             if (disposing)
             {
+                PWR2App.Application.DataController.ClockPeriodConfigInterface.PropertyChange -= new PWRPropertyChangedEventHandler(Configuration_PropertyChange);
                 if (components != null)
                 {
                     components.Dispose();
