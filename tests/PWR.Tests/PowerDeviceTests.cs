@@ -220,6 +220,24 @@ namespace PWR.Tests
             // Edge 2 falls 2 A in 200 ns: 1.2 A from 80 % to 20 % in 120 ns.
             Update(panel, 2, 80, 20);
             Near(-1e7, panel.Shown);
+
+            // The reference level type set to Absolute elsewhere (not by this panel's drop-down): the level
+            // displays take the ampere limits and units.
+            CTRAlgorithm ctr = (CTRAlgorithm)PWR2App.Application.ResultController.CTRResultsInterface;
+            try
+            {
+                Host.On(() => ctr.setCTRRefLevelType("Absolute"));
+                Host.On(() =>
+                {
+                    PWRMPKControl level = (PWRMPKControl)Field(panel.Pane, "m_beltaraDisplayRefLevel");
+                    Assert.Equal("A", level.Model.Units);
+                    Assert.Equal(5990, level.Model.MaximumValue);
+                });
+            }
+            finally
+            {
+                Host.On(() => ctr.setCTRRefLevelType("Percentage"));
+            }
         }
 
         // ------------------------------------------------------------------ hi-power finder
