@@ -99,6 +99,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		{
 			if( disposing )
 			{
+				((beltara.dso.meas.MeasurementAlgorithm)PWR2App.Application.DataController.CTRConfigInterface).PropertyChange -= new PWRPropertyChangedEventHandler(DidtResultPanel_PropertyChange);
 				if(components != null)
 				{
 					components.Dispose();

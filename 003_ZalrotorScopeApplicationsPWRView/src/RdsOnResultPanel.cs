@@ -34,7 +34,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// Required for WinForms(tm) Designer support
 			//
 			InitializeComponent();
-            // The handler is added to the configuration interface here and never removed in
+            // The handler is added to the configuration interface here and removed again in
             // Dispose.
             PWR2App.Application.DataController.DynamicResistanceConfigInterface.PropertyChange += new PWRPropertyChangedEventHandler(this.RdsOnResultPanel_PropertyChange);
             // The grid must be built before InitResultsData, because that writes into cells
@@ -91,6 +91,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 		{
 			if( disposing )
 			{
+				PWR2App.Application.DataController.DynamicResistanceConfigInterface.PropertyChange -= new PWRPropertyChangedEventHandler(this.RdsOnResultPanel_PropertyChange);
 				if(components != null)
 				{
 					components.Dispose();
