@@ -272,7 +272,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             if (null != SupportClass.GetProperties().Get("beltaraProgrammable"))
             {
                 beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(this);
-                intializeRGPIBCommands();
             }
             // A failure in initialize is written to standard error and does not stop construction,
             // so fields may keep whatever values they had before the failure.
@@ -283,6 +282,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             catch (System.Exception excep)
             {
                 SupportClass.WriteStackTrace(excep, System.Console.Error);
+            }
+            if (null != SupportClass.GetProperties().Get("beltaraProgrammable"))
+            {
+                intializeRGPIBCommands();
             }
 		}
 

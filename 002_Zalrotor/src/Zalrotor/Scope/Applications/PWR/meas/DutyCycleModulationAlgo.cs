@@ -291,9 +291,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         }
         private string message = "Not Available";
         /// <summary>
-        /// Remote registration happens before initialize, so intializeRGPIBCommands reads the
-        /// fields while they are still unset. A failure in initialize is only logged, and the
-        /// object is still constructed.
+        /// The initial remote values are published after initialize, so intializeRGPIBCommands
+        /// reads the defaulted fields. A failure in initialize is only logged, and the object is
+        /// still constructed.
         /// </summary>
         public DutyCycleModulationAlgo(AbstractMeasurement aParent):base( aParent)
         {
@@ -301,7 +301,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             if(null != SupportClass.GetProperties().Get("beltaraProgrammable"))
             {
             beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(this);
-				intializeRGPIBCommands();
             }
             try
 			{
@@ -311,6 +310,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				SupportClass.WriteStackTrace(e, System.Console.Error);
 			}
+            if(null != SupportClass.GetProperties().Get("beltaraProgrammable"))
+            {
+				intializeRGPIBCommands();
+            }
         }
 
 		/// <summary>

@@ -406,7 +406,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			if (!(SupportClass.GetProperties().Get("beltaraProgrammable") == null))
 			{
 				beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(this);
-				intializeRGPIBCommands();
 			}
 			// A failure in initialize is written to the error console rather than thrown. The
 			// object can then be left with default or unset fields.
@@ -417,6 +416,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			catch (System.Exception e)
 			{
 				SupportClass.WriteStackTrace(e, System.Console.Error);
+			}
+			if (!(SupportClass.GetProperties().Get("beltaraProgrammable") == null))
+			{
+				intializeRGPIBCommands();
 			}
 		}
 		
