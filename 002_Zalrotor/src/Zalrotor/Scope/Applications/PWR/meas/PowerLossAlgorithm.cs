@@ -157,7 +157,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		/// <summary>
 		/// When true, the next waveformStatistics call seeds the cumulative ON and OFF min and max
 		/// from the current acquisition. It is true at construction and is set true again by
-		/// resetall in free run.
+		/// resetall.
 		/// </summary>
 		public bool tempFlagForPreviousMinMaxAndAveragetOFF = true;
 		public bool tempFlagForPreviousMinMaxAndAveragetON = true;
@@ -1237,16 +1237,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			minPowerLossValue = 0.0;
 			firstslope=0.0;
 			tempAccumulatedAveragePowerLossValue = 0.0;
-			// resetall clears the cumulative min and max, so the next acquisition seeds them in
-			// every mode.
+			// resetall clears the cumulative min and max (also of ON and OFF), so the next
+			// acquisition seeds them in every mode.
 			tempFlagForPreviousMinMaxAndAverage = true;
-			
-			if (PWR2App.Application.Sequencer.getSequencingMode().Equals(Constants_Fields.SEQ_MODE_STRING_FREE_RUN))
-			{
-				//0 will be checked when using min instead of average
-				tempFlagForPreviousMinMaxAndAveragetON = true;
-				tempFlagForPreviousMinMaxAndAveragetOFF = true;
-			}
+			tempFlagForPreviousMinMaxAndAveragetON = true;
+			tempFlagForPreviousMinMaxAndAveragetOFF = true;
 			accumulatedAveragePowerLossValue = 0.0;
 			accumulatedPreviousCounter = 0;
 			
