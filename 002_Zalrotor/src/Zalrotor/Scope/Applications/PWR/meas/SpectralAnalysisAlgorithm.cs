@@ -1403,7 +1403,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 SpectralAnalysisWindowType = rbwStr;
 
                 rbwStr = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader( aReader);
-                if (rbwStr.Equals("true"))
+                if (rbwStr.Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     SpectralAnalysisAutoSetupReq = true;
                 }
@@ -1413,7 +1413,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 }
 
                 rbwStr = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader( aReader);
-                if (rbwStr.Equals("true"))
+                if (rbwStr.Equals("true", StringComparison.OrdinalIgnoreCase))
                 {
                     SpectralAnalysisRippleAutoSetupReq = true;
                 }
