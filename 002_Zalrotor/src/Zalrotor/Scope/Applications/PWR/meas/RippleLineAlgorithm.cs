@@ -112,6 +112,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				// loop with propertyChange.
 				if (oldValue != value)
 				{
+					string oldRGPIBFreq = rgpibFreq;
 					rippleFreq = value;
 					
 					// Maps the UI frequency to its remote token: 50HZ gives "50", 60HZ gives "60",
@@ -131,7 +132,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					
 					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_FREQUENCY_TYPE, oldValue, value);
 					OnPropertyChange(event_Renamed);
-					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_FREQUENCY_TYPE, oldValue, value);
+					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_FREQUENCY_TYPE, oldRGPIBFreq, rgpibFreq);
 				}
 			}
 			
@@ -150,13 +151,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				System.String oldValue = UI_Acquistion_Type;
 				if (oldValue != value)
 				{
+					string oldRGPIBAcqMode = rgpibAcqMode;
 					// Matching ignores case. A value that matches no mode still becomes
-					// UI_Acquistion_Type and is still sent remotely, but acqMode and rgpibAcqMode
-					// keep their previous values.
+					// UI_Acquistion_Type, but acqMode and rgpibAcqMode keep their previous values.
 					if (value.ToUpper().Equals(RippleLineConfigInterface_Fields.RIPPLE_LINE_ACQUISATION_MODE_HIGH_RESOLUTION.ToUpper()))
 					{
 						acqMode = AbstractRippleConfigInterface_Fields.ACQMODEHIRES;
-						rgpibAcqMode = "Hi Res";
+						rgpibAcqMode = "High";
 					}
 					else if (value.ToUpper().Equals(RippleLineConfigInterface_Fields.RIPPLE_LINE_ACQUISATION_MODE_PEAK_TO_PEAK.ToUpper()))
 					{
@@ -171,7 +172,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					UI_Acquistion_Type = value;
 					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_ACQUISATION_MODE, oldValue, value);
 					OnPropertyChange(event_Renamed);
-					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_ACQUISATION_MODE, oldValue, value);
+					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_ACQUISATION_MODE, oldRGPIBAcqMode, rgpibAcqMode);
 				}
 			}
 			
@@ -190,6 +191,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				System.String oldValue = UI_Bandwidth_limit;
 				if (oldValue != value)
 				{
+					string oldRGPIBBandWidth = rgpibBandWidth;
 					// As with acquisition mode, an unmatched value is stored and announced, but
 					// bandWidthLimit is not changed. A 100MHZ value has no case here, so it never
 					// changes bandWidthLimit.
@@ -216,7 +218,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					UI_Bandwidth_limit = value;
 					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_BANDWIDTH, oldValue, value);
 					OnPropertyChange(event_Renamed);
-					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_BANDWIDTH, oldValue, value);
+					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_BANDWIDTH, oldRGPIBBandWidth, rgpibBandWidth);
 				}
 			}
 			
@@ -235,6 +237,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				System.String oldValue = UI_Ripple_ccoupling;
 				if (oldValue != value)
 				{
+					string oldRGPIBCoupling = rgpibCoupling;
 					// The two checks are independent ifs; a value that is neither DC nor AC leaves
 					// coupling unchanged but is still stored.
 					if (value.ToUpper().Equals(RippleLineConfigInterface_Fields.RIPPLE_LINE_DC_COUPLING.ToUpper()))
@@ -250,7 +253,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					UI_Ripple_ccoupling = value;
 					PWRPropertyChangedEventArgs event_Renamed = new PWRPropertyChangedEventArgs(PropertyNameConstants.RIPPLE_LINE_COUPLING_TYPE, oldValue, value);
 					OnPropertyChange(event_Renamed);
-					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_COUPLING_TYPE, oldValue, value);
+					sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_COUPLING_TYPE, oldRGPIBCoupling, rgpibCoupling);
 				}
 			}
 			
