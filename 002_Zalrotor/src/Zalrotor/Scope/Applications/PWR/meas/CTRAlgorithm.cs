@@ -307,9 +307,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         {
             base.importDataBetnCursors();
             aController = PWR2App.Application.WfmController;
-            // Current is read from the enumerator before MoveNext, so the cast below depends on
-            // the enumeration object already being positioned on a span.
-            System.Object currentItem = WMFCMmodule.EnumerationObject.GetEnumerator().Current;
+            // The enumerator is moved to its first span before Current is read.
+            var sourceEnumerator = WMFCMmodule.EnumerationObject.GetEnumerator();
+            System.Object currentItem = sourceEnumerator.MoveNext() ? sourceEnumerator.Current : null;
             aController.SourceTwo = sourceChannel;
             try
             {
