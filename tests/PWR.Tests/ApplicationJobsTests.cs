@@ -287,6 +287,72 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void RemoteRippleSettingsComeBackAsTheTokensTheClientWrites()
+        {
+            Start(FourSines());
+            // The client writes the short tokens ("20", "High"); the application sends the same tokens back, not the
+            // window's names for them ("20MHz", "Hi Res").
+            foreach (string[] v in new[] {
+                new[] { RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_BANDWIDTH, "Full", "20" },
+                new[] { RGPIBPropertyNames_Fields.RGPIB_RIPPLE_SWT_ACQUISATION_MODE, "Sample", "High" },
+                new[] { RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_BANDWIDTH, "Full", "20" },
+                new[] { RGPIBPropertyNames_Fields.RGPIB_RIPPLE_LINE_ACQUISATION_MODE, "Sample", "High" } })
+            {
+                SetRemote(v[0], v[1]);
+                Assert.Equal(v[1], Remote(v[0]));
+                SetRemote(v[0], v[2]);
+                Assert.Equal(v[2], Remote(v[0]));
+            }
+            Assert.Equal(Zalrotor.Scope.Applications.PWR.interfaces.config.RippleLineConfigInterface_Fields.RIPPLE_LINE_BANDWIDTH_20MHZ,
+                PWR2App.Application.DataController.RippleLineConfigInterface.RippleLineBandWidthLimit);
+        }
+
+        /// <summary>Writes the algorithm's section as the text setup file has it (saveToStream) and reads it back
+        /// (recallFromReader).</summary>
+        static void SaveAndRecall(Action<BinaryWriter> save, Action<StreamReader> recall)
+        {
+            MemoryStream saved = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(saved);
+            save(writer);
+            writer.Flush();
+            saved.Position = 0;
+            recall(new StreamReader(saved));
+        }
+
+        [Fact]
+        public void TextSetupRecallKeepsTheModulationGatingOn()
+        {
+            Start(FourSines());
+            var dc = PWR2App.Application.DataController;
+            Host.On(() =>
+            {
+                ClockPeriodModulationAlgo period = dc.ClockPeriodConfigInterface;
+                period.IsClockPeriodGatedEnabled = true;
+                SaveAndRecall(period.saveToStream, period.recallFromReader);
+                Assert.True(period.ClockPeriodGatedEnabled);
+                period.IsClockPeriodGatedEnabled = false;
+
+                DutyCycleModulationAlgo duty = dc.DutyCycleConfigInterface;
+                duty.IsDutyCycleGatedEnabled = true;
+                SaveAndRecall(duty.saveToStream, duty.recallFromReader);
+                Assert.True(duty.DutyCycleGatedEnabled);
+                duty.IsDutyCycleGatedEnabled = false;
+
+                FrequencyModulationAlgo frequency = dc.FrequencyConfigInterface;
+                frequency.IsFrequencyGatedEnabled = true;
+                SaveAndRecall(frequency.saveToStream, frequency.recallFromReader);
+                Assert.True(frequency.FrequencyGatedEnabled);
+                frequency.IsFrequencyGatedEnabled = false;
+
+                PulseWidthModulationAlgo width = dc.PulseWidthConfigInterface;
+                width.IsPulseWidthModulationGatedEnabled = true;
+                SaveAndRecall(width.saveToStream, width.recallFromReader);
+                Assert.True(width.PulseWidthModulationGatedEnabled);
+                width.IsPulseWidthModulationGatedEnabled = false;
+            });
+        }
+
+        [Fact]
         public void RecallingASetupThatDoesNotExistKeepsTheSettings()
         {
             Start(FourSines());

@@ -329,6 +329,31 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void HysteresisPlusRefLevelAbove100GivesE605()
+        {
+            Start(Waveforms(Edge(0), Edge(5)));
+            Deskew(() =>
+            {
+                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
+                rt.DeskewType = "Real Time";
+                rt.SourceType = "External";
+                rt.FromSource = "Ch1";
+                rt.ToSource = "Ch2";
+                rt.NumEdges = 1;
+                rt.FromRefLevel = 95;
+                rt.FromHysteresisLevel = 10;
+            });
+            Wait(() => Shown().Exists(d => d.StartsWith("Error: ")), 10);
+            Assert.StartsWith("Error: E605", Shown().Find(d => d.StartsWith("Error: ")));
+            On(() =>
+            {
+                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
+                rt.FromHysteresisLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_DESKEW_FROM_HYSTERESIS;
+                rt.FromRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_DESKEW_FROM_REFERENCE_LEVEL;
+            });
+        }
+
+        [Fact]
         public void SameSourceFromAndToGivesE301()
         {
             Start(Waveforms(Edge(0), Edge(5)));
