@@ -151,6 +151,22 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void SpectralAnalysisWithRippleSetupPutsTheTriggerInAuto()
+        {
+            Host.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
+            new GpibDevice(null, 0).send("TRIGGER:MAIN:MODE NORMAL");
+            SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
+            Single(Constants.SPECTRAL_ANALYSIS, () =>
+            {
+                sa.SpectralAnalysisStartFrequency = 1000;
+                sa.SpectralAnalysisStopFrequency = 100000;
+                sa.SpectralAnalysisRippleAutoSetupReq = true;
+            });
+            Host.On(() => sa.SpectralAnalysisRippleAutoSetupReq = false);
+            Assert.StartsWith("AUTO", Query("TRIGGER:MAIN:MODE?"));
+        }
+
+        [Fact]
         public void SpectralAnalysisRefusesAStartFrequencyAboveTheStop()
         {
             Host.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
