@@ -494,7 +494,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
 			try
             {
-                startString = aReader.ReadLine();
+                startString = aReader.ReadLine() ?? "";
             }
             catch (System.IO.IOException excep)
             {

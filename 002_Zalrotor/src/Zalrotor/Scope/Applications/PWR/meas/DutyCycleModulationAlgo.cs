@@ -766,7 +766,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				// A read failure becomes an empty line, so the header test below fails and nothing
 				// is changed.
-				temp = aReader.ReadLine();
+				temp = aReader.ReadLine() ?? "";
 			}
 			catch (System.IO.IOException ioe)
 			{

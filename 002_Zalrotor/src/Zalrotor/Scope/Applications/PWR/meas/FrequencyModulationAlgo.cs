@@ -671,7 +671,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             try
             {
                 // Lets place reader next line to read
-                read_string = aReader.ReadLine ();
+                read_string = aReader.ReadLine () ?? "";
             }
             catch (IOException)
             {

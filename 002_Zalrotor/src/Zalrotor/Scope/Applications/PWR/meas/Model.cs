@@ -76,7 +76,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			
 			try
 			{
-				str = aReader.ReadLine();
+				str = aReader.ReadLine() ?? "";
 			}
 			catch (System.IO.IOException e)
 			{
@@ -540,7 +540,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			
 			try
 			{
-				str = aReader.ReadLine();
+				str = aReader.ReadLine() ?? "";
 			}
 			catch (System.IO.IOException e)
 			{

@@ -844,7 +844,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                line = aReader.ReadLine();
+                line = aReader.ReadLine() ?? "";
             }
             catch (IOException ioExcpt)
             {

@@ -814,7 +814,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
 			try
 			{
-				input = aReader.ReadLine();
+				input = aReader.ReadLine() ?? "";
 			}
 			catch (System.IO.IOException)
 			{
