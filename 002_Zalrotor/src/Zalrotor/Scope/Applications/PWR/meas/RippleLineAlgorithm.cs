@@ -292,13 +292,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			
 			try
 			{
-				readString = aReader.ReadLine();
+				readString = aReader.ReadLine() ?? "";
 			}
 			catch (IOException)
 			{
 				readString = "";
 			}
-			// A null readString, for example at end of stream, throws here. The section header
+			// A null readString, at end of stream, counts as empty. The section header
 			// must appear on the first line read, or nothing is recalled.
 			index = readString.IndexOf(("[Ripple-Line]"));
 			
