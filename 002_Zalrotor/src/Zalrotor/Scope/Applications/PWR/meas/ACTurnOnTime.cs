@@ -248,7 +248,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			PWR2App.Application.CommonConfigController.scopeGatingOff();
 			m_objEdgeTrigProxy.setSource("MAIN", lineVoltageSource);
 			m_objEdgeTrigProxy.setSlope("MAIN", "RISE");
-			myDevice.send("TRIGGER:MAIN:LEVEL " + triggerVoltage);
+			myDevice.send("TRIGGER:MAIN:LEVEL " + triggerVoltage.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			m_objAcqProxy.StopCondition = "SEQUENCE";
 		}
 

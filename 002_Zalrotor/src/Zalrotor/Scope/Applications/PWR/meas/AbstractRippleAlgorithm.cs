@@ -218,7 +218,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 			double value1 = meanValue;
 			// The trigger level follows the computed mean so the edge trigger stays inside the
 			// signal after offset and scale change.
-			myDevice.send("TRIGGER:MAIN:LEVEL " + value1);
+			myDevice.send("TRIGGER:MAIN:LEVEL " + value1.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			
 			checkforbusy();
 			// The offset is set to the waveform mean so the ripple is centred on screen before the
@@ -251,7 +251,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 			checkforbusy();
 			
 			value1 = meanValue;
-			myDevice.send("TRIGGER:MAIN:LEVEL " + value1);
+			myDevice.send("TRIGGER:MAIN:LEVEL " + value1.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			
 			//*****************desk calling delay ********************
 			timedelay(500);
@@ -445,7 +445,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 				pkpkValue = m_measProxy.ImmediateValue;
 				
 				value = meanValue;
-				myDevice.send("TRIGGER:MAIN:LEVEL " + value);
+				myDevice.send("TRIGGER:MAIN:LEVEL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 				
 				//get offset value
 				curoffset = m_verticalProxy.getOffsetForChannel(src);
@@ -491,7 +491,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 				offsetValue = m_measProxy.ImmediateValue;
 				
 				value = offsetValue;
-				myDevice.send("TRIGGER:MAIN:LEVEL " + value);
+				myDevice.send("TRIGGER:MAIN:LEVEL " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 				
 				//update new offset
 				m_verticalProxy.setOffsetForChannel(src, offsetValue);
@@ -842,7 +842,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 			string ret = ScopeProxyRegistry.Registry.getGpibDevice().getReplyForQuery(src + ":PROBE:GAIN? ");
 			// Probe gain is inverted into an attenuation factor: a gain of 0.1 gives 10. A
 			// non-numeric reply throws FormatException, and a zero gain gives an infinite factor.
-			probe = System.Double.Parse(ret);
+			probe = System.Double.Parse(ret, System.Globalization.CultureInfo.InvariantCulture);
 			return (1 / probe);
 		}
 		
@@ -931,7 +931,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 					}
 					// Sample rate is 100 times the ripple frequency, i.e. 100 samples per period.
 					// 10 kHz asks for 1 MS/s.
-					myDevice.send("Horizontal:main:samplerate " + (100 * getRippleCustomFrequencyValue()));
+					myDevice.send("Horizontal:main:samplerate " + (100 * getRippleCustomFrequencyValue()).ToString(System.Globalization.CultureInfo.InvariantCulture));
 				}
 				else
 				{
@@ -943,7 +943,7 @@ using ScopeProxyRegistry = beltara.apps.dso.proxies.ScopeProxyRegistry;
 					myDevice.send(temp);
 					
 					// set the samplerate depending on the frequency
-					myDevice.send("Horizontal:main:samplerate " + (100 * getRippleCustomFrequencyValue()));
+					myDevice.send("Horizontal:main:samplerate " + (100 * getRippleCustomFrequencyValue()).ToString(System.Globalization.CultureInfo.InvariantCulture));
 				}
 				//*****************desk calling delay ********************
 				checkforbusy();

@@ -526,7 +526,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			double sc = mean;
             // Sets the trigger level to the measured mean so the edge trigger crosses the middle
             // of the signal.
-            myDevice.send("TRIGGER:MAIN:LEVEL " + sc);
+            myDevice.send("TRIGGER:MAIN:LEVEL " + sc.ToString(System.Globalization.CultureInfo.InvariantCulture));
             checkforbusy();
 
             aVertProxy.setOffsetForChannel(source, mean);
@@ -553,7 +553,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             checkforbusy();
 
             sc = mean;
-            myDevice.send("TRIGGER:MAIN:LEVEL " + sc);
+            myDevice.send("TRIGGER:MAIN:LEVEL " + sc.ToString(System.Globalization.CultureInfo.InvariantCulture));
             timedelay(500);
         }
 		/// <summary> 
@@ -752,7 +752,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         {
             double probefactor;
             System.String probegainstr = beltara.apps.dso.proxies.ScopeProxyRegistry.Registry.getGpibDevice().getReplyForQuery(src + ":PROBE:GAIN? ");
-            probefactor = (System.Double.Parse(probegainstr));
+            probefactor = (System.Double.Parse(probegainstr, System.Globalization.CultureInfo.InvariantCulture));
             // Returns the reciprocal of the probe gain. A gain of 0 gives Infinity, and a reply
             // that is not numeric throws FormatException.
             return (1 / probefactor);  
