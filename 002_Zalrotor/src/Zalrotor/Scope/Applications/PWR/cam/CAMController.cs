@@ -1126,7 +1126,7 @@ namespace Zalrotor.Scope.Applications.PWR.cam
 		private void setVerticalZoomFactorForChannel(string aChannel, double factor)
 		{
 			String cmdBuffer;
-			cmdBuffer = "ZOOM:" + aChannel + ":VERTical:SCAle " + factor;
+			cmdBuffer = "ZOOM:" + aChannel + ":VERTical:SCAle " + factor.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			ScopeProxyRegistry.Registry.getGpibDevice().send(cmdBuffer);
 		}
 
@@ -1141,7 +1141,7 @@ namespace Zalrotor.Scope.Applications.PWR.cam
 		private void setVerticalZoomPositionForChannel(string aChannel, double position)
 		{
 			String cmdBuffer;
-			cmdBuffer = "ZOOm:" + aChannel + ":VERTical:Position " + position;
+			cmdBuffer = "ZOOm:" + aChannel + ":VERTical:Position " + position.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			ScopeProxyRegistry.Registry.getGpibDevice().send(cmdBuffer);
 		}
 		

@@ -318,7 +318,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				
 				System.String cmd;
 				
-				cmd = "Horizontal:Resolution " + value;
+				cmd = "Horizontal:Resolution " + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				ScopeProxyRegistry.Registry.getGpibDevice().send(cmd);
 			}
 			
@@ -1313,7 +1313,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		/// </param>
 		public virtual void  setVerticalZoomFactorForChannel(System.String aChannel, double factor)
 		{
-			System.String cmdString = "ZOOM:" + aChannel + ":VERTical:SCAle " + factor;
+			System.String cmdString = "ZOOM:" + aChannel + ":VERTical:SCAle " + factor.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			ScopeProxyRegistry.Registry.getGpibDevice().send(cmdString);
 		}
 		
@@ -1328,7 +1328,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		/// </param>
 		public virtual void  setVerticalZoomPositionForChannel(System.String aChannel, double position)
 		{
-			System.String cmdString = "ZOOm:" + aChannel + ":VERTical:Position " + position;
+			System.String cmdString = "ZOOm:" + aChannel + ":VERTical:Position " + position.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			ScopeProxyRegistry.Registry.getGpibDevice().send(cmdString);
 		}
 		

@@ -27,7 +27,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
             string reply = gpibDevice.getReplyForQuery("*ESR?");
             // The reply is parsed as a double and then truncated, so a reply such as "4.0" still
             // yields 4; a non-numeric reply throws FormatException.
-            double esr = double.Parse(reply);
+            double esr = double.Parse(reply, System.Globalization.CultureInfo.InvariantCulture);
             return (int) esr;
         }
         internal double oldHscale = 0.001;

@@ -369,7 +369,7 @@ namespace Zalrotor.Scope.Applications.PWR.wfm
 			else
 			{
 				System.String reply = myDevice.getReplyForQuery("HORizontal:DIVisions?");
-				double tempdiv = System.Double.Parse(reply);
+				double tempdiv = System.Double.Parse(reply, System.Globalization.CultureInfo.InvariantCulture);
 				return (int) tempdiv;
 			}
 		}
