@@ -854,7 +854,7 @@ namespace Zalrotor.Scope.Applications.PWR.data
 							// sets the flag, while a major below 2 never sets it. A non-numeric
 							// character makes Double.Parse throw out of queryScope.
 							firstValue = versionNumber.Substring(0, 1);
-							first = (double) System.Double.Parse(firstValue);
+							first = (double) System.Double.Parse(firstValue, System.Globalization.CultureInfo.InvariantCulture);
 							ver = first;
 							if (ver > 2)
 							{
@@ -865,7 +865,7 @@ namespace Zalrotor.Scope.Applications.PWR.data
 							    if (versionNumber.Length >= 3)
 							    {
                                     firstValue = versionNumber.Substring(2);
-                                    first = (double) System.Double.Parse(firstValue);
+                                    first = (double) System.Double.Parse(firstValue, System.Globalization.CultureInfo.InvariantCulture);
                                     ver = first;
                                     if (ver > 2.1)
                                     {
@@ -950,7 +950,7 @@ namespace Zalrotor.Scope.Applications.PWR.data
 					System.String bwl = idQuery.Substring(indexOfSubstring + 1, (indexOfSubstring + 3) - (indexOfSubstring + 1));
 					// Not guarded like the series parse, so non-digit characters here throw a
 					// FormatException out of queryScope.
-					scopeBandwidth = System.Double.Parse(bwl);
+					scopeBandwidth = System.Double.Parse(bwl, System.Globalization.CultureInfo.InvariantCulture);
 					scopeBandwidth = scopeBandwidth / 10;
 				}
 				

@@ -1173,7 +1173,7 @@ namespace Zalrotor.Scope.Applications.PWR.data
                     // requires a value above 2.1. For example, "2.3" gives 3 and sets the flag.
                     versionnumString = FW.Substring(0, (1) - (0));
                     //TAKING THAT INTEGER PART ONLY
-                    fwVersion = System.Double.Parse(versionnumString);
+                    fwVersion = System.Double.Parse(versionnumString, System.Globalization.CultureInfo.InvariantCulture);
                     fwVersionSecond = fwVersion;
                     if (fwVersionSecond > 2)
                     {
@@ -1182,7 +1182,7 @@ namespace Zalrotor.Scope.Applications.PWR.data
                     else if (2 == fwVersionSecond)
                     {
                         versionnumString = FW.Substring(2);
-                        fwVersion = System.Double.Parse(versionnumString);
+                        fwVersion = System.Double.Parse(versionnumString, System.Globalization.CultureInfo.InvariantCulture);
                         fwVersionSecond = fwVersion;
                         if (fwVersionSecond > 2.1)
                         {
@@ -1217,7 +1217,7 @@ private bool checkForBW(System.String idn, double bandWidth)
         {
             add = add + 4;
             idn = idn.Substring(add, (add + 2) - (add));
-            double bandWidth2 = System.Double.Parse(idn);
+            double bandWidth2 = System.Double.Parse(idn, System.Globalization.CultureInfo.InvariantCulture);
             bandWidth2 = bandWidth2 / 10;
             if (bandWidth2 > bandWidth)
                 return true;
@@ -1422,8 +1422,8 @@ private bool checkForFV(System.String idn, System.String firmVersion, double x)
                 return true;
             }
             iNo2 = idn.Substring(add + 3, (idn.Length) - (add + 3));
-            double y2 = System.Double.Parse(iNo2);
-            double x2 = System.Double.Parse(firmVersion.Substring(3));
+            double y2 = System.Double.Parse(iNo2, System.Globalization.CultureInfo.InvariantCulture);
+            double x2 = System.Double.Parse(firmVersion.Substring(3), System.Globalization.CultureInfo.InvariantCulture);
             if (y2 > x2)
             {
                 return true;
