@@ -695,12 +695,12 @@ namespace beltara.tds.proxies
             get
                 {
                 string s = Device.getReplyForQuery("DISPLAY:INSTAVU:BRIGHTNESS?");
-                double d = double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+                double d = double.Parse(s, CultureInfo.InvariantCulture);
                 return d;
                 }
             set
                 {
-                Device.send("DISPLAY:INSTAVU:BRIGHTNESS " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                Device.send("DISPLAY:INSTAVU:BRIGHTNESS " + value.ToString(CultureInfo.InvariantCulture));
                 }
             }
         public virtual String DPOColorMapping
@@ -720,12 +720,12 @@ namespace beltara.tds.proxies
             get
                 {
                 String reply = Device.getReplyForQuery("DISPLAY:INSTAVU:CONTRAST?");
-                Double doubleReply = Double.Parse(reply, System.Globalization.CultureInfo.InvariantCulture);
+                Double doubleReply = Double.Parse(reply, CultureInfo.InvariantCulture);
                 return doubleReply;
                 }
             set
                 {
-                Device.send("DISPLAY:INSTAVU:CONTRAST " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                Device.send("DISPLAY:INSTAVU:CONTRAST " + value.ToString(CultureInfo.InvariantCulture));
                 }
             }
         public virtual String DPOPersistence
@@ -757,12 +757,12 @@ namespace beltara.tds.proxies
             get
                 {
                 string s = Device.getReplyForQuery("DISPLAY:INSTAVU:VARPERSIST?");
-                double d = Double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+                double d = Double.Parse(s, CultureInfo.InvariantCulture);
                 return d;
                 }
             set
                 {
-                Device.send("DISPLAY:INSTAVU:VARPERSIST " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                Device.send("DISPLAY:INSTAVU:VARPERSIST " + value.ToString(CultureInfo.InvariantCulture));
                 }
             }
         public virtual String Filter
@@ -818,12 +818,12 @@ namespace beltara.tds.proxies
             get
                 {
                 string s = Device.getReplyForQuery("DISPLAY:PERSISTENCE?");
-                double d = Double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+                double d = Double.Parse(s, CultureInfo.InvariantCulture);
                 return d;
                 }
             set
                 {
-                Device.send("DISPLAY:PERSISTENCE " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                Device.send("DISPLAY:PERSISTENCE " + value.ToString(CultureInfo.InvariantCulture));
                 }
             }
         public virtual String Style

@@ -59,7 +59,7 @@ namespace beltara.tds.proxies
 				while (tk.HasMoreTokens())
 				{
 					String tkn = tk.NextToken();
-					rvBoxPcnt[count++] = Double.Parse(tkn, System.Globalization.CultureInfo.InvariantCulture);
+					rvBoxPcnt[count++] = Double.Parse(tkn, CultureInfo.InvariantCulture);
 				}
 				
 				return rvBoxPcnt;
