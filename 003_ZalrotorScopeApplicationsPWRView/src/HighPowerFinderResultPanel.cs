@@ -945,10 +945,10 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 m_aInterface.findPeakBetweenRanges(end, start, m_aInterface.getPowerValues());
                 m_aInterface.sortPowerStringValues();
             }
-            catch (PWRException ex) //CR417952 - Range Finding issue
+            catch (PWRException ex)
             {
                 this.Cursor = Cursors.Default;
-                //CR109500 - Displays error message as notification
+                // The error message is shown as a notification.
                 ErrorNotifier.Notifier.reportError(ex.Message);
                 return;
             }
