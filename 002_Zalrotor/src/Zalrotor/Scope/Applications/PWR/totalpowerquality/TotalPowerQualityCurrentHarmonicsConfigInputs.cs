@@ -92,7 +92,7 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 			{
 				att = "";
 			}
-			inx = (null == att) ? -1 : (int)att.IndexOf("[TotalPowerQualityCurrentHarmonicsConfigInputs]");
+			inx = (null == att) ? -1 : att.IndexOf("[TotalPowerQualityCurrentHarmonicsConfigInputs]");
 			if (-1 == inx)
 			{
 				// cannot find the section; the current values are kept
