@@ -600,7 +600,7 @@ namespace beltara.dso.spectral.meas
 			WindowObjectsHashtable = System.Collections.Hashtable.Synchronized(new System.Collections.Hashtable());
 			int maxFFTLength = 500;
 			
-			// The rectangular window is also kept under the older key "Retangular".
+			// The rectangular window is kept under both "Retangular" and "Rectangular".
 			WindowObjectsHashtable[(System.Object) "Retangular"] = new WindowRectangular("Rectangular", maxFFTLength);
 			WindowObjectsHashtable[(System.Object) "Rectangular"] = new WindowRectangular("Rectangular", maxFFTLength);
 			WindowObjectsHashtable[(System.Object) "Hamming"] = new WindowCosineSeries("Hamming", maxFFTLength);
