@@ -199,7 +199,8 @@ namespace beltara.tds.proxies
 
 				//ALLOCATE:WAVEFORM <wfm>? response from TDS is 'ALLOCATE:WAVEFORM <wfm>,ascii [real point length]'
 
-				try {
+				try
+				{
 				stringSize = gpib.getReplyForQuery("ALLOCATE:WAVEFORM:"+dest+"?");
 				// The reply holds the name and the length separated by a space. Only the text
 				// after the first space is parsed, so a reply with no space is parsed whole.
@@ -304,7 +305,9 @@ namespace beltara.tds.proxies
 					case DOUBLE: 
 						gpib.GpibBus.writeDataShorts(((DoubleWaveform) wvfm).Data, wvfm.Length); break;
 				} //END SWITCH
-				} finally {
+				}
+				finally
+				{
 				// The device lock is released on the normal path and when a bus write throws.
 				gpib.unlock();
 				}
@@ -338,7 +341,8 @@ namespace beltara.tds.proxies
 
 				//ALLOCATE:WAVEFORM <wfm>? response from TDS is 'ALLOCATE:WAVEFORM <wfm>,ascii [real point length]'
 
-				try {
+				try
+				{
 				stringSize = gpib.getReplyForQuery("ALLOCATE:WAVEFORM:"+dest+"?");
 				length = int.Parse(stringSize.Substring(stringSize.IndexOf(' ')+1));//i.e. 500
 
@@ -427,7 +431,9 @@ namespace beltara.tds.proxies
 					case DOUBLE: 
 						gpib.GpibBus.writeDataShorts(((DoubleWaveform) wvfm).Data, wvfm.Length); break;
 				} //END SWITCH
-				} finally {
+				}
+				finally
+				{
 				gpib.unlock();
 				}
 			}// END LOCK GpibDevice
