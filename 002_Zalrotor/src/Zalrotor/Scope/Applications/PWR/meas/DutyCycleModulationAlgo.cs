@@ -312,7 +312,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			}
             if(null != SupportClass.GetProperties().Get("beltaraProgrammable"))
             {
-				intializeRGPIBCommands();
+                intializeRGPIBCommands();
             }
         }
 
