@@ -2299,9 +2299,11 @@ namespace Zalrotor.Scope.Applications.PWR.View
                     m_nMaskButtonIndex = -1;
                 }
                 if (m_view.ButtonTextArray.Count == 0)
+                {
                 m_view.ButtonTextArray.AddRange(new Zalrotor.Scope.UI.CommonControls.ButtonTextItem[] {
                 new Zalrotor.Scope.UI.CommonControls.ButtonTextItem("Table", new System.Drawing.Point(0, 0), true, ""),
                 new Zalrotor.Scope.UI.CommonControls.ButtonTextItem("Graph", new System.Drawing.Point(0, 0), true, "")});
+                }
 
                 m_view.Location = new System.Drawing.Point(720, 346);
                 m_view.Size = new System.Drawing.Size(184, 56);
