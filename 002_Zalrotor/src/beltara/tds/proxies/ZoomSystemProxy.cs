@@ -85,8 +85,8 @@ namespace beltara.tds.proxies
 			
 			set
 			{
-				// The double is appended using the invariant culture's formatting. For example, 12.5
-				// becomes "ZOOM:HORIZONTAL:POSITION 12.5" under any culture.
+				// The double is appended using the invariant culture's formatting. For example,
+				// 12.5 becomes "ZOOM:HORIZONTAL:POSITION 12.5" under any culture.
 				Device.send("ZOOM:HORIZONTAL:POSITION " + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			

@@ -156,7 +156,8 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 				}
 				this.CurrentHarmonicsMILSignalType = tempString;
 
-				// Any text other than "true", in any letter case, turns the current-probe table off.
+				// Any text other than "true", in any letter case, turns the current-probe
+				// table off.
 				tempString = beltara.util.SaveRecallDispatcher.getDispatcher().getStringFromReader(aReader);
 				if (tempString.Equals("true", StringComparison.OrdinalIgnoreCase))
 				{

@@ -190,9 +190,9 @@ namespace Zalrotor.Scope.Applications.PWR.util
 		/// <param name="extnName"> The file extension.</param>
 		/// <returns> The newly formed file name with the new file extension. </returns>
 		public virtual string fileWithExtension(string fName, string extnName) {
-			// Everything from the first dot after the last backslash or slash onward is replaced. A
-			// dot in a folder name is kept. For example, "log.v2" with ".csv" gives "log.csv", and "C:\a.b\f"
-			// with ".csv" gives "C:\a.b\f.csv".
+			// Everything from the first dot after the last backslash or slash onward is replaced,
+			// so a dot in a folder name is kept. For example, "log.v2" with ".csv" gives "log.csv",
+			// and "C:\a.b\f" with ".csv" gives "C:\a.b\f.csv".
 			if(fName.IndexOf(".", fName.LastIndexOfAny(new char[] { '\\', '/' }) + 1) == -1 ) {
 				fName = fName;
 			}

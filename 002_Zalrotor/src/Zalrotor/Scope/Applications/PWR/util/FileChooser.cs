@@ -69,7 +69,8 @@ namespace Zalrotor.Scope.Applications.PWR.util
         }
 
         /// <summary>
-        /// A single OpenFileDialog serves for both save and recall, so only the title and the existing-file check change.
+        /// A single OpenFileDialog serves for both save and recall, so only the title and the
+        /// existing-file check change.
         /// </summary>
         public virtual bool showSaveOption(FileInfo dirPath)
         {
