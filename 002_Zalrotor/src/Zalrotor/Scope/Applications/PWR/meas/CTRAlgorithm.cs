@@ -308,7 +308,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             base.importDataBetnCursors();
             aController = PWR2App.Application.WfmController;
             // The enumerator is moved to its first span before Current is read.
-            var sourceEnumerator = WMFCMmodule.EnumerationObject.GetEnumerator();
+            System.Collections.IEnumerator sourceEnumerator = WMFCMmodule.EnumerationObject.GetEnumerator();
             System.Object currentItem = sourceEnumerator.MoveNext() ? sourceEnumerator.Current : null;
             aController.SourceTwo = sourceChannel;
             try

@@ -323,7 +323,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			base.importDataBetnCursors();
 			aController = PWR2App.Application.WfmController;
 			//To get the Current Channel //
-			var sourceEnumerator = this.WMFCMmodule.EnumerationObject.GetEnumerator();
+			System.Collections.IEnumerator sourceEnumerator = this.WMFCMmodule.EnumerationObject.GetEnumerator();
 			object sourceChannelObj = sourceEnumerator.MoveNext() ? sourceEnumerator.Current : null;
 			aController.SourceOne = sourceChannel;
 			try
