@@ -222,8 +222,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             : base(aParent)
         {
             SupportClass.PropertyContainer beltaraProgrammableProps = SupportClass.GetProperties();
-            Object isRecallInprogress = beltaraProgrammableProps.Get("beltaraProgrammable");
-            if ( null != isRecallInprogress)
+            Object beltaraProgrammable = beltaraProgrammableProps.Get("beltaraProgrammable");
+            if ( null != beltaraProgrammable)
             {
                 beltara.util.RemoteVariableDispatcher.Dispatcher.addProgrammable(this);
             }
@@ -239,7 +239,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 SupportClass.WriteStackTrace (exception, Console.Error);
             }
 
-            if (null != isRecallInprogress)
+            if (null != beltaraProgrammable)
             {
                 intializeRGPIBCommands();
             }
