@@ -48,7 +48,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             // This is an ordinal, case-sensitive string comparison. A source type
                             // that differs only in letter case from the reference constant counts
                             // as a live source.
-                            if (((string)sourceType).Equals((string)Constants_Fields.SOURCE_TYPE_REF))
+                            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                             {
                                 p_arrayRGData[index, 0] = "";
                                 p_arrayRGData[index, 1] = "N";
@@ -70,7 +70,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // the non-BeltaraConnect constant. Every other combination gives an "N" row.
                     case 354:
                         {
-                            if (((string)sourceType).Equals((string)Constants_Fields.SOURCE_TYPE_REF))
+                            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                             {
                                 p_arrayRGData[index, 0] = "";
                                 p_arrayRGData[index, 1] = "N";
@@ -79,7 +79,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             else
                             {
                                 string currentProbeType = PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType;
-                                if (((string)currentProbeType).Equals((string)Constants_Fields.COMMON_CONFIG_IPROBE_NON_BELTARA_CONNECT))
+                                if (currentProbeType.Equals(Constants_Fields.COMMON_CONFIG_IPROBE_NON_BELTARA_CONNECT))
                                 {
                                     double factor = PWR2App.Application.DataController.CommonInputsConfigInterface.NonBeltaraConnectMuxFactor;
                                     // double.ToString uses the current culture, so the decimal
@@ -103,7 +103,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // equals the AM503S constant.
                     case 19:
                         {
-                            if (((string)sourceType).Equals((string)Constants_Fields.SOURCE_TYPE_REF))
+                            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                             {
                                 p_arrayRGData[index, 0] = "";
                                 p_arrayRGData[index, 1] = "N";
@@ -112,7 +112,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             else
                             {
                                 string currentProbeType = PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType;
-                                if (((string)currentProbeType).Equals((string)Constants_Fields.COMMON_CONFIG_IPROBE_AM503S))
+                                if (currentProbeType.Equals(Constants_Fields.COMMON_CONFIG_IPROBE_AM503S))
                                 {
                                     string amProbeType = PWR2App.Application.DataController.CommonInputsConfigInterface.getAM503SProbeType();
                                     p_arrayRGData[index, 0] = amProbeType;
@@ -133,7 +133,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // AM503S probe type.
                     case 20:
                         {
-                            if (((string)sourceType).Equals((string)Constants_Fields.SOURCE_TYPE_REF))
+                            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                             {
                                 p_arrayRGData[index, 0] = "";
                                 p_arrayRGData[index, 1] = "N";
@@ -142,7 +142,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             else
                             {
                                 string currentProbeType = PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType;
-                                if (((string)currentProbeType).Equals((string)Constants_Fields.COMMON_CONFIG_IPROBE_AM503S))
+                                if (currentProbeType.Equals(Constants_Fields.COMMON_CONFIG_IPROBE_AM503S))
                                 {
                                     string range = PWR2App.Application.DataController.CommonInputsConfigInterface.AM503SProbeRangeAsString;
                                     p_arrayRGData[index, 0] = range;
@@ -163,7 +163,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // current-shunt constant.
                     case 21:
                         {
-                            if (((string)sourceType).Equals((string)Constants_Fields.SOURCE_TYPE_REF))
+                            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                             {
                                 p_arrayRGData[index, 0] = "";
                                 p_arrayRGData[index, 1] = "N";
@@ -172,7 +172,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             else
                             {
                                 string currentProbeType = PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType;
-                                if (((string)currentProbeType).Equals((string)Constants_Fields.COMMON_CONFIG_IPROBE_CURRENT_SHUNT))
+                                if (currentProbeType.Equals(Constants_Fields.COMMON_CONFIG_IPROBE_CURRENT_SHUNT))
                                 {
                                     double factor = PWR2App.Application.DataController.CommonInputsConfigInterface.CurrentShuntTransferImpedance;
                                     // This is written as a bare number with no unit suffix, in
@@ -195,7 +195,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // the non-BeltaraConnect probe type.
                     case 336:
                         {
-                            if (((string)sourceType).Equals((string)Constants_Fields.SOURCE_TYPE_REF))
+                            if (sourceType.Equals(Constants_Fields.SOURCE_TYPE_REF))
                             {
                                 p_arrayRGData[index, 0] = "";
                                 p_arrayRGData[index, 1] = "N";
@@ -204,7 +204,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             else
                             {
                                 string currentProbeType = PWR2App.Application.DataController.CommonInputsConfigInterface.CommonConfigIProbeType;
-                                if (((string)currentProbeType).Equals((string)Constants_Fields.COMMON_CONFIG_IPROBE_NON_BELTARA_CONNECT))
+                                if (currentProbeType.Equals(Constants_Fields.COMMON_CONFIG_IPROBE_NON_BELTARA_CONNECT))
                                 {
                                     double delay = PWR2App.Application.DataController.CommonInputsConfigInterface.NonBeltaraConnectPropagationDelay;
                                     // This is a bare culture-formatted number. For example, a
@@ -280,7 +280,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 154:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_LOSS))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_LOSS))
                             {
                                 double powerQualityTruePower = 0;
                                 // The result record is fetched once, and both the value and the
@@ -311,7 +311,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 155:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)Constants.IvsINTEGRALV))
+                            if (plotType.Equals(Constants.IvsINTEGRALV))
                             {
                                 string path = UIConstants_Fields.SOA_IMAGE_PATH;
                                 // The save-image event is raised before the row is written. If a
@@ -340,7 +340,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 428:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
                                 string value = PWR2App.Application.ResultController.CoreSaturationResultsInterface.InductanceResult;
                                 p_arrayRGData[index, 0] = value;
@@ -361,7 +361,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 430:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
                                 string path = UIConstants_Fields.SOA_IMAGE_PATH;
                                 RGSaveImageEventArgs eargs = new RGSaveImageEventArgs(path);
@@ -384,7 +384,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 467:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string path = UIConstants_Fields.SOA_IMAGE_PATH;
                                 RGSaveImageEventArgs eargs = new RGSaveImageEventArgs(path);
@@ -408,7 +408,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 468:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 // This is a direct cast, so it throws an InvalidCastException if
                                 // the algorithm registered under MAGNETIC_PROP does not implement
@@ -434,7 +434,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 469:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 MagneticPropertyResultsInterface magneticPropertyResult = (MagneticPropertyResultsInterface)PWR2App.Application.Measurement.getAlgorithm(Constants.MAGNETIC_PROP);
                                 string[] MagPropertyResultString = magneticPropertyResult.MagneticPropertyResultValue;
@@ -455,7 +455,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 470:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 MagneticPropertyResultsInterface magneticPropertyResult = (MagneticPropertyResultsInterface)PWR2App.Application.Measurement.getAlgorithm(Constants.MAGNETIC_PROP);
                                 string[] MagPropertyResultString = magneticPropertyResult.MagneticPropertyResultValue;
@@ -476,7 +476,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 471:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 MagneticPropertyResultsInterface magneticPropertyResult = (MagneticPropertyResultsInterface)PWR2App.Application.Measurement.getAlgorithm(Constants.MAGNETIC_PROP);
                                 string[] MagPropertyResultString = magneticPropertyResult.MagneticPropertyResultValue;
@@ -497,7 +497,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 472:
                         {
                             string plotType = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType;
-                            if (((string)plotType).Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (plotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 MagneticPropertyResultsInterface magneticPropertyResult = (MagneticPropertyResultsInterface)PWR2App.Application.Measurement.getAlgorithm(Constants.MAGNETIC_PROP);
                                 string[] MagPropertyResultString = magneticPropertyResult.MagneticPropertyResultValue;
@@ -520,7 +520,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // type throws a NullReferenceException here rather than evaluating to false.
                     case 451:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 // The PFC flag is shown as "Variable" when true and "Fixed" when
                                 // false. Both are fixed English strings and are not localized.
@@ -548,7 +548,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
                     case 452:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 // The cursor gating flag is written as the literal text "True" or
                                 // "False".
@@ -575,7 +575,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
                     case 453:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 // The MW flag read here is also the gate for ids 462 to 466. When
                                 // it is true, this row shows "Multiple"; when false, "Single".
@@ -602,7 +602,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
                     case 454:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 // The edge source string is shown as stored.
                                 string edgeSource = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyEdgeSource;
@@ -622,7 +622,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // The inductance edge source applies only to the average plot type.
                     case 403:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
                                 string inductanceEdge = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationInductanceedgeSource;
                                 p_arrayRGData[index, 0] = inductanceEdge;
@@ -641,14 +641,14 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 404:
                         {
 
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
 
                                 // Only an exact match with the percentage constant shows
                                 // "Percentage". Any other units value, including an unexpected
                                 // one, is labelled "Absolute".
                                 string refLevels = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationInductanceUnits;
-                                if (((string)refLevels).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_INDUCTANCE_LEVEL_PERCENTAGE))
+                                if (refLevels.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_INDUCTANCE_LEVEL_PERCENTAGE))
                                 {
                                     p_arrayRGData[index, 0] = "Percentage";
                                 }
@@ -676,7 +676,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             // suffix. Any other units value selects the percentage value with a
                             // "%" suffix. For example, an absolute level of 1.5 gives "1.5V", and
                             // a percentage level of 50 gives "50%".
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
                                 string refLevels = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationInductanceUnits;
                                 double value = 0;
@@ -685,7 +685,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                                 // percentage constant, and 405 checks for the absolute constant.
                                 // If the units value matches neither, 404 labels it "Absolute"
                                 // while 405 formats it as a percentage.
-                                if (((string)refLevels).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_INDUCTANCE_LEVEL_ABSOLUTE))
+                                if (refLevels.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_INDUCTANCE_LEVEL_ABSOLUTE))
                                 {
                                     value = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationInductanceAbsoluteRefLevel;
                                     refLevelCalc = value.ToString() + "V";
@@ -710,7 +710,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
                     case 406:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
                                 // The hysteresis row follows the same units rule as id 405. For
                                 // example, a hysteresis of 10 in percentage mode is written as
@@ -718,7 +718,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                                 double value = 0;
                                 string refLevels = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationInductanceUnits;
                                 string refLevelCalc = "";
-                                if (((string)refLevels).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_INDUCTANCE_LEVEL_ABSOLUTE))
+                                if (refLevels.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_INDUCTANCE_LEVEL_ABSOLUTE))
                                 {
                                     value = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationInductanceAbsoluteHysterisis;
                                     refLevelCalc = value.ToString() + "V";
@@ -746,7 +746,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // these three ids is "A" in a single call.
                     case 449:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_AVERAGE_PLOT))
                             {
                                 string mathWaveDest = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationMathDestination;
                                 p_arrayRGData[index, 0] = mathWaveDest;
@@ -767,7 +767,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // NullReferenceException.
                     case 455:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string refpercentrefLevels = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyRefUnits;
                                 p_arrayRGData[index, 0] = ht[refpercentrefLevels].ToString();
@@ -789,12 +789,12 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             // This follows the same pattern as id 405, but uses the
                             // magnetic-property absolute constant and values. For example, an
                             // absolute level of 0.2 gives "0.2V".
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string refLevels = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyRefUnits;
                                 double value = 0;
                                 string refLevelCalc = "";
-                                if (((string)refLevels).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE))
+                                if (refLevels.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE))
                                 {
                                     value = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyAbsoluteRefLevel;
                                     refLevelCalc = value.ToString() + "V";
@@ -821,12 +821,12 @@ namespace Zalrotor.Scope.Applications.PWR.util
                         {
                             // The magnetic-property hysteresis follows the same units rule as id
                             // 456.
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 double value = 0;
                                 string refLevels = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyRefUnits;
                                 string refLevelCalc = "";
-                                if (((string)refLevels).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE))
+                                if (refLevels.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE))
                                 {
                                     value = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyAbsoluteHysterisis;
                                     refLevelCalc = value.ToString() + "V";
@@ -853,10 +853,10 @@ namespace Zalrotor.Scope.Applications.PWR.util
                         {
                             // Only an exact match with the SI constant shows "SI". Any other units
                             // value shows "CGS", and ids 460 and 461 then read their CGS values.
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string equipUnits = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyMagneticPropertyUnits;
-                                if (((string)equipUnits).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS))
+                                if (equipUnits.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS))
                                 {
                                     p_arrayRGData[index, 0] = "SI";
                                 }
@@ -878,7 +878,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
 
                     case 459:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 // The number of turns is an int, so the cell holds a plain integer
                                 // with no unit.
@@ -900,12 +900,12 @@ namespace Zalrotor.Scope.Applications.PWR.util
                             // The cross-section area is written in square metres for SI units and
                             // in square centimetres otherwise. For example, 0.0001 in SI gives
                             // "0.0001m2", and 1 in CGS gives "1cm2".
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string equipUnits = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyMagneticPropertyUnits;
                                 double value = 0;
                                 string xsectionArea = "";
-                                if (((string)equipUnits).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS))
+                                if (equipUnits.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS))
                                 {
                                     value = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertySIXsectionArea;
                                     xsectionArea = value.ToString() + "m2";
@@ -931,12 +931,12 @@ namespace Zalrotor.Scope.Applications.PWR.util
                         {
                             // The magnetic length uses the same unit choice as id 460. For
                             // example, 0.05 in SI gives "0.05m", and 5 in CGS gives "5cm".
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string equipUnits = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertyMagneticPropertyUnits;
                                 double value = 0;
                                 string mLength = "";
-                                if (((string)equipUnits).Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS))
+                                if (equipUnits.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_PHY_CHARACTERISTICS_SI_UNITS))
                                 {
                                     value = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagneticPropertySIMagneticLength;
                                     mLength = value.ToString() + "m";
@@ -965,7 +965,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 462:
                         {
                             bool enable = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWEnabled;
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
                             {
                                 // When the prompt flag is true, this row shows "Multiple"; when
                                 // false, "Simultaneous". In the simultaneous case, ids 463 to 466
@@ -996,7 +996,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 463:
                         {
                             bool enable = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWEnabled;
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
                             {
                                 bool promt = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWPromptEnabled;
                                 if (!promt)
@@ -1027,7 +1027,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 464:
                         {
                             bool enable = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWEnabled;
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
                             {
                                 bool promt = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWPromptEnabled;
                                 if (!promt)
@@ -1057,7 +1057,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 465:
                         {
                             bool enable = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWEnabled;
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
                             {
                                 bool promt = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWPromptEnabled;
                                 if (!promt)
@@ -1087,7 +1087,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     case 466:
                         {
                             bool enable = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWEnabled;
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT) && enable)
                             {
                                 bool promt = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationmagnecticPropertyMWPromptEnabled;
                                 if (!promt)
@@ -1116,7 +1116,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // The math destination applies here only for the magnetic-property plot type.
                     case 450:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.MAGNETIC_PROPERTY_PLOT))
                             {
                                 string mathWaveDest = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationMathDestination;
                                 p_arrayRGData[index, 0] = mathWaveDest;
@@ -1136,7 +1136,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // "Disabled". This wording differs from id 452, which uses "True" or "False".
                     case 447:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_LOSS))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_LOSS))
                             {
                                 bool enable = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationMagneticLossCursorGatingEnabled;
                                 if (enable)
@@ -1163,7 +1163,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
                     // core-plot constant.
                     case 448:
                         {
-                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals((string)CoreSaturationConfigInterface_Fields.CORE_SATURATION_CORE_PLOT))
+                            if (PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationPlotType.Equals(CoreSaturationConfigInterface_Fields.CORE_SATURATION_CORE_PLOT))
                             {
                                 string mathWaveDest = PWR2App.Application.DataController.CoreSaturationConfigInterface.CoreSaturationMathDestination;
                                 p_arrayRGData[index, 0] = mathWaveDest;
