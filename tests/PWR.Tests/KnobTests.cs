@@ -10,7 +10,7 @@ using Zalrotor.Scope.UI.Constants;
 
 namespace PWR.Tests
 {
-    /// <summary>The knob-driven value field (001_PWRMPK) as the configuration panes use it.</summary>
+    /// <summary>The knob-driven value field (PWRMPK) as the configuration panes use it.</summary>
     public class KnobTests
     {
         /// <summary>The field with the user's hand on it: focus, typing then Enter, the keypad popup.</summary>
