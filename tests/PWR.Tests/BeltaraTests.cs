@@ -71,31 +71,11 @@ namespace PWR.Tests
             {
                 Assert.InRange(times[e], (249.55 + 250 * e - 0.001) * Dt, (249.55 + 250 * e + 0.001) * Dt);
             }
-        }
 
-        [Fact]
-        public void SingleEdgeFindingCarriesOverIntoTheNextChunk()
-        {
-            // Two chunks of the square wave, the second one straight after the first: it starts with a fall at
-            // its first sample, right after the samples carried over from the first chunk.
-            StaticAllocatedShortWaveform first = Record(i => (i / 250) % 2 == 0 ? -1.0 : 1.0);
+            // The next chunk, straight after the first, as the chunked measurements feed it (carry-over kept, counts
+            // reset): it starts with a fall at its first sample, right after the samples carried over.
             StaticAllocatedShortWaveform second = Record(i => (i / 250) % 2 == 0 ? -1.0 : 1.0);
             second.HorizontalOffset = Points * Dt;
-            ConstructionWAMInterface wam = WAMController.getConstructionWAMController(WAMConstants_Fields.SEFA);
-            Prepare(wam, WAMConstants_Fields.CH1, first);
-            double[] times = new double[10];
-            int[] indices = new int[10];
-            wam.setEdgeBuffer(times);
-            wam.EdgeIndexBuffer = indices;
-            wam.isEdgeIndexrequired(true);
-            wam.setRefLevelID(WAMConstants_Fields.MID_EDGE);
-            wam.setRefLevel(50);
-            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE);
-            WAMController.ExecuteWAMController.executeEdgeFinding();
-            ResultWAMInterface result = WAMController.ResultWAMController;
-            Assert.Equal(3, result.NumEdgesInBufferOne);
-
-            // The next chunk, as the chunked measurements feed it: carry-over kept, counts reset.
             result.resetForChunk();
             wam.Waveform = second;
             WAMController.ExecuteWAMController.executeEdgeFinding();
@@ -143,26 +123,11 @@ namespace PWR.Tests
             Assert.InRange(high[1], 500 * Dt, 510 * Dt);
             Assert.True(high[1] < mid[1] && mid[1] < low[1]);
             Assert.InRange(low[1], 500 * Dt, 510 * Dt);
-        }
 
-        [Fact]
-        public void TripleEdgeFindingCarriesOverIntoTheNextChunk()
-        {
-            // Two chunks, the second one straight after the first: +1 V at the end of the first, a step down to
-            // -1 V at the first sample of the second, then a ramp up from 200.
-            StaticAllocatedShortWaveform first = Record(i => i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) : 1.0);
+            // The next chunk, straight after the first, which ended at +1 V: a step down to -1 V at its first
+            // sample, then a ramp up from 200.
             StaticAllocatedShortWaveform second = Record(i => i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) : 1.0);
             second.HorizontalOffset = Points * Dt;
-            WAMController wam = new WAMController(WAMConstants_Fields.TEFA);
-            Prepare(wam, WAMConstants_Fields.CH2, first);
-            double[] low = new double[10], mid = new double[10], high = new double[10];
-            wam.setEdgeBuffer(low, mid, high);
-            wam.setRefLevelID(WAMConstants_Fields.LOW_EDGE, WAMConstants_Fields.MID_EDGE, WAMConstants_Fields.HIGH_EDGE);
-            wam.setRefLevel(10, 50, 90);
-            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.BOTH_SLOPE);
-            wam.executeEdgeFinding();
-            Assert.Equal(1, wam.NumEdgesInBufferTwo);
-
             wam.resetForChunk();
             wam.Waveform = second;
             wam.executeEdgeFinding();
