@@ -329,32 +329,7 @@ namespace PWR.Tests
         }
 
         [Fact]
-        public void HysteresisPlusRefLevelAbove100GivesE605()
-        {
-            Start(Waveforms(Edge(0), Edge(5)));
-            Deskew(() =>
-            {
-                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
-                rt.DeskewType = "Real Time";
-                rt.SourceType = "External";
-                rt.FromSource = "Ch1";
-                rt.ToSource = "Ch2";
-                rt.NumEdges = 1;
-                rt.FromRefLevel = 95;
-                rt.FromHysteresisLevel = 10;
-            });
-            Wait(() => Shown().Exists(d => d.StartsWith("Error: ")), 10);
-            Assert.StartsWith("Error: E605", Shown().Find(d => d.StartsWith("Error: ")));
-            On(() =>
-            {
-                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
-                rt.FromHysteresisLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_DESKEW_FROM_HYSTERESIS;
-                rt.FromRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_DESKEW_FROM_REFERENCE_LEVEL;
-            });
-        }
-
-        [Fact]
-        public void SameSourceFromAndToGivesE301()
+        public void SameSourceGivesE301AndLevelsAbove100PercentGiveE605()
         {
             Start(Waveforms(Edge(0), Edge(5)));
             Deskew(() =>
@@ -369,6 +344,23 @@ namespace PWR.Tests
             Assert.Contains("Conflict in selection of sources.", Shown().Find(d => d.StartsWith("Error: E301")));
             Assert.Equal(Sequencer.m_ready, PWR2App.Application.Sequencer.SequencerInstance.GetActiveStateName());
             On(() => PWR2App.Application.DataController.DeskewConfigInterface.FromSource = "Ch1");
+
+            // A reference level and hysteresis that add up to more than 100 %: E605.
+            Deskew(() =>
+            {
+                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
+                rt.NumEdges = 1;
+                rt.FromRefLevel = 95;
+                rt.FromHysteresisLevel = 10;
+            });
+            Wait(() => Shown().Exists(d => d.StartsWith("Error: E605")), 10);
+            Assert.Equal(2, Shown().FindAll(d => d.StartsWith("Error: ")).Count);
+            On(() =>
+            {
+                DeskewConfigInputs rt = PWR2App.Application.DataController.DeskewConfigInterface;
+                rt.FromHysteresisLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_DESKEW_FROM_HYSTERESIS;
+                rt.FromRefLevel = Zalrotor.Scope.Applications.PWR.interfaces.constants.DefaultValues_Fields.DEFAULT_DESKEW_FROM_REFERENCE_LEVEL;
+            });
         }
     }
 }
