@@ -115,6 +115,39 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void MagneticLossAddsEachWindingChosenInThePromptOnce()
+        {
+            // The prompt, answered as the user does: Ch3 (0.5 A in phase, 5 W more) and YES for another winding, then
+            // Ch4 (1 A in phase, 10 W more) and NO.
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent, k => Square(k) / 20, k => Square(k) / 10));
+            Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
+            int prompts = 0;
+            PWRPropertyChangedEventHandler prompt = (sender, e) =>
+            {
+                if (e.PropertyName != PropertyNameConstants.CORE_SATURATION_MAG_PROPERTY_MW_POPUP) return;
+                core.CoreSaturationMagneticLossMWPopupSrc = prompts == 0 ? "Ch3" : "Ch4";
+                core.CoreSaturationMagneticLossMWPopupYNCANCEL = prompts++ == 0 ? 6 : 7;
+            };
+            core.PropertyChange += prompt;
+            try
+            {
+                Host.Single(Constants.MAGNETIC_LOSS, () =>
+                {
+                    core.CoreSaturationMagneticLossMWEnabled = true;
+                    core.CoreSaturationMagneticLossMWPromptEnabled = true;
+                });
+                Assert.Equal(2, prompts);
+                Assert.Equal(V * V / R + V * V / 20 + V * V / 10, Value(Remote("magLossPowerLoss")), 2);
+                Assert.Empty(Errors());
+            }
+            finally
+            {
+                core.PropertyChange -= prompt;
+                Host.On(() => core.CoreSaturationMagneticLossMWEnabled = false);
+            }
+        }
+
+        [Fact]
         public void MagneticPropertyGivesTheBHLoopOfTheCore()
         {
             // 10 turns on a core of 1 cm2 and 10 cm: B = integral(v)/(N A), H = N i / l.

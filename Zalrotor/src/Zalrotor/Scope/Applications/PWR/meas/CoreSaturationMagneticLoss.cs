@@ -158,13 +158,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 saveTriggerControls(priVolSource);
                 coreInterface.showMWPopup();
                 int choice = coreInterface.CoreSaturationMagneticLossMWPopupYNCANCEL;
-                // The popup is shown again after each setup. Its answer decides whether another
+                // The popup is shown again after each import. Its answer decides whether another
                 // secondary follows, and the YES branch imports the source chosen in the popup.
                 while (choice == 6) //YES
                 {
                     multiTriggerSetup(coreInterface.CoreSaturationMagneticLossMWPopupSrc);
-                    coreInterface.showMWPopup();
                     importSecondaryWaveforms(coreInterface.CoreSaturationMagneticLossMWPopupSrc, 1);
+                    coreInterface.showMWPopup();
                     choice = coreInterface.CoreSaturationMagneticLossMWPopupYNCANCEL;
                 }
                 // NO still sets up and imports the source currently selected, as the final
