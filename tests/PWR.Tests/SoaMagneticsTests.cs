@@ -186,6 +186,35 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void MagneticPropertyFindsTheCyclesOnAGateSignalAtAnAbsoluteLevel()
+        {
+            // The edge source is the switch's 0 .. 5 V gate signal on Ch3, its level 2.5 V with 0.5 V of hysteresis.
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent, k => Square(k) > 0 ? 5 : 0));
+            Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
+            string units = core.CoreSaturationmagneticPropertyRefUnits;
+            try
+            {
+                Host.Single(Constants.MAGNETIC_PROP, () =>
+                {
+                    core.CoreSaturationmagneticPropertyEdgeSource = "Ch3";
+                    core.CoreSaturationmagneticPropertyRefUnits = Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE;
+                    core.CoreSaturationmagneticPropertyAbsoluteRefLevel = 2.5;
+                    core.CoreSaturationmagneticPropertyAbsoluteHysterisis = 0.5;
+                });
+                Assert.Empty(Errors());
+                Assert.InRange(Value(Remote("magPropIripple")), 0.69, 0.71);
+            }
+            finally
+            {
+                Host.On(() =>
+                {
+                    core.CoreSaturationmagneticPropertyEdgeSource = "Ch1";
+                    core.CoreSaturationmagneticPropertyRefUnits = units;
+                });
+            }
+        }
+
+        [Fact]
         public void MagneticPropertyKnobsKeepTurnsAndAreaPositive()
         {
             Host.Start(Samples(Dt, Points, Square, LossyCurrent));

@@ -949,11 +949,10 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             if (refUnits.Equals(Zalrotor.Scope.Applications.PWR.interfaces.config.CoreSaturationConfigInterface_Fields.CORE_SATURATION_MAGNETIC_PROPERTY_ABSOLUTE))
             {
-                // holdOff and topLevel are the band edges, built from aHyster and ReflevelVal as
-                // the code assigns them. Example: aHyster=1 and ReflevelVal=0.2 give a band of
-                // 0.9-1.1.
-                holdOff = aHyster - ReflevelVal / 2;
-                topLevel = aHyster + ReflevelVal / 2;
+                // holdOff and topLevel are the band edges, centred on ReflevelVal and aHyster
+                // wide. Example: ReflevelVal=1 and aHyster=0.2 give a band of 0.9-1.1.
+                holdOff = ReflevelVal - aHyster / 2;
+                topLevel = ReflevelVal + aHyster / 2;
                 if (maxVal < holdOff)
                 {
                     errorcode = 1;
