@@ -215,6 +215,32 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void MagneticPropertyWindingCheckSeesTheStopCursorMoved()
+        {
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent, k => Square(k) / 20));
+            Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
+            MagneticPropertyAlgorithm magnetic = (MagneticPropertyAlgorithm)PWR2App.Application.Measurement.getAlgorithm(Constants.MAGNETIC_PROP);
+            beltara.tds.proxies.CursorSystemProxy cursors = beltara.tds.proxies.CursorSystemProxy.GetCursorSystemProxy();
+            try
+            {
+                // The primary winding gated to the first half of the record, its acquisition kept as before the prompt.
+                cursors.Function = "VBARS";
+                cursors.VbarsPosition1AsPercent = 0;
+                cursors.VbarsPosition2AsPercent = 50;
+                Host.Single(Constants.MAGNETIC_PROP, () => core.CoreSaturationmagneticPropertyCursorGatingEnabled = true);
+                magnetic.savetriggerControls("Ch1");
+                Assert.True(magnetic.checkTrigger("Ch3"));
+                // Between the windings the user moves the stop cursor only: the next winding is refused.
+                cursors.VbarsPosition2AsPercent = 60;
+                Assert.False(magnetic.checkTrigger("Ch3"));
+            }
+            finally
+            {
+                Host.On(() => core.CoreSaturationmagneticPropertyCursorGatingEnabled = false);
+            }
+        }
+
+        [Fact]
         public void MagneticPropertyKnobsKeepTurnsAndAreaPositive()
         {
             Host.Start(Samples(Dt, Points, Square, LossyCurrent));

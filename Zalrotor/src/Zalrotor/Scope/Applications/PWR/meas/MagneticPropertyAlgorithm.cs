@@ -892,9 +892,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 source_check = true;
                 if (cursorenabled)
                 {
-                    // Here the start is compared after swapping, but the stop is compared with the
-                    // saved cursorstop, not the swapped value.
-                    if (startpercentvalue == aWfmChunkingModuleInterface.getCURSOR_WFM_IMPORT_START_PERCENTAGE() && (cursorstop == aWfmChunkingModuleInterface.getCURSOR_WFM_IMPORT_STOP_PERCENTAGE()))
+                    // Both the start and the stop are compared after swapping.
+                    if (startpercentvalue == aWfmChunkingModuleInterface.getCURSOR_WFM_IMPORT_START_PERCENTAGE() && (stoppercentvalue == aWfmChunkingModuleInterface.getCURSOR_WFM_IMPORT_STOP_PERCENTAGE()))
                     {
                         source_check = true;
                     }
