@@ -357,6 +357,44 @@ namespace PWR.Tests
         }
     
         [Fact]
+        public void SoaSettingsSavedOneAfterAnotherAreEachRecalled()
+        {
+            Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));
+            SOAAlgorithm soa = (SOAAlgorithm)PWR2App.Application.Measurement.getAlgorithm(Constants_Fields.MEAS_SOA_SINGLE_SHOT);
+            string before = soa.getSOAPlotType(), first = null, second = null;
+            try
+            {
+                Host.On(() =>
+                {
+                    // As the setup is saved: each section followed by a blank line; the second with another plot type.
+                    MemoryStream saved = new MemoryStream();
+                    BinaryWriter writer = new BinaryWriter(saved);
+                    soa.setSOAPlotType(Zalrotor.Scope.Applications.PWR.interfaces.config.SOAConfigInterface_Fields.SOA_PLOT_SINGLE_SHOT_GATED);
+                    soa.saveToStream(writer);
+                    writer.Write("\r\n");
+                    soa.setSOAPlotType(Zalrotor.Scope.Applications.PWR.interfaces.config.SOAConfigInterface_Fields.SOA_PLOT_SINGLE_SHOT);
+                    soa.saveToStream(writer);
+                    writer.Write("\r\n");
+                    writer.Flush();
+                    saved.Position = 0;
+                    StreamReader reader = new StreamReader(saved);
+                    soa.recallFromReader(reader);
+                    reader.ReadLine();
+                    first = soa.getSOAPlotType();
+                    soa.setSOAPlotType(Zalrotor.Scope.Applications.PWR.interfaces.config.SOAConfigInterface_Fields.SOA_PLOT_SCOPE_FREE_RUN);
+                    soa.recallFromReader(reader);
+                    second = soa.getSOAPlotType();
+                });
+                Assert.Equal(Zalrotor.Scope.Applications.PWR.interfaces.config.SOAConfigInterface_Fields.SOA_PLOT_SINGLE_SHOT_GATED, first);
+                Assert.Equal(Zalrotor.Scope.Applications.PWR.interfaces.config.SOAConfigInterface_Fields.SOA_PLOT_SINGLE_SHOT, second);
+            }
+            finally
+            {
+                Host.On(() => soa.setSOAPlotType(before));
+            }
+        }
+
+        [Fact]
         public void SoaXYShowsTheVoltageAgainstTheCurrentOnTheInstrumentWhileRunning()
         {
             Host.Start(Samples(Dt, Points, SwitchVoltage, SwitchCurrent));

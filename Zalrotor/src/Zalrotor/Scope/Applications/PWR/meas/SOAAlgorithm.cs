@@ -451,9 +451,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		virtual public void  saveToStream(System.IO.BinaryWriter aStream)
 		{
 			System.Text.StringBuilder aSetting = new System.Text.StringBuilder();
-			// The text format must match recallFromReader: a header line, then a Plot Type line.
+			// The text format must match recallFromReader: a header line, a Plot Type line, an
+			// image path line and a blank line.
 			aSetting.Append("[SOAAlgorithm]").Append(Constants_Fields.CRLF);
 			aSetting.Append("Plot Type=").Append(getSOAPlotType()).Append(Constants_Fields.CRLF);
+			aSetting.Append("SOA Image Path=").Append(DefaultValues_Fields.DEFAULT_SOA_IMAGE_PATH).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
 
 			try
 			{
