@@ -188,6 +188,16 @@ namespace PWR.Tests
             fft = Fft();
             fft.execute(volts, Window("Hanning"));
             AssertPeak(fft, 50e3, 0.5);
+
+            // 1000 samples asking for at least 1300 points: zero-filled to the next length of 2s and 5s (1600), the
+            // peak lower by 1000 / 1600.
+            fft = new FftZeroFillMixedRadix("Myalgo", 2 * Points, 100, 2, 10);
+            fft.setFftLength(1300);
+            fft.SampleRate = 1 / Dt;
+            WindowSelector rectangular = new WindowSelector("Rectangular", 2 * Points);
+            rectangular.setRectangle(new WindowRectangular("aRectWindow", 2 * Points));
+            fft.execute(volts, rectangular);
+            AssertPeak(fft, 50e3, 0.5 * Points / fft.getFftLength());
         }
 
         [Fact]
