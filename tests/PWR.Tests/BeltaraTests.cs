@@ -1,9 +1,11 @@
 using System;
+using beltara.api.gpib;
 using beltara.api.tds.waveform;
 using beltara.apps.dso.algo.wam;
 using beltara.apps.dso.algo.wam.interfaces;
 using beltara.apps.dso.algo.wam.util;
 using beltara.dso.spectral.meas;
+using beltara.tds.proxies;
 using Xunit;
 
 namespace PWR.Tests
@@ -224,6 +226,15 @@ namespace PWR.Tests
             Assert.Equal(gauss[0], gauss[4]);
             Assert.Equal(gauss[1], gauss[3]);
             Assert.True(0 < gauss[0] && gauss[0] < gauss[1] && gauss[1] < gauss[2]);
+        }
+
+        [Fact]
+        public void ProxiesReadBackWhatTheInstrumentHolds()
+        {
+            GpibDevice scope = new GpibDevice(null, 0);
+            // The instrument reports intensities as real numbers.
+            scope.send("DISPLAY:INTENSITY:WAVEFORM 62.5");
+            Assert.Equal(62, new DisplaySystemProxy(scope).getIntensity("WAVEFORM"));
         }
 
         static void AssertPeak(FftZeroFillMixedRadix fft, double frequency, double amplitude)

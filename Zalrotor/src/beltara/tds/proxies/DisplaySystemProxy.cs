@@ -187,13 +187,13 @@ namespace beltara.tds.proxies
             }
 
         /// <summary>
-        /// Int32.Parse throws if the device answers with a non-integer such as a decimal value or a
-        /// keyword, even though the grammar allows AUTO for intensity.
+        /// The device answers with a real number (Nr3), read with the invariant culture and cut to
+        /// its whole part. The keyword AUTO, which the grammar also allows, still throws.
         /// </summary>
         public virtual int getIntensity(String itemName)
             {
             String reply = Device.getReplyForQuery("DISPLAY:INTENSITY:" + itemName + "?");
-            int intReply = Int32.Parse(reply);
+            int intReply = (int) Double.Parse(reply, CultureInfo.InvariantCulture);
             return intReply;
             }
 
