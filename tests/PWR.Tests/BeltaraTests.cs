@@ -235,6 +235,10 @@ namespace PWR.Tests
             // The instrument reports intensities as real numbers.
             scope.send("DISPLAY:INTENSITY:WAVEFORM 62.5");
             Assert.Equal(62, new DisplaySystemProxy(scope).getIntensity("WAVEFORM"));
+
+            VideoTriggerProxy video = new VideoTriggerProxy(scope);
+            video.setLine("A", 5);
+            Assert.Equal(5, video.getLine("A"));
         }
 
         static void AssertPeak(FftZeroFillMixedRadix fft, double frequency, double amplitude)

@@ -77,7 +77,7 @@ namespace beltara.tds.proxies
 		}
 		public virtual int getLine(string aTrigger)
 		{
-			string cmdStr = "TRIGGER:" + aTrigger + ":VIDEO:LINES?";
+			string cmdStr = "TRIGGER:" + aTrigger + ":VIDEO:LINE?";
 			string reply    = Device.getReplyForQuery(cmdStr);
 
 			int num = int.Parse(reply);
