@@ -4,6 +4,8 @@ using beltara.api.tds.waveform;
 using beltara.apps.dso.algo.wam;
 using beltara.apps.dso.algo.wam.interfaces;
 using beltara.apps.dso.algo.wam.util;
+using beltara.apps.dso.proxies;
+using beltara.dso.meas.utilities;
 using beltara.dso.spectral.meas;
 using beltara.tds.proxies;
 using Xunit;
@@ -239,6 +241,16 @@ namespace PWR.Tests
             VideoTriggerProxy video = new VideoTriggerProxy(scope);
             video.setLine("A", 5);
             Assert.Equal(5, video.getLine("A"));
+        }
+
+        [Fact]
+        public void FilterOrderFollowsItsDefaultSlope()
+        {
+            if (ScopeProxyRegistry.Registry == null)
+            {
+                ScopeProxyRegistry.createTDSProxies();
+            }
+            Assert.Equal(8, new FilterIIRBesselThompson("Filter1", "Lowpass", 1e6, "48 dB/oct", "CH1").FilterOrder);
         }
 
         static void AssertPeak(FftZeroFillMixedRadix fft, double frequency, double amplitude)

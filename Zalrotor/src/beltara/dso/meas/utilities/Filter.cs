@@ -426,8 +426,8 @@ namespace beltara.dso.meas.utilities {
             CutoffFreq = CutoffSelector.getDefaultCutoffFor(this);
             Bandwidth = SampleRate / 16;
             CenterFreq = SampleRate / 4;
-            FilterSlope = DefaultSlope;
             FilterOrder = 4;
+            FilterSlope = DefaultSlope;
             FilterEnable = true;
             FilterMessage = " " + FilterID + " " + State + FilterEnableString + "\n";
             object[] s = VerticalSystemProxy.getSourceList().ToArray();
