@@ -140,6 +140,16 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void ProbeRangeNotInTheRangeTableKeepsTheStoredRange()
+        {
+            Start(FourSines());
+            var ci = PWR2App.Application.DataController.CommonInputsConfigInterface;
+            Host.On(() => { ci.setAM503SProbeRange("1A"); ci.setAM503SProbeRange("7A"); });
+            Assert.Equal("1A", ci.AM503SProbeRangeAsString);
+            Assert.Equal(1.0, ci.AM503SRange);
+        }
+
+        [Fact]
         public void SavedSetupComesBackAfterTheDefaultSetup()
         {
             Start(FourSines());

@@ -764,10 +764,9 @@ using System;using System.Collections;using System.Text;using System.Xml;
         /// <summary>  set the AM503SProbeAmpRange</summary>
         virtual public void setAM503SProbeRange(System.String newRangeAsString)
         {
-            // The guard tests the range currently stored, not the requested one, so any new string
-            // is accepted while the stored range is a table key; the lookup below then throws if
-            // the new string is not itself a key, after rangeAsString has already changed.
-            if (probeRanges.Contains(rangeAsString))
+            // Only a range that is a key of the table is taken; any other string leaves the stored
+            // range and its value as they are.
+            if (probeRanges.Contains(newRangeAsString))
             {
                 string oldValue = rangeAsString;
                 if (!oldValue.Equals(newRangeAsString))
