@@ -18,10 +18,10 @@ namespace Zalrotor.Scope.Applications.PWR.interfaces
         public static readonly System.String BWL_LABEL_BUFFY = "100Mhz";
 
         /// <summary>
-        /// Each value is the number in the constant's name doubled, e.g. MAX_RECORD_LENGTH_400K is
-        /// 200000 and MAX_RECORD_LENGTH_2M is 4000000; go by the value, not the name.
+        /// The memory-option constants 2M to 5M hold twice the number in their name, e.g.
+        /// MAX_RECORD_LENGTH_2M is 4000000; go by the value, not the name.
         /// </summary>
-        public static readonly int MAX_RECORD_LENGTH_400K = 200000;
+        public static readonly int MAX_RECORD_LENGTH_400K = 400000;
 
         public static readonly int MAX_RECORD_LENGTH_1M = 1000000;
 
