@@ -363,6 +363,27 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void TextSetupFileHoldsOnlyTheTextLinesItsRecallReads()
+        {
+            Start(FourSines());
+            string dir = Path.Combine(Path.GetTempPath(), "j5-ini-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Host.On(() =>
+            {
+                var dispatcher = PWR2App.Application.SaveRecallDispatcher;
+                bool pcBased = dispatcher.PcBased;
+                dispatcher.PcBased = true;
+                dispatcher.SaveDirectory = dir;
+                dispatcher.SaveName = "bench";
+                dispatcher.saveState();
+                dispatcher.PcBased = pcBased;
+            });
+            string[] lines = File.ReadAllLines(Path.Combine(dir, "bench.ini"), System.Text.Encoding.Default);
+            Assert.Equal("[Application]", lines[0]);
+            Assert.All(lines, line => Assert.DoesNotMatch(@"[\p{Cc}\uFFFD]", line));
+        }
+
+        [Fact]
         public void RecallingASetupThatDoesNotExistKeepsTheSettings()
         {
             Start(FourSines());

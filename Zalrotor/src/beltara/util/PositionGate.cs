@@ -258,8 +258,7 @@ namespace beltara.util
 			outStr = "[Position Gate]\r\nState=" + getActive() + "\r\n";
 			try
 			{
-				// BinaryWriter.Write(string) puts a length prefix before the text, so the output
-				// is not a plain-text line stream.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(outStr);
 			}
 			catch (System.IO.IOException)

@@ -584,7 +584,7 @@ public class ResultLogger:beltara.util.SaveRecallObject, beltara.util.Programmab
 		aString += "\r\n\r\n";
 		try
 		{
-			// BinaryWriter.Write(string) writes a length prefix before the characters.
+			// The save dispatcher's writer puts the text in the file as plain lines.
 			aStream.Write(aString);
 		}
 		catch (System.IO.IOException ioe)

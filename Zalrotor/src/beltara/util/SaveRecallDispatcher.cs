@@ -454,6 +454,20 @@ namespace beltara.util
         {
             fieldPcBased = true;
         }
+        /// <summary> Writes each string as its plain text, without BinaryWriter's length prefix, in
+        /// the encoding Reader reads the file with, so the file holds the text lines recall reads.
+        /// </summary>
+        private class PlainTextWriter : System.IO.BinaryWriter
+        {
+            public PlainTextWriter(System.IO.Stream output)
+                : base(output, System.Text.Encoding.Default)
+            {
+            }
+            public override void Write(System.String value)
+            {
+                Write(value.ToCharArray());
+            }
+        }
         public virtual void saveState()
         {
             System.IO.BinaryWriter aWriter;
@@ -471,9 +485,8 @@ namespace beltara.util
                 return ;
             }
 
-            // BinaryWriter.Write(string) puts a length prefix before each string, so the file is
-            // not plain text lines.
-            aWriter = new System.IO.BinaryWriter(out_Renamed);
+            // Strings go into the file as plain text lines, as recall reads them.
+            aWriter = new PlainTextWriter(out_Renamed);
             // All file objects write a header, so no modules here
             version = ApplicationInfo;
             try

@@ -362,7 +362,7 @@ namespace beltara.util
 	public virtual void  saveToStream(System.IO.BinaryWriter aStream)
 	{
 		// The format matches defaultSettingString, so recallFromReader can read it back.
-		// BinaryWriter.Write(string) adds a length prefix.
+		// The save dispatcher's writer puts the text in the file as plain lines.
 		System.String myRepresentation = "[Sequencer]\r\nMode=" + getSequencingMode() + "\r\n";
 
 		try

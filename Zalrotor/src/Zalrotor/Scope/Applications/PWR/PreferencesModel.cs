@@ -223,8 +223,7 @@ namespace Zalrotor.Scope.Applications.PWR
             sb.Append("SOA Default Frame Mode=").Append(PWR2App.Application.PreferencesModel.SoaDefaultFrameMode).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
             try
             {
-                // BinaryWriter.Write(string) adds a length prefix before the text. The text
-                // matches the layout that recallFromReader reads.
+                // Written as plain text lines, in the layout that recallFromReader reads.
                 aStream.Write(sb.ToString());
             }
             catch (System.IO.IOException)

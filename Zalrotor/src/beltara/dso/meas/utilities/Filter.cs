@@ -611,8 +611,7 @@ namespace beltara.dso.meas.utilities {
                 + FilterSlope + "\r\nTarget="
                 + DestinationName + "\r\n";
             try {
-                // BinaryWriter.Write(string) writes a length prefix before the text, so the stream
-                // holds a prefixed string, not bare lines.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(line);
             }
             catch (IOException exc) {

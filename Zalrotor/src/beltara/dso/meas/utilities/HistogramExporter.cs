@@ -661,7 +661,7 @@ namespace beltara.dso.meas.utilities
 
             try
             {
-                // BinaryWriter.Write(string) adds a length prefix before the text.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(firstLine);
             }
             catch (System.IO.IOException)

@@ -1118,9 +1118,7 @@ namespace Zalrotor.Scope.Applications.PWR.currentharmonics
 
 			try
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the characters. A
-				// reader of this stream has to allow for that prefix and cannot treat the data as
-				// plain text.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(tempString.ToString());
 			}
 			catch (IOException e)

@@ -742,8 +742,7 @@ using System;using System.Collections;using System.Text;using System.Xml;
             }
             try
             {
-                // BinaryWriter.Write(string) writes a length prefix before the text, so the stream
-                // holds a length-prefixed string rather than plain lines.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(p_settingString.ToString());
             }
             catch (System.IO.IOException e)

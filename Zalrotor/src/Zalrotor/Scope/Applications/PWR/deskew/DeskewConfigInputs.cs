@@ -569,8 +569,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
 
             try
             {
-                // BinaryWriter.Write(string) puts a length prefix in front of the text, so the
-                // bytes are not plain ini text.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(tStringBuffer.ToString());
             }
             catch (System.IO.IOException)

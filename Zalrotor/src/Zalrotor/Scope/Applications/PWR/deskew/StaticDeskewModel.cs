@@ -431,8 +431,7 @@ namespace Zalrotor.Scope.Applications.PWR.deskew
         }
 
         /// <summary>
-        /// Built in the same order that recallFromReader expects. BinaryWriter.Write(string) stores
-        /// it as a single length-prefixed string, not as raw text lines.
+        /// Built in the same order that recallFromReader expects, and written as plain text lines.
         /// </summary>
         public virtual void saveToStream(BinaryWriter aStream)
         {

@@ -540,8 +540,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                // BinaryWriter.Write(string) writes a length prefix before the text, so the stream
-                // is not plain text despite the CRLF layout.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(stringbuilder.ToString());
             }
             catch (System.IO.IOException)

@@ -688,7 +688,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                // BinaryWriter.Write(string) writes a length prefix before the text.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(saveStr.ToString());
             }
             catch (System.IO.IOException ioe)

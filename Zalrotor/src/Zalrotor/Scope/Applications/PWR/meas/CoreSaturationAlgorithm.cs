@@ -2264,8 +2264,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			buffer.Append("Math Destination=").Append(this.CoreSaturationMathDestination).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF).Append(Zalrotor.Scope.Applications.PWR.interfaces.constants.Constants_Fields.CRLF);
 			try 
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the text, not plain
-				// text.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(buffer.ToString());
 			}
 			catch (System.IO.IOException) 

@@ -983,8 +983,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				CRLF).Append(Constants_Fields.CRLF);
 			try
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the text, so the stream
-				// is read back through the dispatcher and not as plain lines.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(temp.ToString());
 			}
 			catch (System.IO.IOException ioe)

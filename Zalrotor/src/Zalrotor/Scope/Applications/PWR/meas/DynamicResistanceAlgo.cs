@@ -508,8 +508,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             strBuffer.Append("Average Math Destination=").Append(DynamicResistanceAverageMathDestination).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
 			try
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the UTF-8 text, so the
-				// text is not written as raw lines.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(strBuffer.ToString());
 			}
 			catch (System.IO.IOException e)

@@ -847,8 +847,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
         }
 
         /// <summary>
-        /// The string is written with BinaryWriter.Write(string), so it is prefixed with its
-        /// encoded length.
+        /// The save dispatcher's writer puts the text in the file as plain lines.
         /// </summary>
         public virtual void saveToStream(BinaryWriter aStream)
         {

@@ -274,8 +274,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		}
 		
 		/// <summary>
-		/// The builder is never filled, so only an empty string is written. BinaryWriter still
-		/// writes its length prefix.
+		/// The builder is never filled, so only an empty string is written: nothing reaches the file.
 		/// </summary>
 		public virtual void  saveToStream(System.IO.BinaryWriter aStream)
 		{

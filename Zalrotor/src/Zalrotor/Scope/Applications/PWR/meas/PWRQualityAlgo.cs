@@ -918,7 +918,7 @@ public class PWRQualityAlgo:PWRAlgorithm , PowerQualityConfigInterface, PowerQua
         aSB.Append(Constants_Fields.CRLF);
         try
         {
-            // BinaryWriter.Write(string) writes a length prefix before the text.
+            // The save dispatcher's writer puts the text in the file as plain lines.
             aStream.Write(aSB.ToString());
         }
         catch (System.IO.IOException )

@@ -1896,8 +1896,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                // BinaryWriter.Write(string) writes a length prefix followed by the encoded text
-                // as one record.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(str);
             }
             catch (IOException ioe)

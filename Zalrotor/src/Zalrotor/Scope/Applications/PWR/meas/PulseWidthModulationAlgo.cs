@@ -1034,7 +1034,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			stringBuilder.Append("Polarity=").Append(PulseWidthPolarity).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
 			try
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the text.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(stringBuilder.ToString());
 			}
 			catch (System.IO.IOException)

@@ -186,8 +186,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas{
 			
 			try
 			{
-				// BinaryWriter.Write(string) adds a length prefix before the text. The reader must
-				// therefore read it through the same framing.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(result.ToString());
 			}
 			catch (System.IO.IOException)

@@ -427,8 +427,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			
 			try
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the text, so a reader
-				// must consume that prefix.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(tempStringBuffer.ToString());
 			}
 			catch (IOException)

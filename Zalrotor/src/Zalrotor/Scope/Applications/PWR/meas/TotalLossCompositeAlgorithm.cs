@@ -969,8 +969,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			sb.Append("Switching Loss Cursor Gating=").Append(CursorGating).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
 			try
 			{
-				// BinaryWriter.Write(string) writes a length prefix before the text, so the stream
-				// holds a length-prefixed string rather than plain lines.
+				// The save dispatcher's writer puts the text in the file as plain lines.
 				aStream.Write(sb.ToString());
 			}
 			catch (System.IO.IOException ex)

@@ -333,8 +333,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             try
             {
-                // Writes the contents of an empty builder, so the stream receives only a
-                // length-prefixed empty string.
+                // Writes the contents of an empty builder, so nothing reaches the stream.
                 aStream.Write(s.ToString());
             }
             catch (IOException e)

@@ -327,8 +327,7 @@ namespace Zalrotor.Scope.Applications.PWR.totalpowerquality
 		}
 		#endregion
 		/// <summary>
-		/// BinaryWriter.Write(string) writes a length prefix before the text, so the stream holds
-		/// one length-prefixed string, not plain lines.
+		/// The save dispatcher's writer puts the text in the file as plain lines.
 		/// </summary>
 		public override void saveToStream(BinaryWriter aStream)
 		{

@@ -226,8 +226,7 @@ namespace Zalrotor.Scope.Applications.PWR.util
             aSettingText.Append("Report File Path=").Append(this.getReportFilePath()).Append(Constants_Fields.CRLF).Append(Constants_Fields.CRLF);
             try
             {
-                // BinaryWriter.Write(string) writes a length prefix before the text, so the output
-                // is not plain text lines.
+                // The save dispatcher's writer puts the text in the file as plain lines.
                 aStream.Write(aSettingText.ToString());
             }
             catch (System.IO.IOException)
