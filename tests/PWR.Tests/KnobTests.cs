@@ -131,6 +131,26 @@ namespace PWR.Tests
             }
         }
 
+        /// <summary>The plain value field, clicked while focused: its popup.</summary>
+        class PlainField : PWRCopyBeltaraDisplay
+        {
+            public void Click() { ShowPopup(); }
+        }
+
+        [Fact]
+        public void FieldOnAParameterTheDatabaseLacksOpensNoKeypad()
+        {
+            using (Form form = new Form())
+            {
+                PlainField field = new PlainField();
+                field.UIParamID = "extAppMgr.noSuchParam";
+                form.Controls.Add(field);
+                form.Show();
+                field.Click();
+                Assert.Null(field.UICurrentStringValueWithUnit);
+            }
+        }
+
         /// <summary>Typed text: an SI prefix counts just before the units; a negative value is taken within the range;
         /// text not starting with a digit or '-' is refused.</summary>
         [Theory]

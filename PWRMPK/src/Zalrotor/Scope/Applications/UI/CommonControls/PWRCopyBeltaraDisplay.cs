@@ -2317,8 +2317,8 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
             strMaxVal = string.Empty;
             strResol = string.Empty;
 
-            // Without a parameter or for string parameters a text keyboard is used; numeric
-            // parameters get the keypad with limits.
+            // Without a parameter ID or for string parameters a text keyboard is used; numeric
+            // parameters get the keypad with limits; an ID the database lacks opens neither.
             if (m_strUIParamID == null || m_strUIParamID == string.Empty || m_strUIParamID.Length == 0 || (m_objISDBParam != null && m_objISDBParam.Type == Beltara.Scope.ISDB.ParameterType.String))
             {
                 strUser = BeltaraDisplayEdit.Text;
@@ -2328,7 +2328,7 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
                     UICurrentStringValue = strUser;
                 }
             }
-            else
+            else if (m_objISDBParam != null)
             {
                 udtConfig = new BeltaraKeypad.Configs();
                 // Trigger level parameters get three presets read from preferences; the indexes 0
