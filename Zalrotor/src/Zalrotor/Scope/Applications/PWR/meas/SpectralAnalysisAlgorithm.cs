@@ -454,9 +454,11 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                         Array.Copy(fullResolRL, 0, timeBaseArray, 0, index);
 
                         // Sorts the RBW array together with its record lengths so that entries
-                        // stay paired. A second sort orders the main scales by the same key.
+                        // stay paired. Further sorts order the sample rates and the main scales by
+                        // the same key.
                         QSort rbwQ = new QSort();
                         rbwQ.qSort(rbwArray, rlArray, 0, rbwArray.Length - 1, 1);
+                        rbwQ.qSort((double[])fullResolbackupSR.Clone(), srArray, 0, rbwArray.Length - 1, 1);
                         rbwQ.qSort(fullResolbackupSR, timeBaseArray, 0, rbwArray.Length - 1, 1);
 
                         aHorizProxy.MainScale = fullTimeBase;
