@@ -1251,9 +1251,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
                 }
             }
 
-            // The bitmap is drawn with width nQ and height nP, which is the reverse of how it was
-            // built. This only matches when WIDTH equals HEIGHT.
-            m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nQ, nP);
+            m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nP, nQ);
             m_bPlotsInitialized = true;
             DrawAnnotations();
         }
@@ -1355,7 +1353,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 
             }
 
-            m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nHeight, nWidth);
+            m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nWidth, nHeight);
             m_bMaskPlotsInitialized = true;
             DrawMaskAnnotations();
         }

@@ -1348,9 +1348,8 @@ namespace Zalrotor.Scope.Applications.PWR.View
 				}
 			}
 			// The bitmap is drawn straight onto the control surface instead of through Paint, so
-			// it stays only until the next repaint of m_XYPlotGrid. The destination width and
-			// height arguments are given as nHeight and nWidth.
-			m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nHeight, nWidth);
+			// it stays only until the next repaint of m_XYPlotGrid.
+			m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nWidth, nHeight);
 
 			m_bPlotsInitialized = true;
 			// The axis labels depend on m_dBarScale, m_nBarWidth and m_nBarGap, which this method
@@ -1559,7 +1558,7 @@ namespace Zalrotor.Scope.Applications.PWR.View
 					nCurrentYVal = (short)(nYRes - Yvalue); 				
 				}
 			}
-			m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nYRes, nXRes);
+			m_XYPlotGrid.CreateGraphics().DrawImage(m_BmpPlot, 0, 0, nXRes, nYRes);
 			m_bPlotsInitialized = true;
 			// DrawAnnotations here draws the harmonic-plot labels. In Mask view, Paint later draws
 			// DrawMaskAnnotations on the panel.
