@@ -15,6 +15,7 @@ using Zalrotor.Scope.Applications.PWR.currentharmonics;
 using Zalrotor.Scope.Applications.UI.CommonControls.Grid;
 using Zalrotor.Scope.Applications.PWR.meas;
 using Zalrotor.Scope.Applications.PWR.View;
+using Zalrotor.Scope.Applications.PWR.SpectralPlot;
 using Zalrotor.Scope.Applications.Util;
 using Xunit;
 using static PWR.Tests.Host;
@@ -148,6 +149,39 @@ namespace PWR.Tests
             });
             Assert.Equal("10.000k Hz 1.0000 V", before);
             Assert.Equal("30.000k Hz 500.00m V", after);
+        }
+
+        [Fact]
+        public void SpectralAnalysisInDbuGivesTheRmsLevelAtTheTopOfTheRange()
+        {
+            // The Results tab's scale drop-down set to dBu after peak, kept for the next run, then to RMS and dBu again:
+            // 1 V peak at 10 kHz is 0.707 V rms, 117 dB above 1 uV, the top of the range.
+            Host.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
+            SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
+            string scale = sa.SpectralAnalysisAmplitudeScale;
+            Action<string> choose = s => Host.On(() => { sa.SpectralAnalysisAmplitudeScale = s; PSPlotModel.PSModel.VerticalScale = s; });
+            Action run = () => Single(Constants.SPECTRAL_ANALYSIS, () =>
+            {
+                sa.SpectralAnalysisStartFrequency = 1000;
+                sa.SpectralAnalysisStopFrequency = 100000;
+            });
+            double dbu = 20 * Math.Log10(1 / Math.Sqrt(2) / 1e-6);
+            run();
+            try
+            {
+                choose(SpectralAnalysisResultsInterface_Fields.SCALE_LOG_dBu);
+                Assert.Equal(dbu, sa.SpectralAnalysisPeakArray[0][0], 2);
+                run();
+                Assert.Equal(dbu, sa.SpectralAnalysisPeakArray[0][0], 2);
+                Assert.Equal(dbu, sa.SpectralAnalysisAmplitudeMax, 2);
+                choose(SpectralAnalysisResultsInterface_Fields.SCALE_LINEAR_RMS);
+                choose(SpectralAnalysisResultsInterface_Fields.SCALE_LOG_dBu);
+                Assert.Equal(dbu, sa.SpectralAnalysisPeakArray[0][0], 2);
+            }
+            finally
+            {
+                choose(scale);
+            }
         }
 
         [Fact]

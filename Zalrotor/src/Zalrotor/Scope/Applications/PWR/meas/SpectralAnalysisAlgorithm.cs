@@ -2007,7 +2007,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             else if (amplitudeScale.Equals(SpectralAnalysisResultsInterface_Fields.SCALE_LOG_dBu))
             {
-                refVfordB = 1E6;
+                refVfordB = 1 / (SQRT_TWO * 1E-6);
                 convertToLog();
             }
         }
@@ -2185,8 +2185,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             else if (oldScale.Equals(SpectralAnalysisResultsInterface_Fields.SCALE_LINEAR_RMS))
             {
-                // Starting from RMS values, no √2 correction is needed for plain dB or dBm. dBu
-                // uses √2/1e-6 here, unlike the 1e6 factor used when starting from peak values.
+                // Starting from RMS values, no √2 correction is needed for dB, dBm or dBu.
                 if (amplitudeScale.Equals(SpectralAnalysisResultsInterface_Fields.SCALE_LOG))
                 {
                     refVfordB = 1;
@@ -2203,7 +2202,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 }
                 else if (amplitudeScale.Equals(SpectralAnalysisResultsInterface_Fields.SCALE_LOG_dBu))
                 {
-                    refVfordB = (SQRT_TWO / 1E-6);
+                    refVfordB = (1 / 1E-6);
                     convertToLog();
                 }
             }
@@ -2225,7 +2224,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 }
                 else if (amplitudeScale.Equals(SpectralAnalysisResultsInterface_Fields.SCALE_LOG_dBu))
                 {
-                    refVfordB = (1E6);
+                    refVfordB = 1 / (SQRT_TWO * 1E-6);
                     convertToLog();
                 }
             }
