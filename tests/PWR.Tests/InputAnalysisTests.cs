@@ -263,6 +263,49 @@ namespace PWR.Tests
             Assert.Equal(230 * Math.Sqrt(2), ch.CurrentHarmonicsTruePower, 0);
         }
 
+        /// <summary>Current harmonics to the IEC amendment 14 standard for the equipment class, with the user's power and
+        /// fundamental current, on 230 V and 2 A peak in phase (325 W, 1.41 A) at 25 kS/s for the standard's 15 windows
+        /// of ten cycles, unfiltered; returns the limits (dBuA) and puts the IEC standard, class A, the filter and the table
+        /// back.</summary>
+        static double[] Amendment14Limits(string equipClass, double power, double fundamental)
+        {
+            Host.Start(Waveforms(4e-5, 80000, t => Sine(230 * Math.Sqrt(2), LineHz, t), t => Sine(2, LineHz, t)));
+            CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
+            double[] original = (double[])inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray.Clone();
+            try
+            {
+                Single(Constants.CURRENT_HARMONICS, () =>
+                {
+                    inputs.CurrentHarmonicsStandard = CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_STANDARD_AMD14;
+                    inputs.CurrentHarmonicsAmendment14ClassType = equipClass;
+                    inputs.setCurrentHarmonicsAmendment14SelectedHarmonicTabletoIECStandard(equipClass);
+                    inputs.CurrentHarmonicsAmendment14InputPower = power;
+                    inputs.CurrentHarmonicsAmendment14FundamentalCurrent = fundamental;
+                    inputs.CurrentHarmonicsAmendment14FilterEnabled = false;
+                });
+                return PWR2App.Application.ResultController.CurrentHarmonicsIECA14ResultsInterface.CurrentHarmonicsLimitValuesAsArray;
+            }
+            finally
+            {
+                Host.On(() =>
+                {
+                    inputs.CurrentHarmonicsAmendment14FilterEnabled = true;
+                    inputs.CurrentHarmonicsAmendment14ClassType = CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_A;
+                    inputs.setCurrentHarmonicsAmendment14SelectedHarmonicTabletoIECStandard(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_A);
+                    inputs.CurrentHarmonicsStandard = CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_STANDARD_IEC;
+                    inputs.CurrentHarmonicsUpdateAmpereValuesInSelectedHarmonicTable(original);
+                });
+            }
+        }
+
+        [Fact]
+        public void CurrentHarmonicsAmendment14ClassCScalesTheLimitsByTheFundamentalCurrent()
+        {
+            // The measured 1.41 A is within 10% of the user's 1.5 A: the 2nd harmonic limit is 2% of 1.5 A.
+            double[] limits = Amendment14Limits(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_C, 325, 1.5);
+            Assert.Equal(DbMicroAmps(0.02 * 1.5 * Math.Sqrt(2)), limits[1], 1);
+        }
+
         [Fact]
         public void CurrentHarmonicsOnLessThanACycleGivesError204()
         {

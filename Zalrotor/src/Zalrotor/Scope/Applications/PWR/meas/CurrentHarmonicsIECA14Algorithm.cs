@@ -604,38 +604,6 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			//Variable to store the limit*fundamental current value
             double fundamentalCurrent = Inputs.CurrentHarmonicsAmendment14FundamentalCurrent;
 			
-			//Calculation of the actual limit value for IEC class C		
-			if ( equipClass.Equals(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_C) )
-			{
-				double fundamentalCurrentMeasured = 0;
-				if (isCalculatedPWRLessThan25W)
-				{	if ( harmonicArrayAmp[0]     <   ((10.0 *fundamentalCurrent)/100.0) +fundamentalCurrent				 &&
-														harmonicArrayAmp[0]     >    fundamentalCurrent-((10.0 *fundamentalCurrent)/100.0)) 
-					{
-						 fundamentalCurrentMeasured =fundamentalCurrent;
-					}
-					else
-					{
-						fundamentalCurrentMeasured =harmonicArrayAmp[0];
-						showPopupMessage = true;
-					}
-					// Index 1 and every even index from 2 are scaled by the fundamental current;
-					// the table holds these entries as ratios of it.
-					limitArrayAmps[1]*=fundamentalCurrentMeasured;
-					for (int arrayIndex = 2; arrayIndex < Constants_Fields.TABLE_SIZE; arrayIndex+=2)
-					{
-						limitArrayAmps[arrayIndex]*=fundamentalCurrentMeasured;
-					}			
-				}
-			}
-			
-			// The notice is shown at most once per sequencing run, because the flag is cleared
-			// here and set again only on the next sequencing-state event.
-			if(!PWR2App.Application.InStressMode && showPopupMessage != false && isSequencingState)
-			{
-				 SupportClass.OptionPaneSupport.ShowMessageDialog(null, "The actual values of True Power/Power Factor/Fundamental Current\nare considered for limit calculation.");
-				isSequencingState = false;
-			}
 			int arrIndex;
 			int arrSize;
 			double[] tempArray;
@@ -672,6 +640,38 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 
             }
 
+			//Calculation of the actual limit value for IEC class C		
+			if ( equipClass.Equals(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_C) )
+			{
+				double fundamentalCurrentMeasured = 0;
+				if (isCalculatedPWRLessThan25W)
+				{	if ( harmonicArrayAmp[0]     <   ((10.0 *fundamentalCurrent)/100.0) +fundamentalCurrent				 &&
+														harmonicArrayAmp[0]     >    fundamentalCurrent-((10.0 *fundamentalCurrent)/100.0)) 
+					{
+						 fundamentalCurrentMeasured =fundamentalCurrent;
+					}
+					else
+					{
+						fundamentalCurrentMeasured =harmonicArrayAmp[0];
+						showPopupMessage = true;
+					}
+					// Index 1 and every even index from 2 are scaled by the fundamental current;
+					// the table holds these entries as ratios of it.
+					limitArrayAmps[1]*=fundamentalCurrentMeasured;
+					for (int arrayIndex = 2; arrayIndex < Constants_Fields.TABLE_SIZE; arrayIndex+=2)
+					{
+						limitArrayAmps[arrayIndex]*=fundamentalCurrentMeasured;
+					}			
+				}
+			}
+			
+			// The notice is shown at most once per sequencing run, because the flag is cleared
+			// here and set again only on the next sequencing-state event.
+			if(!PWR2App.Application.InStressMode && showPopupMessage != false && isSequencingState)
+			{
+				 SupportClass.OptionPaneSupport.ShowMessageDialog(null, "The actual values of True Power/Power Factor/Fundamental Current\nare considered for limit calculation.");
+				isSequencingState = false;
+			}
             double partialLimit = 0;
             double partialMeasured = 0;
             testResult = CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_PASS;
