@@ -307,6 +307,14 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void CurrentHarmonicsAmendment14ClassDTakesTheMeasuredPowerOutsideTheTolerance()
+        {
+            // 325 W measured, 200 W given: the 3rd harmonic limit is 3.4 mA/W of the measured power.
+            double[] limits = Amendment14Limits(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_D, 200, Math.Sqrt(2));
+            Assert.Equal(DbMicroAmps(0.0034 * 230 * 2), limits[2], 1);
+        }
+
+        [Fact]
         public void CurrentHarmonicsOnLessThanACycleGivesError204()
         {
             // 18 ms of the 50 Hz line.

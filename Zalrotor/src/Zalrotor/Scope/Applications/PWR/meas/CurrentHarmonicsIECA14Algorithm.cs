@@ -568,18 +568,17 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     tempPowerFactor = InputPowerAuto;
 					userEnteredTruePwr = Inputs.CurrentHarmonicsAmendment14InputPower;
 
-                    // Both comparisons are "less than", so the measured value is used only when it
-                    // is below 0.9 of the user value; all other cases take the user value and flag
-                    // the notice.
-                    if (tempPowerFactor < (1.1 * userEnteredTruePwr) && tempPowerFactor < (0.9 * userEnteredTruePwr))
+                    // Outside a strict ±10 % of the user's power, the measured value is used and a
+                    // notice is flagged; within it, the user value is used.
+                    if (tempPowerFactor >= (1.1 * userEnteredTruePwr) || tempPowerFactor <= (0.9 * userEnteredTruePwr))
                     {
                         selectTable.InputPower = tempPowerFactor;
+                        showPopupMessage = true;
                     }
                     else
                     {
 						selectTable.InputPower = userEnteredTruePwr;
 						tempPowerFactor = userEnteredTruePwr;
-                        showPopupMessage = true;
                     }
 
 
