@@ -105,6 +105,41 @@ namespace PWR.Tests
             }
         }
     
+        [Fact]
+        public void SwitchingLossOfAPChannelDeviceInFreeRunKeepsItsEdgeEnergies()
+        {
+            // The switching waveforms negated, as a P-channel device gives them; Run for two passes or more, Stop.
+            Host.Start(Samples(Dt, Points, k => -SwitchVoltage(k), k => -SwitchCurrent(k)));
+            List<string> tonLoss = new List<string>();
+            Action<string, string, string> sent = (name, old, value) => { if (name == "switchLossAvgTonLoss") lock (tonLoss) tonLoss.Add(value); };
+            AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged += sent;
+            try
+            {
+                Host.On(() =>
+                {
+                    PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SWITCHING_LOSS;
+                    SwitchingLoss.SwitchingLossrdsOnValueEnabled = false;
+                    SwitchingLoss.SwitchingLossPercentageILevel = 5;
+                    SwitchingLoss.SwitchingLossNPchannel = "P-Channel";
+                    Host.Click(Host.Window.AppSequencerControl.RunBtnHandle);
+                });
+                Host.Wait(() => { lock (tonLoss) return tonLoss.Count >= 2 || !PWR2App.Application.Sequencer.isSequencing(); }, 60);
+                Host.On(() => Host.Click(Host.Window.AppSequencerControl.RunBtnHandle));
+                Host.Wait(() => !PWR2App.Application.Sequencer.isSequencing(), 60);
+                double edge = Ramp * Dt * IOn * (VOff / 2 - (VOff - IOn * ROn) / 3);
+                lock (tonLoss)
+                {
+                    Assert.True(tonLoss.Count >= 2, string.Join(" | ", tonLoss));
+                    foreach (string loss in tonLoss) Assert.InRange(Value(loss), 0.97 * edge * 500e3, edge * 500e3);
+                }
+            }
+            finally
+            {
+                AILRemoteVariableDispatcher.RemoteDispatcher.VariableChanged -= sent;
+                Host.On(() => SwitchingLoss.SwitchingLossNPchannel = "N-Channel");
+            }
+        }
+
         // ------------------------------------------------------------------ RDS(on)
 
         [Fact]

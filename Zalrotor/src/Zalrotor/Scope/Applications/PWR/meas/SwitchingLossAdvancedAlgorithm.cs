@@ -1746,6 +1746,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 }
                 
                 // STATE THE TYPE OF THE HARDWARE 	
+                // The data are polarity-corrected by now, so the level and energy steps below take
+                // them as N-channel; the configured type is set back for the next run.
+                System.String configuredNPchannel = SLNPchannel;
                 SLNPchannel = PowerEnergyConfigInterface_Fields.SWITCHING_LOSS_NCHANNEL;
                 
                 // voltsPerDiv is read by calculateEnergyTonToff before it decides whether
@@ -1759,6 +1762,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 
                 /* FIND THE ENERGY, TON TOFF AND ETC... */
                 calculateEnergyTonToff();
+                SLNPchannel = configuredNPchannel;
         }
         /// <summary>
         /// Finds, on the gate waveform in aCurWfm, the start and end of each gate transition,

@@ -265,7 +265,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                {
                }
                 // The channel type is set back to N-channel here. Any later read of SLNPchannel in
-                // this run therefore sees N-channel, even for a P-channel setup.
+                // this run therefore sees N-channel, even for a P-channel setup; the configured
+                // type is set back at the end for the next run.
+                string configuredNPchannel = SLNPchannel;
                 SLNPchannel = PowerEnergyConfigInterface_Fields.SWITCHING_LOSS_NCHANNEL;
                 voltsPerDiv = verProxy.getScaleForChannel(VoltageSource);
                 // Cursor gating on the chunk module is cleared before the ON-to-ON and OFF-to-OFF
@@ -273,6 +275,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 WfmChunkModule.CursorGatingRequired = false;
                 findStartStopFromONtoONandOFFtoOFF();
                 calculateEnergyTonToff();
+                SLNPchannel = configuredNPchannel;
 			
 		}
 		#endregion
