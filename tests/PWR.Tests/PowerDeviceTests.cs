@@ -140,6 +140,14 @@ namespace PWR.Tests
             }
         }
 
+        [Fact]
+        public void SwitchingLossAbsoluteRefLevelIsSentToTheRemote()
+        {
+            Host.Start(SwitchingWaveforms());
+            Host.On(() => SwitchingLoss.SwitchingLossAbsoluteRefLevel = 42);
+            Assert.Equal("42", Remote("switchLossAbsRefLevel"));
+        }
+    
         // ------------------------------------------------------------------ RDS(on)
 
         [Fact]

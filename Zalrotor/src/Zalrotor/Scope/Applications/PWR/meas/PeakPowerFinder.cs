@@ -966,6 +966,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     absoluteRefLevel = value;
                     PWRPropertyChangedEventArgs args = new PWRPropertyChangedEventArgs(PropertyNameConstants.SWITCHING_LOSS_ABSOLUTE_REF_LEVEL);
                     OnPropertyChange(args);
+                    sendRGPIBCommand(RGPIBPropertyNames_Fields.RGPIB_SWITCHING_LOSS_ABSOLUTE_REF_LEVEL, bckup, value);
                 }
             }
         }
