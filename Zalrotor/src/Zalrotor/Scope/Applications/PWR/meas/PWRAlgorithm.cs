@@ -386,8 +386,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 		/// <summary>
 		/// Order matters: trigger setup first, then preExecute, and each runs only if no error has
 		/// been recorded so far. triggerSetup is skipped in the no-acquisition state. A
-		/// PWRException goes to the sequencer; any other exception is only written to the console,
-		/// so the sequence carries on.
+		/// PWRException goes to the sequencer; any other exception is written to the console and
+		/// sets the sequencer's flag too, so execute and the results are skipped.
 		/// </summary>
 		public override void PreExecute()
 		{
@@ -420,6 +420,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			catch (Exception e)
 			{
 				Console.WriteLine(e.StackTrace);
+				PWR2App.Application.Sequencer.ExceptionThrown = true;
 			}
 			
 		}
