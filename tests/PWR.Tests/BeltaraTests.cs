@@ -7,6 +7,7 @@ using beltara.apps.dso.algo.wam.util;
 using beltara.apps.dso.proxies;
 using beltara.dso.meas.utilities;
 using beltara.dso.spectral.meas;
+using beltara.gpib.debug;
 using beltara.tds.proxies;
 using Xunit;
 
@@ -241,6 +242,19 @@ namespace PWR.Tests
             VideoTriggerProxy video = new VideoTriggerProxy(scope);
             video.setLine("A", 5);
             Assert.Equal(5, video.getLine("A"));
+        }
+
+        [Fact]
+        public void GpibCommanderShowsTheReplyToASentQuery()
+        {
+            GpibDevice scope = new GpibDevice(null, 0);
+            scope.send("DISPLAY:INTENSITY:WAVEFORM 62.5");
+            using (GpibCommander commander = new GpibCommander(scope))
+            {
+                commander.Controls.Find("JTextField1", true)[0].Text = "DISPLAY:INTENSITY:WAVEFORM?";
+                commander.actionPerformed(commander.Controls.Find("SendButton", true)[0], EventArgs.Empty);
+                Assert.Equal(scope.getReplyForQuery("DISPLAY:INTENSITY:WAVEFORM?"), commander.Controls.Find("ReplyArea", true)[0].Text.Trim());
+            }
         }
 
         [Fact]

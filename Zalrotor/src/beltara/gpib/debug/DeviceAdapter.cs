@@ -49,18 +49,20 @@ namespace beltara.gpib.debug
 			
 		}
 		private GpibDevice device;
+		public event SupportClass.PropertyChangeEventHandler PropertyChange;
 		private string fieldResponse = new System.Text.StringBuilder().ToString();
 		private string fieldCommand = new System.Text.StringBuilder().ToString();
 		public DeviceAdapter()
 		{
 		}
 		/// <summary>
-		/// Builds the change event but never delivers it, so nothing outside this class is notified
-		/// of changes.
+		/// Delivers the change event to the listeners of PropertyChange.
 		/// </summary>
 		public virtual void  firePropertyChange(string propertyName, System.Object oldValue, System.Object newValue)
 		{
 			SupportClass.PropertyChangingEventArgs aChangeEvent = new SupportClass.PropertyChangingEventArgs(propertyName, oldValue, newValue);
+			if (PropertyChange != null)
+				PropertyChange(this, aChangeEvent);
 		}
 		protected internal virtual GpibDevice getDevice()
 		{

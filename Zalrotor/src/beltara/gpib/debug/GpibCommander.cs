@@ -175,6 +175,7 @@ namespace beltara.gpib.debug
 			GpibCommander_GeneratedVar2 = this;
 			ClearButton.Click += new System.EventHandler(this.JButton_Click2);
 			SupportClass.CommandManager.CheckCommand(ClearButton);
+			getdevice().PropertyChange += new SupportClass.PropertyChangeEventHandler(this.propertyChange);
 		}
 
 		/// <summary>
