@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text;
 using beltara.api.gpib;
 using beltara.api.tds.waveform;
 using beltara.apps.dso.algo.wam;
@@ -9,6 +11,7 @@ using beltara.dso.meas.utilities;
 using beltara.dso.spectral.meas;
 using beltara.gpib.debug;
 using beltara.tds.proxies;
+using beltara.util;
 using Xunit;
 
 namespace PWR.Tests
@@ -265,6 +268,24 @@ namespace PWR.Tests
                 ScopeProxyRegistry.createTDSProxies();
             }
             Assert.Equal(8, new FilterIIRBesselThompson("Filter1", "Lowpass", 1e6, "48 dB/oct", "CH1").FilterOrder);
+        }
+
+        [Fact]
+        public void RecallLeavesAnotherSectionForItsOwner()
+        {
+            if (ScopeProxyRegistry.Registry == null)
+            {
+                ScopeProxyRegistry.createTDSProxies();
+            }
+            // The next lines of the setup belong to Filter2: neither Filter1 nor the scaling takes them.
+            byte[] setup = Encoding.Default.GetBytes("[Filter2]\r\nState=On\r\n");
+            using (StreamReader reader = new StreamReader(new MemoryStream(setup), Encoding.Default))
+            {
+                new FilterIIRBesselThompson("Filter1", "Lowpass", 1e6, "48 dB/oct", "CH1").recallFromReader(reader);
+                new VerticalScalingStrategy(null).recallFromReader(reader);
+                Assert.Equal("[Filter2]", reader.ReadLine());
+                Assert.Equal("State=On", reader.ReadLine());
+            }
         }
 
         static void AssertPeak(FftZeroFillMixedRadix fft, double frequency, double amplitude)

@@ -905,9 +905,15 @@ namespace beltara.util
 		{
 			System.String line, settingStr;
 			int indexOfSpace = 0;
+			long mark;
 
 			try
 			{
+				// Marks where the next line starts: the reader buffers ahead, so the stream's
+				// position is counted back from its end by the bytes of what is left to read.
+				mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+				aReader.BaseStream.Position = mark;
+				aReader.DiscardBufferedData();
 			}
 			catch (System.IO.IOException)
 			{
@@ -930,6 +936,9 @@ namespace beltara.util
 			{
 				try
 				{
+					// puts the line back for the next recaller
+					aReader.BaseStream.Position = mark;
+					aReader.DiscardBufferedData();
 				}
 				catch (System.IO.IOException)
 				{

@@ -255,10 +255,16 @@ namespace beltara.util
 			System.String tmpStr;
 			int ndx = 0;
 			double maxHeight;
+			long mark;
 			System.IO.IOException e;
 			
 			try
 			{
+				// Marks where the next line starts: the reader buffers ahead, so the stream's
+				// position is counted back from its end by the bytes of what is left to read.
+				mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+				aReader.BaseStream.Position = mark;
+				aReader.DiscardBufferedData();
 			}
 			catch (System.IO.IOException ie)
 			{
@@ -294,6 +300,9 @@ namespace beltara.util
 				// this is not our portion of the saved setting
 				try
 				{
+					// puts the line back for the next recaller
+					aReader.BaseStream.Position = mark;
+					aReader.DiscardBufferedData();
 				}
 				catch (System.IO.IOException ioEx)
 				{

@@ -545,7 +545,13 @@ namespace beltara.dso.meas.utilities {
             string line = "";
             string targetString;
             int index = 0;
+            long mark;
             try {
+                // Marks where the next line starts: the reader buffers ahead, so the stream's
+                // position is counted back from its end by the bytes of what is left to read.
+                mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+                aReader.BaseStream.Position = mark;
+                aReader.DiscardBufferedData();
             }
             catch (IOException exc) {
  
@@ -563,6 +569,9 @@ namespace beltara.dso.meas.utilities {
             if (- 1 == index) {
                 // it's not this objects settings in the proper place
                 try {
+                    // puts the line back for the next recaller
+                    aReader.BaseStream.Position = mark;
+                    aReader.DiscardBufferedData();
                 }
                 catch (IOException exc) {
  

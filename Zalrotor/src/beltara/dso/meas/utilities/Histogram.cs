@@ -246,7 +246,13 @@ namespace beltara.dso.meas.utilities {
             string line, tempString;
             int index = 0;
             double tempDouble;
+            long mark;
             try {
+                // Marks where the next line starts: the reader buffers ahead, so the stream's
+                // position is counted back from its end by the bytes of what is left to read.
+                mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+                aReader.BaseStream.Position = mark;
+                aReader.DiscardBufferedData();
             }
             catch (IOException exc) {
  
@@ -267,6 +273,9 @@ namespace beltara.dso.meas.utilities {
             if (- 1 == index) {
                 // it's not this objects settings in the proper place
                 try {
+                    // puts the line back for the next recaller
+                    aReader.BaseStream.Position = mark;
+                    aReader.DiscardBufferedData();
                 }
                 catch (IOException exc) {
  

@@ -343,10 +343,16 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			System.String aString, anotherString;
 			double valu;
 			int ind = 0;
+			long mark;
 			
 			Pwr2SaveRecallDispatcher aSavDisp = PWR2App.Application.SaveRecallDispatcher;
 			try
 			{
+				// Marks where the next line starts: the reader buffers ahead, so the stream's
+				// position is counted back from its end by the bytes of what is left to read.
+				mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+				aReader.BaseStream.Position = mark;
+				aReader.DiscardBufferedData();
 			}
 			catch (System.IO.IOException)
 			{
@@ -371,6 +377,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			{
 				try
 				{
+					// puts the line back for the next recaller
+					aReader.BaseStream.Position = mark;
+					aReader.DiscardBufferedData();
 				}
 				catch (System.IO.IOException)
 				{

@@ -209,8 +209,14 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             String harmonicstabletype;
 
             int reset = 0;
+            long mark;
             try
             {
+                // Marks where the next line starts: the reader buffers ahead, so the stream's
+                // position is counted back from its end by the bytes of what is left to read.
+                mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+                aReader.BaseStream.Position = mark;
+                aReader.DiscardBufferedData();
             }
             catch (IOException e1)
             {
@@ -235,6 +241,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             {
                 try
                 {
+                    // puts the line back for the next recaller
+                    aReader.BaseStream.Position = mark;
+                    aReader.DiscardBufferedData();
                 }
                 catch (IOException e)
                 {
