@@ -151,6 +151,32 @@ namespace PWR.Tests
             Assert.InRange(mid[1], 1200 * Dt, 1210 * Dt);
         }
 
+        [Fact]
+        public void TripleEdgeFindingKeepsEachLevelWithItsIDInAnyOrder()
+        {
+            // The same record: rising from 200, falling from 500, rising from 800. The middle level
+            // first, searched both ways; the low level rising only; the high level falling only.
+            StaticAllocatedShortWaveform wfm = Record(i =>
+                i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) :
+                i < 500 ? 1.0 : i < 510 ? 1.0 - 0.2 * (i - 500) :
+                i < 800 ? -1.0 : i < 810 ? -1.0 + 0.2 * (i - 800) : 1.0);
+            WAMController wam = new WAMController(WAMConstants_Fields.TEFA);
+            Prepare(wam, WAMConstants_Fields.CH2, wfm);
+            double[] mid = new double[10], low = new double[10], high = new double[10];
+            wam.setEdgeBuffer(mid, low, high);
+            wam.setRefLevelID(WAMConstants_Fields.MID_EDGE, WAMConstants_Fields.LOW_EDGE, WAMConstants_Fields.HIGH_EDGE);
+            wam.setRefLevel(50, 10, 90);
+            wam.setSlope(WAMConstants_Fields.BOTH_SLOPE, WAMConstants_Fields.RISE_SLOPE, WAMConstants_Fields.FALL_SLOPE);
+
+            wam.executeEdgeFinding();
+
+            Assert.Equal(3, wam.NumEdgesInBufferOne);
+            Assert.Equal(2, wam.NumEdgesInBufferTwo);
+            Assert.Equal(1, wam.NumEdgesInBufferThree);
+            Assert.True(low[0] < mid[0] && mid[0] < 210 * Dt && low[1] < mid[2] && mid[2] < 810 * Dt);
+            Assert.True(500 * Dt < high[0] && high[0] < mid[1] && mid[1] < 510 * Dt);
+        }
+
         /// <summary>The window as FftHandler sets it up.</summary>
         static WindowSelector Window(string type)
         {

@@ -219,17 +219,14 @@ namespace beltara.apps.dso.algo.wam
         }
 
         /// <summary>
-        /// Slope 3 marks a level where both directions are searched, which changes how each pass
-        /// re-arms the shared state.
+        /// A slot whose level is searched in both directions (slope 3, set by setFlags on the slot
+        /// of the level's ID) changes how each pass re-arms the shared state.
         /// </summary>
         private void checkSameLevelBothEdgeSelection()
         {
-            if (eInputs.SlopeOne == 3)
-                bothEdgeFlag[0] = true;
-            if (eInputs.SlopeTwo == 3)
-                bothEdgeFlag[1] = true;
-            if (eInputs.SlopeThree == 3)
-                bothEdgeFlag[2] = true;
+            bothEdgeFlag[0] = fallingFlag[0] && risingFlag[0];
+            bothEdgeFlag[1] = fallingFlag[1] && risingFlag[1];
+            bothEdgeFlag[2] = fallingFlag[2] && risingFlag[2];
         }
 
         protected internal override void execute()
@@ -729,17 +726,33 @@ namespace beltara.apps.dso.algo.wam
 
         /// <summary>
         /// Each reference level gets an upper and a lower band in data units, using the same
-        /// hysteresis for all three levels.
+        /// hysteresis for all three levels. The bands go to the slot of the level's ID (8, 7, 6 to
+        /// slots 0, 1, 2), the slot setFlags searches and reports that level from.
         /// </summary>
         protected internal override void initializeVoltageLevelsInDL()
         {
             //convert units[V] -> [DL]
-            setHysteresislevelOnePlus(getCalculateLevelDLPlus(mInputs.RefLevelOne, AbstractExpectedInputs.Hysteresis));
-            setHysteresislevelOneMinus(getCalculateLevelDLMinus(mInputs.RefLevelOne, AbstractExpectedInputs.Hysteresis));
-            setHysteresislevelTwoPlus(getCalculateLevelDLPlus(mInputs.RefLevelTwo, AbstractExpectedInputs.Hysteresis));
-            setHysteresislevelTwoMinus(getCalculateLevelDLMinus(mInputs.RefLevelTwo, AbstractExpectedInputs.Hysteresis));
-            setHysteresislevelThreePlus(getCalculateLevelDLPlus(mInputs.RefLevelThree, AbstractExpectedInputs.Hysteresis));
-            setHysteresislevelThreeMinus(getCalculateLevelDLMinus(mInputs.RefLevelThree, AbstractExpectedInputs.Hysteresis));
+            setHysteresislevelOnePlus(getCalculateLevelDLPlus(getRefLevelOfID(8), AbstractExpectedInputs.Hysteresis));
+            setHysteresislevelOneMinus(getCalculateLevelDLMinus(getRefLevelOfID(8), AbstractExpectedInputs.Hysteresis));
+            setHysteresislevelTwoPlus(getCalculateLevelDLPlus(getRefLevelOfID(7), AbstractExpectedInputs.Hysteresis));
+            setHysteresislevelTwoMinus(getCalculateLevelDLMinus(getRefLevelOfID(7), AbstractExpectedInputs.Hysteresis));
+            setHysteresislevelThreePlus(getCalculateLevelDLPlus(getRefLevelOfID(6), AbstractExpectedInputs.Hysteresis));
+            setHysteresislevelThreeMinus(getCalculateLevelDLMinus(getRefLevelOfID(6), AbstractExpectedInputs.Hysteresis));
+        }
+
+        /// <summary>
+        /// The level configured with the given ID, matched in the order setEdgeInEdgeBuffer uses;
+        /// 0 when no level has that ID, whose slot is then not searched.
+        /// </summary>
+        private double getRefLevelOfID(sbyte levelID)
+        {
+            if (levelID == mInputs.RefLevelOneID)
+                return mInputs.RefLevelOne;
+            else if (levelID == mInputs.RefLevelTwoID)
+                return mInputs.RefLevelTwo;
+            else if (levelID == mInputs.RefLevelThreeID)
+                return mInputs.RefLevelThree;
+            return 0.0;
         }
 
         public bool isCarryoverFlag()
@@ -838,6 +851,12 @@ namespace beltara.apps.dso.algo.wam
         /// </summary>
         private void setFlags()
         {
+            // Flags of an earlier search are cleared, so only this search's slopes are searched.
+            for (int i = 0; i < 3; i++)
+            {
+                fallingFlag[i] = false;
+                risingFlag[i] = false;
+            }
             if (19 != mInputs.RefLevelOneID)
             {
                 if (2 == eInputs.SlopeOne || 3 == eInputs.SlopeOne)
