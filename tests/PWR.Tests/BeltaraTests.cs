@@ -271,6 +271,11 @@ namespace PWR.Tests
             VideoTriggerProxy video = new VideoTriggerProxy(scope);
             video.setLine("A", 5);
             Assert.Equal(5, video.getLine("A"));
+
+            // An unquoted reply that starts with a sign or a dot is taken as it is.
+            Assert.Equal("-1.5", video.stripQuotes("-1.5"));
+            Assert.Equal(".5", video.stripQuotes(".5"));
+            Assert.Equal("V", video.stripQuotes("\"V\""));
         }
 
         [Fact]

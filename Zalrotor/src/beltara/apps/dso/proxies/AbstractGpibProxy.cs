@@ -179,10 +179,10 @@ namespace beltara.apps.dso.proxies
 			int start, end;
 			string result;
 			
-			// Replies that start with a letter, digit, '$' or '_' are taken as unquoted and
-			// returned unchanged. An empty string throws on aString[0], and a reply with no quote
-			// at all gives start and end of -1, so Substring throws.
-			if ((char.IsLetter(aString[0]) || char.IsDigit(aString[0]) || aString[0].CompareTo('$') == 0 || aString[0].CompareTo('_') == 0))
+			// Replies that start with a letter, digit, '$' or '_', and replies with no quote at all
+			// (such as a negative number), are taken as unquoted and returned unchanged. An empty
+			// string throws on aString[0].
+			if ((char.IsLetter(aString[0]) || char.IsDigit(aString[0]) || aString[0].CompareTo('$') == 0 || aString[0].CompareTo('_') == 0) || -1 == aString.IndexOf("\""))
 			{
 				result = aString;
 			}
