@@ -256,6 +256,24 @@ namespace PWR.Tests
         }
 
         [Fact]
+        public void MagneticPropertyDefaultSetupGivesTheAbsoluteLevelsTheirOwnDefaults()
+        {
+            Host.Start(Samples(Dt, Points, Square, LossyCurrent));
+            Zalrotor.Scope.Applications.PWR.meas.CoreSaturationAlgorithm core = PWR2App.Application.DataController.CoreSaturationConfigInterface;
+            Action check = () =>
+            {
+                Assert.Equal(DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_REF_LEVEL_ABSOLUTE, core.CoreSaturationmagneticPropertyAbsoluteRefLevel);
+                Assert.Equal(DefaultValues_Fields.DEFAULT_CORE_SATURATION_MAGNETIC_PROPERTY_HYSTERISIS_ABSOLUTE, core.CoreSaturationmagneticPropertyAbsoluteHysterisis);
+            };
+            // File > Default Setup, then the default section of a settings file as the settings are recalled from it.
+            Host.On(() => Host.Menu("&Default Setup").PerformClick());
+            check();
+            Host.On(() => { core.CoreSaturationmagneticPropertyAbsoluteRefLevel = 2.5; core.CoreSaturationmagneticPropertyAbsoluteHysterisis = 0.5; });
+            Host.On(() => core.recallFromReader(new StreamReader(new MemoryStream(System.Text.Encoding.Default.GetBytes(core.defaultSettingString())))));
+            check();
+        }
+
+        [Fact]
         public void IVersusIntegralVPlotsTheCurrentAgainstTheVoltSeconds()
         {
             // Started a quarter period in, so that the instrument's integral swings about zero.
