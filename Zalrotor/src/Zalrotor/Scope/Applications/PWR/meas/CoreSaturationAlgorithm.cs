@@ -1427,13 +1427,13 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 					anEvtValue = (System.String) anEvt.NewValue;
 					if (null != anEvtValue)
 					{						
-						if (anEvtValue.Equals("Variable"))							
+						if (anEvtValue.ToLower().Equals("variable"))							
 							this.CoreSaturationmagneticPropertyPFCReqd=true;
-						else if(anEvtValue.Equals("Fixed"))						
+						else if(anEvtValue.ToLower().Equals("fixed"))						
 							this.CoreSaturationmagneticPropertyPFCReqd=false;
 						else
 						{
-							firePropertyChange(RGPIBPropertyNames.RGPIB_MAGNETIC_PROPERTY_DUTY, null,"false");}							
+							firePropertyChange(RGPIBPropertyNames.RGPIB_MAGNETIC_PROPERTY_DUTY, null,this.CoreSaturationmagneticPropertyPFCReqd?"variable":"fixed");}							
 
 					}		
 				}					
