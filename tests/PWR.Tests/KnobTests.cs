@@ -134,6 +134,8 @@ namespace PWR.Tests
         /// <summary>The plain value field, clicked while focused: its popup.</summary>
         class PlainField : PWRCopyBeltaraDisplay
         {
+            public string Shown { get { return BeltaraDisplayEdit.Text; } }
+
             public void Click() { ShowPopup(); }
         }
 
@@ -148,6 +150,21 @@ namespace PWR.Tests
                 form.Show();
                 field.Click();
                 Assert.Null(field.UICurrentStringValueWithUnit);
+            }
+        }
+
+        [Fact]
+        public void FieldMovedToAnotherInstanceOfItsParameterShowsThatInstance()
+        {
+            using (Form form = new Form())
+            {
+                PlainField field = new PlainField();
+                form.Controls.Add(field);
+                CISDBClient.ISDBParameter["extAppMgr.MPKInteger"][1].StringValue = "5";
+                field.SetParamIdAndIndex("extAppMgr.MPKInteger", 0);
+                field.SetParamIdAndIndex("extAppMgr.MPKInteger", 1);
+                Assert.Equal("5", field.Shown);
+                Assert.Equal("5", field.UICurrentStringValueWithUnit);
             }
         }
 

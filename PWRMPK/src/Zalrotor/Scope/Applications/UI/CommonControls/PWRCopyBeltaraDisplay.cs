@@ -1301,8 +1301,10 @@ namespace Zalrotor.Scope.Applications.UI.CommonControls
         public void SetParamIdAndIndex(string p_strParamID, int p_iParamIndex)
         {
             // The index is stored first so the UIParamID setter connects to the right instance; if
-            // the ID is unchanged the setter does nothing and the new index is not applied.
+            // the ID is unchanged the setter does nothing, so the new instance is connected here.
             m_iUIParamIndex = p_iParamIndex;
+            if (m_strUIParamID == p_strParamID)
+                Connect(true);
             UIParamID = p_strParamID;
         }
 
