@@ -1424,7 +1424,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
 
             beltara.api.tds.waveform.StaticAllocatedShortWaveform copyOfEdgeWfm = Zalrotor.Scope.Applications.PWR.PWR2App.Application.WfmController.SourceChunkingWfm;
-            // The length counts one sample more than the copy loop writes.
+            // The cycle runs from its peak to the next one, both included.
             int length = peakIndexArray[start] - peakIndexArray[cycle] + 1;
             // The shared chunking buffer cannot grow; a cycle longer than it throws E106.
             if (length > copyOfEdgeWfm.getData().Length)
@@ -1435,7 +1435,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             copyOfEdgeWfm.Length = length;
 
             int ind = 0;
-            for (int i = peakIndexArray[cycle]; i < (peakIndexArray[start]); i++, ind++)
+            for (int i = peakIndexArray[cycle]; i <= (peakIndexArray[start]); i++, ind++)
             {
                 copyOfEdgeWfm.getData()[ind] = (short) (aWfm.getData()[i]);
             }
