@@ -264,12 +264,12 @@ namespace PWR.Tests
         }
 
         /// <summary>Current harmonics to the IEC amendment 14 standard for the equipment class, with the user's power and
-        /// fundamental current, on 230 V and 2 A peak in phase (325 W, 1.41 A) at 25 kS/s for the standard's 15 windows
-        /// of ten cycles, unfiltered; returns the limits (dBuA) and puts the IEC standard, class A, the filter and the table
-        /// back.</summary>
-        static double[] Amendment14Limits(string equipClass, double power, double fundamental)
+        /// fundamental current, on 230 V and by default 2 A peak in phase (325 W, 1.41 A) at 25 kS/s for the standard's 15
+        /// windows of ten cycles, by default unfiltered; returns the results (dBuA) and puts the IEC standard, class A, the
+        /// filter and the table back.</summary>
+        static CurrentHarmonicsIECA14ResultsInterface Amendment14(string equipClass, double power, double fundamental, bool filter = false, Func<double, double> current = null)
         {
-            Host.Start(Waveforms(4e-5, 80000, t => Sine(230 * Math.Sqrt(2), LineHz, t), t => Sine(2, LineHz, t)));
+            Host.Start(Waveforms(4e-5, 80000, t => Sine(230 * Math.Sqrt(2), LineHz, t), current ?? (t => Sine(2, LineHz, t))));
             CurrentHarmonicsConfigInputs inputs = PWR2App.Application.DataController.CurrentHarmonicsConfigInterface;
             double[] original = (double[])inputs.CurrentHarmonicsSelectedHarmonicTableStructure.LimitDataArray.Clone();
             try
@@ -281,9 +281,9 @@ namespace PWR.Tests
                     inputs.setCurrentHarmonicsAmendment14SelectedHarmonicTabletoIECStandard(equipClass);
                     inputs.CurrentHarmonicsAmendment14InputPower = power;
                     inputs.CurrentHarmonicsAmendment14FundamentalCurrent = fundamental;
-                    inputs.CurrentHarmonicsAmendment14FilterEnabled = false;
+                    inputs.CurrentHarmonicsAmendment14FilterEnabled = filter;
                 });
-                return PWR2App.Application.ResultController.CurrentHarmonicsIECA14ResultsInterface.CurrentHarmonicsLimitValuesAsArray;
+                return PWR2App.Application.ResultController.CurrentHarmonicsIECA14ResultsInterface;
             }
             finally
             {
@@ -302,7 +302,7 @@ namespace PWR.Tests
         public void CurrentHarmonicsAmendment14ClassCScalesTheLimitsByTheFundamentalCurrent()
         {
             // The measured 1.41 A is within 10% of the user's 1.5 A: the 2nd harmonic limit is 2% of 1.5 A.
-            double[] limits = Amendment14Limits(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_C, 325, 1.5);
+            double[] limits = Amendment14(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_C, 325, 1.5).CurrentHarmonicsLimitValuesAsArray;
             Assert.Equal(DbMicroAmps(0.02 * 1.5 * Math.Sqrt(2)), limits[1], 1);
         }
 
@@ -310,8 +310,39 @@ namespace PWR.Tests
         public void CurrentHarmonicsAmendment14ClassDTakesTheMeasuredPowerOutsideTheTolerance()
         {
             // 325 W measured, 200 W given: the 3rd harmonic limit is 3.4 mA/W of the measured power.
-            double[] limits = Amendment14Limits(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_D, 200, Math.Sqrt(2));
+            double[] limits = Amendment14(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_D, 200, Math.Sqrt(2)).CurrentHarmonicsLimitValuesAsArray;
             Assert.Equal(DbMicroAmps(0.0034 * 230 * 2), limits[2], 1);
+        }
+
+        [Fact]
+        public void CurrentHarmonicsAmendment14FilteredIsTheMeanOfTheFourteenSmoothedWindows()
+        {
+            // The filter smooths windows 2 to 15 (new = (old*7.012 + window)/8.012 from 0); the result is their mean.
+            double sum = 0, smoothed = 0;
+            for (int k = 0; k < 14; k++) sum += smoothed = (smoothed * 7.012 + 1) / 8.012;
+            double[] measured = Amendment14(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_A, 325, Math.Sqrt(2), true).CurrentHarmonicsMeasuredValuesAsArray;
+            Assert.InRange(measured[0] - DbMicroAmps(2 * sum / 14), -0.05, 0.05);
+        }
+
+        [Fact]
+        public void CurrentHarmonicsAmendment14FailsTheTestOnAHarmonicAboveItsLimit()
+        {
+            // A 4 A peak 3rd harmonic (2.83 A) is above class A's 2.30 A; there is nothing from the 21st up.
+            CurrentHarmonicsIECA14ResultsInterface ch = Amendment14(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_A, 325, Math.Sqrt(2),
+                current: t => Sine(2, LineHz, t) + Sine(4, 3 * LineHz, t));
+            Assert.Equal("Fail", ch.CurrentHarmonicsPASSFAILStatusArray[2]);
+            Assert.True(ch.CurrentHarmonicsA14PartialHarmonicCurrent <= ch.CurrentHarmonicsA14PartialHarmonicLimit);
+            Assert.Equal("Fail", ch.CurrentHarmonicsA14TestResult);
+        }
+
+        [Fact]
+        public void CurrentHarmonicsAmendment14FailsThePartialOddHarmonicsAboveTheirLimit()
+        {
+            // A 0.5 A peak 21st harmonic (0.35 A) is above class A's partial odd limit over the 21st to 39th (0.25 A).
+            CurrentHarmonicsIECA14ResultsInterface ch = Amendment14(CurrentHarmonicsConfigInterface_Fields.CURRENT_HARMONICS_IEC_STANDARD_CLASS_TYPE_A, 325, Math.Sqrt(2),
+                current: t => Sine(2, LineHz, t) + Sine(0.5, 21 * LineHz, t));
+            Assert.True(ch.CurrentHarmonicsA14PartialHarmonicCurrent > ch.CurrentHarmonicsA14PartialHarmonicLimit);
+            Assert.Equal("Fail", ch.CurrentHarmonicsA14PartialHarmonicResult);
         }
 
         [Fact]

@@ -633,9 +633,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     }
                     harmonicArrayAmp[arrIndex] += tempArray[arrIndex];
                 }
-                // The divisor is always the raw window count, even when the filtered list, which
-                // is one shorter, was summed.
-                harmonicArrayAmp[arrIndex] /= harmonicCollection.Count;
+                // The divisor is the count of the list summed; the filtered list is one shorter
+                // than the raw one.
+                harmonicArrayAmp[arrIndex] /= arrSize;
 
             }
 
@@ -708,6 +708,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						if (Constants_Fields.DOUBLE_ZERO > filteredMarginAmps[arrIndex])
                         {
                             CurrentHarmonicsPASSFAILStatusArray[arrIndex] = CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_FAIL;
+                            testResult = CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_FAIL;
                         }
                         else
 						{
@@ -720,6 +721,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 						if (Constants_Fields.DOUBLE_ZERO > marginArrayAmps[arrIndex])
                         {
                             CurrentHarmonicsPASSFAILStatusArray[arrIndex] = CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_FAIL;
+                            testResult = CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_FAIL;
 							
                         }
                         else
@@ -781,8 +783,8 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             partialOddHCLimit = System.Math.Sqrt(partialLimit);
             partialOddHCMeasured = System.Math.Sqrt(partialMeasured);
-            // Only this partial check sets the overall test result to fail; the per-harmonic
-            // failures do not change testResult.
+            // The partial check, like any per-harmonic failure above, sets the overall test
+            // result to fail.
             if (partialOddHCMeasured > partialOddHCLimit)
             {
                 testResult = CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_FAIL;
@@ -900,7 +902,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				
 		public virtual string CurrentHarmonicsA14PartialHarmonicResult
 		{
-			get {return "Pass";}
+			get {return partialOddHCMeasured > partialOddHCLimit ? CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_FAIL : CurrentHarmonicsResultsInterface_Fields.TEST_STATUS_PASS;}
 		}
 		
 		public virtual string CurrentHarmonicsA14TestResult
