@@ -226,6 +226,29 @@ namespace PWR.Tests
             Assert.Contains("Insufficient edges for the Modulation Analysis measurement.", Shown()[0]);
         }
 
+        [Fact]
+        public void FrequencyKnobKeepsThePercentLevelWhenTheAbsoluteLevelChanges()
+        {
+            // An absolute level set (as a recalled setup does) while the level type is percentage.
+            Start(Waveforms(Pwm));
+            FrequencyModulationAlgo frequency = PWR2App.Application.DataController.FrequencyConfigInterface;
+            var knob = Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(Field(Window, "m_FrequencyConfigPane"), "m_refLevelBeltaraDisplay");
+            double mid = 0, shown = 0;
+            On(() =>
+            {
+                double percent = frequency.FrequencyMidReflevel, absolute = frequency.FrequencyAbsoluteMidReflevel;
+                frequency.FrequencyRefLevelType = "Percentage";
+                frequency.FrequencyMidReflevel = 40;
+                frequency.FrequencyAbsoluteMidReflevel = 2.5;
+                mid = frequency.FrequencyMidReflevel;
+                shown = knob.Model.Value;
+                frequency.FrequencyAbsoluteMidReflevel = absolute;
+                frequency.FrequencyMidReflevel = percent;
+            });
+            Assert.Equal(40, mid);
+            Assert.Equal(40, shown);
+        }
+
         // ------------------------------------------------------------------ deskew
 
         /// <summary>Opens Deskew from the menu as the user does, configures it and presses Single.</summary>

@@ -211,19 +211,19 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 {
                     LocateControls(m_polarityButtonPad, (string)e.NewValue, true);
                 }
-                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_MID_REF_LEVEL) && DutyCycleConfigInterface_Fields.DUTY_CYCLE_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.DutyCycleConfigInterface.DutyCycleRefLevelType))
                 {
                     // KeypadMode follows stress mode only while the value is pushed into the
                     // display, then it is always turned back off. The percent and absolute levels
-                    // share the same display, so whichever property changed last decides what is
-                    // shown.
+                    // share the same display, so it shows a level only while the level type is
+                    // that level's.
                     m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 
                     double displayValue = Convert.ToDouble(e.NewValue);
                     m_refLevelBeltaraDisplay.Model.Value = displayValue;
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_HYSTERESIS_LEVEL) && DutyCycleConfigInterface_Fields.DUTY_CYCLE_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.DutyCycleConfigInterface.DutyCycleRefLevelType))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 
@@ -231,7 +231,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_hysBeltaraDisplay.Model.Value = displayValue;
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_MID_REF_LEVEL) && DutyCycleConfigInterface_Fields.DUTY_CYCLE_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.DutyCycleConfigInterface.DutyCycleRefLevelType))
                 {
                     m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 
@@ -239,7 +239,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.Value = displayValue;
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.DUTY_CYCLE_ABSOLUTE_HYSTERESIS_LEVEL) && DutyCycleConfigInterface_Fields.DUTY_CYCLE_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.DutyCycleConfigInterface.DutyCycleRefLevelType))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
 

@@ -215,7 +215,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
             {
                 LocateControls(m_edgeTypeButtonPad, (String)e.NewValue, true);
             }
-            else if (PropertyNameConstants.FREQUENCY_MID_REF_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_MID_REF_LEVEL.Equals(propertyName) && FrequencyConfigInterface_Fields.FREQUENCY_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.FrequencyConfigInterface.FrequencyRefLevelType))
             {
                 // Keypad mode follows the stress-mode flag only while the value is pushed in, then
                 // is always turned off again.
@@ -223,21 +223,21 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants.FREQUENCY_HYSTERESIS_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_HYSTERESIS_LEVEL.Equals(propertyName) && FrequencyConfigInterface_Fields.FREQUENCY_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.FrequencyConfigInterface.FrequencyRefLevelType))
             {
                 m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_hysBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants.FREQUENCY_ABSOLUTE_MID_REF_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_ABSOLUTE_MID_REF_LEVEL.Equals(propertyName) && FrequencyConfigInterface_Fields.FREQUENCY_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.FrequencyConfigInterface.FrequencyRefLevelType))
             {
-                // Relative and absolute levels share the same knob; whichever property changed
-                // last is what the knob shows.
+                // Relative and absolute levels share the same knob; it shows a level only while
+                // the level type is that level's.
                 m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                 m_refLevelBeltaraDisplay.Model.KeypadMode = false;
             }
-            else if (PropertyNameConstants.FREQUENCY_ABSOLUTE_HYSTERESIS_LEVEL.Equals(propertyName))
+            else if (PropertyNameConstants.FREQUENCY_ABSOLUTE_HYSTERESIS_LEVEL.Equals(propertyName) && FrequencyConfigInterface_Fields.FREQUENCY_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.FrequencyConfigInterface.FrequencyRefLevelType))
             {
                 m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                 m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);

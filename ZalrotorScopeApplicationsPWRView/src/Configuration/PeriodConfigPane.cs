@@ -170,7 +170,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     // click handler stores it.
                     LocateControls(m_edgeTypeButtonPad, (String)e.NewValue, true);
                 }
-                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_MID_REF_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_MID_REF_LEVEL) && ClockPeriodConfigInterface_Fields.CLOCK_PERIOD_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.ClockPeriodConfigInterface.ClockPeriodRefLevelType))
                 {
                     // Keypad mode is on only while the value is pushed in, and only in stress
                     // mode; it is always cleared afterwards.
@@ -178,21 +178,21 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_HYSTERESIS_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_HYSTERESIS_LEVEL) && ClockPeriodConfigInterface_Fields.CLOCK_PERIOD_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.ClockPeriodConfigInterface.ClockPeriodRefLevelType))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_hysBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_MID_REF_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_MID_REF_LEVEL) && ClockPeriodConfigInterface_Fields.CLOCK_PERIOD_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.ClockPeriodConfigInterface.ClockPeriodRefLevelType))
                 {
-                    // Volts and percent share the same two knobs, so the knob shows whichever
-                    // level type last sent an event.
+                    // Volts and percent share the same two knobs, so a knob shows a level only
+                    // while the level type is that level's.
                     m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     m_refLevelBeltaraDisplay.Model.KeypadMode = false;
                 }
-                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_HYSTERESIS_LEVEL))
+                else if (propertyName.Equals(PropertyNameConstants.CLOCK_PERIOD_ABSOLUTE_HYSTERESIS_LEVEL) && ClockPeriodConfigInterface_Fields.CLOCK_PERIOD_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.ClockPeriodConfigInterface.ClockPeriodRefLevelType))
                 {
                     m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode;
                     m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);

@@ -206,7 +206,7 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                 {
                     LocateControls(m_polarityButtonPad, (string)e.NewValue, true);
                 }
-                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_MID_REF_LEVEL) && PulseWidthConfigInterface_Fields.PULSE_WIDTH_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.PulseWidthConfigInterface.PulseWidthRefLevelType))
                 {
                     // Keypad mode follows stress mode only while the value is written, then is
                     // always cleared. This order must stay: set the mode, write the value, clear
@@ -215,21 +215,21 @@ namespace Zalrotor.Scope.Applications.PWR.View.Configuration
                     this.m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_refLevelBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_HYSTERESIS_LEVEL) && PulseWidthConfigInterface_Fields.PULSE_WIDTH_REF_LEVEL_PERCENTAGE.Equals(PWR2App.Application.DataController.PulseWidthConfigInterface.PulseWidthRefLevelType))
                 {
                     this.m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode; 
                     this.m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_hysBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_MID_REF_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_MID_REF_LEVEL) && PulseWidthConfigInterface_Fields.PULSE_WIDTH_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.PulseWidthConfigInterface.PulseWidthRefLevelType))
                 {
-                    // The absolute values share the same two displays as the percentages.
-                    // Whichever update arrives last is what is shown.
+                    // The absolute values share the same two displays as the percentages; a
+                    // display shows a level only while the level type is that level's.
                     this.m_refLevelBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode; 
                     this.m_refLevelBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
                     this.m_refLevelBeltaraDisplay.Model.KeypadMode = false; 
                 }
-                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_HYSTERESIS_LEVEL))
+                else if (propName.Equals(PropertyNameConstants.PULSE_WIDTH_ABSOLUTE_HYSTERESIS_LEVEL) && PulseWidthConfigInterface_Fields.PULSE_WIDTH_REF_LEVEL_VOLTAGE.Equals(PWR2App.Application.DataController.PulseWidthConfigInterface.PulseWidthRefLevelType))
                 {
                     this.m_hysBeltaraDisplay.Model.KeypadMode = PWR2App.Application.InStressMode; 
                     this.m_hysBeltaraDisplay.Model.Value = Convert.ToDouble(e.NewValue);
