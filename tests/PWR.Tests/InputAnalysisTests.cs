@@ -213,6 +213,32 @@ namespace PWR.Tests
             Assert.Contains("E504", messages);
         }
 
+        [Fact]
+        public void SpectralAnalysisRbwUpdateOnAnUnreadableReplyIsReportedAndLeavesTheTableUncomputed()
+        {
+            Host.Start(Waveforms(1e-6, 10000, t => Sine(1, 10e3, t)));
+            SpectralAnalysisAlgorithm sa = PWR2App.Application.DataController.SpectralAnalysisConfigInterface;
+            Host.On(() =>
+            {
+                PWR2App.Application.PWRMeasurementController.MeasurementName = Constants.SPECTRAL_ANALYSIS;
+                sa.SpectralAnalysisStopFrequency = 100000;
+                sa.SpectralAnalysisStartFrequency = 1000;
+            });
+            string resolution = Query("HORIZONTAL:RESOLUTION?");
+            new GpibDevice(null, 0).send("HORIZONTAL:RESOLUTION none");
+            try
+            {
+                // The Update button of the configuration pane, with the record length reply not a number.
+                Host.On(() => Click((Control)Field(Field(Host.Window, "m_objSpectralAnalysisConfigPane"), "m_objUpdateButton")));
+                Assert.NotEqual("0", Remote(RGPIBPropertyNames_Fields.RGPIB_ERROR_STATUS));
+                Assert.False(Field<bool>(sa, "isRBWComputed"));
+            }
+            finally
+            {
+                new GpibDevice(null, 0).send("HORIZONTAL:RESOLUTION " + resolution);
+            }
+        }
+
         /// <summary>230 V at 50 Hz on Ch1; on Ch2 2 A in phase with 0.6 A 3rd and 0.4 A 5th harmonic; 20 us samples
         /// (10 ms/div), as the IEC measurement sets the instrument.</summary>
         static string LineWithHarmonics(int points)

@@ -469,6 +469,12 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             catch (Exception exc)
             {
                 isRBWComputed = false;
+                // A failure without a code of its own, such as an unreadable reply, still leaves
+                // a non-zero error, so the callers do not take the table as computed.
+                if (error == Constants_Fields.INT_ZERO)
+                {
+                    error = 511;
+                }
                 ErrorNotifier.Notifier.reportError(error + "");
                 return;
             }
@@ -779,6 +785,9 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             }
             catch (System.Exception)
             {
+                // No results are built from a failed transform; the flag stops the run.
+                PWR2App.Application.Sequencer.ExceptionThrown = true;
+                return;
             }
             startStopRangeResults();
             findSignalpk2pk();
@@ -1191,16 +1200,19 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                     string newWin = (string)anEvt.NewValue;
                     if (null != newWin)
                     {
+                        // The reset is sent only when the name matches none of the listed windows.
+                        bool isKnownWindow = false;
                         for (int e = 0; e < winTypes.Length; e++)
                         {
                             if (newWin.Equals(winTypes[e]))
                             {
                                 SpectralAnalysisWindowType = newWin;
+                                isKnownWindow = true;
                             }
-                            else
-                            {
-                                firePropertyChange(RGPIBPropertyNames.RGPIB_SA_WINDOW_TYPE, null, "");
-                            }
+                        }
+                        if (!isKnownWindow)
+                        {
+                            firePropertyChange(RGPIBPropertyNames.RGPIB_SA_WINDOW_TYPE, null, "");
                         }
 
 
