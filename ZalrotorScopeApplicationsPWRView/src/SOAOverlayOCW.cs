@@ -1118,15 +1118,16 @@ namespace Zalrotor.Scope.Applications.PWR.View
 			// When nothing is selected, count stays 0 and the existing limits are left untouched.
 			if (count>0)
 			{
-				// Each knob is set before the matching stored limit.
-				m_objXmaxBeltaraDisplay.Model.Value = maxXLimit;
+				// The stored limits are set before the knobs, so each knob's max-above-min check
+				// compares against the new opposite limit rather than the previous plots' one.
 				XYOverlayModel.LimitsData.XMax = maxXLimit;
-				m_objXminBeltaraDisplay.Model.Value = minXLimit;
 				XYOverlayModel.LimitsData.XMin = minXLimit;
-				m_objYmaxBeltaraDisplay.Model.Value = maxYLimit;
 				XYOverlayModel.LimitsData.YMax = maxYLimit;
-				m_objYminBeltaraDisplay.Model.Value = minYLimit;
 				XYOverlayModel.LimitsData.YMin = minYLimit;
+				m_objXmaxBeltaraDisplay.Model.Value = maxXLimit;
+				m_objXminBeltaraDisplay.Model.Value = minXLimit;
+				m_objYmaxBeltaraDisplay.Model.Value = maxYLimit;
+				m_objYminBeltaraDisplay.Model.Value = minYLimit;
 			}
 		}
 

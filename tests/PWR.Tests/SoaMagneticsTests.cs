@@ -585,6 +585,16 @@ namespace PWR.Tests
                 }
                 Assert.Empty(Errors());
 
+                // A plot at 1010 ... 1100 V, then the low one, whose maximum is below that one's minimum: the low one's
+                // limits are taken, on the X-Max knob too, without a complaint.
+                SavePlot(Samples(Dt, Points, k => SwitchVoltage(k) + 1000, SwitchCurrent), Path.Combine(dir, "far.plt"));
+                Host.On(() => model.LoadPlots(new[] { Path.Combine(dir, "far.plt") }));
+                Assert.True(model.LimitsData.XMin > low[0]);
+                Host.On(() => model.LoadPlots(new[] { Path.Combine(dir, "low.plt") }));
+                Assert.Empty(Errors());
+                Assert.Equal(low[0], model.LimitsData.XMax);
+                Assert.Equal(low[0], Field<Zalrotor.Scope.Applications.UI.CommonControls.PWRMPKControl>(overlay, "m_objXmaxBeltaraDisplay").Model.Value, 3);
+
                 // Chosen by hand, a plot file whose extension is in upper case loads as well.
                 string upper = Path.Combine(dir, "LOW.PLT");
                 File.Copy(Path.Combine(dir, "low.plt"), upper);
