@@ -98,16 +98,23 @@ namespace PWR.Tests
             }
         }
 
-        [Fact]
-        public void TripleEdgeFindingGivesTheEdgesAtThreeLevels()
+        /// <summary>An edge finder on Ch2 over -1 V, rising over 10 samples from 200, +1 V, falling from 500, -1 V,
+        /// rising again from 800.</summary>
+        static WAMController ThreeEdgeFinder()
         {
-            // -1 V, rising over 10 samples from 200, +1 V, falling from 500, -1 V, rising again from 800.
             StaticAllocatedShortWaveform wfm = Record(i =>
                 i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) :
                 i < 500 ? 1.0 : i < 510 ? 1.0 - 0.2 * (i - 500) :
                 i < 800 ? -1.0 : i < 810 ? -1.0 + 0.2 * (i - 800) : 1.0);
             WAMController wam = new WAMController(WAMConstants_Fields.TEFA);
             Prepare(wam, WAMConstants_Fields.CH2, wfm);
+            return wam;
+        }
+
+        [Fact]
+        public void TripleEdgeFindingGivesTheEdgesAtThreeLevels()
+        {
+            WAMController wam = ThreeEdgeFinder();
             double[] low = new double[10], mid = new double[10], high = new double[10];
             wam.setEdgeBuffer(low, mid, high);
             wam.setRefLevelID(WAMConstants_Fields.LOW_EDGE, WAMConstants_Fields.MID_EDGE, WAMConstants_Fields.HIGH_EDGE);
@@ -156,12 +163,7 @@ namespace PWR.Tests
         {
             // The same record: rising from 200, falling from 500, rising from 800. The middle level
             // first, searched both ways; the low level rising only; the high level falling only.
-            StaticAllocatedShortWaveform wfm = Record(i =>
-                i < 200 ? -1.0 : i < 210 ? -1.0 + 0.2 * (i - 200) :
-                i < 500 ? 1.0 : i < 510 ? 1.0 - 0.2 * (i - 500) :
-                i < 800 ? -1.0 : i < 810 ? -1.0 + 0.2 * (i - 800) : 1.0);
-            WAMController wam = new WAMController(WAMConstants_Fields.TEFA);
-            Prepare(wam, WAMConstants_Fields.CH2, wfm);
+            WAMController wam = ThreeEdgeFinder();
             double[] mid = new double[10], low = new double[10], high = new double[10];
             wam.setEdgeBuffer(mid, low, high);
             wam.setRefLevelID(WAMConstants_Fields.MID_EDGE, WAMConstants_Fields.LOW_EDGE, WAMConstants_Fields.HIGH_EDGE);

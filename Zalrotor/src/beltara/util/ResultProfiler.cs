@@ -909,11 +909,7 @@ namespace beltara.util
 
 			try
 			{
-				// Marks where the next line starts: the reader buffers ahead, so the stream's
-				// position is counted back from its end by the bytes of what is left to read.
-				mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
-				aReader.BaseStream.Position = mark;
-				aReader.DiscardBufferedData();
+				mark = SaveRecallDispatcher.markReader(aReader);
 			}
 			catch (System.IO.IOException)
 			{
@@ -937,8 +933,7 @@ namespace beltara.util
 				try
 				{
 					// puts the line back for the next recaller
-					aReader.BaseStream.Position = mark;
-					aReader.DiscardBufferedData();
+					SaveRecallDispatcher.resetReader(aReader, mark);
 				}
 				catch (System.IO.IOException)
 				{

@@ -305,6 +305,22 @@ namespace beltara.util
             ret = value_Renamed.Substring(idx + 1);
             return ret;
         }
+        /// <summary> method that returns where the reader's next line starts in its stream, for
+        /// resetReader to set the reader back to. The reader buffers ahead, so the position is
+        /// counted back from the stream's end by the bytes of what is left to read.
+        /// </summary>
+        public static long markReader(System.IO.StreamReader aReader)
+        {
+            long mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
+            resetReader(aReader, mark);
+            return mark;
+        }
+        /// <summary> method that sets the reader back to a position markReader returned.</summary>
+        public static void resetReader(System.IO.StreamReader aReader, long mark)
+        {
+            aReader.BaseStream.Position = mark;
+            aReader.DiscardBufferedData();
+        }
         protected internal virtual void handleIOException(System.IO.IOException e)
         {
             System.Console.Out.WriteLine(GetType().FullName + ": " + e.Message);

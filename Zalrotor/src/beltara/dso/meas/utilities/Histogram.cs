@@ -248,11 +248,7 @@ namespace beltara.dso.meas.utilities {
             double tempDouble;
             long mark;
             try {
-                // Marks where the next line starts: the reader buffers ahead, so the stream's
-                // position is counted back from its end by the bytes of what is left to read.
-                mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
-                aReader.BaseStream.Position = mark;
-                aReader.DiscardBufferedData();
+                mark = SaveRecallDispatcher.markReader(aReader);
             }
             catch (IOException exc) {
  
@@ -274,8 +270,7 @@ namespace beltara.dso.meas.utilities {
                 // it's not this objects settings in the proper place
                 try {
                     // puts the line back for the next recaller
-                    aReader.BaseStream.Position = mark;
-                    aReader.DiscardBufferedData();
+                    SaveRecallDispatcher.resetReader(aReader, mark);
                 }
                 catch (IOException exc) {
  

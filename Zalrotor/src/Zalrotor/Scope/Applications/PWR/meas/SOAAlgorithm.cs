@@ -348,11 +348,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 			Pwr2SaveRecallDispatcher aSavDisp = PWR2App.Application.SaveRecallDispatcher;
 			try
 			{
-				// Marks where the next line starts: the reader buffers ahead, so the stream's
-				// position is counted back from its end by the bytes of what is left to read.
-				mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
-				aReader.BaseStream.Position = mark;
-				aReader.DiscardBufferedData();
+				mark = beltara.util.SaveRecallDispatcher.markReader(aReader);
 			}
 			catch (System.IO.IOException)
 			{
@@ -378,8 +374,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
 				try
 				{
 					// puts the line back for the next recaller
-					aReader.BaseStream.Position = mark;
-					aReader.DiscardBufferedData();
+					beltara.util.SaveRecallDispatcher.resetReader(aReader, mark);
 				}
 				catch (System.IO.IOException)
 				{

@@ -212,11 +212,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
             long mark;
             try
             {
-                // Marks where the next line starts: the reader buffers ahead, so the stream's
-                // position is counted back from its end by the bytes of what is left to read.
-                mark = aReader.BaseStream.Length - aReader.CurrentEncoding.GetByteCount(aReader.ReadToEnd());
-                aReader.BaseStream.Position = mark;
-                aReader.DiscardBufferedData();
+                mark = SaveRecallDispatcher.markReader(aReader);
             }
             catch (IOException e1)
             {
@@ -242,8 +238,7 @@ namespace Zalrotor.Scope.Applications.PWR.meas
                 try
                 {
                     // puts the line back for the next recaller
-                    aReader.BaseStream.Position = mark;
-                    aReader.DiscardBufferedData();
+                    SaveRecallDispatcher.resetReader(aReader, mark);
                 }
                 catch (IOException e)
                 {
